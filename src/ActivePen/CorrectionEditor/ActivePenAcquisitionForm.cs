@@ -1,0 +1,215 @@
+using System;
+using System.Windows.Forms;
+
+namespace ActivePen.CorrectionEditor
+{
+    class ActivePenAcquisitionForm : Form
+    {
+        private A.DeviceConnection f;
+        #region "Property Form App"
+        /// <summary>
+        /// Getter  : return Form App object
+        /// Setter  : Set Form App object
+        /// </summary>
+        public A.DeviceConnection app
+        {
+            get { return f; }
+            set { f = value; }
+        }
+        #endregion
+
+        App.Calibration.TimingConfig j = new App.Calibration.TimingConfig();
+        App.Calibration.TimingResult k;
+
+        private System.ComponentModel.IContainer components = null;
+        private Label label1;
+        private System.Windows.Forms.Button button_set;
+        private System.Windows.Forms.Button button1;
+        private ActivePneAcquisition.ActivePneAcquisitionTimeControl userControlGestureSetting_cs;
+        private ActivePneAcquisition.ActivePneAcquisitionTimeControl userControlGestureSetting_cd;
+        private CheckBox checkBoxIgnore;
+
+        public ActivePenAcquisitionForm(A.DeviceConnection _app)
+        {
+            InitializeComponent();
+            app = _app;
+        }
+
+        private void FormActivePenAcquisitionTime_Load(object sender, EventArgs e)
+        {
+            double lMultiplyFactor = 0;
+            uint addr1 = (app.MemStore.lookup("Controller", "AFE", "AFE_FREQ_10", false) as F.RegisterField).getValue();
+            uint addr2 = (app.MemStore.lookup("Touch Sensor", "TS", "TCON_DAQ_CONFIG", false) as F.RegisterField).getValue();
+            uint addr3 = (app.MemStore.lookup("Touch Sensor", "TS", "TCON_CD_CONFIG1", false) as F.RegisterField).getValue();
+
+            // The multiply factor is 1 only when the low three bits of TCON_DAQ_CONFIG are all set
+            // (value 7); any other value leaves it at 0.
+            if ((addr2 & 0x7) == 0x07)
+            {
+                lMultiplyFactor = 1;
+            }
+
+            // Register fields passed: TCON_DAQ_CONFIG bits 8..12 (5 bits) and bits 4..6 (3 bits),
+            // then TCON_CD_CONFIG1 bits 0..3; e.g. 0x1A37 gives 0x1A, 0x3 and the low nibble of
+            // the CD register. The result is written into k.
+            j.CalculateExplicit(addr1, (addr2 >> 0x8) & 0x1F, (addr2 >> 0x4) & 0x7, addr3 & 0xF, (int)lMultiplyFactor, ref k);
+
+            // Tck is multiplied by 1000 for display in ns, so 0.05 shows as "50.00 ns".
+            label1.Text = "DAQ Clock = " + k.daq.fFreq.ToString("0.00") + " Mhz , TBurst = " + k.daq.fBurst_Interval.ToString("0.00") + " us , Tck = " + (k.daq.Tck * 1000).ToString("0.00") + " ns";
+
+            // Both controls need the DAQ frequency just computed, so binding must come after
+            // CalculateExplicit; index 0 is the cs control and 1 the cd control.
+            userControlGestureSetting_cs.Bind(this.app, 0, k.daq.fFreq);
+            userControlGestureSetting_cd.Bind(this.app, 1, k.daq.fFreq);
+        }
+
+        private void button_set_Click(object sender, EventArgs e)
+        {
+            // Return code 1 means not ready and 2 means invalid value. On either, cd is not
+            // written, so a failure in cs leaves cd unchanged.
+            int result = userControlGestureSetting_cs.WriteRegisters();
+            if (result == 1)
+            {
+                MessageBox.Show("Device is not ready", "Paremeters are not set", MessageBoxButtons.OK);
+                return;
+            }
+            else if (result == 2)
+            {
+                MessageBox.Show("Value is not valid", "Paremeters are not set", MessageBoxButtons.OK);
+                return;
+            }
+
+            result = userControlGestureSetting_cd.WriteRegisters();
+            if (result == 1)
+            {
+                MessageBox.Show("Device is not ready", "Paremeters are not set", MessageBoxButtons.OK);
+                return;
+            }
+            else if (result == 2)
+            {
+                MessageBox.Show("Value is not valid", "Paremeters are not set", MessageBoxButtons.OK);
+                return;
+            }
+        }
+
+        private void button1_Click(object sender, EventArgs e)
+        {
+            // Reload rebinds with the frequency from the last Load; the registers are not read
+            // again, so k must already be set by Load.
+            userControlGestureSetting_cs.Bind(this.app, 0, k.daq.fFreq);
+            userControlGestureSetting_cd.Bind(this.app, 1, k.daq.fFreq);
+        }
+       
+
+        private void checkBoxIgnore_CheckedChanged(object sender, EventArgs e)
+        {
+            // The box is labelled "Ignore", so a checked box turns the timing check off in both
+            // controls.
+            userControlGestureSetting_cs.SetCheckTiming(!checkBoxIgnore.Checked);
+            userControlGestureSetting_cd.SetCheckTiming(!checkBoxIgnore.Checked);
+        }
+
+        #region Windows Form Designer generated code
+
+        /// <summary>
+        /// Clean up any resources being used.
+        /// </summary>
+        /// <param name="disposing">true if managed resources should be disposed; otherwise, false.</param>
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && (components != null))
+            {
+                components.Dispose();
+            }
+            base.Dispose(disposing);
+        }
+
+        private void InitializeComponent()
+        {
+            this.label1 = new System.Windows.Forms.Label();
+            this.button_set = new System.Windows.Forms.Button();
+            this.button1 = new System.Windows.Forms.Button();
+            this.checkBoxIgnore = new System.Windows.Forms.CheckBox();
+            this.userControlGestureSetting_cd = new ActivePneAcquisition.ActivePneAcquisitionTimeControl();
+            this.userControlGestureSetting_cs = new ActivePneAcquisition.ActivePneAcquisitionTimeControl();
+            this.SuspendLayout();
+            // 
+            // label1
+            // 
+            this.label1.AutoSize = true;
+            this.label1.Font = new System.Drawing.Font("Microsoft Sans Serif", 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.label1.Location = new System.Drawing.Point(12, 15);
+            this.label1.Name = "label_daq_clock";
+            this.label1.Size = new System.Drawing.Size(106, 20);
+            this.label1.TabIndex = 0;
+            this.label1.Text = "DAQ_CLOCK";
+            // 
+            // button_set
+            // 
+            this.button_set.Font = new System.Drawing.Font("Microsoft Sans Serif", 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.button_set.Location = new System.Drawing.Point(12, 461);
+            this.button_set.Name = "button_set";
+            this.button_set.Size = new System.Drawing.Size(85, 32);
+            this.button_set.TabIndex = 4;
+            this.button_set.Text = "Set";
+            this.button_set.UseVisualStyleBackColor = true;
+            this.button_set.Click += new System.EventHandler(this.button_set_Click);
+            // 
+            // button1
+            // 
+            this.button1.Font = new System.Drawing.Font("Microsoft Sans Serif", 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.button1.Location = new System.Drawing.Point(115, 461);
+            this.button1.Name = "button1";
+            this.button1.Size = new System.Drawing.Size(85, 32);
+            this.button1.TabIndex = 5;
+            this.button1.Text = "Reload";
+            this.button1.UseVisualStyleBackColor = true;
+            this.button1.Click += new System.EventHandler(this.button1_Click);
+            // 
+            // checkBoxIgnore
+            // 
+            this.checkBoxIgnore.AutoSize = true;
+            this.checkBoxIgnore.Font = new System.Drawing.Font("Microsoft Sans Serif", 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.checkBoxIgnore.Location = new System.Drawing.Point(218, 465);
+            this.checkBoxIgnore.Name = "checkBox_ignore_warning";
+            this.checkBoxIgnore.Size = new System.Drawing.Size(137, 24);
+            this.checkBoxIgnore.TabIndex = 8;
+            this.checkBoxIgnore.Text = "Ignore Warning";
+            this.checkBoxIgnore.UseVisualStyleBackColor = true;
+            this.checkBoxIgnore.CheckedChanged += new System.EventHandler(this.checkBoxIgnore_CheckedChanged);
+            // 
+            // userControlGestureSetting_cd
+            // 
+            this.userControlGestureSetting_cd.Location = new System.Drawing.Point(2, 255);
+            this.userControlGestureSetting_cd.Name = "userControlActivePneAcqusitionTime_cd";
+            this.userControlGestureSetting_cd.Size = new System.Drawing.Size(575, 200);
+            this.userControlGestureSetting_cd.TabIndex = 7;
+            // 
+            // userControlGestureSetting_cs
+            // 
+            this.userControlGestureSetting_cs.Location = new System.Drawing.Point(2, 42);
+            this.userControlGestureSetting_cs.Name = "userControlActivePneAcqusitionTime_cs";
+            this.userControlGestureSetting_cs.Size = new System.Drawing.Size(575, 200);
+            this.userControlGestureSetting_cs.TabIndex = 6;
+            // 
+            // ActivePenAcquisitionForm
+            // 
+            this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
+            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
+            this.ClientSize = new System.Drawing.Size(578, 498);
+            this.Controls.Add(this.checkBoxIgnore);
+            this.Controls.Add(this.userControlGestureSetting_cd);
+            this.Controls.Add(this.userControlGestureSetting_cs);
+            this.Controls.Add(this.button1);
+            this.Controls.Add(this.button_set);
+            this.Controls.Add(this.label1);
+            this.Name = "FormActivePenAcquisition";
+            this.Text = "Active Pen Acquisition Time Adjustment";
+            this.Load += new System.EventHandler(this.FormActivePenAcquisitionTime_Load);
+            this.ResumeLayout(false);
+            this.PerformLayout();
+        }
+
+        #endregion
+    }
+}

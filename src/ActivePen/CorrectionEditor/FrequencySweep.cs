@@ -1,0 +1,366 @@
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.Threading;
+using System.Windows.Forms;
+using A;
+using F;
+using Measurements;
+using System.ComponentModel;
+
+namespace ActivePen.CorrectionEditor
+{
+    /// <summary>
+    /// Holds one copy of each tuned register, a fixed sweep table, and the calls that read or write
+    /// those registers on the device in Session.
+    /// </summary>
+    internal class FrequencySweep
+    {
+        public DeviceConnection Session { get; set; }
+
+        public uint HoppingSwitch { get; set; }
+
+        public uint CsaCtrl0 { get; set; }
+
+        public uint CsaCtrl1 { get; set; }
+
+        public uint AfeFrequency { get; set; }
+
+        public uint DaqConfig { get; set; }
+
+        public uint CdConfig1 { get; set; }
+
+        public uint HoppingIndex { get; set; }
+
+        public uint SystemRefMngt { get; set; }
+
+        /// <summary>
+        /// Starts as null and has only a private setter.
+        /// </summary>
+        public SweepOptions CurrentRequest { get; private set; }
+
+        public List<IntegrationSettings> SweepPoints = new List<IntegrationSettings>();
+
+        public List<IndexedPoint> IndexedPoints = new List<IndexedPoint>();
+
+        /// <summary>
+        /// Fills SweepPoints, so the table is ready before any point is applied.
+        /// </summary>
+        public FrequencySweep(DeviceConnection aa, string ab)
+        {
+            this.Session = aa;
+            this.InitializeSweepPoints();
+            this.CurrentRequest = null;
+        }
+
+        private void InitializeSweepPoints()
+        {
+            this.BuildSweepTable();
+        }
+
+        /// <summary>
+        /// Builds 27 points in ascending A order, 1.0 to 14.0; a point's index in the list is its
+        /// position in this order. Each entry sets all four fields, so nothing carries over from
+        /// the previous entry when item is reused.
+        /// </summary>
+        private void BuildSweepTable()
+        {
+            IntegrationSettings item = default(IntegrationSettings);
+            item.A = 1.0;
+            item.awq = 80;
+            item.a = 3191;
+            // Only this first point uses B = 100; every later point uses 96.
+            item.B = 100;
+            this.SweepPoints.Add(item);
+            item.A = 1.5;
+            item.awq = 80;
+            item.a = 3191;
+            item.B = 96;
+            this.SweepPoints.Add(item);
+            item.A = 2.0;
+            item.awq = 80;
+            item.a = 3127;
+            item.B = 96;
+            this.SweepPoints.Add(item);
+            item.A = 2.5;
+            item.awq = 80;
+            item.a = 2343;
+            item.B = 96;
+            this.SweepPoints.Add(item);
+            item.A = 3.0;
+            item.awq = 70;
+            item.a = 2087;
+            item.B = 96;
+            this.SweepPoints.Add(item);
+            item.A = 3.5;
+            item.awq = 60;
+            item.a = 2087;
+            item.B = 96;
+            this.SweepPoints.Add(item);
+            item.A = 4.0;
+            item.awq = 50;
+            item.a = 2103;
+            item.B = 96;
+            this.SweepPoints.Add(item);
+            item.A = 4.6;
+            item.awq = 50;
+            item.a = 1575;
+            item.B = 96;
+            this.SweepPoints.Add(item);
+            item.A = 5.0;
+            item.awq = 40;
+            item.a = 2343;
+            item.B = 96;
+            this.SweepPoints.Add(item);
+            item.A = 5.5;
+            item.awq = 40;
+            item.a = 1831;
+            item.B = 96;
+            this.SweepPoints.Add(item);
+            item.A = 6.0;
+            item.awq = 40;
+            item.a = 1559;
+            item.B = 96;
+            this.SweepPoints.Add(item);
+            item.A = 6.5;
+            item.awq = 40;
+            item.a = 1047;
+            item.B = 96;
+            this.SweepPoints.Add(item);
+            item.A = 7.0;
+            item.awq = 30;
+            item.a = 2087;
+            item.B = 96;
+            this.SweepPoints.Add(item);
+            item.A = 7.667;
+            item.awq = 30;
+            item.a = 1575;
+            item.B = 96;
+            this.SweepPoints.Add(item);
+            item.A = 8.0;
+            item.awq = 30;
+            item.a = 1559;
+            item.B = 96;
+            this.SweepPoints.Add(item);
+            item.A = 8.667;
+            item.awq = 30;
+            item.a = 1047;
+            item.B = 96;
+            this.SweepPoints.Add(item);
+            item.A = 9.0;
+            item.awq = 30;
+            item.a = 791;
+            item.B = 96;
+            this.SweepPoints.Add(item);
+            item.A = 9.5;
+            item.awq = 20;
+            item.a = 2359;
+            item.B = 96;
+            this.SweepPoints.Add(item);
+            item.A = 10.0;
+            item.awq = 20;
+            item.a = 2343;
+            item.B = 96;
+            this.SweepPoints.Add(item);
+            item.A = 10.5;
+            item.awq = 20;
+            item.a = 2087;
+            item.B = 96;
+            this.SweepPoints.Add(item);
+            item.A = 11.0;
+            item.awq = 20;
+            item.a = 1831;
+            item.B = 96;
+            this.SweepPoints.Add(item);
+            item.A = 11.5;
+            item.awq = 20;
+            item.a = 1575;
+            item.B = 96;
+            this.SweepPoints.Add(item);
+            item.A = 12.0;
+            item.awq = 20;
+            item.a = 1319;
+            item.B = 96;
+            this.SweepPoints.Add(item);
+            item.A = 12.5;
+            item.awq = 20;
+            item.a = 1303;
+            item.B = 96;
+            this.SweepPoints.Add(item);
+            item.A = 13.0;
+            item.awq = 20;
+            item.a = 807;
+            item.B = 96;
+            this.SweepPoints.Add(item);
+            item.A = 13.5;
+            item.awq = 20;
+            item.a = 551;
+            item.B = 96;
+            this.SweepPoints.Add(item);
+            item.A = 14.0;
+            item.awq = 20;
+            item.a = 535;
+            item.B = 96;
+            this.SweepPoints.Add(item);
+        }
+
+        public void AttachWorker(ref BackgroundWorker aa)
+        {
+        }
+
+        /// <summary>
+        /// Each lookup must return a RegisterField, because the "as" cast gives null for anything
+        /// else and the call then throws.
+        /// </summary>
+        public void LoadRegisters()
+        {
+            this.HoppingSwitch = (uint)(this.Session.akn.A("FHopping", "FHopping", "Switch", false) as RegisterField).a();
+            this.CsaCtrl0 = (uint)(this.Session.akn.A("Touch Sensor", "TS", "TCON_CSA_CTRL0", false) as RegisterField).a();
+            this.CsaCtrl1 = (uint)(this.Session.akn.A("Touch Sensor", "TS", "TCON_CSA_CTRL1", false) as RegisterField).a();
+            this.SystemRefMngt = (uint)(this.Session.akn.A("Touch Sensor", "TS", "SYSTEM_REF_MNGT", false) as RegisterField).a();
+            // E() chooses between AFE_FREQ_100 and AFE_FREQ_10. The apply methods use the same
+            // test, so a value read here goes back to the same register.
+            if (this.Session.akn.E())
+            {
+                this.AfeFrequency = (uint)(this.Session.akn.A("Controller", "AFE", "AFE_FREQ_100", false) as RegisterField).a();
+            }
+            else
+            {
+                this.AfeFrequency = (uint)(this.Session.akn.A("Controller", "AFE", "AFE_FREQ_10", false) as RegisterField).a();
+            }
+            this.DaqConfig = (uint)(this.Session.akn.A("Touch Sensor", "TS", "TCON_DAQ_CONFIG", false) as RegisterField).a();
+            this.CdConfig1 = (uint)(this.Session.akn.A("Touch Sensor", "TS", "TCON_CD_CONFIG1", false) as RegisterField).a();
+            this.HoppingIndex = (uint)(this.Session.akn.A("FHopping", "FHopping", "force hopping index", false) as RegisterField).a();
+        }
+
+        /// <summary>
+        /// Writes only CSA_CTRL0, CSA_CTRL1, SYSTEM_REF_MNGT and the hopping index, forced to 0.
+        /// The stored properties are left as LoadRegisters set them.
+        /// </summary>
+        public void ApplyDefaults()
+        {
+            try
+            {
+                bool flag;
+                this.Session.akn.A("Touch Sensor", "TS", "TCON_CSA_CTRL0", "0x1F10", out flag);
+                this.Session.akn.A("Touch Sensor", "TS", "TCON_CSA_CTRL1", "0x3F08", out flag);
+                this.Session.akn.A("Touch Sensor", "TS", "SYSTEM_REF_MNGT", "0x1A87", out flag);
+                this.Session.akn.A("FHopping", "FHopping", "force hopping index", "0", out flag);
+                // Same order in all three apply methods: set every field, then take c(), pass it
+                // to ajv, call f(), and block the caller for 25 ms.
+                byte[] array = this.Session.akn.c();
+                this.Session.ajv.A(array);
+                this.Session.ajv.f();
+                Thread.Sleep(25);
+            }
+            catch
+            {
+                throw;
+            }
+        }
+
+        public void ApplyCurrentValues()
+        {
+            try
+            {
+                bool flag;
+                // Widening through ulong keeps the value unsigned before hex formatting. For
+                // example, 0x1F10 becomes "1f10", lowercase and without the "0x" the defaults use.
+                this.Session.akn.A("FHopping", "FHopping", "Switch", Convert.ToString((long)((ulong)this.HoppingSwitch), 16), out flag);
+                this.Session.akn.A("Touch Sensor", "TS", "TCON_CSA_CTRL0", Convert.ToString((long)((ulong)this.CsaCtrl0), 16), out flag);
+                this.Session.akn.A("Touch Sensor", "TS", "TCON_CSA_CTRL1", Convert.ToString((long)((ulong)this.CsaCtrl1), 16), out flag);
+                this.Session.akn.A("Touch Sensor", "TS", "SYSTEM_REF_MNGT", Convert.ToString((long)((ulong)this.SystemRefMngt), 16), out flag);
+                if (this.Session.akn.E())
+                {
+                    // AfeFrequency and HoppingIndex go out in decimal, unlike the hex registers
+                    // around them.
+                    this.Session.akn.A("Controller", "AFE", "AFE_FREQ_100", this.AfeFrequency.ToString(), out flag);
+                }
+                else
+                {
+                    this.Session.akn.A("Controller", "AFE", "AFE_FREQ_10", this.AfeFrequency.ToString(), out flag);
+                }
+                this.Session.akn.A("Touch Sensor", "TS", "TCON_DAQ_CONFIG", Convert.ToString((long)((ulong)this.DaqConfig), 16), out flag);
+                this.Session.akn.A("Touch Sensor", "TS", "TCON_CD_CONFIG1", Convert.ToString((long)((ulong)this.CdConfig1), 16), out flag);
+                this.Session.akn.A("FHopping", "FHopping", "force hopping index", this.HoppingIndex.ToString(), out flag);
+                byte[] array = this.Session.akn.c();
+                this.Session.ajv.A(array);
+                this.Session.ajv.f();
+                Thread.Sleep(25);
+            }
+            catch
+            {
+                throw;
+            }
+        }
+
+        /// <summary>
+        /// Writes only the AFE, DAQ and CD registers. CSA, reference and hopping settings keep
+        /// their current device values.
+        /// </summary>
+        public void ApplySweepPoint(IntegrationSettings point)
+        {
+            try
+            {
+                bool flag;
+                if (this.Session.akn.E())
+                {
+                    // The 100 register takes ten times awq: awq 80 is written as "800", while the
+                    // 10 register below gets "80".
+                    this.Session.akn.A("Controller", "AFE", "AFE_FREQ_100", (point.awq * 10).ToString(), out flag);
+                }
+                else
+                {
+                    this.Session.akn.A("Controller", "AFE", "AFE_FREQ_10", point.awq.ToString(), out flag);
+                }
+                // Hex without a prefix: a = 3191 is written as "c77", and B = 96 is written as
+                // "60".
+                this.Session.akn.A("Touch Sensor", "TS", "TCON_DAQ_CONFIG", Convert.ToString((int)point.a, 16), out flag);
+                this.Session.akn.A("Touch Sensor", "TS", "TCON_CD_CONFIG1", Convert.ToString((int)point.B, 16), out flag);
+                byte[] array = this.Session.akn.c();
+                this.Session.ajv.A(array);
+                this.Session.ajv.f();
+                Thread.Sleep(25);
+            }
+            catch
+            {
+                throw;
+            }
+        }
+
+        /// <summary>
+        /// Pairs a sweep point with an index. Both are fixed at construction.
+        /// </summary>
+        public class IndexedPoint
+        {
+            public int Index { get; private set; }
+
+            public IntegrationSettings Point { get; private set; }
+
+            public IndexedPoint(int aa, IntegrationSettings ab)
+            {
+                this.Index = aa;
+                this.Point = ab;
+            }
+        }
+
+        /// <summary>
+        /// Both flags and the label are fixed at construction.
+        /// </summary>
+        public class SweepOptions
+        {
+            public bool Enabled { get; private set; }
+
+            public string Label { get; private set; }
+
+            public bool Repeat { get; private set; }
+
+            public SweepOptions(bool aa, string ab, bool ac)
+            {
+                this.Enabled = aa;
+                this.Label = ab;
+                this.Repeat = ac;
+            }
+        }
+    }
+}

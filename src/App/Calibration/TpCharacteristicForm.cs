@@ -1,0 +1,764 @@
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Drawing;
+using System.IO;
+using System.IO.Ports;
+using System.Linq;
+using System.Text;
+using System.Windows.Forms;
+using System.Diagnostics;
+
+namespace App.Calibration
+{
+    internal partial class TpCharacteristicForm : Form
+    {
+        #region myVar
+        /// <summary>
+        /// Connection to the controller; every channel range, stride and measurement call in this
+        /// form goes through it.
+        /// </summary>
+        global::A.DeviceConnection mydevice;
+        p myDataset;
+        /// <summary>
+        /// Set by SetIsBusy and read by GetIsBusy; nothing in this form sets it to true.
+        /// </summary>
+        bool mConnected;
+        #endregion
+
+        #region Accessors and mutators
+        public global::A.DeviceConnection GetDevice()
+        {
+            return mydevice;
+        }
+        public void SetDevice(global::A.DeviceConnection device)
+        {
+            mydevice = device;
+        }
+        public bool GetIsBusy()
+        {
+            return mConnected;
+        }
+        public void SetIsBusy(bool busy)
+        {
+            mConnected = busy;
+        }
+        #endregion
+
+        #region My funcs
+        /// <summary>
+        /// The device must already be connected. The load handler can still close the form before
+        /// it is shown.
+        /// </summary>
+        public TpCharacteristicForm(global::A.DeviceConnection dev)
+        {
+            InitializeComponent();
+            Icon = global::ActivePneAcquisition.IconProvider.E();
+            SetDevice(dev);
+            SetIsBusy(false);
+        }
+        /// <summary>
+        /// Grid size with all rows and columns shown. Docking is switched off so AutoSize can
+        /// compute a natural size, then the old dock is put back so the layout is unchanged.
+        /// </summary>
+        protected Size MeasureGridSize()
+        {
+            DockStyle tmpDock = dataGridView_Message.Dock;
+            dataGridView_Message.Dock = DockStyle.None;
+            dataGridView_Message.AutoSize = true;
+
+            Size Tmpsize = dataGridView_Message.Size;
+
+            dataGridView_Message.AutoSize = false;
+            dataGridView_Message.Dock = tmpDock;
+
+            return Tmpsize;
+        }
+        /// <summary>
+        /// Starts the worker and pumps messages until it finishes, so callers return only after the
+        /// grid and reports are done. The Run button is enabled again in finally, but Auto is only
+        /// enabled again by the completion handler.
+        /// </summary>
+        private void RunMeasurement()
+        {
+            try
+            {
+                button_Run.Enabled = false;
+                button_auto.Enabled = false;
+ 
+                // Device setup runs before the worker starts, so a failure here skips the
+                // measurement and goes to the catch.
+                this.GetDevice().A(this.GetDevice().X().C(), 100, 5);
+
+                // Result buffers and grid rows are cleared so a rerun does not append to the last
+                // run's data.
+                myDataset.drp.Clear();
+                myDataset.drq.Clear();
+
+                dataGridView_Message.Rows.Clear();
+
+                backgroundWorker_RunMeas.RunWorkerAsync();
+                // The bar is set up after RunWorkerAsync. Its maximum is the number of integration
+                // times, and ProgressChanged adds one to each reported value.
+                progressBar1.Minimum = 0;
+                progressBar1.Maximum = myDataset.drn.Count;
+                progressBar1.Value = 0;
+                // DoEvents keeps the UI painting and lets ProgressChanged and RunWorkerCompleted
+                // run on this thread while waiting.
+                while (backgroundWorker_RunMeas.IsBusy)
+                {
+                    Application.DoEvents();
+                }
+            }
+            catch(Exception ex)
+            {
+                MessageBox.Show(ex.Message);
+            }
+
+            finally
+            {
+                button_Run.Enabled = true;
+            }
+        }
+        #endregion
+
+        #region My events
+        /// <summary>
+        /// Picks a parameter file, starting in the folder of the saved data path if it exists, else
+        /// in Documents.
+        /// </summary>
+        private void button_Run_Click(object sender, EventArgs e)
+        {
+            using (OpenFileDialog openFileDialog1 = new OpenFileDialog())
+            {
+
+                string tmpstr;
+
+                // The catch covers a saved path that is empty or invalid and makes
+                // GetDirectoryName throw.
+                try
+                {
+                    tmpstr = Path.GetDirectoryName(BriteFen.Properties.Settings.Default.DataXmlPathName);
+
+                    if (!Directory.Exists(tmpstr))
+                    {
+                        tmpstr = Environment.GetFolderPath(Environment.SpecialFolder.Personal);
+                    }
+                }
+                catch
+                {
+                    tmpstr = Environment.GetFolderPath(Environment.SpecialFolder.Personal);
+                }
+
+                openFileDialog1.Title = "Import Parameter Data File";
+                openFileDialog1.Filter = "Parameter data files (*.xml)|*.xml| All Files (*.*)|*.*";
+                openFileDialog1.InitialDirectory = tmpstr;
+
+                if (openFileDialog1.ShowDialog() == System.Windows.Forms.DialogResult.OK)
+                {
+                    try
+                    {
+                        myDataset = new p(this.GetDevice(), p.nh.A, openFileDialog1.FileName);
+                        this.RunMeasurement();
+                    }
+                    catch
+                    {
+                        MessageBox.Show("Invalid format or not exist", "Invalid file", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                    }
+
+                }
+            }
+        }
+        /// <summary>
+        /// Writes both reports next to the executable and opens the full one in Excel if it is
+        /// registered, else in Notepad.
+        /// </summary>
+        private void WriteResultFiles()
+        {
+            string workspace = Path.GetDirectoryName(System.Reflection.Assembly.GetExecutingAssembly().Location);
+            string fileName = string.Empty;
+            string fileName2 = string.Empty;
+            StringBuilder strOut = new StringBuilder(512);
+            StringBuilder strOut2 = new StringBuilder(512);
+
+            //// Get non existed file name
+            for (int i = 0; i < 1000; i++)
+            {
+                strOut.Append("ZALNOZA875X_TP_Characteristic_Result_simplified");
+                strOut.Append(DateTime.Now.ToString("_yyyy_MMdd_"));
+                strOut.Append(i.ToString("D3"));
+                strOut.Append(".csv");
+
+                strOut2.Append("ZALNOZA875X_TP_Characteristic_Result_full");
+                strOut2.Append(DateTime.Now.ToString("_yyyy_MMdd_"));
+                strOut2.Append(i.ToString("D3"));
+                strOut2.Append(".csv");
+
+                if (!File.Exists(Path.Combine(workspace, strOut.ToString())) && !File.Exists(Path.Combine(workspace, strOut2.ToString())))
+                {
+                    break;
+                }
+
+                strOut.Remove(0, strOut.Length);
+                strOut2.Remove(0, strOut2.Length);
+            }
+
+            fileName = Path.Combine(workspace, strOut.ToString());
+            fileName2 = Path.Combine(workspace, strOut2.ToString());
+
+            // The file is created or truncated and closed at once, then reopened by the
+            // StreamWriter.
+            using (FileStream fs = (FileStream)File.Create(fileName))
+            {
+                fs.Close();
+                StreamWriter sw = new StreamWriter(fileName);
+                WriteSimplifiedReport(sw);
+                sw.Close();
+            }
+
+            using (FileStream fs = (FileStream)File.Create(fileName2))
+            {
+                fs.Close();
+                StreamWriter sw = new StreamWriter(fileName2);
+                WriteFullReport(sw);
+                sw.Close();
+
+                if (Type.GetTypeFromProgID("Excel.Application") != null)
+                {
+                    Process.Start(fileName2);
+                }
+                else
+                {
+                    Process.Start("notepad", fileName2);
+                }
+            }
+        }
+        /// <summary>
+        /// One row per integration time plus a final RC row. Out-of-range channels are gray, one
+        /// marked index per channel is blue and another red.
+        /// </summary>
+        private void FillMessageGrid()
+        {
+            List<int> lstColorGray = new List<int>();  //record which cell or filed that should be set Gray color
+
+            dataGridView_Message.ColumnCount = myDataset.dro.Count + 1/*for column x*/;
+            dataGridView_Message.Columns[0].Name = "IntegTime";
+
+            for (int i = 0; i < myDataset.dro.Count; i++)
+            {
+                int x = myDataset.dro[i].A;
+                int y = myDataset.dro[i].a;
+                dataGridView_Message.Columns[i + 1].Name = "x=" + x.ToString() + ",y=" + y.ToString();
+            }
+
+            /// For each integ time
+            for (int tmpIdx2 = 0; tmpIdx2 < myDataset.drn.Count; tmpIdx2++)
+            {
+                int i;//each channel charge level
+                int j = 0;//channel number
+                List<int> lstColorBlue = new List<int>();
+                List<int> lstColorRed = new List<int>();
+
+                lstColorGray.Clear();
+
+                object[] rowA = new object[myDataset.dro.Count + 1];
+
+                // Column 0 holds the integration time, so channel i goes to column i+1.
+                rowA[j++] = myDataset.drn[tmpIdx2].A.ToString();
+
+                for (i = 0; i < myDataset.dro.Count; i++)
+                {
+                    int x = myDataset.dro[i].A;
+                    int y = myDataset.dro[i].a;
+
+                    // The channel lies outside the device's selected x range V..v or y range U..u.
+                    if (x < this.GetDevice().V() ||
+                        x > this.GetDevice().v() ||
+                        y < this.GetDevice().U() ||
+                        y > this.GetDevice().u()) ///ignore those channels that are off of channel select
+                    {
+                        rowA[j] = "N/A";
+                        lstColorGray.Add(j);
+                    }
+                    else
+                    {
+                        // Raw frame of 16-bit values, row stride r(). For example, with r()=20,
+                        // x=3 and y=2 the byte offset is (2*20+3)*2=86.
+                        rowA[j] = BitConverter.ToUInt16(myDataset.drr[tmpIdx2], (y * this.GetDevice().r() + x) * 2);
+
+                        // The index is local to the selected window, row-major with width v-V+1.
+                        // Red is applied after blue, so red wins when both mark the same row.
+                        if (tmpIdx2 == myDataset.drt[(y - this.GetDevice().U()) * (this.GetDevice().v() - this.GetDevice().V() + 1) + (x - this.GetDevice().V())])
+                        {
+                            lstColorBlue.Add(j);
+                        }
+                        if (tmpIdx2 == myDataset.dru[(y - this.GetDevice().U()) * (this.GetDevice().v() - this.GetDevice().V() + 1) + x - this.GetDevice().V()])
+                        {
+                            lstColorRed.Add(j);
+                        }
+                    }
+
+                    j++;
+                }
+
+                dataGridView_Message.Rows.Add(rowA);
+
+                foreach (int tmpIdx in lstColorGray)
+                {
+                    dataGridView_Message.Rows[tmpIdx2].Cells[tmpIdx].Style.BackColor = Color.LightGray;
+                }
+
+                foreach (int tmpIdx in lstColorBlue)
+                {
+                    dataGridView_Message.Rows[tmpIdx2].Cells[tmpIdx].Style.ForeColor = Color.Blue;
+                }
+
+                foreach (int tmpIdx in lstColorRed)
+                {
+                    dataGridView_Message.Rows[tmpIdx2].Cells[tmpIdx].Style.ForeColor = Color.Red;
+                }
+
+            }
+
+            //// for RC row
+            object[] rowB = new object[myDataset.dro.Count + 1];
+            rowB[0] = "RC";
+            // Number of selected columns, the row width of the drs, drx and drw grids.
+            int CD_Num = this.GetDevice().v() - this.GetDevice().V() + 1;
+            lstColorGray.Clear();
+            double RCMax = 0;
+            int tmpIdx1 = 0;
+
+            for (tmpIdx1 = 0; tmpIdx1 < myDataset.dro.Count; tmpIdx1++)
+            {
+                if (myDataset.dro[tmpIdx1].A < this.GetDevice().V() ||
+                    myDataset.dro[tmpIdx1].A > this.GetDevice().v() ||
+                    myDataset.dro[tmpIdx1].a < this.GetDevice().U() ||
+                    myDataset.dro[tmpIdx1].a > this.GetDevice().u())
+                {
+                    rowB[tmpIdx1 + 1] = "N/A";
+                    lstColorGray.Add(tmpIdx1 + 1);
+                }
+                else
+                {
+                    double tmpVal = myDataset.drs[(myDataset.dro[tmpIdx1].a - this.GetDevice().U()) * CD_Num + (myDataset.dro[tmpIdx1].A - this.GetDevice().V())];
+                    rowB[tmpIdx1 + 1] = tmpVal.ToString("F3");
+                    // NaN values are skipped so they cannot become the maximum.
+                    if (!(double.IsNaN(tmpVal)) && tmpVal > RCMax)
+                    {
+                        RCMax = tmpVal;
+                    }
+                }
+            }
+
+            // Three times the largest RC value. The row whose time is nearest to it is
+            // highlighted. With RCMax 2.0, the target is 6.0.
+            RCMax *= 3;
+            // The nearest row is taken only within 1000. If none is that close, mIdx stays -1 and
+            // the Rows[mIdx] access throws.
+            double diff = 1000;
+            int mIdx = -1;
+
+            for (tmpIdx1 = 0; tmpIdx1 < myDataset.drn.Count; tmpIdx1++)
+            {
+                double tmpVal = myDataset.drn[tmpIdx1].A;
+
+                if (Math.Abs(RCMax - tmpVal) < diff)
+                {
+                    mIdx = tmpIdx1;
+                    diff = Math.Abs(RCMax - tmpVal);
+                }
+            }
+
+            dataGridView_Message.Rows.Add(rowB);
+            dataGridView_Message.Rows[mIdx].DefaultCellStyle.BackColor = Color.Khaki;
+            dataGridView_Message.Rows[mIdx].DefaultCellStyle.Font = new Font(dataGridView_Message.Font, FontStyle.Bold);
+
+            foreach (int tmpIdx in lstColorGray)
+            {
+                // The RC row sits after all drn rows, so its index is drn.Count.
+                dataGridView_Message.Rows[myDataset.drn.Count].Cells[tmpIdx].Style.BackColor = Color.LightGray;
+            }
+
+        }
+        /// <summary>
+        /// Sample standard deviation, dividing by n-1. It returns 0 for an empty set, but one value
+        /// gives 0/0 = NaN.
+        /// </summary>
+        private double StandardDeviation(IEnumerable<double> values)
+        {
+            double sd = 0;
+            if (values.Count() > 0)
+            {
+                double avg = values.Average();
+                sd = Math.Sqrt((values.Sum(value => Math.Pow(value - avg, 2))) / (values.Count() - 1));
+            }
+            return sd;
+        }
+        /// <summary>
+        /// Full CSV report: header, charge percentage per time, then stats and images for RC, Cm,
+        /// full-charge level and raw frames per time. v is the row count and x the column count of
+        /// the selected window.
+        /// </summary>
+        private void WriteFullReport(StreamWriter writer)
+        {
+            int i, j, y;
+            int v = this.GetDevice().u() - this.GetDevice().U() + 1;
+            int x = this.GetDevice().v() - this.GetDevice().V() + 1;
+            string CSV_strout = string.Empty;
+
+            //// Check if over 4000
+            if (myDataset.drw.Max() > 4000)
+            {
+                writer.WriteLine("!!warning!!ADC level exceeds upper bound(=4000). Decrease VCD voltage or check the stack of TP");
+                writer.WriteLine("The data might be distorted if you see the warning message.");
+            }
+
+            writer.WriteLine("# ZALNOZA8752/8755 Touch Panel Measurement");
+            writer.WriteLine("# " + DateTime.Now.ToString());
+            writer.WriteLine("# Vcd(V) = " + myDataset.dry.ToString());
+            writer.WriteLine("# CfbSel = " + myDataset.dsa.ToString(System.Globalization.CultureInfo.InvariantCulture));
+            writer.WriteLine("# ShGain = " + myDataset.dsd.ToString(System.Globalization.CultureInfo.InvariantCulture));
+            writer.WriteLine("# Bursts = 4");
+            writer.WriteLine("# Edges = 5");
+            writer.WriteLine("# CS channels = " + this.GetDevice().V().ToString() + " -> " + this.GetDevice().v().ToString() + " ( " + x.ToString() + " channels)");
+            writer.WriteLine("# CD channels = " + this.GetDevice().U().ToString() + " -> " + this.GetDevice().u().ToString() + " ( " + v.ToString() + " channels)");
+            writer.WriteLine("");
+
+            //// Charge Percentage
+            writer.WriteLine("# Charge percentage");
+            writer.WriteLine("Time(uS),Mean(%),Std(%),Max(%),Min(%)");
+            for (i = 0; i < myDataset.drn.Count; i++)
+            {
+                List<double> lstCp = new List<double>();
+
+                for (j = 0; j < (this.GetDevice().v() - this.GetDevice().V() + 1) * (this.GetDevice().u() - this.GetDevice().U() + 1); j++)
+                {
+                    // Charge fraction is the level at time i divided by the full-charge level of
+                    // the same channel. A zero in drw gives infinity or NaN.
+                    lstCp.Add((double)(myDataset.drv[i][j]) / myDataset.drw[j]);
+                }
+
+                CSV_strout = string.Empty;
+                CSV_strout += myDataset.drn[i].A.ToString("F2", System.Globalization.CultureInfo.InvariantCulture) + ",";
+                CSV_strout += (lstCp.Average() * 100).ToString("F2", System.Globalization.CultureInfo.InvariantCulture) + ",";
+                CSV_strout += (StandardDeviation(lstCp) * 100).ToString("F2", System.Globalization.CultureInfo.InvariantCulture) + ",";
+                CSV_strout += (lstCp.Max() * 100).ToString("F2", System.Globalization.CultureInfo.InvariantCulture) + ",";
+                CSV_strout += (lstCp.Min() * 100).ToString("F2", System.Globalization.CultureInfo.InvariantCulture);
+
+                writer.WriteLine(CSV_strout);
+            }
+
+            writer.WriteLine("");
+
+            //// RC Time Constant
+            writer.WriteLine("# RC time constant");
+            writer.WriteLine("## Average");
+            writer.WriteLine(myDataset.drs.Average().ToString("F3", System.Globalization.CultureInfo.InvariantCulture));
+            writer.WriteLine("## Standard deviation");
+            writer.WriteLine(StandardDeviation(myDataset.drs).ToString("F3", System.Globalization.CultureInfo.InvariantCulture));
+            writer.WriteLine("## Max");
+            writer.WriteLine(myDataset.drs.Max().ToString("F3", System.Globalization.CultureInfo.InvariantCulture));
+            writer.WriteLine("## Min");
+            writer.WriteLine(myDataset.drs.Min().ToString("F3", System.Globalization.CultureInfo.InvariantCulture));
+            writer.WriteLine("");
+
+            //// RC Time Constant Image
+            writer.WriteLine("# RC time constant image");
+
+            CSV_strout = string.Empty;
+            CSV_strout += ",";
+            for (i = 0; i < x; i++)
+            {
+                CSV_strout += "x = " + (i + this.GetDevice().V()).ToString();
+                if (i + 1 < x)
+                {
+                    CSV_strout += ",";
+                }
+            }
+
+            writer.WriteLine(CSV_strout);
+
+            for (j = 0; j < v; j++)
+            {
+                CSV_strout = string.Empty;
+                CSV_strout += "y = " + (j + this.GetDevice().U()).ToString() + ",";
+                for (i = 0; i < x; i++)
+                {
+                    // Images are row-major in window coordinates, index j*x+i.
+                    CSV_strout += myDataset.drs[j * x + i].ToString("F3", System.Globalization.CultureInfo.InvariantCulture);
+                    if (i + 1 < x)
+                    {
+                        CSV_strout += ",";
+                    }
+                }
+
+                writer.WriteLine(CSV_strout);
+
+            }
+
+            writer.WriteLine("");
+
+            //// Cm
+            writer.WriteLine("#Cm");
+            writer.WriteLine("## Average");
+            writer.WriteLine(myDataset.drx.Average().ToString("F3", System.Globalization.CultureInfo.InvariantCulture));
+            writer.WriteLine("## Standard deviation");
+            writer.WriteLine(StandardDeviation(myDataset.drx).ToString("F3", System.Globalization.CultureInfo.InvariantCulture));
+            writer.WriteLine("## Max");
+            writer.WriteLine(myDataset.drx.Max().ToString("F3", System.Globalization.CultureInfo.InvariantCulture));
+            writer.WriteLine("## Min");
+            writer.WriteLine(myDataset.drx.Min().ToString("F3", System.Globalization.CultureInfo.InvariantCulture));
+            writer.WriteLine("");
+            //// Cm Image
+            writer.WriteLine("# Cm image");
+
+            CSV_strout = string.Empty;
+            CSV_strout += ",";
+            for (i = 0; i < x; i++)
+            {
+                CSV_strout += "x = " + (i + this.GetDevice().V()).ToString();
+                if (i + 1 < x)
+                {
+                    CSV_strout += ",";
+                }
+            }
+
+            writer.WriteLine(CSV_strout);
+
+            for (j = 0; j < v; j++)
+            {
+                CSV_strout = string.Empty;
+                CSV_strout += "y = " + (j + this.GetDevice().U()).ToString() + ",";
+                for (i = 0; i < x; i++)
+                {
+                    CSV_strout += myDataset.drx[j * x + i].ToString("F3", System.Globalization.CultureInfo.InvariantCulture);
+                    if (i + 1 < x)
+                    {
+                        CSV_strout += ",";
+                    }
+                }
+
+                writer.WriteLine(CSV_strout);
+
+            }
+
+            writer.WriteLine("");
+
+            //// Full charged - 14us
+            writer.WriteLine("# Full charged image (Charged for 14usec)");
+            writer.WriteLine("## Average");
+            writer.WriteLine(myDataset.drw.Average().ToString("F3", System.Globalization.CultureInfo.InvariantCulture));
+            writer.WriteLine("## Standard deviation");
+            writer.WriteLine(StandardDeviation(myDataset.drw).ToString("F3", System.Globalization.CultureInfo.InvariantCulture));
+            writer.WriteLine("## Max");
+            writer.WriteLine(myDataset.drw.Max().ToString("F3", System.Globalization.CultureInfo.InvariantCulture));
+            writer.WriteLine("## Min");
+            writer.WriteLine(myDataset.drw.Min().ToString("F3", System.Globalization.CultureInfo.InvariantCulture));
+            writer.WriteLine("");
+
+            //// Full charged image
+            CSV_strout = string.Empty;
+            CSV_strout += ",";
+            for (i = 0; i < x; i++)
+            {
+                CSV_strout += "x = " + (i + this.GetDevice().V()).ToString();
+                if (i + 1 < x)
+                {
+                    CSV_strout += ",";
+                }
+            }
+
+            writer.WriteLine(CSV_strout);
+
+            for (j = 0; j < v; j++)
+            {
+                CSV_strout = string.Empty;
+                CSV_strout += "y = " + (j + this.GetDevice().U()).ToString() + ",";
+                for (i = 0; i < x; i++)
+                {
+                    CSV_strout += myDataset.drw[j * x + i].ToString(System.Globalization.CultureInfo.InvariantCulture);
+                    if (i + 1 < x)
+                    {
+                        CSV_strout += ",";
+                    }
+                }
+
+                writer.WriteLine(CSV_strout);
+
+            }
+
+            writer.WriteLine("");
+
+
+            //// Other time charged level
+            for (i = 0; i < myDataset.drn.Count; i++)
+            {
+                CSV_strout = string.Empty;
+                CSV_strout = "# Image charged for " + myDataset.drn[i].A.ToString(System.Globalization.CultureInfo.InvariantCulture) + " usec";
+                writer.WriteLine(CSV_strout);
+
+                CSV_strout = string.Empty;
+                CSV_strout += ",";
+                // x is reused as a loop variable, so the window width computed above is no longer
+                // valid after this loop.
+                for (x = 0; x < this.GetDevice().v() - this.GetDevice().V() + 1; x++)
+                {
+                    CSV_strout += "x = " + (x + this.GetDevice().V()).ToString();
+                    if (x + 1 < this.GetDevice().v() - this.GetDevice().V() + 1)
+                    {
+                        CSV_strout += ",";
+                    }
+                }
+
+                writer.WriteLine(CSV_strout);
+
+                for (y = this.GetDevice().U(); y <= this.GetDevice().u(); y++)
+                {
+                    CSV_strout = string.Empty;
+                    CSV_strout += "y = " + y.ToString() + ",";
+                    for (x = this.GetDevice().V(); x <= this.GetDevice().v(); x++)
+                    {
+                        // Raw frames use absolute device coordinates with stride r(), unlike the
+                        // window-indexed images above.
+                        CSV_strout += BitConverter.ToUInt16(myDataset.drr[i], (y * this.GetDevice().r() + x) * 2).ToString();
+                        if (x + 1 <= this.GetDevice().v())
+                        {
+                            CSV_strout += ",";
+                        }
+                    }
+
+                    writer.WriteLine(CSV_strout);
+                }
+                writer.WriteLine(string.Empty);
+            }
+        }
+
+        /// <summary>
+        /// Simplified CSV: one row per integration time with the raw level for each listed channel
+        /// and their mean. Out-of-range channels are included here, unlike the grid.
+        /// </summary>
+        private void WriteSimplifiedReport(StreamWriter writer)
+        {
+            int i;
+            string CSV_strout = string.Empty;
+
+            //// Add head
+            CSV_strout = "IngTime,";
+            for (i = 0; i < myDataset.dro.Count; i++)
+            {
+                CSV_strout += "x=" + myDataset.dro[i].A.ToString() + " y=" + myDataset.dro[i].a.ToString();
+                CSV_strout += ",";
+            }
+            CSV_strout += "Average";
+            writer.WriteLine(CSV_strout);
+
+            CSV_strout = string.Empty;
+            //// Add data
+            for (i = 0; i < myDataset.drn.Count; i++)
+            {
+                int j;
+                double SumA = 0;
+                double Ave = 0;
+
+                CSV_strout = myDataset.drn[i].A.ToString(System.Globalization.CultureInfo.InvariantCulture) + ",";
+                for (j = 0; j < myDataset.dro.Count; j++)
+                {
+                    int x = myDataset.dro[j].A;
+                    int y = myDataset.dro[j].a;
+                    double tmp = BitConverter.ToUInt16(myDataset.drr[i], (y * this.GetDevice().r() + x) * 2);
+                    CSV_strout = CSV_strout + tmp.ToString() + ",";
+                    SumA += tmp;
+                }
+                // An empty channel list gives 0/0, so the average is NaN.
+                Ave = SumA / myDataset.dro.Count;
+                CSV_strout += Ave.ToString("F2", System.Globalization.CultureInfo.InvariantCulture);
+                writer.WriteLine(CSV_strout);
+            }
+        }
+        #endregion
+
+        #region Auto generated event
+        /// <summary>
+        /// Loads parameters from the device instead of a file. On failure it disables Browse.
+        /// </summary>
+        private void button_auto_Click(object sender, EventArgs e)
+        {
+            //// load from device
+            try
+            {
+                myDataset = new p(this.GetDevice(), p.nh.a, "");
+                this.RunMeasurement();
+            }
+            catch (Exception ex)
+            {
+                MessageBox.Show(ex.Message.ToString(), "Fail", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                button_Run.Enabled = false;
+            }
+        }
+        /// <summary>
+        /// Runs on a worker thread. The dataset gets the worker so it can report progress; UI
+        /// controls must not be touched here.
+        /// </summary>
+        private void backgroundWorker_RunMeas_DoWork(object sender, DoWorkEventArgs e)
+        {
+            myDataset.A(ref backgroundWorker_RunMeas);
+        }
+        private void backgroundWorker_RunMeas_ProgressChanged(object sender, ProgressChangedEventArgs e)
+        {
+            // Reported percentage is a 0-based step index; one is added so the last step fills the
+            // bar up to drn.Count.
+            progressBar1.Value = e.ProgressPercentage + 1;
+        }
+        /// <summary>
+        /// Runs on the UI thread after the measurement. Grid, resize and files depend on complete
+        /// dataset results.
+        /// </summary>
+        private void backgroundWorker_RunMeas_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
+        {
+            //// generate message
+            this.FillMessageGrid();
+
+            Size ResizeWindowSize = this.MeasureGridSize();
+            // The window is fitted to the grid's natural size.
+            ClientSize = ResizeWindowSize;
+
+            //// Write out file
+            this.WriteResultFiles();
+
+            button_Run.Enabled = true;
+            button_auto.Enabled = true;
+        }
+        /// <summary>
+        /// Asks whether to continue when Boost HV is off; "No" closes the form.
+        /// </summary>
+        private void FormTPCharacteristic_Load(object sender, EventArgs e)
+        {
+            //// Warning BHV is off
+            if (!(this.IsBoostHvEnabled()))
+            {
+                MessageBoxButtons messageBoxButtons = MessageBoxButtons.YesNo;
+
+                if (MessageBox.Show("The measurement result would be incorrect" + '\n' + '\r' + "Do you want to continue?", "Boost High Voltage is not enable", messageBoxButtons, MessageBoxIcon.Question) == DialogResult.No)
+                {
+                    Close();
+                }
+            }
+        }
+        /// <summary>
+        /// If the setting cannot be read, it is treated as enabled, so no warning is shown.
+        /// </summary>
+        private bool IsBoostHvEnabled()
+        {
+            try
+            {
+                return (this.GetDevice().akn.A("Boost HV", "Boost HV", "ENABLE_BOOSTHV", false) as global::F.t).a();
+            }
+            catch
+            {
+                return true;
+            }
+        }
+        #endregion
+    }
+}

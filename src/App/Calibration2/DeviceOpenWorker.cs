@@ -1,0 +1,176 @@
+namespace App.Calibration2
+{
+	/// <summary>
+	/// Opens the device with up to ten attempts. Errors are collected in a buffer and logged only
+	/// after success or after the last attempt.
+	/// </summary>
+	internal class DeviceOpenWorker : global::ActivePen.CorrectionEditor.BackgroundWorkerTask
+	{
+		private global::A.DeviceConnection device;
+
+		public DeviceOpenWorker(global::A.DeviceConnection device)
+		{
+			this.device = device;
+		}
+
+		public override void DoWork(global::System.ComponentModel.BackgroundWorker worker, global::System.ComponentModel.DoWorkEventArgs e)
+		{
+			global::System.Text.StringBuilder stringBuilder = new global::System.Text.StringBuilder();
+			for (int i = 0; i < 10; i++)
+			{
+				try
+				{
+					if (this.device.ajv.a())
+					{
+						global::A.DeviceHandle handle = this.device.aE();
+						// A handle that matches any of these three means the device must be
+						// rebooted. The method stops at once and reports failure with the reboot
+						// flag set.
+						if (handle == this.device.X().C() || handle == this.device.X().D() || handle == this.device.X().d())
+						{
+							e.Result = new DeviceOpenResult(this.device, false, "Reboot from test mode", true);
+							return;
+						}
+					}
+					this.device.aa();
+					if (this.device.ajv.A() == global::A.DeviceState.B || this.device.ajv.A() == global::A.DeviceState.b)
+					{
+						this.device.aB();
+						if (this.device is global::c.UsbDevice)
+						{
+							global::c.UsbDevice usbDevice = this.device as global::c.UsbDevice;
+							global::BriteFen.Program.OutputMessage("$ USB VID = 0x" + usbDevice.A().ToString("X4") + ", PID = 0x" + usbDevice.a().ToString("X4") + global::System.Environment.NewLine);
+						}
+						else if (this.device is global::c.I2cDevice)
+						{
+							global::c.I2cDevice i2cDevice = this.device as global::c.I2cDevice;
+							global::BriteFen.Program.OutputMessage("$ I2C address = 0x" + i2cDevice.G().ToString("X2") + global::System.Environment.NewLine);
+						}
+						global::BriteFen.Program.OutputMessage("$ Firmware version = 0x" + this.device.M().ToString("X8") + global::System.Environment.NewLine);
+						global::BriteFen.Program.OutputMessage("$ Firmware revision = " + this.device.m().ToString() + global::System.Environment.NewLine);
+						global::BriteFen.Program.OutputMessage("$ Config size = " + this.device.L().ToString() + global::System.Environment.NewLine);
+						global::BriteFen.Program.OutputMessage("$ PMap checksum = 0x" + this.device.l().ToString("X4") + global::System.Environment.NewLine);
+					}
+				}
+				catch (global::System.Exception ex)
+				{
+					stringBuilder.AppendLine("$ Open Device Iteration " + (i + 1).ToString() + " Exception:");
+					stringBuilder.AppendLine("$ " + ex.Message);
+					continue;
+				}
+				try
+				{
+					if (this.device.ajv.a())
+					{
+						// Waits for boot. If the handle does not match or boot fails, the attempt
+						// is retried after 100 ms.
+						global::A.DeviceHandle bootHandle = this.device.a(this.device.X().c(), 100, 5);
+						if (this.device.aE() != this.device.X().c() || bootHandle == null)
+						{
+							if (bootHandle != null)
+							{
+								this.device.A(100, 5);
+							}
+							global::System.Threading.Thread.Sleep(100);
+							continue;
+						}
+					}
+					this.device.ab();
+					global::BriteFen.Program.OutputMessageInternal("$ Top-level sections:" + global::System.Environment.NewLine);
+					global::BriteFen.Program.OutputMessageInternal("$\tFastboot\t= 0x" + this.device.akl.akr.ToString("X8") + global::System.Environment.NewLine);
+					global::BriteFen.Program.OutputMessageInternal("$\tLibrary \t= 0x" + this.device.akl.a.ToString("X8") + global::System.Environment.NewLine);
+					global::BriteFen.Program.OutputMessageInternal("$\tFirmware\t= 0x" + this.device.akl.B.ToString("X8") + global::System.Environment.NewLine);
+					global::BriteFen.Program.OutputMessageInternal("$\tParameter\t= 0x" + this.device.akl.b.ToString("X8") + global::System.Environment.NewLine);
+					global::BriteFen.Program.OutputMessageInternal("$\tATE FW\t\t= 0x" + this.device.akl.C.ToString("X8") + global::System.Environment.NewLine);
+					global::BriteFen.Program.OutputMessageInternal("$ Firmware sections:" + global::System.Environment.NewLine);
+					global::BriteFen.Program.OutputMessageInternal("$\tFw\t= 0x" + this.device.akl.E.ToString("X8") + global::System.Environment.NewLine);
+					global::BriteFen.Program.OutputMessageInternal("$\tPMap\t= 0x" + this.device.akl.F.ToString("X8") + global::System.Environment.NewLine);
+					global::BriteFen.Program.OutputMessageInternal(global::System.Environment.NewLine);
+					if (this.device.ajv.A() == global::A.DeviceState.B && this.device.ajv.E())
+					{
+						this.device.aC();
+						this.device.aD();
+					}
+					// Errors from earlier attempts are still printed even when the open succeeds.
+					if (string.Compare(stringBuilder.ToString(), string.Empty) != 0)
+					{
+						global::BriteFen.Program.OutputMessageInternal(stringBuilder.ToString());
+					}
+					e.Result = new DeviceOpenResult(this.device, true, string.Empty, false);
+					return;
+				}
+				catch (global::System.Exception ex2)
+				{
+					stringBuilder.AppendLine("$ Open Device Iteration " + (i + 1).ToString() + " Exception:");
+					stringBuilder.AppendLine("$ " + ex2.Message);
+					continue;
+				}
+				finally
+				{
+					// This runs on every path, including success and retry.
+					this.device.A(100, 5);
+				}
+			}
+			if (string.Compare(stringBuilder.ToString(), string.Empty) != 0)
+			{
+				global::BriteFen.Program.OutputMessageInternal(stringBuilder.ToString());
+			}
+			// All ten attempts failed. The result carries the connection from DeviceConnection.J()
+			// instead of the one that was passed in.
+			e.Result = new DeviceOpenResult(global::A.DeviceConnection.J(), false, "Open Device Fail", false);
+		}
+
+		/// <summary>
+		/// Holds the connection, a success flag, a message, and a reboot-needed flag. The values
+		/// are set only through the constructor.
+		/// </summary>
+		public class DeviceOpenResult : global::ActivePen.CorrectionEditor.TaskEventArgs
+		{
+			public global::A.DeviceConnection Session;
+
+			private bool succeeded;
+
+			private string message;
+
+			private bool rebootRequired;
+
+			public bool GetSucceeded()
+			{
+				return this.succeeded;
+			}
+
+			private void SetSucceeded(bool value)
+			{
+				this.succeeded = value;
+			}
+
+			public string GetMessage()
+			{
+				return this.message;
+			}
+
+			private void SetMessage(string value)
+			{
+				this.message = value;
+			}
+
+			public bool GetRebootRequired()
+			{
+				return this.rebootRequired;
+			}
+
+			private void SetRebootRequired(bool value)
+			{
+				this.rebootRequired = value;
+			}
+
+			public DeviceOpenResult(global::A.DeviceConnection session, bool succeeded, string message, bool rebootRequired = false)
+			{
+				this.Session = session;
+				this.SetSucceeded(succeeded);
+				this.SetMessage(message);
+				this.SetRebootRequired(rebootRequired);
+			}
+		}
+	}
+}

@@ -1,0 +1,169 @@
+namespace App.Calibration2
+{
+    using A;
+    using ActivePen.CorrectionEditor;
+    using Firmware;
+    using Measurements;
+    using System.ComponentModel;
+    using System.Windows.Forms;
+
+    /// <summary>
+    /// Edits the report-rate enable flag and value. LoadSettings fills the controls from
+    /// ReportRateStore, and ApplySettings writes them back.
+    /// </summary>
+    public class ReportRateSetting : UserControl, ISettingControl, IEnableControl
+    {
+        private ReportRateStore store;
+        private IContainer components;
+        private TableLayoutPanel tableLayoutPanelMain;
+        public CheckBox enableCheckBox;
+        private GroupBox groupBoxReportRateManuallySet;
+        private Label labelReportRate;
+        private Label labelHz;
+        private NumericTextBox ntbReportRateValue;
+        private Label labelReportRateSuggestedInterval;
+        private Label labelReportRateSuggestedIntervalValue;
+
+        public ReportRateSetting()
+        {
+            // InitializeComponent must run first because it creates the controls
+            // ApplyLocalizedText writes to. The localized text then replaces what ApplyResources
+            // set.
+            InitializeComponent();
+            ApplyLocalizedText();
+            store = new ReportRateStore(SettingsFactory.A());
+        }
+
+        public void ApplySettings()
+        {
+            ReportRateSettings settings = new ReportRateSettings(enableCheckBox.Checked, (int)ntbReportRateValue.b());
+            store.A((ISettingsPayload)settings);
+        }
+
+        public void LoadSettings()
+        {
+            store.A();
+            enableCheckBox.Checked = store.a();
+            ntbReportRateValue.Text = store.B().ToString();
+        }
+
+        private void ApplyLocalizedText()
+        {
+            enableCheckBox.Text = LocalizedStrings.A("usercontrolReportRateCheckBoxEnable");
+            groupBoxReportRateManuallySet.Text = LocalizedStrings.A("formAdvancedSettingGroupBoxManuallySet");
+            labelReportRate.Text = LocalizedStrings.A("formAdvancedSettingLabelReportRate");
+            labelReportRateSuggestedInterval.Text = LocalizedStrings.A("formAdvancedSettingLabelSuggestedInterval");
+        }
+
+        public void SetChecked(bool isChecked)
+        {
+            enableCheckBox.Checked = isChecked;
+        }
+
+        /// <summary>
+        /// Only the checkbox is enabled or disabled; the group box holding the rate value keeps its
+        /// state.
+        /// </summary>
+        public void SetEnabled(bool enabled)
+        {
+            enableCheckBox.Enabled = enabled;
+        }
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && components != null)
+            {
+                components.Dispose();
+            }
+            base.Dispose(disposing);
+        }
+
+        private void InitializeComponent()
+        {
+            ComponentResourceManager resources = new ComponentResourceManager(typeof(ReportRateSetting));
+            tableLayoutPanelMain = new TableLayoutPanel();
+            groupBoxReportRateManuallySet = new GroupBox();
+            labelReportRateSuggestedIntervalValue = new Label();
+            labelReportRateSuggestedInterval = new Label();
+            ntbReportRateValue = new NumericTextBox();
+            labelHz = new Label();
+            labelReportRate = new Label();
+            enableCheckBox = new CheckBox();
+            tableLayoutPanelMain.SuspendLayout();
+            groupBoxReportRateManuallySet.SuspendLayout();
+            SuspendLayout();
+            // 
+            // tableLayoutPanelMain
+            // 
+            resources.ApplyResources(tableLayoutPanelMain, "tableLayoutPanelMain");
+            tableLayoutPanelMain.Controls.Add(groupBoxReportRateManuallySet, 0, 0);
+            tableLayoutPanelMain.Controls.Add(enableCheckBox, 0, 0);
+            tableLayoutPanelMain.Name = "tableLayoutPanelMain";
+            // 
+            // groupBoxReportRateManuallySet
+            // 
+            groupBoxReportRateManuallySet.Controls.Add(labelReportRateSuggestedIntervalValue);
+            groupBoxReportRateManuallySet.Controls.Add(labelReportRateSuggestedInterval);
+            groupBoxReportRateManuallySet.Controls.Add(ntbReportRateValue);
+            groupBoxReportRateManuallySet.Controls.Add(labelHz);
+            groupBoxReportRateManuallySet.Controls.Add(labelReportRate);
+            resources.ApplyResources(groupBoxReportRateManuallySet, "groupBoxReportRateManuallySet");
+            groupBoxReportRateManuallySet.Name = "groupBoxReportRateManuallySet";
+            groupBoxReportRateManuallySet.TabStop = false;
+            // 
+            // labelReportRateSuggestedIntervalValue
+            // 
+            resources.ApplyResources(labelReportRateSuggestedIntervalValue, "labelReportRateSuggestedIntervalValue");
+            labelReportRateSuggestedIntervalValue.Name = "labelReportRateSuggestedIntervalValue";
+            // 
+            // labelReportRateSuggestedInterval
+            // 
+            resources.ApplyResources(labelReportRateSuggestedInterval, "labelReportRateSuggestedInterval");
+            labelReportRateSuggestedInterval.Name = "labelReportRateSuggestedInterval";
+            // 
+            // ntbReportRateValue
+            // 
+            ntbReportRateValue.a_ = 140L;
+            ntbReportRateValue.b_ = 100L;
+            ntbReportRateValue.c_ = null;
+            ntbReportRateValue.a(NumericTextBox.cn.a);
+            resources.ApplyResources(ntbReportRateValue, "ntb2ReportRateValue");
+            ntbReportRateValue.a("X4");
+            ntbReportRateValue.a(true);
+            ntbReportRateValue.A(NumericTextBox.cn.b);
+            ntbReportRateValue.A(true);
+            ntbReportRateValue.Name = "ntb2ReportRateValue";
+            ntbReportRateValue.B(120L);
+            // 
+            // labelHz
+            // 
+            resources.ApplyResources(labelHz, "labelHz");
+            labelHz.Name = "labelHz";
+            // 
+            // labelReportRate
+            // 
+            resources.ApplyResources(labelReportRate, "labelReportRate");
+            labelReportRate.Name = "labelReportRate";
+            // 
+            // enableCheckBox
+            // 
+            resources.ApplyResources(enableCheckBox, "checkBoxEnable");
+            enableCheckBox.Checked = true;
+            enableCheckBox.CheckState = CheckState.Checked;
+            enableCheckBox.Name = "checkBoxEnable";
+            enableCheckBox.UseVisualStyleBackColor = true;
+            // 
+            // ReportRateSetting
+            // 
+            resources.ApplyResources(this, "$this");
+            AutoScaleMode = AutoScaleMode.Font;
+            Controls.Add(tableLayoutPanelMain);
+            Name = "UserControlReportRateSetting";
+            tableLayoutPanelMain.ResumeLayout(false);
+            tableLayoutPanelMain.PerformLayout();
+            groupBoxReportRateManuallySet.ResumeLayout(false);
+            groupBoxReportRateManuallySet.PerformLayout();
+            ResumeLayout(false);
+        }
+    }
+}

@@ -1,0 +1,197 @@
+using System;
+using System.Linq;
+using A;
+using ActivePen.CorrectionEditor;
+
+namespace App.DeviceTests
+{
+    /// <summary>
+    /// This class will sample frames from the device and check their standard deviation
+    /// </summary>
+    internal class FrameImageTest : global::App.Calibration.DeviceTest
+    {
+        #region Public variable
+        private AsyncInvoker invoker;
+        private PanelMode imageMode;
+        DeviceConnection device = DeviceConnection.J();
+
+        #region Implements abstract methods
+
+        public override string Description
+        {
+            get { return description; }
+            protected set { description = value; }
+        }
+        #endregion Implements abstract methods
+
+        #endregion Public variable
+
+        #region Private variable
+        int xStart;
+        int xEnd;
+        #region Implements abstract methods
+
+        int yStart;
+        int yEnd;
+        int frameHeight;
+        int frameWidth;
+        #endregion Implements abstract methods
+
+        #region Customized private variables
+
+        bool flipX;
+        bool flipY;
+        bool swapXY;
+        int resultCode;
+        string resultMessage;
+        string description;
+        #endregion
+
+        #endregion Private variable
+
+        #region Function declarations
+
+        #region Constructors
+
+        /// <summary> Constructor </summary>
+        public FrameImageTest(DeviceConnection ver, AsyncInvoker invoker)
+        {
+            this.device = ver;
+            // The image mode is read once at construction and restored whenever the algorithm
+            // state is applied.
+            this.imageMode = this.device.Z().vs.A();
+            this.invoker = invoker;
+            this.Description = "Get Frame Image";
+            this.LoadOutputSettings();
+        }
+
+        #endregion Constructors
+
+        #region Implements abstract methods
+
+        /// <summary> Get Frame Image </summary>
+        public override void Run()
+        {
+            this.invoker.Invoke("$ Function Test : Get Frame Image" + Environment.NewLine);
+            // Settings are reloaded on each run so changes made since construction are used.
+            this.LoadOutputSettings();
+            FrameCollection images_mgr = new FrameCollection(2);
+            try {
+                this.ApplyAlgorithmState(true);
+                // When this check is false no frames are taken and the test still passes.
+                if (this.device.b() == true)
+                {
+                    for (int img = 0; img < 2; img++)
+                    {
+                        byte[] data;
+                        try
+                        {
+                            this.invoker.Invoke("$ Get " + (img + 1) + "th image." + Environment.NewLine);
+                            // One frame holds two bytes for each of R() times r() cells.
+                            data = this.device.G(this.device.R() * this.device.r() * 2);
+                            this.device.B(true);
+                        }
+                        catch
+                        {
+                            // A failed capture restores the state and returns with the result code
+                            // unchanged.
+                            this.ApplyAlgorithmState(false);
+                            return;
+                        }
+                        FrameData image = new FrameData(this.frameWidth, xStart, xEnd, yStart, yEnd, data);
+                        if (flipX) image.b();
+                        if (flipY) image.B();
+                        if (swapXY) image.C();
+                        images_mgr.A(image);
+                        System.Threading.Thread.Sleep(80);
+                    }
+                    
+                    FrameStatistics std = new FrameStatistics(images_mgr.C());
+                    // Fails when the spread across the two frames is above 10; this path returns
+                    // without resetting the algorithm state.
+                    if (std.B() > 10)
+                    {
+                        resultCode = 999;
+                        this.resultMessage = @"Std is over limit";
+                        this.invoker.Invoke("$ Std is over limit." + Environment.NewLine);
+                        return;
+                    }
+
+                }
+                ApplyAlgorithmState(false);
+                this.resultCode = 0;
+                this.invoker.Invoke("$ Test done" + Environment.NewLine);
+            }
+            catch
+            {
+                this.resultCode = 999;
+                this.resultMessage = @"Occurs exception";
+                this.invoker.Invoke("$ Occurs exception" + Environment.NewLine);
+            }
+        }
+        #endregion
+
+        private void ApplyAlgorithmState(bool enabled)
+        {
+            if (this.device.b() && this.device.y())
+            {
+                this.device.B(enabled);
+                this.device.A((ScanMode)this.imageMode);
+            }
+        }
+
+        private void LoadOutputSettings()
+        {
+            frameHeight = device.R();
+            frameWidth = device.r();
+
+            try
+            {
+                xStart = this.device.V();
+                xEnd = this.device.v();
+                yStart = this.device.U();
+                yEnd = this.device.u();
+                // The region is clamped to the frame so a bad reported value cannot index outside
+                // it.
+                xStart = Math.Max(xStart, 0);
+                yStart = Math.Max(yStart, 0);
+                xEnd = Math.Min(xEnd, this.frameWidth - 1);
+                yEnd = Math.Min(yEnd, this.device.R() - 1);
+            }
+            catch
+            {
+                // Without region settings the whole frame is used.
+                xStart = 0;
+                xEnd = this.frameWidth - 1;
+                yStart = 0;
+                yEnd = frameHeight - 1;
+            }
+
+            try
+            {
+                flipX = this.device.akn.C("OUT_FLIP_X", true).a() != 0L;
+                flipY = this.device.akn.C("OUT_FLIP_Y", true).a() != 0L;
+                swapXY = this.device.akn.C("OUT_SWAP_XY", true).a() != 0L;
+            }
+            catch
+            {
+                // A missing orientation setting means the image is used as read.
+                flipX = flipY = swapXY = false;
+            }
+        }
+
+        #region Implements abstract methods
+        public override int ResultCode()
+        {
+            return resultCode;
+        }
+
+        public override string ResultMessage()
+        {
+            return this.resultMessage;
+        }
+
+        #endregion
+        #endregion Function declarations
+    }
+}
