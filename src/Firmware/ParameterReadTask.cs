@@ -47,7 +47,7 @@ namespace Firmware
             _worker.ReportProgress(30);
             // The merge works on a copy built from the current parameters, so HalParams is
             // replaced only after loading and Update both succeed.
-            DeviceParameters param = new DeviceParameters(_hal.HalParams);
+            DeviceParameters param = new DeviceParameters(_hal.Parameters);
             try
             {
                 DeviceParameters tempParams = DeviceParameters.LoadFile(ParametersPath, true);
@@ -61,13 +61,13 @@ namespace Firmware
                 return;
             }
             // The host-side parameters are already replaced here, even if the upload below fails.
-            _hal.HalParams = param;
+            _hal.Parameters = param;
 
 
             _worker.ReportProgress(60);
             try
             {
-                _hal.UploadParametersToChip(true, false);
+                _hal.WriteParameters(true, false);
                 _worker.ReportProgress(100);
                 e.Result = new ParameterReadResult(true, true, string.Empty);
             }

@@ -7,13 +7,14 @@ namespace ActivePen.CorrectionEditor
 	/// <summary>
 	/// The program's main window. It hosts the output log that Program.OutputMessage writes to.
 	/// </summary>
-	internal class MainForm : Form
+	internal partial class MainForm : Form
 	{
 		private TextBox textBoxOutput;
 
 		public MainForm()
 		{
 			InitializeComponent();
+			InitializeDevice();
 
 			Icon = global::BriteFen.Program.ico;
 		}

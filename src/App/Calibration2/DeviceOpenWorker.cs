@@ -20,33 +20,33 @@ namespace App.Calibration2
 			{
 				try
 				{
-					if (this.device.ajv.a())
+					if (this.device.ChipProperty.a())
 					{
 						global::A.DeviceHandle handle = this.device.aE();
 						// A handle that matches any of these three means the device must be
 						// rebooted. The method stops at once and reports failure with the reboot
 						// flag set.
-						if (handle == this.device.X().C() || handle == this.device.X().D() || handle == this.device.X().d())
+						if (handle == this.device.Commands.C() || handle == this.device.Commands.D() || handle == this.device.Commands.d())
 						{
 							e.Result = new DeviceOpenResult(this.device, false, "Reboot from test mode", true);
 							return;
 						}
 					}
 					this.device.aa();
-					if (this.device.ajv.A() == global::A.DeviceState.B || this.device.ajv.A() == global::A.DeviceState.b)
+					if (this.device.ChipProperty.A() == global::A.DeviceState.B || this.device.ChipProperty.A() == global::A.DeviceState.b)
 					{
 						this.device.aB();
 						if (this.device is global::c.UsbDevice)
 						{
 							global::c.UsbDevice usbDevice = this.device as global::c.UsbDevice;
-							global::BriteFen.Program.OutputMessage("$ USB VID = 0x" + usbDevice.A().ToString("X4") + ", PID = 0x" + usbDevice.a().ToString("X4") + global::System.Environment.NewLine);
+							global::BriteFen.Program.OutputMessage("$ USB VID = 0x" + usbDevice.GetVendorId().ToString("X4") + ", PID = 0x" + usbDevice.GetProductId().ToString("X4") + global::System.Environment.NewLine);
 						}
 						else if (this.device is global::c.I2cDevice)
 						{
 							global::c.I2cDevice i2cDevice = this.device as global::c.I2cDevice;
 							global::BriteFen.Program.OutputMessage("$ I2C address = 0x" + i2cDevice.G().ToString("X2") + global::System.Environment.NewLine);
 						}
-						global::BriteFen.Program.OutputMessage("$ Firmware version = 0x" + this.device.M().ToString("X8") + global::System.Environment.NewLine);
+						global::BriteFen.Program.OutputMessage("$ Firmware version = 0x" + this.device.GetFirmwareId().ToString("X8") + global::System.Environment.NewLine);
 						global::BriteFen.Program.OutputMessage("$ Firmware revision = " + this.device.m().ToString() + global::System.Environment.NewLine);
 						global::BriteFen.Program.OutputMessage("$ Config size = " + this.device.L().ToString() + global::System.Environment.NewLine);
 						global::BriteFen.Program.OutputMessage("$ PMap checksum = 0x" + this.device.l().ToString("X4") + global::System.Environment.NewLine);
@@ -60,16 +60,16 @@ namespace App.Calibration2
 				}
 				try
 				{
-					if (this.device.ajv.a())
+					if (this.device.ChipProperty.a())
 					{
 						// Waits for boot. If the handle does not match or boot fails, the attempt
 						// is retried after 100 ms.
-						global::A.DeviceHandle bootHandle = this.device.a(this.device.X().c(), 100, 5);
-						if (this.device.aE() != this.device.X().c() || bootHandle == null)
+						global::A.DeviceHandle bootHandle = this.device.ExecuteAndWaitCommand(this.device.Commands.ActiveChipRegAdd, 100, 5);
+						if (this.device.aE() != this.device.Commands.ActiveChipRegAdd || bootHandle == null)
 						{
 							if (bootHandle != null)
 							{
-								this.device.A(100, 5);
+								this.device.RestoreAndWait(100, 5);
 							}
 							global::System.Threading.Thread.Sleep(100);
 							continue;
@@ -77,16 +77,16 @@ namespace App.Calibration2
 					}
 					this.device.ab();
 					global::BriteFen.Program.OutputMessageInternal("$ Top-level sections:" + global::System.Environment.NewLine);
-					global::BriteFen.Program.OutputMessageInternal("$\tFastboot\t= 0x" + this.device.akl.akr.ToString("X8") + global::System.Environment.NewLine);
-					global::BriteFen.Program.OutputMessageInternal("$\tLibrary \t= 0x" + this.device.akl.a.ToString("X8") + global::System.Environment.NewLine);
-					global::BriteFen.Program.OutputMessageInternal("$\tFirmware\t= 0x" + this.device.akl.B.ToString("X8") + global::System.Environment.NewLine);
-					global::BriteFen.Program.OutputMessageInternal("$\tParameter\t= 0x" + this.device.akl.b.ToString("X8") + global::System.Environment.NewLine);
-					global::BriteFen.Program.OutputMessageInternal("$\tATE FW\t\t= 0x" + this.device.akl.C.ToString("X8") + global::System.Environment.NewLine);
+					global::BriteFen.Program.OutputMessageInternal("$\tFastboot\t= 0x" + this.device.HalFwInfo.akr.ToString("X8") + global::System.Environment.NewLine);
+					global::BriteFen.Program.OutputMessageInternal("$\tLibrary \t= 0x" + this.device.HalFwInfo.a.ToString("X8") + global::System.Environment.NewLine);
+					global::BriteFen.Program.OutputMessageInternal("$\tFirmware\t= 0x" + this.device.HalFwInfo.B.ToString("X8") + global::System.Environment.NewLine);
+					global::BriteFen.Program.OutputMessageInternal("$\tParameter\t= 0x" + this.device.HalFwInfo.b.ToString("X8") + global::System.Environment.NewLine);
+					global::BriteFen.Program.OutputMessageInternal("$\tATE FW\t\t= 0x" + this.device.HalFwInfo.C.ToString("X8") + global::System.Environment.NewLine);
 					global::BriteFen.Program.OutputMessageInternal("$ Firmware sections:" + global::System.Environment.NewLine);
-					global::BriteFen.Program.OutputMessageInternal("$\tFw\t= 0x" + this.device.akl.E.ToString("X8") + global::System.Environment.NewLine);
-					global::BriteFen.Program.OutputMessageInternal("$\tPMap\t= 0x" + this.device.akl.F.ToString("X8") + global::System.Environment.NewLine);
+					global::BriteFen.Program.OutputMessageInternal("$\tFw\t= 0x" + this.device.HalFwInfo.E.ToString("X8") + global::System.Environment.NewLine);
+					global::BriteFen.Program.OutputMessageInternal("$\tPMap\t= 0x" + this.device.HalFwInfo.F.ToString("X8") + global::System.Environment.NewLine);
 					global::BriteFen.Program.OutputMessageInternal(global::System.Environment.NewLine);
-					if (this.device.ajv.A() == global::A.DeviceState.B && this.device.ajv.E())
+					if (this.device.ChipProperty.A() == global::A.DeviceState.B && this.device.ChipProperty.E())
 					{
 						this.device.aC();
 						this.device.aD();
@@ -108,7 +108,7 @@ namespace App.Calibration2
 				finally
 				{
 					// This runs on every path, including success and retry.
-					this.device.A(100, 5);
+					this.device.RestoreAndWait(100, 5);
 				}
 			}
 			if (string.Compare(stringBuilder.ToString(), string.Empty) != 0)

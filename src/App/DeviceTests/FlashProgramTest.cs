@@ -1,7 +1,6 @@
 using System;
 using A;
 using ActivePen.CorrectionEditor;
-using Calibration.Forms;
 
 namespace App.DeviceTests
 {
@@ -103,12 +102,12 @@ namespace App.DeviceTests
                     this.invoker.Invoke("$ Push Device Mode" + Environment.NewLine);
                     // Every push of device mode is paired with the pop below; an exception skips
                     // the pop here.
-                    this.device.a(this.device.X().c(), 100, 5);
+                    this.device.ExecuteAndWaitCommand(this.device.Commands.ActiveChipRegAdd, 100, 5);
                     this.invoker.Invoke("$ Write Flash ..." + Environment.NewLine);
                     this.WriteAndVerify(this.buffer, this.flashAddress);
                     this.invoker.Invoke("$ Pop Device Mode" + Environment.NewLine);
                     // Reached only when WriteAndVerify did not throw.
-                    this.device.A(100, 5);
+                    this.device.RestoreAndWait(100, 5);
                     this.resultCode = 0;
                     this.invoker.Invoke("$ Test done" + Environment.NewLine);
                 }
@@ -127,15 +126,15 @@ namespace App.DeviceTests
             try
             {
                 this.invoker.Invoke("$ Disable Flash" + Environment.NewLine);
-                this.device.a(false);
+                this.device.HaltFw(false);
                 this.invoker.Invoke("$ Erase Flash : 0x" + flash_addr.ToString("X8") + Environment.NewLine);
-                this.device.A((uint)flash_addr, buffer.Length);
+                this.device.EraseFlash((uint)flash_addr, buffer.Length);
                 this.invoker.Invoke("$ Write Flash" + Environment.NewLine);
-                this.device.C((uint)flash_addr, buffer, 0, buffer.Length);
+                this.device.WriteFlash((uint)flash_addr, buffer, 0, buffer.Length);
                 this.invoker.Invoke("$ Enable Flash" + Environment.NewLine);
-                this.device.a(true);
-                uint ori_checksum = DeviceConnection.a((ushort)0, buffer, 0, buffer.Length);
-                uint real_checksum = this.device.a((uint)flash_addr, buffer.Length);
+                this.device.HaltFw(true);
+                uint ori_checksum = DeviceConnection.GetChecksum((ushort)0, buffer, 0, buffer.Length);
+                uint real_checksum = this.device.GetFlashChecksum((uint)flash_addr, buffer.Length);
                 if (ori_checksum != real_checksum)
                 {
                     this.invoker.Invoke("$ *** Checksum mismatch!!! : Original=" + ori_checksum.ToString("X4") + ", Flash checksum=" + real_checksum.ToString("X4") + " ***" + Environment.NewLine);
@@ -153,7 +152,7 @@ namespace App.DeviceTests
             {
                 // Flash is re-enabled on every path, including after an error.
                 this.invoker.Invoke("$ Enable Flash" + Environment.NewLine);
-                this.device.a(true);
+                this.device.HaltFw(true);
             }
         }
 
@@ -163,9 +162,9 @@ namespace App.DeviceTests
             {
                 // Flash must be disabled before erasing, as in WriteAndVerify.
                 this.invoker.Invoke("$ Disable Flash" + Environment.NewLine);
-                this.device.a(false);
+                this.device.HaltFw(false);
                 this.invoker.Invoke("$ Erase Flash : 0x" + flash_addr.ToString("X8") + Environment.NewLine);
-                this.device.A((uint)flash_addr, length);
+                this.device.EraseFlash((uint)flash_addr, length);
             }
             catch
             {
@@ -174,7 +173,7 @@ namespace App.DeviceTests
             finally
             {
                 this.invoker.Invoke("$ Enable Flash" + Environment.NewLine);
-                this.device.a(true);
+                this.device.HaltFw(true);
             }
         }
 

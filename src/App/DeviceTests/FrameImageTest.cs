@@ -59,7 +59,7 @@ namespace App.DeviceTests
             this.device = ver;
             // The image mode is read once at construction and restored whenever the algorithm
             // state is applied.
-            this.imageMode = this.device.Z().vs.A();
+            this.imageMode = this.device.FrameTypes.CDC.Value;
             this.invoker = invoker;
             this.Description = "Get Frame Image";
             this.LoadOutputSettings();
@@ -88,21 +88,22 @@ namespace App.DeviceTests
                         {
                             this.invoker.Invoke("$ Get " + (img + 1) + "th image." + Environment.NewLine);
                             // One frame holds two bytes for each of R() times r() cells.
-                            data = this.device.G(this.device.R() * this.device.r() * 2);
-                            this.device.B(true);
+                            data = this.device.RequestImage(this.device.FrameCount * this.device.BytePerFrame * 2);
+                            this.device.SetCaptureTrigger(true);
                         }
                         catch
                         {
                             // A failed capture restores the state and returns with the result code
                             // unchanged.
                             this.ApplyAlgorithmState(false);
+                            this.resultCode = 999;
                             return;
                         }
                         FrameData image = new FrameData(this.frameWidth, xStart, xEnd, yStart, yEnd, data);
                         if (flipX) image.b();
                         if (flipY) image.B();
                         if (swapXY) image.C();
-                        images_mgr.A(image);
+                        images_mgr.Append(image);
                         System.Threading.Thread.Sleep(80);
                     }
                     
@@ -133,30 +134,30 @@ namespace App.DeviceTests
 
         private void ApplyAlgorithmState(bool enabled)
         {
-            if (this.device.b() && this.device.y())
+            if (this.device.b() && this.device.IsDataProcessing())
             {
-                this.device.B(enabled);
-                this.device.A((ScanMode)this.imageMode);
+                this.device.SetCaptureTrigger(enabled);
+                this.device.SelectFrameType((ScanMode)this.imageMode);
             }
         }
 
         private void LoadOutputSettings()
         {
-            frameHeight = device.R();
-            frameWidth = device.r();
+            frameHeight = device.FrameCount;
+            frameWidth = device.BytePerFrame;
 
             try
             {
-                xStart = this.device.V();
-                xEnd = this.device.v();
-                yStart = this.device.U();
-                yEnd = this.device.u();
+                xStart = this.device.GetRxStart();
+                xEnd = this.device.GetRxEnd();
+                yStart = this.device.GetTxStart();
+                yEnd = this.device.GetTxEnd();
                 // The region is clamped to the frame so a bad reported value cannot index outside
                 // it.
                 xStart = Math.Max(xStart, 0);
                 yStart = Math.Max(yStart, 0);
                 xEnd = Math.Min(xEnd, this.frameWidth - 1);
-                yEnd = Math.Min(yEnd, this.device.R() - 1);
+                yEnd = Math.Min(yEnd, this.device.FrameCount - 1);
             }
             catch
             {
@@ -169,9 +170,9 @@ namespace App.DeviceTests
 
             try
             {
-                flipX = this.device.akn.C("OUT_FLIP_X", true).a() != 0L;
-                flipY = this.device.akn.C("OUT_FLIP_Y", true).a() != 0L;
-                swapXY = this.device.akn.C("OUT_SWAP_XY", true).a() != 0L;
+                flipX = this.device.Parameters.FindRegister("OUT_FLIP_X", true).GetValue() != 0L;
+                flipY = this.device.Parameters.FindRegister("OUT_FLIP_Y", true).GetValue() != 0L;
+                swapXY = this.device.Parameters.FindRegister("OUT_SWAP_XY", true).GetValue() != 0L;
             }
             catch
             {

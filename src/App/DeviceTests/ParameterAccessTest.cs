@@ -100,18 +100,18 @@ namespace App.DeviceTests
             try
             {
                 this.invoker.Invoke("$ Push Device Mode" + Environment.NewLine);
-                this.device.a(this.device.X().c(), 100, 5);
+                this.device.ExecuteAndWaitCommand(this.device.Commands.ActiveChipRegAdd, 100, 5);
                 // Takes the parameter image already held by the connection and writes it to device
                 // RAM.
-                byte[] parameter_i = this.device.akn.c();
+                byte[] parameter_i = this.device.Parameters.c();
                 this.invoker.Invoke("$ Write Parameters to RAM" + Environment.NewLine);
-                this.device.ajv.A(parameter_i);
+                this.device.ChipProperty.A(parameter_i);
                 this.invoker.Invoke("$ Reconfig" + Environment.NewLine);
-                this.device.ajv.f();
+                this.device.ChipProperty.f();
                 // Short pause after the reconfig before saving to flash.
                 Thread.Sleep(5);
                 this.invoker.Invoke("$ Save Parameters to Flash" + Environment.NewLine);
-                this.device.ajv.F();
+                this.device.ChipProperty.F();
                 result = true;
             }
             catch
@@ -122,7 +122,7 @@ namespace App.DeviceTests
             {
                 // Device mode is popped even when a step threw, keeping push and pop balanced.
                 this.invoker.Invoke("$ Pop Device Mode" + Environment.NewLine);
-                this.device.A(100, 5);
+                this.device.RestoreAndWait(100, 5);
             }
             return result;
         }
@@ -135,11 +135,11 @@ namespace App.DeviceTests
             try
             {
                 this.invoker.Invoke("$ Push Device Mode" + Environment.NewLine);
-                this.device.a(this.device.X().c(), 100, 5);
+                this.device.ExecuteAndWaitCommand(this.device.Commands.ActiveChipRegAdd, 100, 5);
                 this.invoker.Invoke("$ Load Parameters From Flash" + Environment.NewLine);
                 // Reloads from flash first, so the read reflects what the save stored, not what is
                 // still in RAM.
-                this.device.ajv.e();
+                this.device.ChipProperty.e();
                 this.invoker.Invoke("$ Read Parameters From RAM" + Environment.NewLine);
                 this.device.aD();
                 result = true;
@@ -151,7 +151,7 @@ namespace App.DeviceTests
             finally
             {
                 this.invoker.Invoke("$ Pop Device Mode" + Environment.NewLine);
-                this.device.A(100, 5);
+                this.device.RestoreAndWait(100, 5);
             }
             return result;
         }

@@ -85,7 +85,7 @@ namespace App.DeviceTests
         #endregion Implements abstract methods
         private bool ReadMemory(uint address, byte[] buffer, int offset, int length)
         {
-            return this.device.ajv.A(address, buffer, offset, length);
+            return this.device.ChipProperty.A(address, buffer, offset, length);
         }
         #region Implements abstract methods
         public override int ResultCode()

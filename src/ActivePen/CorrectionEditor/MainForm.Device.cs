@@ -1,0 +1,90 @@
+using System;
+using System.ComponentModel;
+using System.Windows.Forms;
+
+using A;
+using App.Calibration;
+using App.Calibration2;
+using App.DeviceTests;
+using Measurements;
+
+namespace ActivePen.CorrectionEditor
+{
+	/// <summary>
+	/// The main window's device part: opens the controller at start and whenever it attaches again,
+	/// reports the result through AppEvents.OnDeviceChanged, and runs the device function tests.
+	/// </summary>
+	internal partial class MainForm
+	{
+		private DeviceConnection device = DeviceConnection.J();
+
+		private MenuStrip menuStripMain;
+
+		private ToolStripMenuItem menuItemDeviceTests;
+
+		private ToolStripMenuItem menuItemMassData;
+
+		private void InitializeDevice()
+		{
+			AsyncInvoker invoker = new AsyncInvoker(global::BriteFen.Program.OutputMessage);
+			menuStripMain = new MenuStrip();
+			menuItemDeviceTests = new ToolStripMenuItem("Device Tests");
+			menuItemDeviceTests.Name = "menuItemDeviceTests";
+			menuItemDeviceTests.DropDownItems.Add("Read Memory", null, (s, e) => RunDeviceTest(new ReadMemoryTest(device, invoker)));
+			menuItemDeviceTests.DropDownItems.Add("Program Flash - Feature Report", null, (s, e) => RunDeviceTest(new FlashProgramTest(device, invoker, false)));
+			menuItemMassData = new ToolStripMenuItem("Program Flash - Mass Data", null, (s, e) => RunDeviceTest(new FlashProgramTest(device, invoker, true)));
+			menuItemDeviceTests.DropDownItems.Add(menuItemMassData);
+			menuItemDeviceTests.DropDownItems.Add("Access Parameters", null, (s, e) => RunDeviceTest(new ParameterAccessTest(device, invoker)));
+			menuItemDeviceTests.DropDownItems.Add("Get Frame Image", null, (s, e) => RunDeviceTest(new FrameImageTest(device, invoker)));
+			menuStripMain.Items.Add(menuItemDeviceTests);
+			Controls.Add(menuStripMain);
+			MainMenuStrip = menuStripMain;
+			device.Reattached += (s, e) => BeginInvoke(new Action(OpenDevice));
+			Load += (s, e) => OpenDevice();
+		}
+
+		/// <summary>
+		/// Opens the controller on a worker thread; the result is reported on the UI thread.
+		/// </summary>
+		private void OpenDevice()
+		{
+			BackgroundWorker worker = new BackgroundWorker();
+			DeviceOpenWorker task = new DeviceOpenWorker(device);
+			worker.DoWork += (s, e) => task.DoWork(worker, e);
+			worker.RunWorkerCompleted += OnDeviceOpened;
+			worker.RunWorkerAsync();
+		}
+
+		private void OnDeviceOpened(object sender, RunWorkerCompletedEventArgs e)
+		{
+			DeviceOpenWorker.DeviceOpenResult result = (DeviceOpenWorker.DeviceOpenResult)e.Result;
+			if (!result.GetSucceeded())
+			{
+				global::BriteFen.Program.OutputMessage("$ " + result.GetMessage() + Environment.NewLine);
+			}
+			device = result.Session;
+			menuItemMassData.Enabled = device is MassDataDevice;
+			AppEvents.OnDeviceChanged(this, new CalibrationEventArgs(result.Session, result.GetSucceeded()));
+			if (result.GetRebootRequired())
+			{
+				device.Reset();
+			}
+		}
+
+		/// <summary>
+		/// Runs one device function test on a worker thread and logs its result.
+		/// </summary>
+		private void RunDeviceTest(DeviceTest test)
+		{
+			menuItemDeviceTests.Enabled = false;
+			BackgroundWorker worker = new BackgroundWorker();
+			worker.DoWork += (s, e) => test.Run();
+			worker.RunWorkerCompleted += (s, e) =>
+			{
+				global::BriteFen.Program.OutputMessage("$ " + test.Description + " : " + (test.ResultCode() == 0 ? "Pass" : "Fail") + ", ResultCode = " + test.ResultCode() + ", ResultMessage = " + test.ResultMessage() + Environment.NewLine);
+				menuItemDeviceTests.Enabled = true;
+			};
+			worker.RunWorkerAsync();
+		}
+	}
+}

@@ -1,0 +1,116 @@
+// Stand-in for the touch controller and its device-access library (see README, "Stand-ins").
+using System;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.Linq;
+using System.Windows.Forms;
+
+using Measurements;
+
+namespace A
+{
+	/// <summary>
+	/// Replays the description's touch and pen lines as reports, on the UI thread, from the moment
+	/// the connection is reported connected. Script coordinates are panel coordinates 0..32767;
+	/// reports carry them after the applied OUT_SWAP_XY, then OUT_FLIP_X / OUT_FLIP_Y.
+	///   touch = ms id x y [up]       (lines of the same ms form one frame)
+	///   pen = ms x y pressure [tip] [range] [barrel] [invert] [eraser]
+	/// </summary>
+	internal class ReportScript
+	{
+		private const int MaxRaw = 32767;
+
+		private DeviceConnection device;
+
+		private Timer timer;
+
+		private Stopwatch clock = new Stopwatch();
+
+		private List<string[]> lines;
+
+		private int next;
+
+		public ReportScript(DeviceConnection device)
+		{
+			this.device = device;
+		}
+
+		public void Start()
+		{
+			this.Stop();
+			this.lines = new List<string[]>();
+			foreach (string kind in new string[] { "touch", "pen" })
+			{
+				foreach (string line in this.device.Chip.Script(kind))
+				{
+					this.lines.Add((kind + " " + line).Split(new char[] { ' ' }, StringSplitOptions.RemoveEmptyEntries));
+				}
+			}
+			this.lines = this.lines.OrderBy(line => int.Parse(line[1])).ToList();
+			if (this.lines.Count == 0)
+			{
+				return;
+			}
+			this.next = 0;
+			this.clock.Restart();
+			this.timer = new Timer();
+			this.timer.Interval = 10;
+			this.timer.Tick += this.OnTick;
+			this.timer.Start();
+		}
+
+		public void Stop()
+		{
+			if (this.timer != null)
+			{
+				this.timer.Dispose();
+				this.timer = null;
+			}
+		}
+
+		private void OnTick(object sender, EventArgs e)
+		{
+			while (this.timer != null && this.next < this.lines.Count && int.Parse(this.lines[this.next][1]) <= this.clock.ElapsedMilliseconds)
+			{
+				string[] line = this.lines[this.next];
+				if (line[0] == "pen")
+				{
+					this.next++;
+					PenReport report = new PenReport();
+					this.Map(int.Parse(line[2]), int.Parse(line[3]), out report.alg, out report.alh);
+					report.B = int.Parse(line[4]);
+					report.ali = Array.IndexOf(line, "tip") > 4;
+					report.alj = Array.IndexOf(line, "range") > 4;
+					report.C = Array.IndexOf(line, "barrel") > 4;
+					report.b = Array.IndexOf(line, "invert") > 4;
+					report.alk = Array.IndexOf(line, "eraser") > 4;
+					AppEvents.avr(this.device, new PenEventArgs(report));
+					continue;
+				}
+				List<TouchPoint> points = new List<TouchPoint>();
+				while (this.next < this.lines.Count && this.lines[this.next][0] == "touch" && this.lines[this.next][1] == line[1])
+				{
+					string[] contact = this.lines[this.next++];
+					int x, y;
+					this.Map(int.Parse(contact[3]), int.Parse(contact[4]), out x, out y);
+					points.Add(new TouchPoint(int.Parse(contact[2]), x, y, Array.IndexOf(contact, "up") > 4 ? 0 : 1, MaxRaw, MaxRaw));
+				}
+				AppEvents.SensorReport(this.device, new TouchFrameEventArgs(new TouchFrame(int.Parse(line[1]) * 10, points.ToArray())));
+			}
+			if (this.next >= this.lines.Count)
+			{
+				this.Stop();
+			}
+		}
+
+		private void Map(int panelX, int panelY, out int x, out int y)
+		{
+			SimulatedController chip = this.device.Chip;
+			bool swap = chip.Applied("OUT_SWAP_XY") != 0;
+			x = swap ? panelY : panelX;
+			y = swap ? panelX : panelY;
+			x = chip.Applied("OUT_FLIP_X") != 0 ? MaxRaw - x : x;
+			y = chip.Applied("OUT_FLIP_Y") != 0 ? MaxRaw - y : y;
+		}
+	}
+}
