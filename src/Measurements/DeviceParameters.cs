@@ -239,11 +239,6 @@ namespace Measurements
 			}
 		}
 
-		public IList<ParameterItem> Items
-		{
-			get { return this.items.AsReadOnly(); }
-		}
-
 		public void Add(ParameterItem item)
 		{
 			this.items.Add(item);
