@@ -142,6 +142,16 @@ namespace Measurements
 		}
 
 		/// <summary>
+		/// Writes an error block ("Status : X", "Message :" and the text, each ending in a line
+		/// end) to the log and to the buffer; the sink stays open.
+		/// </summary>
+		public void ShowError(string message)
+		{
+			this.Write(message);
+			this.GetBuffer().Append(message);
+		}
+
+		/// <summary>
 		/// 重設使用者log的細項訊息
 		/// </summary>
 		public void ResetBuffer()

@@ -7,7 +7,7 @@ namespace ActivePen.CorrectionEditor
 	/// <summary>
 	/// The program's main window. It hosts the output log that Program.OutputMessage writes to.
 	/// </summary>
-	internal class MainForm : Form
+	internal partial class MainForm : Form
 	{
 		private TextBox textBoxOutput;
 
@@ -16,6 +16,7 @@ namespace ActivePen.CorrectionEditor
 			InitializeComponent();
 
 			Icon = global::BriteFen.Program.ico;
+			InitializeLanguageAndButtons();
 		}
 
 		/// <summary>

@@ -1,0 +1,82 @@
+using System.Windows.Forms;
+
+namespace ActivePen.CorrectionEditor
+{
+	/// <summary>
+	/// A text box for a whole number, shown and read in decimal; only digits can be typed.
+	/// </summary>
+	public class NumericTextBox : TextBox
+	{
+		public enum NumericMode
+		{
+			a,
+			b
+		}
+
+		/// <summary>
+		/// Upper limit.
+		/// </summary>
+		public long a_;
+
+		/// <summary>
+		/// Lower limit.
+		/// </summary>
+		public long b_;
+
+		public object c_;
+
+		// The box always shows and reads decimal; the mode, flag and format settings of the
+		// designer code leave that unchanged.
+
+		public void A(NumericMode value)
+		{
+		}
+
+		public void a(NumericMode value)
+		{
+		}
+
+		public void A(bool value)
+		{
+		}
+
+		public void a(bool value)
+		{
+		}
+
+		public void B(bool value)
+		{
+		}
+
+		public void a(string value)
+		{
+		}
+
+		/// <summary>
+		/// Shows value.
+		/// </summary>
+		public void A(long value)
+		{
+			this.Text = value.ToString();
+		}
+
+		/// <summary>
+		/// The value shown; 0 when the text is no number.
+		/// </summary>
+		public long b()
+		{
+			long value;
+			long.TryParse(this.Text, out value);
+			return value;
+		}
+
+		protected override void OnKeyPress(KeyPressEventArgs e)
+		{
+			if (!char.IsDigit(e.KeyChar) && !char.IsControl(e.KeyChar))
+			{
+				e.Handled = true;
+			}
+			base.OnKeyPress(e);
+		}
+	}
+}
