@@ -8,14 +8,6 @@ using Measurements;
 
 namespace Firmware
 {
-    public class PanelSession : ISettingsPayload
-    {
-        public PanelSession(bool value)
-        {
-             A(value);
-        }
-    }
-
     class CalibrationWorker : BackgroundWorkerTask
     {
 

@@ -23,18 +23,18 @@ namespace App.Calibration2
             this.LangChange();
             // Store created after the controls exist; until LoadSettings runs the box shows the
             // designer default, checked.
-            this._correspondingSetting = new ChannelTuningStore(SettingsFactory.GetInstence());
+            this._correspondingSetting = new ChannelTuningStore(SettingsFactory.LoadTmpFilePath());
         }
 
         public void SaveSettings()
         {
             ChannelTuningData setting = new ChannelTuningData(this.EnableCheckBox.Checked);
-            this._correspondingSetting.WriteSetting(setting);
+            this._correspondingSetting.Apply(setting);
         }
 
         private void LangChange()
         {
-            this.EnableCheckBox.Text = LocalizedStrings.ApplyTString("usercontrolChannelTuningCheckBoxEnable");
+            this.EnableCheckBox.Text = LocalizedStrings.GetString("usercontrolChannelTuningCheckBoxEnable");
         }
 
         /// <summary>
@@ -48,7 +48,7 @@ namespace App.Calibration2
 
         public void LoadSettings()
         {
-            this._correspondingSetting.ReadSetting();
+            this._correspondingSetting.Execute();
             // Loading overwrites any state forced earlier by the parent, so the parent re-applies
             // dependencies after all loads.
             this.EnableCheckBox.Checked = this._correspondingSetting.IsTuningChannelEnable();

@@ -23,18 +23,18 @@ namespace App.Calibration2
             this.InitializeComponent();
             this.LangChange();
             // Until LoadSettings runs, the box shows the designer default, checked.
-            this._correspondingSetting = new DrawingStore(SettingsFactory.GetInstence());
+            this._correspondingSetting = new DrawingStore(SettingsFactory.LoadTmpFilePath());
         }
 
         public void SaveSettings()
         {
             DrawingData setting = new DrawingData(this.EnableCheckBox.Checked);
-            this._correspondingSetting.WriteSetting(setting);
+            this._correspondingSetting.Apply(setting);
         }
 
         private void LangChange()
         {
-            this.EnableCheckBox.Text = LocalizedStrings.ApplyTString("usercontrolDrawingCheckBoxEnable");
+            this.EnableCheckBox.Text = LocalizedStrings.GetString("usercontrolDrawingCheckBoxEnable");
         }
 
         /// <summary>
@@ -47,7 +47,7 @@ namespace App.Calibration2
 
         public void LoadSettings()
         {
-            this._correspondingSetting.ReadSetting();
+            this._correspondingSetting.Execute();
             // Loading replaces any value the parent forced earlier.
             this.EnableCheckBox.Checked = this._correspondingSetting.IsDrawingEnable();
         }

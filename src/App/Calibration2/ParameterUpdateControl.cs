@@ -92,7 +92,7 @@ namespace App.Calibration2
 		public ParameterUpdateControl()
 		{
 			this.InitializeComponent();
-			this.settingsStore = new global::Firmware.ParameterSettingsStore(global::ActivePen.CorrectionEditor.SettingsFactory.A());
+			this.settingsStore = new global::Firmware.ParameterSettingsStore(global::ActivePen.CorrectionEditor.SettingsFactory.LoadTmpFilePath());
 			this.ApplyLocalizedText();
 		}
 
@@ -114,7 +114,7 @@ namespace App.Calibration2
 					global::Measurements.IFirmwareFileReader reader = new global::Firmware.FirmwareFileReader();
 					// Setting Text raises OnXmlsFileTextChanged, which enables or disables the
 					// checkbox based on the final text.
-					this.textBoxXmlsFile.Text = reader.A(openFileDialog.FileName);
+					this.textBoxXmlsFile.Text = reader.UpdataPath(openFileDialog.FileName);
 				}
 			}
 		}
@@ -123,7 +123,7 @@ namespace App.Calibration2
 		/// Saves the checkbox state together with the quoted path. If the path is not an existing
 		/// file, a placeholder string is saved instead.
 		/// </summary>
-		public void SaveParameterSettings()
+		public void SaveSettings()
 		{
 			string text = string.Empty;
 			if (global::System.IO.File.Exists(this.textBoxXmlsFile.Text))
@@ -135,13 +135,13 @@ namespace App.Calibration2
 				text = "\"No xmls file imported\"";
 			}
 			global::Firmware.ParameterSettingsMessage message = new global::Firmware.ParameterSettingsMessage(this.UpdateParameterCheckBox.Checked, text);
-			this.settingsStore.A(message);
+			this.settingsStore.Apply(message);
 		}
 
 		private void ApplyLocalizedText()
 		{
-			this.UpdateParameterCheckBox.Text = global::Measurements.LocalizedStrings.A("usercontrolUpdateParameterCheckBoxEnable");
-			this.buttonBrowseXmls.Text = global::Measurements.LocalizedStrings.A("usercontrolUpdateFiemwareButtonBrowse");
+			this.UpdateParameterCheckBox.Text = global::Measurements.LocalizedStrings.GetString("usercontrolUpdateParameterCheckBoxEnable");
+			this.buttonBrowseXmls.Text = global::Measurements.LocalizedStrings.GetString("usercontrolUpdateFiemwareButtonBrowse");
 		}
 
 		/// <summary>
@@ -149,11 +149,11 @@ namespace App.Calibration2
 		/// unless the restored path ends in ".xmls", so a saved "checked" state cannot outlive a
 		/// bad path.
 		/// </summary>
-		public void LoadParameterSettings()
+		public void LoadSettings()
 		{
-			this.settingsStore.A();
-			this.textBoxXmlsFile.Text = this.settingsStore.B();
-			this.UpdateParameterCheckBox.Checked = this.settingsStore.a();
+			this.settingsStore.Execute();
+			this.textBoxXmlsFile.Text = this.settingsStore.GetFileName();
+			this.UpdateParameterCheckBox.Checked = this.settingsStore.GetEnabled();
 			// EndsWith uses a case-sensitive, culture-aware comparison here, so ".XMLS" counts as
 			// not matching.
 			if (!this.textBoxXmlsFile.Text.EndsWith(".xmls"))

@@ -9,7 +9,7 @@ namespace App.Calibration2
 
     /// <summary>
     /// Edits the report-rate enable flag and value. LoadSettings fills the controls from
-    /// ReportRateStore, and ApplySettings writes them back.
+    /// ReportRateStore, and SaveSettings writes them back.
     /// </summary>
     public class ReportRateSetting : UserControl, ISettingControl, IEnableControl
     {
@@ -31,28 +31,28 @@ namespace App.Calibration2
             // set.
             InitializeComponent();
             ApplyLocalizedText();
-            store = new ReportRateStore(SettingsFactory.A());
+            store = new ReportRateStore(SettingsFactory.LoadTmpFilePath());
         }
 
-        public void ApplySettings()
+        public void SaveSettings()
         {
             ReportRateSettings settings = new ReportRateSettings(enableCheckBox.Checked, (int)ntbReportRateValue.b());
-            store.A((ISettingsPayload)settings);
+            store.Apply((ISettingsPayload)settings);
         }
 
         public void LoadSettings()
         {
-            store.A();
+            store.Execute();
             enableCheckBox.Checked = store.a();
             ntbReportRateValue.Text = store.B().ToString();
         }
 
         private void ApplyLocalizedText()
         {
-            enableCheckBox.Text = LocalizedStrings.A("usercontrolReportRateCheckBoxEnable");
-            groupBoxReportRateManuallySet.Text = LocalizedStrings.A("formAdvancedSettingGroupBoxManuallySet");
-            labelReportRate.Text = LocalizedStrings.A("formAdvancedSettingLabelReportRate");
-            labelReportRateSuggestedInterval.Text = LocalizedStrings.A("formAdvancedSettingLabelSuggestedInterval");
+            enableCheckBox.Text = LocalizedStrings.GetString("usercontrolReportRateCheckBoxEnable");
+            groupBoxReportRateManuallySet.Text = LocalizedStrings.GetString("formAdvancedSettingGroupBoxManuallySet");
+            labelReportRate.Text = LocalizedStrings.GetString("formAdvancedSettingLabelReportRate");
+            labelReportRateSuggestedInterval.Text = LocalizedStrings.GetString("formAdvancedSettingLabelSuggestedInterval");
         }
 
         public void SetChecked(bool isChecked)
@@ -126,14 +126,14 @@ namespace App.Calibration2
             ntbReportRateValue.a_ = 140L;
             ntbReportRateValue.b_ = 100L;
             ntbReportRateValue.c_ = null;
-            ntbReportRateValue.a(NumericTextBox.cn.a);
+            ntbReportRateValue.a(NumericTextBox.NumericMode.a);
             resources.ApplyResources(ntbReportRateValue, "ntb2ReportRateValue");
             ntbReportRateValue.a("X4");
             ntbReportRateValue.a(true);
-            ntbReportRateValue.A(NumericTextBox.cn.b);
+            ntbReportRateValue.A(NumericTextBox.NumericMode.b);
             ntbReportRateValue.A(true);
             ntbReportRateValue.Name = "ntb2ReportRateValue";
-            ntbReportRateValue.B(120L);
+            ntbReportRateValue.A(120L);
             // 
             // labelHz
             // 

@@ -28,21 +28,21 @@ namespace App.Calibration2
             // it creates.
             InitializeComponent();
             ApplyLocalizedText();
-            store = new TriggerStore(SettingsFactory.A());
+            store = new TriggerStore(SettingsFactory.LoadTmpFilePath());
         }
 
-        public void ApplySettings()
+        public void SaveSettings()
         {
             // The enabled flag is always saved as true, since enableLabel is a Label with no
             // checked state. Value stays within Minimum 30 and Maximum 120, so the int cast cannot
             // overflow.
             TriggerSettings settings = new TriggerSettings(true, radioButtonProcessedDataGreaterThan.Checked, (int)numericUpDownProcessedData.Value);
-            store.A((ISettingsPayload)settings);
+            store.Apply((ISettingsPayload)settings);
         }
 
         public void LoadSettings()
         {
-            store.A();
+            store.Execute();
             enableLabel.Enabled = store.a();
             if (store.B())
             {
@@ -61,10 +61,10 @@ namespace App.Calibration2
 
         private void ApplyLocalizedText()
         {
-            enableLabel.Text = LocalizedStrings.A("usercontrolTriggerThresholdCheckBoxEnable");
-            radioButtonProcessedDataGreaterThan.Text = LocalizedStrings.A("usercontrolTriggerThresholdRadioButtonProcessedDataGreaterThan");
-            radioButtonThreePercentOfRawData.Text = LocalizedStrings.A("usercontrolTriggerThresholdThreePercentOfRawData");
-            numericUpDownProcessedData.Text = LocalizedStrings.A("usercontrolProcessedData");
+            enableLabel.Text = LocalizedStrings.GetString("usercontrolTriggerThresholdCheckBoxEnable");
+            radioButtonProcessedDataGreaterThan.Text = LocalizedStrings.GetString("usercontrolTriggerThresholdRadioButtonProcessedDataGreaterThan");
+            radioButtonThreePercentOfRawData.Text = LocalizedStrings.GetString("usercontrolTriggerThresholdThreePercentOfRawData");
+            numericUpDownProcessedData.Text = LocalizedStrings.GetString("usercontrolProcessedData");
         }
 
         /// <summary>

@@ -52,7 +52,7 @@ namespace App.Calibration2
             this.LangChange();
             // Built after InitializeComponent so the designer default (box checked) stands until
             // LoadSettings replaces it.
-            this._correspondingSetting = new FirmwareStore(SettingsFactory.GetInstence());
+            this._correspondingSetting = new FirmwareStore(SettingsFactory.LoadTmpFilePath());
         }
 
         public void SaveSettings()
@@ -73,22 +73,22 @@ namespace App.Calibration2
             // The failed-update flag is always written as false here.
             bool isFailedUpdateFW = false;
             FirmwareSettingsData setting = new FirmwareSettingsData(this.EnableCheckBox.Checked, str, isFailedUpdateFW);
-            this._correspondingSetting.WriteSetting(setting);
+            this._correspondingSetting.Apply(setting);
         }
 
         private void LangChange()
         {
-            this.EnableCheckBox.Text = LocalizedStrings.ApplyTString("usercontrolUpdateFiemwareCheckBoxEnable");
-            this.buttonBrowse.Text = LocalizedStrings.ApplyTString("usercontrolUpdateFiemwareButtonBrowse");
+            this.EnableCheckBox.Text = LocalizedStrings.GetString("usercontrolUpdateFiemwareCheckBoxEnable");
+            this.buttonBrowse.Text = LocalizedStrings.GetString("usercontrolUpdateFiemwareButtonBrowse");
         }
 
         public void LoadSettings()
         {
-            this._correspondingSetting.ReadSetting();
+            this._correspondingSetting.Execute();
             // The enable box mirrors whether the stored update file is valid, not a separately
             // saved flag.
-            this.EnableCheckBox.Checked = this._correspondingSetting.IsUpdateFileValid();
-            this.textBoxFileName.Text = this._correspondingSetting.GetUpdateFilePath();
+            this.EnableCheckBox.Checked = this._correspondingSetting.GetEnabled();
+            this.textBoxFileName.Text = this._correspondingSetting.GetFileName();
             // Keep-parameters is never persisted and is always cleared on load.
             this.checkBoxKeepParameters.Checked = false;
         }

@@ -1,0 +1,23 @@
+namespace Firmware
+{
+	/// <summary>
+	/// The values handed to a store's Apply; every payload carries an enabled flag.
+	/// </summary>
+	public class ISettingsPayload
+	{
+		private bool enabled;
+
+		protected void A(bool enabled)
+		{
+			this.enabled = enabled;
+		}
+
+		/// <summary>
+		/// Whether the step is enabled.
+		/// </summary>
+		public bool A()
+		{
+			return this.enabled;
+		}
+	}
+}

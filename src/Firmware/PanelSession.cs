@@ -1,0 +1,10 @@
+namespace Firmware
+{
+    public class PanelSession : ISettingsPayload
+    {
+        public PanelSession(bool value)
+        {
+             A(value);
+        }
+    }
+}
