@@ -17,6 +17,7 @@ namespace ActivePen.CorrectionEditor
 			InitializeDevice();
 
 			Icon = global::BriteFen.Program.ico;
+			InitializeLanguageAndButtons();
 		}
 
 		/// <summary>
