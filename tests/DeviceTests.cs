@@ -102,7 +102,7 @@ namespace AutoTuningTool.Tests
 			System.Collections.Generic.List<bool> changes = new System.Collections.Generic.List<bool>();
 			using (MainForm form = Start(changes))
 			{
-				ToolStripMenuItem menu = (ToolStripMenuItem)form.MainMenuStrip.Items["menuItemDeviceTests"];
+				ToolStripMenuItem menu = (ToolStripMenuItem)((ToolStripMenuItem)form.MainMenuStrip.Items["menuItemEngineering"]).DropDownItems["menuItemDeviceTests"];
 				foreach (ToolStripItem item in menu.DropDownItems)
 				{
 					item.PerformClick();

@@ -20,6 +20,8 @@ namespace ActivePen.CorrectionEditor
 
 		private MenuStrip menuStripMain;
 
+		private ToolStripMenuItem menuItemEngineering;
+
 		private ToolStripMenuItem menuItemDeviceTests;
 
 		private ToolStripMenuItem menuItemMassData;
@@ -36,7 +38,11 @@ namespace ActivePen.CorrectionEditor
 			menuItemDeviceTests.DropDownItems.Add(menuItemMassData);
 			menuItemDeviceTests.DropDownItems.Add("Access Parameters", null, (s, e) => RunDeviceTest(new ParameterAccessTest(device, invoker)));
 			menuItemDeviceTests.DropDownItems.Add("Get Frame Image", null, (s, e) => RunDeviceTest(new FrameImageTest(device, invoker)));
-			menuStripMain.Items.Add(menuItemDeviceTests);
+			// One menu holds the engineering windows and, as a submenu, the device function tests.
+			menuItemEngineering = new ToolStripMenuItem("Engineering");
+			menuItemEngineering.Name = "menuItemEngineering";
+			menuItemEngineering.DropDownItems.Add(menuItemDeviceTests);
+			menuStripMain.Items.Add(menuItemEngineering);
 			Controls.Add(menuStripMain);
 			MainMenuStrip = menuStripMain;
 			device.Reattached += (s, e) => BeginInvoke(new Action(OpenDevice));
