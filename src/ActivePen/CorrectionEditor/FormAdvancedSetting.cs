@@ -11,7 +11,7 @@ using A;
 using Measurements;
 using App.Calibration2;
 using Firmware;
-using Data2;
+using c;
 using ActivePneAcquisition;
 
 namespace ActivePen.CorrectionEditor
@@ -55,7 +55,7 @@ namespace ActivePen.CorrectionEditor
 
             // device_settings must be loaded before UpdateNoiseThreshold, which reads its range.
             device_settings = new TuningParameters(SettingsFactory.LoadParameterFilePath());
-            device_settings.Load();
+            device_settings.Execute();
 
             UpdateNoiseThreshold();
             UpdateWaterRejection();
@@ -336,7 +336,7 @@ namespace ActivePen.CorrectionEditor
 
                 // Takes the value from the label, not the track bar, so the label must already
                 // hold a valid number.
-                device.Registers.SetRegister("FHopping", "FHopping", "Noise threshold", labelNoiseDetectionNoiseThresholdValue.Text, out ret);
+                device.Parameters.SetRegister("FHopping", "FHopping", "Noise threshold", labelNoiseDetectionNoiseThresholdValue.Text, out ret);
 
                 // Judging by btnStoreParameter, which passes true to store to flash, false here
                 // applies the value to the device without storing it.
@@ -445,10 +445,10 @@ namespace ActivePen.CorrectionEditor
                 labelDeviceInfoDeviceModelValue.Text = "ZALNOZA875X";
                 labelDeviceInfoVidValue.Text = "0x" + device.GetVendorId().ToString("X4");
                 labelDeviceInfoPidValue.Text = "0x" + device.GetProductId().ToString("X4");
-                labelDeviceInfoManufacturerValue.Text = device.Registers.GetRegister("Identification", "USB", "MANUFACTURER", false).ToString();
-                labelDeviceInfoProductNameValue.Text = device.Registers.GetRegister("Identification", "USB", "PRODUCT NAME", false).ToString();
+                labelDeviceInfoManufacturerValue.Text = device.Parameters.GetRegister("Identification", "USB", "MANUFACTURER", false).ToString();
+                labelDeviceInfoProductNameValue.Text = device.Parameters.GetRegister("Identification", "USB", "PRODUCT NAME", false).ToString();
                 labelDeviceInfoFirmwareIdValue.Text = "0x" + device.GetFirmwareId().ToString("X8");
-                labelDeviceInfoParameterIdValue.Text = "0x" + device.Registers.GetParameterId().ToString("X4");
+                labelDeviceInfoParameterIdValue.Text = "0x" + device.Parameters.GetParameterId().ToString("X4");
 
                 StringBuilder channel = new StringBuilder();
                 channel.Clear();
@@ -462,7 +462,7 @@ namespace ActivePen.CorrectionEditor
 
                 // The finger count is kept in the high byte of N_TOUCHES. For example, 0x0A03
                 // shows 10.
-                Int32 finger = Convert.ToInt32((device.Registers.GetRegister("SelsaTia System", "System", "N_TOUCHES", false) as RegisterValue).GetValue() >> 8 & 0xFF);
+                Int32 finger = Convert.ToInt32((device.Parameters.GetRegister("SelsaTia System", "System", "N_TOUCHES", false) as RegisterValue).GetValue() >> 8 & 0xFF);
 
                 labelDeviceInfoFingerNumberValue.Text = finger.ToString();
             }
@@ -488,11 +488,11 @@ namespace ActivePen.CorrectionEditor
         /// </summary>
         private void UpdateNoiseThreshold()
         {
-            trackBarPalm.Minimum = device_settings.GetMinimumRange();
+            trackBarPalm.Minimum = device_settings.GetPalmMin();
             // The palm bar moves in steps of two across the parameter range, so the bar needs only
             // about half as many positions. For example, with a range of 20..60 the bar runs
             // 20..40, and bar value 30 shows 20 + (30 - 20) * 2 = 40.
-            trackBarPalm.Maximum = (device_settings.GetMaximumRange() + device_settings.GetMinimumRange() + 1) / 2;
+            trackBarPalm.Maximum = (device_settings.GetPalmMax() + device_settings.GetPalmMin() + 1) / 2;
             trackBarPalm.TickFrequency = 1;
             // The bar starts at its midpoint. The label uses the plain doubling formula here and
             // skips the end-point cases of the scroll handler.
@@ -574,7 +574,7 @@ namespace ActivePen.CorrectionEditor
                 // At the top position, the real range maximum is shown, not the doubled value. For
                 // example, with a range of 20..61 the bar tops out at 41, and doubling would give
                 // 62, which is past the range.
-                labelPalmRejectionPalmValue.Text = device_settings.GetMaximumRange().ToString();
+                labelPalmRejectionPalmValue.Text = device_settings.GetPalmMax().ToString();
             }
             else
             {
@@ -600,19 +600,19 @@ namespace ActivePen.CorrectionEditor
 
                 // Written with the same value that StoreWaterRejectionParameter writes to this
                 // register.
-                device.Registers.SetRegister("Touch Sensor", "TS", "TCOP_CONFIG", "0x" + ((ushort)4176).ToString("X4"), out ret);
+                device.Parameters.SetRegister("Touch Sensor", "TS", "TCOP_CONFIG", "0x" + ((ushort)4176).ToString("X4"), out ret);
                 // REGION bypass is set to "False", the text of the boolean.
-                device.Registers.SetRegister("Controller", "Bypass", "REGION", false.ToString(), out ret);
+                device.Parameters.SetRegister("Controller", "Bypass", "REGION", false.ToString(), out ret);
 
                 /*********************************************************/
                 /* Palm Area                                             */
                 /*********************************************************/
-                device.Registers.SetRegister("Controller", "Region", "RG_PALM_AREA", labelPalmRejectionPalmValue.Text.ToString(), out ret);
+                device.Parameters.SetRegister("Controller", "Region", "RG_PALM_AREA", labelPalmRejectionPalmValue.Text.ToString(), out ret);
 
                 /*********************************************************/
                 /* Palm Dilation (D2)                                    */
                 /*********************************************************/
-                device.Registers.SetRegister("Controller", "Region", "RG_PALM_DILATION", labelPalmRejectionPalmDilationValue.Text.ToString(), out ret);
+                device.Parameters.SetRegister("Controller", "Region", "RG_PALM_DILATION", labelPalmRejectionPalmDilationValue.Text.ToString(), out ret);
 
                 device.WriteParameters(false, false);
 
@@ -636,7 +636,7 @@ namespace ActivePen.CorrectionEditor
                 /*********************************************************/
                 /* Disable Palm Area                                     */
                 /*********************************************************/
-                device.Registers.SetRegister("Controller", "Region", "RG_PALM_AREA", ((ushort)0xFFFF).ToString(), out ret);
+                device.Parameters.SetRegister("Controller", "Region", "RG_PALM_AREA", ((ushort)0xFFFF).ToString(), out ret);
 
                 device.WriteParameters(false, false);
 
@@ -704,13 +704,13 @@ namespace ActivePen.CorrectionEditor
 
                 // This is a read-modify-write. The low byte of N_TOUCHES is kept and only the high
                 // byte is replaced. For example, 0x0A03 with 5 fingers selected becomes 0x0503.
-                UInt32 value = Convert.ToUInt32((device.Registers.GetRegister("SelsaTia System", "System", "N_TOUCHES", false) as RegisterValue).GetValue());
+                UInt32 value = Convert.ToUInt32((device.Parameters.GetRegister("SelsaTia System", "System", "N_TOUCHES", false) as RegisterValue).GetValue());
                 value &= 0xFF;
                 // The selected combo item is converted to a number. A combo entry that is not
                 // numeric makes this throw.
                 value |= Convert.ToUInt32(comboBoxGeneralSettingNumberOfFingers.SelectedItem) << 8;
 
-                device.Registers.SetRegister("SelsaTia System", "System", "N_TOUCHES", "0x" + value.ToString("X4"), out ret);
+                device.Parameters.SetRegister("SelsaTia System", "System", "N_TOUCHES", "0x" + value.ToString("X4"), out ret);
 
                 device.WriteParameters(false, false);
 
@@ -756,10 +756,10 @@ namespace ActivePen.CorrectionEditor
             if (device != null)
             {
                 byte[] order = new byte[] { 0, 1, 2, 3 };
-                bool flip_x = device.Registers.FindRegister("OUT_FLIP_X", true).GetValue() != 0;
-                bool flip_y = device.Registers.FindRegister("OUT_FLIP_Y", true).GetValue() != 0;
+                bool flip_x = device.Parameters.FindRegister("OUT_FLIP_X", true).GetValue() != 0;
+                bool flip_y = device.Parameters.FindRegister("OUT_FLIP_Y", true).GetValue() != 0;
 
-                if (device.Registers.FindRegister("OUT_SWAP_XY", true).GetValue() != 0)
+                if (device.Parameters.FindRegister("OUT_SWAP_XY", true).GetValue() != 0)
                 {
                     // The swap exchanges the two pairs first, so the flips that follow act on the
                     // already-swapped positions. For example, swap plus flip_x gives 3, 2, 0, 1.
@@ -1009,26 +1009,26 @@ namespace ActivePen.CorrectionEditor
                 /*********************************************************/
                 /* Stand 0 setting --> Receive Two AUX                   */
                 /*********************************************************/
-                device.Registers.SetRegister("Touch Sensor", "TS", "TCOP_CONFIG", "0x" + ((UInt16)4176).ToString("X4"), out ret);
+                device.Parameters.SetRegister("Touch Sensor", "TS", "TCOP_CONFIG", "0x" + ((UInt16)4176).ToString("X4"), out ret);
 
                 /*********************************************************/
                 /* Stand 0 setting --> Receive Two AUX                   */
                 /*********************************************************/
-                device.Registers.SetRegister("Touch Sensor", "TS", "TCOP_MEM_MNGT0", "0x" + ((UInt16)208).ToString("X4"), out ret);
+                device.Parameters.SetRegister("Touch Sensor", "TS", "TCOP_MEM_MNGT0", "0x" + ((UInt16)208).ToString("X4"), out ret);
 
                 /*********************************************************/
                 /* Water Flag on                                         */
                 /*********************************************************/
-                device.Registers.SetRegister("Controller", "Region", "RG_WATER_FLAG", "0x0004", out ret);
+                device.Parameters.SetRegister("Controller", "Region", "RG_WATER_FLAG", "0x0004", out ret);
 
                 /*********************************************************/
                 /* Water region config                                   */
                 /*********************************************************/
-                device.Registers.SetRegister("Controller", "Region", "RG_WATER_THRESHOLD", labelWaterRejectionWaterThresholdValue.Text, out ret);
+                device.Parameters.SetRegister("Controller", "Region", "RG_WATER_THRESHOLD", labelWaterRejectionWaterThresholdValue.Text, out ret);
 
-                device.Registers.SetRegister("Controller", "Region", "RG_WATER_AREA", labelWaterRejectionWaterAreaValue.Text, out ret);
+                device.Parameters.SetRegister("Controller", "Region", "RG_WATER_AREA", labelWaterRejectionWaterAreaValue.Text, out ret);
 
-                device.Registers.SetRegister("Controller", "Region", "RG_WATER_DILATION", labelWaterRejectionWaterDilationValue.Text, out ret);
+                device.Parameters.SetRegister("Controller", "Region", "RG_WATER_DILATION", labelWaterRejectionWaterDilationValue.Text, out ret);
 
                 device.WriteParameters(false, false);
 
@@ -1057,12 +1057,12 @@ namespace ActivePen.CorrectionEditor
                 /*********************************************************/
                 /* Stand 0 setting --> Default value                     */
                 /*********************************************************/
-                device.Registers.SetRegister("Touch Sensor", "TS", "TCOP_MEM_MNGT0", "0x" + ((UInt16)192).ToString("X4"), out ret);
+                device.Parameters.SetRegister("Touch Sensor", "TS", "TCOP_MEM_MNGT0", "0x" + ((UInt16)192).ToString("X4"), out ret);
 
                 /*********************************************************/
                 /* Water Flag off                                        */
                 /*********************************************************/
-                device.Registers.SetRegister("Controller", "Region", "RG_WATER_FLAG", "0x0000", out ret);
+                device.Parameters.SetRegister("Controller", "Region", "RG_WATER_FLAG", "0x0000", out ret);
 
                 device.WriteParameters(false, false);
 
@@ -1200,6 +1200,7 @@ namespace ActivePen.CorrectionEditor
                     MessageWording.Append("Message :" + Environment.NewLine);
                     MessageWording.Append("Command tool not exist" + Environment.NewLine);
                     Tips.ShowError(MessageWording.ToString());
+                    Tips.Close();
                 }
             }
 
@@ -1245,6 +1246,7 @@ namespace ActivePen.CorrectionEditor
                 {
                     IResultSink Tips = new IResultSink();
                     Tips.WriteLine("Command tool does not exist");
+                    Tips.Close();
                 }
             }
             else

@@ -1,7 +1,6 @@
 namespace App.Calibration2
 {
     using ActivePen.CorrectionEditor;
-    using Calibration.Forms;
     using System.Collections.Generic;
     using System.ComponentModel;
     using System.Windows.Forms;
@@ -18,11 +17,11 @@ namespace App.Calibration2
         private DrawingSettingControl drawingSetting;
         private OpenShortCheckSettingControl openShortCheckSetting;
         private PanelShiftSettingControl panelShiftSetting;
-        private UserControlReportRateSetting reportRateSetting;
+        private ReportRateSetting reportRateSetting;
         private TableLayoutPanel tableLayoutPanelOneShotTuningSetting;
         private ThresholdAdjustmentSettingControl thresholdAdjustmentSetting;
         private TpMeasurementSettingControl TPMeasurementSetting;
-        private UserControlTriggerThresholdSetting triggerThresholdSetting;
+        private TriggerThresholdSetting triggerThresholdSetting;
         private UpdateFirmwareSettingControl updateFirmwareSetting;
         private ParameterUpdateControl updateParameterSetting;
 
@@ -188,10 +187,10 @@ namespace App.Calibration2
             this.channelTuningSetting = new ChannelTuningSettingControl();
             this.TPMeasurementSetting = new TpMeasurementSettingControl();
             this.openShortCheckSetting = new OpenShortCheckSettingControl();
-            this.triggerThresholdSetting = new UserControlTriggerThresholdSetting();
+            this.triggerThresholdSetting = new TriggerThresholdSetting();
             this.thresholdAdjustmentSetting = new ThresholdAdjustmentSettingControl();
             this.panelShiftSetting = new PanelShiftSettingControl();
-            this.reportRateSetting = new UserControlReportRateSetting();
+            this.reportRateSetting = new ReportRateSetting();
             this.drawingSetting = new DrawingSettingControl();
             this.updateParameterSetting = new ParameterUpdateControl();
             this.tableLayoutPanelOneShotTuningSetting.SuspendLayout();

@@ -96,7 +96,7 @@ namespace App.Calibration2
             // tableLayoutPanelMain
             // 
             resources.ApplyResources(tableLayoutPanelMain, "tableLayoutPanelMain");
-            tableLayoutPanelMain.Controls.Add(groupBoxReportRateManuallySet, 0, 0);
+            tableLayoutPanelMain.Controls.Add(groupBoxReportRateManuallySet, 1, 0);
             tableLayoutPanelMain.Controls.Add(enableCheckBox, 0, 0);
             tableLayoutPanelMain.Name = "tableLayoutPanelMain";
             // 

@@ -1,0 +1,44 @@
+using System;
+
+using A;
+using Measurements;
+
+namespace ActivePen.CorrectionEditor
+{
+	/// <summary>
+	/// The main window's Advanced Setting button: opens FormAdvancedSetting on the connected
+	/// controller (none when the last open failed) and keeps the state that window reads.
+	/// </summary>
+	internal partial class MainForm
+	{
+		private DeviceStatus deviceStatus;
+
+		private DeviceConnection connectedDevice;
+
+		private void InitializeAdvancedSetting()
+		{
+			// The window offers the one-shot run through its Start Tuning button.
+			deviceStatus = new DeviceStatus();
+			deviceStatus.OneShotTuning.SetEnabled(buttonStartTuning.Enabled);
+			EventHandler<CalibrationEventArgs> handler = (sender, e) => connectedDevice = e.IsConnected() ? e.GetDevice() : null;
+			AppEvents.OnDeviceChanged += handler;
+			Disposed += (sender, e) => AppEvents.OnDeviceChanged -= handler;
+			buttonAdvancedSetting.Click += OnAdvancedSettingClick;
+		}
+
+		public DeviceStatus GetDeviceStatus()
+		{
+			return deviceStatus;
+		}
+
+		private void OnAdvancedSettingClick(object sender, EventArgs e)
+		{
+			using (FormAdvancedSetting form = new FormAdvancedSetting(connectedDevice))
+			{
+				form.SubscribeEvents();
+				form.ShowDialog(this);
+				form.UnsubscribeEvents();
+			}
+		}
+	}
+}

@@ -1,0 +1,321 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Runtime.ExceptionServices;
+using System.Windows.Forms;
+
+using A;
+using ActivePen.CorrectionEditor;
+using Measurements;
+using Xunit;
+
+namespace AutoTuningTool.Tests
+{
+	public class AdvancedSettingTests
+	{
+		private static readonly string Folder = Path.GetDirectoryName(typeof(AdvancedSettingTests).Assembly.Location);
+
+		private static T Find<T>(Control parent, string name) where T : Control
+		{
+			return (T)parent.Controls.Find(name, true).First();
+		}
+
+		private static T Find<T>(Control parent, string row, string name) where T : Control
+		{
+			return Find<T>(Find<Control>(parent, row), name);
+		}
+
+		/// <summary>
+		/// Selects the button's tab, clicks it and returns the captions of the message boxes and
+		/// done dialogs it showed (closed at once).
+		/// </summary>
+		private static List<string> Click(Form form, string button)
+		{
+			Button target = Find<Button>(form, button);
+			if (target.Parent is TabPage)
+			{
+				((TabControl)target.Parent.Parent).SelectedTab = (TabPage)target.Parent;
+			}
+			else if (target.Parent.Parent is TabPage)
+			{
+				((TabControl)target.Parent.Parent.Parent).SelectedTab = (TabPage)target.Parent.Parent;
+			}
+			List<string> captions = new List<string>();
+			using (System.Windows.Forms.Timer closer = new System.Windows.Forms.Timer())
+			{
+				closer.Interval = 20;
+				closer.Tick += (s, e) =>
+				{
+					foreach (Form open in Application.OpenForms.Cast<Form>().ToArray())
+					{
+						if (open is MessageDialog || open.GetType().Name == "MessageBoxForm")
+						{
+							captions.Add(open.Text);
+							open.Close();
+						}
+					}
+				};
+				closer.Start();
+				target.PerformClick();
+			}
+			return captions;
+		}
+
+		/// <summary>
+		/// Starts the main window on the given description, clicks its Advanced Setting button and
+		/// runs the body on the window that opens; the window is closed afterwards.
+		/// </summary>
+		private static void InAdvancedSetting(string controller, Action<MainForm, FormAdvancedSetting> body)
+		{
+			Environment.SetEnvironmentVariable("AUTOTUNING_CONTROLLER", controller);
+			bool changed = false;
+			EventHandler<CalibrationEventArgs> handler = (s, e) => changed = true;
+			AppEvents.OnDeviceChanged += handler;
+			ExceptionDispatchInfo failure = null;
+			bool ran = false;
+			using (MainForm main = new MainForm())
+			using (System.Windows.Forms.Timer start = new System.Windows.Forms.Timer())
+			{
+				main.Show();
+				DeviceTests.Pump(() => changed);
+				AppEvents.OnDeviceChanged -= handler;
+				start.Interval = 20;
+				start.Tick += (s, e) =>
+				{
+					FormAdvancedSetting form = Application.OpenForms.OfType<FormAdvancedSetting>().FirstOrDefault();
+					if (form != null && form.Visible)
+					{
+						start.Stop();
+						ran = true;
+						try
+						{
+							body(main, form);
+						}
+						catch (Exception ex)
+						{
+							failure = ExceptionDispatchInfo.Capture(ex);
+						}
+						form.Close();
+					}
+				};
+				start.Start();
+				Find<Button>(main, "buttonAdvancedSetting").PerformClick();
+				main.Close();
+			}
+			if (failure != null)
+			{
+				failure.Throw();
+			}
+			Assert.True(ran);
+		}
+
+		private static FormAdvancedSetting ShowWithoutController()
+		{
+			FormAdvancedSetting form = new FormAdvancedSetting(null);
+			form.Show();
+			return form;
+		}
+
+		[Fact]
+		public void SetButtonsWriteAndApplyTheirRegistersAndSaveToFlashReenablesTheTabsAfterTheReset()
+		{
+			DeviceTests.UseController(string.Empty);
+			InAdvancedSetting(Environment.GetEnvironmentVariable("AUTOTUNING_CONTROLLER"), (main, form) =>
+			{
+				DeviceConnection device = DeviceConnection.J();
+				Assert.Equal("0xF055", Find<Label>(form, "labelDeviceInfoVidValue").Text);
+				Assert.Equal("0x0C71", Find<Label>(form, "labelDeviceInfoPidValue").Text);
+				Assert.Equal("Simulated Controller", Find<Label>(form, "labelDeviceInfoManufacturerValue").Text);
+				Assert.Equal("Touch Panel Controller", Find<Label>(form, "labelDeviceInfoProductNameValue").Text);
+				Assert.Equal("0x010300DA", Find<Label>(form, "labelDeviceInfoFirmwareIdValue").Text);
+				Assert.Equal("0x" + device.Parameters.GetParameterId().ToString("X4"), Find<Label>(form, "labelDeviceInfoParameterIdValue").Text);
+				Assert.Equal("Rx : 64 / Tx : 45", Find<Label>(form, "labelDeviceInfoChannelSizeValue").Text);
+				Assert.Equal("10", Find<Label>(form, "labelDeviceInfoFingerNumberValue").Text);
+				// Firmware 0x...DA and the main window's one-shot run: the hint replaces the tip.
+				Assert.True(main.GetDeviceStatus().OneShotTuning.IsEnabled());
+				Find<TabControl>(form, "tabControlAdvancedSettingMain").SelectedTab = Find<TabPage>(form, "tabPageNoiseDetection");
+				Assert.True(Find<Label>(form, "label_OneShotFirst").Visible);
+				Assert.False(Find<Label>(form, "labelNoiseDetectionOperationTip").Visible);
+
+				Find<ComboBox>(form, "comboBoxGeneralSettingNumberOfFingers").SelectedItem = "5";
+				Find<CheckBox>(form, "checkBoxPalmRejectionEnable").Checked = true;
+				Find<CheckBox>(form, "checkBoxWaterRejectionEnable").Checked = true;
+				foreach (string set in new[] { "buttonGeneralSettingSupportFingersSet", "buttonNoiseThresholdSet", "buttonPalmRejectionSet", "buttonWaterRejectionSet" })
+				{
+					Assert.Equal(new[] { "Done" }, Click(form, set));
+				}
+				string palm = Find<Label>(form, "labelPalmRejectionPalmValue").Text;
+				Dictionary<string, long> written = new Dictionary<string, long>
+				{
+					{ "N_TOUCHES", 0x0500 }, { "Noise threshold", 200 }, { "RG_PALM_AREA", long.Parse(palm) }, { "RG_PALM_DILATION", 0 },
+					{ "TCOP_CONFIG", 0x1050 }, { "REGION", 0 }, { "TCOP_MEM_MNGT0", 0x00D0 }, { "RG_WATER_FLAG", 4 },
+					{ "RG_WATER_THRESHOLD", -55 }, { "RG_WATER_AREA", 3 }, { "RG_WATER_DILATION", 0 },
+				};
+				foreach (KeyValuePair<string, long> register in written)
+				{
+					Assert.Equal(register.Value, device.Parameters.FindRegister(register.Key, true).GetValue());
+					Assert.Equal(register.Value, device.Chip.Applied(register.Key));
+				}
+
+				Assert.Equal(new[] { "Done" }, Click(form, "buttonStoreParameter"));
+				TabControl tabs = Find<TabControl>(form, "tabControlAdvancedSettingMain");
+				Assert.False(tabs.TabPages["tabPageDeviceInfo"].Enabled);
+				Assert.True(tabs.TabPages["tabPageOneShotTuningSetting"].Enabled);
+				DeviceTests.Pump(() => tabs.TabPages["tabPageDeviceInfo"].Enabled);
+				// The controller came back with the stored parameters.
+				Assert.Equal("5", Find<Label>(form, "labelDeviceInfoFingerNumberValue").Text);
+				foreach (KeyValuePair<string, long> register in written)
+				{
+					Assert.Equal(register.Value, device.Chip.Applied(register.Key));
+				}
+			});
+		}
+
+		[Fact]
+		public void WithoutControllerEveryDeviceHandlerShowsTheDeviceLostMessage()
+		{
+			InAdvancedSetting(Path.Combine(Folder, "no-controller.txt"), (main, form) =>
+			{
+				Assert.Equal("N/A", Find<Label>(form, "labelDeviceInfoVidValue").Text);
+				foreach (string set in new[] { "buttonGeneralSettingSupportFingersSet", "buttonNoiseThresholdSet", "buttonPalmRejectionSet", "buttonWaterRejectionSet", "buttonStoreParameter" })
+				{
+					Assert.Equal(new[] { "Device Lost" }, Click(form, set));
+				}
+			});
+		}
+
+		[Fact]
+		public void PalmAreaAndWaterThresholdLabelsFollowTheirBars()
+		{
+			string limits = Path.Combine(Folder, "AutoTuningTool.ini");
+			File.WriteAllLines(limits, new[] { "[PalmRejection]", "PalmMin=20", "PalmMax=61" });
+			MethodInfo scroll = typeof(TrackBar).GetMethod("OnScroll", BindingFlags.Instance | BindingFlags.NonPublic);
+			try
+			{
+				using (FormAdvancedSetting form = ShowWithoutController())
+				{
+					TrackBar palm = Find<TrackBar>(form, "trackBarPalm");
+					Label palmValue = Find<Label>(form, "labelPalmRejectionPalmValue");
+					Assert.Equal(new[] { 20, 41, 30 }, new[] { palm.Minimum, palm.Maximum, palm.Value });
+					Assert.Equal("40", palmValue.Text);
+					foreach (int[] step in new[] { new[] { 31, 42 }, new[] { 41, 61 }, new[] { 20, 20 } })
+					{
+						palm.Value = step[0];
+						scroll.Invoke(palm, new object[] { EventArgs.Empty });
+						Assert.Equal(step[1].ToString(), palmValue.Text);
+					}
+
+					TrackBar water = Find<TrackBar>(form, "trackBarWaterRejectionThreshold");
+					Label waterValue = Find<Label>(form, "labelWaterRejectionWaterThresholdValue");
+					Assert.Equal("-55", waterValue.Text);
+					foreach (int[] step in new[] { new[] { 10, -80 }, new[] { 0, -30 } })
+					{
+						water.Value = step[0];
+						scroll.Invoke(water, new object[] { EventArgs.Empty });
+						Assert.Equal(step[1].ToString(), waterValue.Text);
+					}
+				}
+			}
+			finally
+			{
+				File.Delete(limits);
+			}
+		}
+
+		private static readonly string[] TuningRows =
+		{
+			"userControlChannelTuningSetting", "userControlTpMeasurementSetting", "userControlOpenShortCheckSetting",
+			"userControlThresholdAdjustmentSetting", "userControlPanelShiftSetting", "userControlReportRateSetting", "userControlDrawingSetting",
+		};
+
+		[Fact]
+		public void TickingUpdateFirmwareChecksAndLocksTheTuningRows()
+		{
+			File.Delete(SettingsFactory.LoadConfigurationFilePath());
+			using (FormAdvancedSetting form = ShowWithoutController())
+			{
+				CheckBox firmware = Find<CheckBox>(form, "userControlUpdateFirmwareSetting", "checkBoxEnable");
+				firmware.Checked = false;
+				foreach (string row in TuningRows)
+				{
+					Find<CheckBox>(form, row, "checkBoxEnable").Checked = false;
+					Assert.True(Find<CheckBox>(form, row, "checkBoxEnable").Enabled);
+				}
+				firmware.Checked = true;
+				foreach (string row in TuningRows)
+				{
+					Assert.True(Find<CheckBox>(form, row, "checkBoxEnable").Checked, row);
+					Assert.False(Find<CheckBox>(form, row, "checkBoxEnable").Enabled, row);
+				}
+				Assert.False(Find<Label>(form, "userControlTriggerThresholdSetting", "checkBoxEnable").Enabled);
+			}
+		}
+
+		[Fact]
+		public void SaveIniThenLoadIniRestoresEveryRow()
+		{
+			string ini = SettingsFactory.LoadConfigurationFilePath();
+			string firmwareFile = Path.Combine(Folder, "firmware-test.bin");
+			string parameterFile = Path.Combine(Folder, "parameters-test.xmls");
+			File.Delete(ini);
+			File.WriteAllText(firmwareFile, "fw");
+			File.WriteAllText(parameterFile, "<Parameters />");
+			try
+			{
+				using (FormAdvancedSetting form = ShowWithoutController())
+				{
+					Find<CheckBox>(form, "userControlUpdateFirmwareSetting", "checkBoxEnable").Checked = false;
+					Find<TextBox>(form, "userControlUpdateFirmwareSetting", "textBoxFileName").Text = firmwareFile;
+					Find<TextBox>(form, "userControlUpdateParameterSetting", "textBoxXmlsFile").Text = parameterFile;
+					Find<CheckBox>(form, "userControlUpdateParameterSetting", "checkBoxEnable").Checked = true;
+					foreach (string row in TuningRows)
+					{
+						Find<CheckBox>(form, row, "checkBoxEnable").Checked = false;
+					}
+					Find<RadioButton>(form, "userControlTriggerThresholdSetting", "radioButtonProcessedDataGreaterThan").Checked = true;
+					Find<NumericUpDown>(form, "userControlTriggerThresholdSetting", "numericUpDownProcessedData").Value = 80;
+					Find<RadioButton>(form, "userControlThresholdAdjustmentSetting", "radioButtonAlongTheBorder").Checked = true;
+					Find<NumericUpDown>(form, "userControlThresholdAdjustmentSetting", "numericUpDownSignalPercentage").Value = 22;
+					Find<RadioButton>(form, "userControlPanelShiftSetting", "radioButtonPanelWithoutConnectingDisplayUnit").Checked = true;
+					Find<TextBox>(form, "userControlReportRateSetting", "ntb2ReportRateValue").Text = "130";
+					Assert.Equal(new[] { "Done" }, Click(form, "buttonSaveIni"));
+
+					// Change every row, then load the file back.
+					Find<TextBox>(form, "userControlUpdateFirmwareSetting", "textBoxFileName").Text = string.Empty;
+					Find<TextBox>(form, "userControlUpdateParameterSetting", "textBoxXmlsFile").Text = string.Empty;
+					Find<CheckBox>(form, "userControlUpdateFirmwareSetting", "checkBoxEnable").Checked = true;
+					Find<RadioButton>(form, "userControlTriggerThresholdSetting", "radioButtonThreePercentOfRawData").Checked = true;
+					Find<NumericUpDown>(form, "userControlTriggerThresholdSetting", "numericUpDownProcessedData").Value = 100;
+					Find<RadioButton>(form, "userControlThresholdAdjustmentSetting", "radioButtonFixedSpots").Checked = true;
+					Find<NumericUpDown>(form, "userControlThresholdAdjustmentSetting", "numericUpDownSignalPercentage").Value = 35;
+					Find<RadioButton>(form, "userControlPanelShiftSetting", "radioButtonPanelWithConnectingDisplayUnit").Checked = true;
+					Find<TextBox>(form, "userControlReportRateSetting", "ntb2ReportRateValue").Text = "120";
+					Assert.Empty(Click(form, "buttonLoadIni"));
+
+					Assert.False(Find<CheckBox>(form, "userControlUpdateFirmwareSetting", "checkBoxEnable").Checked);
+					Assert.Equal(firmwareFile, Find<TextBox>(form, "userControlUpdateFirmwareSetting", "textBoxFileName").Text);
+					Assert.Equal(parameterFile, Find<TextBox>(form, "userControlUpdateParameterSetting", "textBoxXmlsFile").Text);
+					Assert.True(Find<CheckBox>(form, "userControlUpdateParameterSetting", "checkBoxEnable").Checked);
+					foreach (string row in TuningRows)
+					{
+						Assert.False(Find<CheckBox>(form, row, "checkBoxEnable").Checked, row);
+					}
+					Assert.True(Find<RadioButton>(form, "userControlTriggerThresholdSetting", "radioButtonProcessedDataGreaterThan").Checked);
+					Assert.Equal(80, Find<NumericUpDown>(form, "userControlTriggerThresholdSetting", "numericUpDownProcessedData").Value);
+					Assert.True(Find<RadioButton>(form, "userControlThresholdAdjustmentSetting", "radioButtonAlongTheBorder").Checked);
+					Assert.Equal(22, Find<NumericUpDown>(form, "userControlThresholdAdjustmentSetting", "numericUpDownSignalPercentage").Value);
+					Assert.True(Find<RadioButton>(form, "userControlPanelShiftSetting", "radioButtonPanelWithoutConnectingDisplayUnit").Checked);
+					Assert.Equal("130", Find<TextBox>(form, "userControlReportRateSetting", "ntb2ReportRateValue").Text);
+				}
+			}
+			finally
+			{
+				File.Delete(ini);
+				File.Delete(firmwareFile);
+				File.Delete(parameterFile);
+			}
+		}
+	}
+}
