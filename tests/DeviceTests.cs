@@ -30,7 +30,7 @@ namespace AutoTuningTool.Tests
 			Environment.SetEnvironmentVariable("AUTOTUNING_CONTROLLER", path);
 		}
 
-		private static void Pump(Func<bool> done)
+		internal static void Pump(Func<bool> done)
 		{
 			Stopwatch watch = Stopwatch.StartNew();
 			while (!done() && watch.ElapsedMilliseconds < 20000)
@@ -49,7 +49,7 @@ namespace AutoTuningTool.Tests
 		/// <summary>
 		/// Shows the main window and returns the connected flags of every OnDeviceChanged it raises.
 		/// </summary>
-		private static MainForm Start(System.Collections.Generic.List<bool> changes)
+		internal static MainForm Start(System.Collections.Generic.List<bool> changes)
 		{
 			MainForm form = new MainForm();
 			EventHandler<CalibrationEventArgs> handler = (s, e) => changes.Add(e.IsConnected());
@@ -118,7 +118,7 @@ namespace AutoTuningTool.Tests
 			}
 		}
 
-		private static DeviceConnection Open(string lines)
+		internal static DeviceConnection Open(string lines)
 		{
 			UseController(lines);
 			DoWorkEventArgs e = new DoWorkEventArgs(null);

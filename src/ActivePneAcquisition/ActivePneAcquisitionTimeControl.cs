@@ -73,21 +73,21 @@ namespace ActivePneAcquisition
             if (SensorMode == 0)
             {
                 groupBox.Text = "CS";
-                swinRegister = (Device.akn.A("Touch Sensor", "TS", "TCON_DAQ_SWIN", false) as RegisterField).a();
-                ckdrescpRegister = (Device.akn.A("Touch Sensor", "TS", "TCON_DAQ_CKDRESCP", false) as RegisterField).a();
-                memmirRegister = (Device.akn.A("Touch Sensor", "TS", "TCON_DAQ_MEMMIR", false) as RegisterField).a();
-                memrectRegister = (Device.akn.A("Touch Sensor", "TS", "TCON_DAQ_MEMRECT", false) as RegisterField).a();
+                swinRegister = (Device.Parameters.GetRegister("Touch Sensor", "TS", "TCON_DAQ_SWIN", false) as RegisterField).GetValue();
+                ckdrescpRegister = (Device.Parameters.GetRegister("Touch Sensor", "TS", "TCON_DAQ_CKDRESCP", false) as RegisterField).GetValue();
+                memmirRegister = (Device.Parameters.GetRegister("Touch Sensor", "TS", "TCON_DAQ_MEMMIR", false) as RegisterField).GetValue();
+                memrectRegister = (Device.Parameters.GetRegister("Touch Sensor", "TS", "TCON_DAQ_MEMRECT", false) as RegisterField).GetValue();
             }
             else
             {
                 groupBox.Text = "CD";
-                swinRegister = (Device.akn.A("Pen Sensor", "PS", "TCON_DAQ_PSISWIN", false) as RegisterField).a();
-                ckdrescpRegister = (Device.akn.A("Pen Sensor", "PS", "TCON_DAQ_CKDRESCP", false) as RegisterField).a();
-                memmirRegister = (Device.akn.A("Pen Sensor", "PS", "TCON_DAQ_MEMMIR", false) as RegisterField).a();
-                memrectRegister = (Device.akn.A("Pen Sensor", "PS", "TCON_DAQ_MEMRECT", false) as RegisterField).a();
+                swinRegister = (Device.Parameters.GetRegister("Pen Sensor", "PS", "TCON_DAQ_PSISWIN", false) as RegisterField).GetValue();
+                ckdrescpRegister = (Device.Parameters.GetRegister("Pen Sensor", "PS", "TCON_DAQ_CKDRESCP", false) as RegisterField).GetValue();
+                memmirRegister = (Device.Parameters.GetRegister("Pen Sensor", "PS", "TCON_DAQ_MEMMIR", false) as RegisterField).GetValue();
+                memrectRegister = (Device.Parameters.GetRegister("Pen Sensor", "PS", "TCON_DAQ_MEMRECT", false) as RegisterField).GetValue();
             }
 
-            labelSwin.Text = "TCON_DAQ_SWIN = 0x" + ((int)swinRegister).ToString("X4");
+            labelSwin.Text = (SensorMode == 0 ? "TCON_DAQ_SWIN" : "TCON_DAQ_PSISWIN") + " = 0x" + ((int)swinRegister).ToString("X4");
             labelCkdrescp.Text = "TCON_DAQ_CKDRESCP = 0x" + ((int)ckdrescpRegister).ToString("X4");
             labelMemmir.Text = "TCON_DAQ_MEMMIR = 0x" + ((int)memmirRegister).ToString("X4");
             labelMemrect.Text = "TCON_DAQ_MEMRECT = 0x" + ((int)memrectRegister).ToString("X4");
@@ -244,7 +244,7 @@ namespace ActivePneAcquisition
             // 0x7E00 fills the upper byte above the count. Unlike the other handlers, the full
             // value is not masked to 7 bits here.
             swinRegister = (ushort)(32256 | count);
-            labelSwin.Text = "TCON_DAQ_SWIN = 0x" + ((int)swinRegister).ToString("X4");
+            labelSwin.Text = (SensorMode == 0 ? "TCON_DAQ_SWIN" : "TCON_DAQ_PSISWIN") + " = 0x" + ((int)swinRegister).ToString("X4");
             ValidateTiming();
             // A new SWIN value changes the acquisition limit, so every list except SWIN's own is
             // rebuilt.
@@ -273,21 +273,21 @@ namespace ActivePneAcquisition
             {
                 // Each call overwrites success and changed. Only the MEMRECT write decides the
                 // return value, and all four writes are attempted regardless.
-                success = Device.akn.A("Touch Sensor", "TS", "TCON_DAQ_SWIN", ((int)swinRegister).ToString("X4"), out changed);
-                success = Device.akn.A("Touch Sensor", "TS", "TCON_DAQ_CKDRESCP", ((int)ckdrescpRegister).ToString("X4"), out changed);
-                success = Device.akn.A("Touch Sensor", "TS", "TCON_DAQ_MEMMIR", ((int)memmirRegister).ToString("X4"), out changed);
-                success = Device.akn.A("Touch Sensor", "TS", "TCON_DAQ_MEMRECT", ((int)memrectRegister).ToString("X4"), out changed);
+                success = Device.Parameters.SetRegister("Touch Sensor", "TS", "TCON_DAQ_SWIN", ((int)swinRegister).ToString("X4"), out changed);
+                success = Device.Parameters.SetRegister("Touch Sensor", "TS", "TCON_DAQ_CKDRESCP", ((int)ckdrescpRegister).ToString("X4"), out changed);
+                success = Device.Parameters.SetRegister("Touch Sensor", "TS", "TCON_DAQ_MEMMIR", ((int)memmirRegister).ToString("X4"), out changed);
+                success = Device.Parameters.SetRegister("Touch Sensor", "TS", "TCON_DAQ_MEMRECT", ((int)memrectRegister).ToString("X4"), out changed);
             }
             else
             {
-                success = Device.akn.A("Pen Sensor", "PS", "TCON_DAQ_PSISWIN", ((int)swinRegister).ToString("X4"), out changed);
-                success = Device.akn.A("Pen Sensor", "PS", "TCON_DAQ_CKDRESCP", ((int)ckdrescpRegister).ToString("X4"), out changed);
-                success = Device.akn.A("Pen Sensor", "PS", "TCON_DAQ_MEMMIR", ((int)memmirRegister).ToString("X4"), out changed);
-                success = Device.akn.A("Pen Sensor", "PS", "TCON_DAQ_MEMRECT", ((int)memrectRegister).ToString("X4"), out changed);
+                success = Device.Parameters.SetRegister("Pen Sensor", "PS", "TCON_DAQ_PSISWIN", ((int)swinRegister).ToString("X4"), out changed);
+                success = Device.Parameters.SetRegister("Pen Sensor", "PS", "TCON_DAQ_CKDRESCP", ((int)ckdrescpRegister).ToString("X4"), out changed);
+                success = Device.Parameters.SetRegister("Pen Sensor", "PS", "TCON_DAQ_MEMMIR", ((int)memmirRegister).ToString("X4"), out changed);
+                success = Device.Parameters.SetRegister("Pen Sensor", "PS", "TCON_DAQ_MEMRECT", ((int)memrectRegister).ToString("X4"), out changed);
             }
 
             // The config-changed event is raised even when a write reported failure.
-            AppEvents.avp.Invoke(this, new ConfigChangedArgs(Device));
+            AppEvents.ConfigChanged.Invoke(this, new ConfigChangedArgs(Device));
             if (!success)
             {
                 return 1;

@@ -38,9 +38,9 @@ namespace ActivePen.CorrectionEditor
         private void FormActivePenAcquisitionTime_Load(object sender, EventArgs e)
         {
             double lMultiplyFactor = 0;
-            uint addr1 = (app.MemStore.lookup("Controller", "AFE", "AFE_FREQ_10", false) as F.RegisterField).getValue();
-            uint addr2 = (app.MemStore.lookup("Touch Sensor", "TS", "TCON_DAQ_CONFIG", false) as F.RegisterField).getValue();
-            uint addr3 = (app.MemStore.lookup("Touch Sensor", "TS", "TCON_CD_CONFIG1", false) as F.RegisterField).getValue();
+            uint addr1 = (app.Parameters.GetRegister("Controller", "AFE", "AFE_FREQ_10", false) as F.RegisterField).GetValue();
+            uint addr2 = (app.Parameters.GetRegister("Touch Sensor", "TS", "TCON_DAQ_CONFIG", false) as F.RegisterField).GetValue();
+            uint addr3 = (app.Parameters.GetRegister("Touch Sensor", "TS", "TCON_CD_CONFIG1", false) as F.RegisterField).GetValue();
 
             // The multiply factor is 1 only when the low three bits of TCON_DAQ_CONFIG are all set
             // (value 7); any other value leaves it at 0.
@@ -55,12 +55,12 @@ namespace ActivePen.CorrectionEditor
             j.CalculateExplicit(addr1, (addr2 >> 0x8) & 0x1F, (addr2 >> 0x4) & 0x7, addr3 & 0xF, (int)lMultiplyFactor, ref k);
 
             // Tck is multiplied by 1000 for display in ns, so 0.05 shows as "50.00 ns".
-            label1.Text = "DAQ Clock = " + k.daq.fFreq.ToString("0.00") + " Mhz , TBurst = " + k.daq.fBurst_Interval.ToString("0.00") + " us , Tck = " + (k.daq.Tck * 1000).ToString("0.00") + " ns";
+            label1.Text = "DAQ Clock = " + k.Daq.ClockMhz.ToString("0.00") + " Mhz , TBurst = " + k.Daq.BurstUs.ToString("0.00") + " us , Tck = " + (k.Daq.TckUs * 1000).ToString("0.00") + " ns";
 
             // Both controls need the DAQ frequency just computed, so binding must come after
             // CalculateExplicit; index 0 is the cs control and 1 the cd control.
-            userControlGestureSetting_cs.Bind(this.app, 0, k.daq.fFreq);
-            userControlGestureSetting_cd.Bind(this.app, 1, k.daq.fFreq);
+            userControlGestureSetting_cs.Bind(this.app, 0, k.Daq.ClockMhz);
+            userControlGestureSetting_cd.Bind(this.app, 1, k.Daq.ClockMhz);
         }
 
         private void button_set_Click(object sender, EventArgs e)
@@ -96,8 +96,8 @@ namespace ActivePen.CorrectionEditor
         {
             // Reload rebinds with the frequency from the last Load; the registers are not read
             // again, so k must already be set by Load.
-            userControlGestureSetting_cs.Bind(this.app, 0, k.daq.fFreq);
-            userControlGestureSetting_cd.Bind(this.app, 1, k.daq.fFreq);
+            userControlGestureSetting_cs.Bind(this.app, 0, k.Daq.ClockMhz);
+            userControlGestureSetting_cd.Bind(this.app, 1, k.Daq.ClockMhz);
         }
        
 

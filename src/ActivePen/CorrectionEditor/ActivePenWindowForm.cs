@@ -38,6 +38,7 @@ namespace ActivePen.CorrectionEditor
 			{
 				MessageBox.Show("Active Pen Not Support", "Function not support", MessageBoxButtons.OK);
 				this.Close();
+				return;
 			}
 			else
 			{
@@ -47,10 +48,10 @@ namespace ActivePen.CorrectionEditor
 				this.comboBoxEndpointBurstType.SelectedIndex = 1;
 				this.comboBoxPenBurstNumber.SelectedIndex = 8;
 				this.checkBoxAllowOutRange.Checked = true;
-				this.logX1 = (this.parameters.Find("SelsaTia System", "Touch Panel", "LOG_X1", false) as IntSetting).GetValue();
-				this.logXN = (this.parameters.Find("SelsaTia System", "Touch Panel", "LOG_XN", false) as IntSetting).GetValue();
-				this.logY1 = (this.parameters.Find("SelsaTia System", "Touch Panel", "LOG_Y1", false) as IntSetting).GetValue();
-				this.logYN = (this.parameters.Find("SelsaTia System", "Touch Panel", "LOG_YN", false) as IntSetting).GetValue();
+				this.logX1 = (this.parameters.GetRegister("SelsaTia System", "Touch Panel", "LOG_X1", false) as IntSetting).GetValue();
+				this.logXN = (this.parameters.GetRegister("SelsaTia System", "Touch Panel", "LOG_XN", false) as IntSetting).GetValue();
+				this.logY1 = (this.parameters.GetRegister("SelsaTia System", "Touch Panel", "LOG_Y1", false) as IntSetting).GetValue();
+				this.logYN = (this.parameters.GetRegister("SelsaTia System", "Touch Panel", "LOG_YN", false) as IntSetting).GetValue();
 				this.LoadCurrent();
 				this.ComputeSuggested();
 				this.BuildRegisterTable();
@@ -58,9 +59,9 @@ namespace ActivePen.CorrectionEditor
 			}
 			
 			double num = 0.0;
-			uint num2 = (this.GetSession().Parameters.Find("Controller", "AFE", "AFE_FREQ_10", false) as RegisterField).GetValue();
-			uint num3 = (this.GetSession().Parameters.Find("Touch Sensor", "TS", "TCON_DAQ_CONFIG", false) as RegisterField).GetValue();
-			uint num4 = (this.GetSession().Parameters.Find("Touch Sensor", "TS", "TCON_CD_CONFIG1", false) as RegisterField).GetValue();
+			uint num2 = (this.GetSession().Parameters.GetRegister("Controller", "AFE", "AFE_FREQ_10", false) as RegisterField).GetValue();
+			uint num3 = (this.GetSession().Parameters.GetRegister("Touch Sensor", "TS", "TCON_DAQ_CONFIG", false) as RegisterField).GetValue();
+			uint num4 = (this.GetSession().Parameters.GetRegister("Touch Sensor", "TS", "TCON_CD_CONFIG1", false) as RegisterField).GetValue();
 			// The extra flag passed to the timing calculation is 1 only when all three low bits of
 			// the DAQ config are set.
 			if ((num3 & 7u) == 7u)
@@ -115,7 +116,7 @@ namespace ActivePen.CorrectionEditor
 			}
 			try
 			{
-				this.GetSession().EnterFlashMode(this.GetSession().GetChip().FlashModeCommand(), 100, 5);
+				this.GetSession().ExecuteAndWaitCommand(this.GetSession().Commands.ActiveChipRegAdd, 100, 5);
 				this.GetSession().ReadFlash((uint)num, array2, 0, num2);
 			}
 			catch
@@ -126,7 +127,7 @@ namespace ActivePen.CorrectionEditor
 			{
 				// Flash mode is left whether or not the read succeeded. If the read fails, the
 				// comparison runs on whatever the buffer holds.
-				this.GetSession().ExitFlashMode(100, 5);
+				this.GetSession().RestoreAndWait(100, 5);
 			}
 			for (int i = 0; i < 8; i++)
 			{
@@ -266,12 +267,12 @@ namespace ActivePen.CorrectionEditor
 			for (int i = 0; i < 16; i++)
 			{
 				string name = "TCON_CD_ENABLE_" + i.ToString("X");
-				this.currentScan.CdEnable[i] = (this.parameters.Find("Touch Sensor", "TS", name, false) as RegisterField).GetValue();
+				this.currentScan.CdEnable[i] = (this.parameters.GetRegister("Touch Sensor", "TS", name, false) as RegisterField).GetValue();
 			}
 			for (int j = 0; j < 16; j++)
 			{
 				string name2 = "TCON_PS_ENABLE_" + j.ToString("X");
-				this.currentScan.PsEnable[j] = (this.parameters.Find("Touch Sensor", "TS", name2, false) as RegisterField).GetValue();
+				this.currentScan.PsEnable[j] = (this.parameters.GetRegister("Touch Sensor", "TS", name2, false) as RegisterField).GetValue();
 				for (int k = 0; k < 8; k++)
 				{
 					// Each PS enable register packs eight 2-bit fields. A field of 1, 2 or 3 adds
@@ -291,15 +292,15 @@ namespace ActivePen.CorrectionEditor
 					}
 				}
 			}
-			this.tsPprocCfg[0] = (this.parameters.Find("Touch Sensor", "TS", "TCON_PPROC_CFG", false) as RegisterField).GetValue();
-			this.psPprocCfg[0] = (this.parameters.Find("Pen Sensor", "PS", "TCON_PPROC_CFG", false) as RegisterField).GetValue();
+			this.tsPprocCfg[0] = (this.parameters.GetRegister("Touch Sensor", "TS", "TCON_PPROC_CFG", false) as RegisterField).GetValue();
+			this.psPprocCfg[0] = (this.parameters.GetRegister("Pen Sensor", "PS", "TCON_PPROC_CFG", false) as RegisterField).GetValue();
 			for (int l = 0; l < 8; l++)
 			{
-				this.tsPprocWindow[0, l] = (this.parameters.Find("Touch Sensor", "TS", "TCON_PPROC_WINDOW" + l.ToString(), false) as RegisterField).GetValue();
+				this.tsPprocWindow[0, l] = (this.parameters.GetRegister("Touch Sensor", "TS", "TCON_PPROC_WINDOW" + l.ToString(), false) as RegisterField).GetValue();
 				// The window start is taken from the low 7 bits of the window register. The burst
 				// type bits are ignored here.
 				this.csWindowStart[0, l] = (int)(this.tsPprocWindow[0, l] & 127);
-				this.psPprocWindow[0, l] = (this.parameters.Find("Pen Sensor", "PS", "TCON_PPROC_WINDOW" + l.ToString(), false) as RegisterField).GetValue();
+				this.psPprocWindow[0, l] = (this.parameters.GetRegister("Pen Sensor", "PS", "TCON_PPROC_WINDOW" + l.ToString(), false) as RegisterField).GetValue();
 				this.cdWindowStart[0, l] = (int)(this.psPprocWindow[0, l] & 127);
 			}
 			// Depth is read from bits 12-14 (mask 0x7000) plus one, so it falls in 1..8 and fits
@@ -466,7 +467,7 @@ namespace ActivePen.CorrectionEditor
 					string text2 = this.registerTable.Rows[i][1].ToString();
 					string text3 = this.registerTable.Rows[i][2].ToString();
 					string hex_s = this.registerTable.Rows[i][4].ToString();
-					this.GetSession().Parameters.SetValue(text, text2, text3, hex_s, out changed);
+					this.GetSession().Parameters.SetRegister(text, text2, text3, hex_s, out changed);
 				}
 				AppEvents.ConfigChanged.Invoke(this, new ConfigChangedArgs(this.GetSession()));
 			}

@@ -101,12 +101,11 @@ namespace ActivePen.CorrectionEditor
 			try
 			{
 				string text = this.textBoxThqa.Text;
-				// Pads with 'A' to a multiple of 4 so input without trailing '=' still decodes;
-				// padding only adds zero bits and can add bytes, so an unpadded string may then
-				// fail the size check. Example: 6 characters become 8, which decode to 6 bytes.
+				// Pads with '=' to a multiple of 4 so input without its trailing '=' still decodes
+				// to the same bytes. Example: "AAECAw" becomes "AAECAw==", which decodes to 4 bytes.
 				while (text.Length % 4 != 0)
 				{
-					text += "A";
+					text += "=";
 				}
 				ICorrectionTableWriter blob = this.deviceParameters.B("THQA_BLOB", false);
 				if (blob == null)

@@ -154,16 +154,16 @@ namespace App.Calibration
         {
             // The channel range read here indexes tcon_cd_ins by i / 8, so channels beyond 47
             // would run past the six registers.
-            int start_ch = (vw.akn.A("SelsaTia System", "Touch Panel", "LOG_Y1", false) as IntSetting).a();
-            int end_ch = (vw.akn.A("SelsaTia System", "Touch Panel", "LOG_YN", false) as IntSetting).a();
+            int start_ch = (vw.Parameters.GetRegister("SelsaTia System", "Touch Panel", "LOG_Y1", false) as IntSetting).GetValue();
+            int end_ch = (vw.Parameters.GetRegister("SelsaTia System", "Touch Panel", "LOG_YN", false) as IntSetting).GetValue();
 
             ushort[] tcon_cd_ins = new ushort[6];
-            tcon_cd_ins[0] = (vw.akn.A("Touch Sensor", "TS", "TCON_CD_ENABLE_0", false) as RegisterField).a();
-            tcon_cd_ins[1] = (vw.akn.A("Touch Sensor", "TS", "TCON_CD_ENABLE_1", false) as RegisterField).a();
-            tcon_cd_ins[2] = (vw.akn.A("Touch Sensor", "TS", "TCON_CD_ENABLE_2", false) as RegisterField).a();
-            tcon_cd_ins[3] = (vw.akn.A("Touch Sensor", "TS", "TCON_CD_ENABLE_3", false) as RegisterField).a();
-            tcon_cd_ins[4] = (vw.akn.A("Touch Sensor", "TS", "TCON_CD_ENABLE_4", false) as RegisterField).a();
-            tcon_cd_ins[5] = (vw.akn.A("Touch Sensor", "TS", "TCON_CD_ENABLE_5", false) as RegisterField).a();
+            tcon_cd_ins[0] = (vw.Parameters.GetRegister("Touch Sensor", "TS", "TCON_CD_ENABLE_0", false) as RegisterField).GetValue();
+            tcon_cd_ins[1] = (vw.Parameters.GetRegister("Touch Sensor", "TS", "TCON_CD_ENABLE_1", false) as RegisterField).GetValue();
+            tcon_cd_ins[2] = (vw.Parameters.GetRegister("Touch Sensor", "TS", "TCON_CD_ENABLE_2", false) as RegisterField).GetValue();
+            tcon_cd_ins[3] = (vw.Parameters.GetRegister("Touch Sensor", "TS", "TCON_CD_ENABLE_3", false) as RegisterField).GetValue();
+            tcon_cd_ins[4] = (vw.Parameters.GetRegister("Touch Sensor", "TS", "TCON_CD_ENABLE_4", false) as RegisterField).GetValue();
+            tcon_cd_ins[5] = (vw.Parameters.GetRegister("Touch Sensor", "TS", "TCON_CD_ENABLE_5", false) as RegisterField).GetValue();
             BurstType result = BurstType.DONTCARE;
             for (int i = start_ch; i <= end_ch; ++i)
             {
@@ -184,7 +184,7 @@ namespace App.Calibration
         }
         public void LoadTouchMode(DeviceConnection vw)
         {
-            ushort TCON_DAQ_CONFIG = (vw.akn.A("Touch Sensor", "TS", "TCON_DAQ_CONFIG", false) as RegisterField).a();
+            ushort TCON_DAQ_CONFIG = (vw.Parameters.GetRegister("Touch Sensor", "TS", "TCON_DAQ_CONFIG", false) as RegisterField).GetValue();
             this.TouchMode = PanelMode.SEL;
             // FIX only when the low three bits are all set; any other value leaves SEL.
             if ((TCON_DAQ_CONFIG & 7) == 7)
@@ -260,7 +260,7 @@ namespace App.Calibration
                 return -4;
             int check_no_adjust = dv_mod_len / 4;
             int check_fst_adjust = (check_mod_len + 1) / 4 - 1;
-            // These limits match the field widths packed into dne.A and dne.a below.
+            // These limits match the field widths packed into timing_setting.daq_config and cd_config1 below.
             if (check_no_adjust > 7)
                 return -5;
             if (check_fst_adjust > 14)
@@ -278,28 +278,28 @@ namespace App.Calibration
             {
                 vw.A.A = (uint)(gain * 10);
             }
-            vw.dnd.A = check_mod_len / gain;
-            vw.dnd.a = dv_mod_len / gain;
-            vw.dnd.B = (up_amt - dv_freq_adjuster) / gain;
-            vw.dnd.b = up_amt / gain;
+            vw.internal_time_setting.reset_time = check_mod_len / gain;
+            vw.internal_time_setting.initial_time = dv_mod_len / gain;
+            vw.internal_time_setting.transfer_time = (up_amt - dv_freq_adjuster) / gain;
+            vw.internal_time_setting.integration_time = up_amt / gain;
             // Packs check_fst_adjust from bit 8, check_no_adjust from bit 4, plus 2 and 5 times
             // panel_config.
-            vw.dne.A = Convert.ToUInt32((check_fst_adjust << 8) + (check_no_adjust << 4) + 2 + 5 * panel_config);
-            vw.dne.a = Convert.ToUInt32(0x40 + (panel_config << 5) + dv_freq_adjuster);
+            vw.timing_setting.daq_config = Convert.ToUInt32((check_fst_adjust << 8) + (check_no_adjust << 4) + 2 + 5 * panel_config);
+            vw.timing_setting.cd_config1 = Convert.ToUInt32(0x40 + (panel_config << 5) + dv_freq_adjuster);
             vw.A.B = Convert.ToUInt32(check_no_adjust);
             vw.A.a = Convert.ToUInt32(check_fst_adjust);
             vw.A.b = Convert.ToUInt32(dv_freq_adjuster);
             if (enhanced)
             {
-                vw.dnc.A = this.ResolveHundredths(vw.A.A); //fq_64;
+                vw.Daq.A = this.ResolveHundredths(vw.A.A); //fq_64;
             }
             else
             {
-                vw.dnc.A = this.ResolveTenths(vw.A.A); //fq_64;
+                vw.Daq.A = this.ResolveTenths(vw.A.A); //fq_64;
             }
-            vw.dnc.dnb = gain;
-            vw.dnc.a = min_ratio;
-            vw.dnc.B = max_ratio;
+            vw.Daq.ClockMhz = gain;
+            vw.Daq.TckUs = min_ratio;
+            vw.Daq.BurstUs = max_ratio;
 
             return 0;
         }
@@ -356,19 +356,19 @@ namespace App.Calibration
 
         /// <summary>
         /// Sets or clears, as a pair, the bits CalculateCore adds for panel_config 1 (the 5 in
-        /// dne.A and 0x20 in dne.a).
+        /// daq_config and 0x20 in cd_config1).
         /// </summary>
         public void ApplyEnable(int panel_config, ref TimingResult vw)
         {
             if (1 == panel_config)
             {
-                vw.dne.A = vw.dne.A | 5;
-                vw.dne.a = vw.dne.a | 0x20;
+                vw.timing_setting.daq_config = vw.timing_setting.daq_config | 5;
+                vw.timing_setting.cd_config1 = vw.timing_setting.cd_config1 | 0x20;
             }
             else
             {
-                vw.dne.A &= ~5u;
-                vw.dne.a &= ~0x20u;
+                vw.timing_setting.daq_config &= ~5u;
+                vw.timing_setting.cd_config1 &= ~0x20u;
             }
         }
 
@@ -402,26 +402,26 @@ namespace App.Calibration
             double real_freq_original = (32 - Convert.ToDouble(real_up_amt) / 4) / adjustable_gain;
             double customized_freq_original = (32 - Convert.ToDouble(real_up_amt) / 4 - down_step) / adjustable_gain;
             vw.A.A = gain;
-            vw.dnd.A = real_freq_hopping;
-            vw.dnd.a = real_freq_ub;
-            vw.dnd.B = customized_freq_original;
-            vw.dnd.b = real_freq_original;
-            vw.dne.A = (max_mod_no << 8) + (fst_gain << 4) + 2 + Convert.ToUInt32(5 * panel_config);
-            vw.dne.a = Convert.ToUInt32(0x40 + (panel_config << 5)) + down_step;
+            vw.internal_time_setting.reset_time = real_freq_hopping;
+            vw.internal_time_setting.initial_time = real_freq_ub;
+            vw.internal_time_setting.transfer_time = customized_freq_original;
+            vw.internal_time_setting.integration_time = real_freq_original;
+            vw.timing_setting.daq_config = (max_mod_no << 8) + (fst_gain << 4) + 2 + Convert.ToUInt32(5 * panel_config);
+            vw.timing_setting.cd_config1 = Convert.ToUInt32(0x40 + (panel_config << 5)) + down_step;
             vw.A.B = fst_gain;
             vw.A.a = max_mod_no;
             vw.A.b = down_step;
             if (gain > 100)
             {
-                vw.dnc.A = this.ResolveHundredths(gain); //fq_64;
+                vw.Daq.A = this.ResolveHundredths(gain); //fq_64;
             }
             else
             {
-                vw.dnc.A = this.ResolveTenths(gain); //fq_64;
+                vw.Daq.A = this.ResolveTenths(gain); //fq_64;
             }
-            vw.dnc.dnb = adjustable_gain;
-            vw.dnc.a = min_ratio;
-            vw.dnc.B = max_ratio;
+            vw.Daq.ClockMhz = adjustable_gain;
+            vw.Daq.TckUs = min_ratio;
+            vw.Daq.BurstUs = max_ratio;
 
             return 0;
         }
@@ -438,21 +438,21 @@ namespace App.Calibration
             double real_freq_original = (32 - Convert.ToDouble(real_up_amt) / 4) / adjustable_gain;
             double customized_freq_original = (32 - Convert.ToDouble(real_up_amt) / 4 - down_step) / adjustable_gain;
             vw.A.A = this.Resolution;
-            vw.dnd.A = real_freq_hopping;
-            vw.dnd.a = real_freq_ub;
-            vw.dnd.B = customized_freq_original;
-            vw.dnd.b = real_freq_original;
-            vw.dne.A = (max_mod_no << 8) + (fst_gain << 4) + 2 + Convert.ToUInt32(5 * panel_config);
-            vw.dne.a = Convert.ToUInt32(0x40 + (panel_config << 5)) + down_step;
+            vw.internal_time_setting.reset_time = real_freq_hopping;
+            vw.internal_time_setting.initial_time = real_freq_ub;
+            vw.internal_time_setting.transfer_time = customized_freq_original;
+            vw.internal_time_setting.integration_time = real_freq_original;
+            vw.timing_setting.daq_config = (max_mod_no << 8) + (fst_gain << 4) + 2 + Convert.ToUInt32(5 * panel_config);
+            vw.timing_setting.cd_config1 = Convert.ToUInt32(0x40 + (panel_config << 5)) + down_step;
             vw.A.B = fst_gain;
             vw.A.a = max_mod_no;
             vw.A.b = down_step;
             // Always decodes Resolution as tenths, unlike CalculateExplicit, which picks
             // hundredths above 100.
-            vw.dnc.A = this.ResolveTenths(this.Resolution); //fq_64;
-            vw.dnc.dnb = adjustable_gain;
-            vw.dnc.a = min_ratio;
-            vw.dnc.B = max_ratio;
+            vw.Daq.A = this.ResolveTenths(this.Resolution); //fq_64;
+            vw.Daq.ClockMhz = adjustable_gain;
+            vw.Daq.TckUs = min_ratio;
+            vw.Daq.BurstUs = max_ratio;
 
             return 0;
         }
