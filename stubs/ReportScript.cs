@@ -15,6 +15,7 @@ namespace A
 	/// reports carry them after the applied OUT_SWAP_XY, then OUT_FLIP_X / OUT_FLIP_Y.
 	///   touch = ms id x y [up]       (lines of the same ms form one frame)
 	///   pen = ms x y pressure [tip] [range] [barrel] [invert] [eraser]
+	///   script.repeat = ms           (replay the script again every ms milliseconds; 0 = once)
 	/// </summary>
 	internal class ReportScript
 	{
@@ -29,6 +30,10 @@ namespace A
 		private List<string[]> lines;
 
 		private int next;
+
+		private int period;
+
+		private long offset;
 
 		public ReportScript(DeviceConnection device)
 		{
@@ -52,6 +57,8 @@ namespace A
 				return;
 			}
 			this.next = 0;
+			this.period = (int)this.device.Chip.Number("script.repeat", 0);
+			this.offset = 0;
 			this.clock.Restart();
 			this.timer = new Timer();
 			this.timer.Interval = 10;
@@ -70,7 +77,12 @@ namespace A
 
 		private void OnTick(object sender, EventArgs e)
 		{
-			while (this.timer != null && this.next < this.lines.Count && int.Parse(this.lines[this.next][1]) <= this.clock.ElapsedMilliseconds)
+			if (this.next >= this.lines.Count && this.clock.ElapsedMilliseconds >= this.offset + this.period)
+			{
+				this.next = 0;
+				this.offset += this.period;
+			}
+			while (this.timer != null && this.next < this.lines.Count && this.offset + int.Parse(this.lines[this.next][1]) <= this.clock.ElapsedMilliseconds)
 			{
 				string[] line = this.lines[this.next];
 				if (line[0] == "pen")
@@ -95,9 +107,9 @@ namespace A
 					this.Map(int.Parse(contact[3]), int.Parse(contact[4]), out x, out y);
 					points.Add(new TouchPoint(int.Parse(contact[2]), x, y, Array.IndexOf(contact, "up") > 4 ? 0 : 1, MaxRaw, MaxRaw));
 				}
-				AppEvents.SensorReport(this.device, new TouchFrameEventArgs(new TouchFrame(int.Parse(line[1]) * 10, points.ToArray())));
+				AppEvents.SensorReport(this.device, new TouchFrameEventArgs(new TouchFrame((int)(this.offset + int.Parse(line[1])) * 10, points.ToArray())));
 			}
-			if (this.next >= this.lines.Count)
+			if (this.next >= this.lines.Count && this.period <= 0)
 			{
 				this.Stop();
 			}

@@ -57,8 +57,8 @@ namespace ActivePneAcquisition
             Icon = BriteFen.Program.ico;
 
             this.deviceConnection = deviceConnection;
-            var _lcdWidth = this.deviceConnection.SerialPort.GetRegisterValue(lcdWidthKey, true);
-            var _lcdHeight = this.deviceConnection.SerialPort.GetRegisterValue(lcdHeightKey, true);
+            var _lcdWidth = this.deviceConnection.Parameters.FindRegister(lcdWidthKey, true);
+            var _lcdHeight = this.deviceConnection.Parameters.FindRegister(lcdHeightKey, true);
             // Register values are divided by 10 to give millimetres, so a register value of 2160
             // gives a width of 216 mm. GetValue is called directly, so a failed read surfaces here
             // and the form is never created.
@@ -172,7 +172,7 @@ namespace ActivePneAcquisition
             }
             // Fewer than three reports are treated as too few to analyse, and nothing is written
             // to the log.
-            if (line.GetTouchReports().Count < 3)
+            if (line.Frames.Count < 3)
                 {
                     // Validate results.
                     MessageBoxHelper.DisplayStatus("Not enough touch reports.");
@@ -204,7 +204,7 @@ namespace ActivePneAcquisition
                 lineForm.ShowDialog();
                 line = lineForm.GetStrokes();
             }
-            if (line.GetTouchReports().Count < 3)
+            if (line.Frames.Count < 3)
                 {
                     // Validate results.
                     MessageBoxHelper.DisplayStatus("Not enough touch reports.");
@@ -218,8 +218,8 @@ namespace ActivePneAcquisition
                 // stroke stand in as the endpoints.
                 PointF[] predefinedEndpoints =
                 {
-                    new PointF((float) line.GetStartPoint().TouchReports[0].Point.X, (float) line.GetStartPoint().TouchReports[0].Point.Y),
-                    new PointF((float) line.GetEndPoint().TouchReports[0].Point.X, (float) line.GetEndPoint().TouchReports[0].Point.Y),
+                    new PointF((float) line.GetStartPoint().Points[0].Point.X, (float) line.GetStartPoint().Points[0].Point.Y),
+                    new PointF((float) line.GetEndPoint().Points[0].Point.X, (float) line.GetEndPoint().Points[0].Point.Y),
                 };
                 var stringBuilder = new System.Text.StringBuilder();
                 line.DisplayRawData(screenActiveSize, predefinedEndpoints, drawingAreaSize,

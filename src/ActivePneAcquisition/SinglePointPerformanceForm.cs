@@ -45,8 +45,8 @@ namespace ActivePneAcquisition
             Icon = BriteFen.Program.ico;
 
             this.deviceConnection = deviceConnection;
-            var _lcdWidth = this.deviceConnection.SerialPort.GetRegisterValue(lcdWidthKey, true);
-            var _lcdHeight = this.deviceConnection.SerialPort.GetRegisterValue(lcdHeightKey, true);
+            var _lcdWidth = this.deviceConnection.Parameters.FindRegister(lcdWidthKey, true);
+            var _lcdHeight = this.deviceConnection.Parameters.FindRegister(lcdHeightKey, true);
             screenActiveSize = new SizeF(_lcdWidth.GetValue() / 10f, _lcdHeight.GetValue() / 10f);//mm
             // The initial value only; each test button reloads it from the maximum boxes before
             // use.
@@ -96,7 +96,7 @@ namespace ActivePneAcquisition
                     var stringBuilder = new StringBuilder();
                     stringBuilder.AppendFormat("Physical width = {0}mm, height = {1}mm", screenActiveSize.Width, screenActiveSize.Height);
                     stringBuilder.AppendLine();
-                    stringBuilder.AppendFormat("# of touch reports = {0}", pointDrawingView.GetStrokes().GetTouchReports().Count);
+                    stringBuilder.AppendFormat("# of touch reports = {0}", pointDrawingView.GetStrokes().Frames.Count);
                     stringBuilder.AppendLine();
                     stringBuilder.AppendFormat("Jitter = {0}mm", Math.Round(result, 3));
                     stringBuilder.AppendLine();
@@ -139,7 +139,7 @@ namespace ActivePneAcquisition
                     var stringBuilder = new StringBuilder();
                     stringBuilder.AppendFormat("Physical width = {0}mm, height = {1}mm", screenActiveSize.Width, screenActiveSize.Height);
                     stringBuilder.AppendLine();
-                    stringBuilder.AppendFormat("# of touch reports = {0}", pointDrawingView.GetStrokes().GetTouchReports().Count);
+                    stringBuilder.AppendFormat("# of touch reports = {0}", pointDrawingView.GetStrokes().Frames.Count);
                     stringBuilder.AppendLine();
                     stringBuilder.AppendFormat("Jitter = {0}mm", Math.Round(result, 3));
                     stringBuilder.AppendLine();

@@ -15,6 +15,7 @@ namespace ActivePen.CorrectionEditor
 		{
 			InitializeComponent();
 			InitializeDevice();
+			InitializePerformance();
 
 			Icon = global::BriteFen.Program.ico;
 			InitializeLanguageAndButtons();

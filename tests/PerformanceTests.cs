@@ -1,0 +1,160 @@
+using System;
+using System.Diagnostics;
+using System.Drawing;
+using System.Linq;
+using System.Threading;
+using System.Windows.Forms;
+
+using A;
+using ActivePen.CorrectionEditor;
+using Measurements;
+using Xunit;
+
+namespace AutoTuningTool.Tests
+{
+	/// <summary>
+	/// The TP characteristic, channel scale and single point / single line windows of the
+	/// Engineering menu, and the touch session maths they rest on.
+	/// </summary>
+	public class PerformanceTests
+	{
+		/// <summary>
+		/// The main window on a controller of the default description plus the lines, once connected.
+		/// </summary>
+		private static MainForm Start(string lines)
+		{
+			DeviceTests.UseController(lines);
+			bool connected = false;
+			EventHandler<CalibrationEventArgs> handler = (s, e) => connected = e.IsConnected();
+			AppEvents.OnDeviceChanged += handler;
+			MainForm form = new MainForm();
+			form.Show();
+			DeviceTests.Pump(() => connected);
+			AppEvents.OnDeviceChanged -= handler;
+			// The replay that the connection started is over before a test opens its view.
+			Stopwatch watch = Stopwatch.StartNew();
+			DeviceTests.Pump(() => watch.ElapsedMilliseconds > 400);
+			return form;
+		}
+
+		/// <summary>
+		/// Clicks the Engineering menu item and returns the window it opened.
+		/// </summary>
+		private static T Open<T>(MainForm form, string item) where T : Form
+		{
+			ToolStripMenuItem menu = (ToolStripMenuItem)form.MainMenuStrip.Items["menuItemEngineering"];
+			menu.DropDownItems.Cast<ToolStripItem>().Single(i => i.Text == item).PerformClick();
+			return Application.OpenForms.OfType<T>().Single();
+		}
+
+		private static string Text(Form form, string name)
+		{
+			return form.Controls.Find(name, true).Single().Text;
+		}
+
+		/// <summary>
+		/// Clicks a test button whose full-screen view of type T records the touch script: once the
+		/// view is up the script is replayed (the stand-in starts it on "connected"), and the view
+		/// is closed when it holds the given number of reports; a message box is closed at once and
+		/// its text returned.
+		/// </summary>
+		private static string RunView<T>(Form window, string button, Func<T, TouchSession> strokes, int reports) where T : Form
+		{
+			string message = null;
+			bool replayed = false;
+			System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer();
+			timer.Interval = 20;
+			timer.Tick += (s, e) =>
+			{
+				foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm").ToList())
+				{
+					message = (string)box.GetType().GetField("msgbox_text", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(box);
+					box.Close();
+				}
+				T view = Application.OpenForms.OfType<T>().FirstOrDefault();
+				if (view != null && view.Visible && !replayed)
+				{
+					replayed = true;
+					AppEvents.OnDeviceChanged(null, new CalibrationEventArgs(DeviceConnection.J(), reports > 0));
+				}
+				else if (view != null && replayed && strokes(view).Frames.Count >= reports)
+				{
+					view.Close();
+				}
+			};
+			timer.Start();
+			((Button)window.Controls.Find(button, true).Single()).PerformClick();
+			timer.Dispose();
+			return message;
+		}
+
+		private static TouchFrame Frame(int timestamp, int x, int y)
+		{
+			return new TouchFrame(timestamp, new[] { new TouchPoint(1, x, y, 1, 10000, 10000) });
+		}
+
+		[Fact]
+		public void TouchSessionComputesJitterErrorDistanceAndSpeed()
+		{
+			// Raw 0..10000 on 100 mm: 100 raw = 1 mm. Steps of 5 mm in 10 ms and in 20 ms.
+			TouchSession session = new TouchSession();
+			Assert.Throws<InvalidOperationException>(() => session.Mean());
+			session.Add(Frame(0, 0, 0));
+			session.Add(Frame(100, 300, 400));
+			session.Add(Frame(300, 600, 800));
+			SizeF mm = new SizeF(100, 100);
+			Assert.Equal(new PointF(300, 400), session.Mean());
+			Assert.Equal(5, session.Jitter(mm), 3);
+			PointF rms = session.RmsError(new PointF(0, 0));
+			Assert.Equal(Math.Sqrt(450000 / 3.0), rms.X, 2);
+			Assert.Equal(Math.Sqrt(800000 / 3.0), rms.Y, 2);
+			TouchSession.SpeedReport speed = session.AverageSpeed(mm, new SizeF(10000, 10000));
+			Assert.Equal(0.03, speed.Duration, 6);
+			Assert.Equal(10 / 0.03, speed.AverageSpeed, 3);
+			Assert.Equal(500, speed.MaxSpeed, 3);
+			// Distances from the X axis: 0, 4 and 8 mm.
+			System.Collections.Generic.List<string> lines = new System.Collections.Generic.List<string>();
+			session.DisplayRawData(mm, new[] { new PointF(0, 0), new PointF(10000, 0) }, new SizeF(10000, 10000), lines.Add);
+			Assert.Equal(new[] { "Max distance = 8mm", "Mean distance = 4mm" }, lines.Skip(lines.Count - 2));
+		}
+
+		[Fact]
+		public void PointTestLogsJitterMeanAndErrorOfTheReplayedTouches()
+		{
+			// Four reports 40 raw left and right, 30 raw above and below the default target 16384.
+			using (MainForm form = Start("touch = 0 1 16424 16384\ntouch = 10 1 16344 16384\ntouch = 20 1 16384 16414\ntouch = 30 1 16384 16354"))
+			using (Form window = Open<ActivePneAcquisition.SinglePointPerformanceForm>(form, "Single Point Performance Test"))
+			{
+				RunView<Calibration.Forms.SinglePointPerformanceForm>(window, "buttonPredefinedPointTest", view => view.GetStrokes(), 4);
+				string log = Text(window, "textBoxMessage");
+				// The panel is 293 x 165 mm (LCD_W, LCD_H): 40 raw in X is 0.358 mm.
+				Assert.Contains("Physical width = 293mm, height = 165mm", log);
+				Assert.Contains("# of touch reports = 4", log);
+				Assert.Contains("Jitter = 0.358mm", log);
+				Assert.Contains("Mean = (16384, 16384)", log);
+				Assert.Contains("RMS error = (28.284, 21.213)", log);
+			}
+		}
+
+		[Fact]
+		public void LineTestLogsTheRawDataAndTheSpeedsOfAStroke()
+		{
+			// A straight stroke of four steps of 4096 raw (36.626 mm) every 50 ms.
+			using (MainForm form = Start("touch = 0 1 8192 16384\ntouch = 50 1 12288 16384\ntouch = 100 1 16384 16384\ntouch = 150 1 20480 16384\ntouch = 200 1 24576 16384 up"))
+			using (Form window = Open<ActivePneAcquisition.SingleLinePerformanceForm>(form, "Single Line Performance Test"))
+			{
+				RunView<Calibration.Forms.SingleLinePerformanceForm>(window, "buttonDrawAFreeLine", view => view.GetStrokes(), 5);
+				string log = Text(window, "textBoxMessage");
+				Assert.Contains("Line = (8192, 16384) - (24576, 16384)", log);
+				Assert.Contains("   100.0, 16384, 16384,  146.505,   82.503,    0.000", log);
+				Assert.Contains("Max distance = 0mm", log);
+				Assert.Contains("Duration = 0.2S", log);
+				Assert.Contains("Average speed = 73.252cm/S", log);
+				Assert.Contains("Max instantaneous speed = 73.252cm/S", log);
+				// No report reaches a view closed at once: too few to analyse, the log stays.
+				Assert.Equal("Not enough touch reports.", RunView<Calibration.Forms.SingleLinePerformanceForm>(window, "buttonDrawAFreeLine", view => view.GetStrokes(), 0));
+				Assert.Equal(log, Text(window, "textBoxMessage"));
+			}
+		}
+	}
+}
