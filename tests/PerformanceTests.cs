@@ -1,12 +1,15 @@
 using System;
+using System.ComponentModel;
 using System.Diagnostics;
 using System.Drawing;
+using System.IO;
 using System.Linq;
 using System.Threading;
 using System.Windows.Forms;
 
 using A;
 using ActivePen.CorrectionEditor;
+using App.Calibration;
 using Measurements;
 using Xunit;
 
@@ -154,6 +157,72 @@ namespace AutoTuningTool.Tests
 				// No report reaches a view closed at once: too few to analyse, the log stays.
 				Assert.Equal("Not enough touch reports.", RunView<Calibration.Forms.SingleLinePerformanceForm>(window, "buttonDrawAFreeLine", view => view.GetStrokes(), 0));
 				Assert.Equal(log, Text(window, "textBoxMessage"));
+			}
+		}
+
+		[Fact]
+		public void TpCharacteristicWritesTheLevelsOfTheSimulatedFrames()
+		{
+			string folder = Path.GetDirectoryName(typeof(TpCharacteristicForm).Assembly.Location);
+			foreach (string old in Directory.GetFiles(folder, "ZALNOZA875X_TP_Characteristic_Result_*.csv"))
+			{
+				File.Delete(old);
+			}
+			using (MainForm form = Start("panel.noise = 0\npanel.level = 2000"))
+			using (Form window = Open<TpCharacteristicForm>(form, "TP Characteristic"))
+			{
+				((Button)window.Controls.Find("button_auto", true).Single()).PerformClick();
+				using (Form viewer = Application.OpenForms.OfType<TextViewerForm>().Single())
+				{
+					Assert.Equal(28, ((DataGridView)window.Controls.Find("dataGridView_Message", true).Single()).Rows.Count);
+					string[] simplified = File.ReadAllLines(Directory.GetFiles(folder, "*_simplified_*.csv").Single());
+					Assert.Equal("IngTime,x=0 y=0,x=63 y=0,x=32 y=22,x=0 y=44,x=63 y=44,Average", simplified[0]);
+					// Level 2000 x 0.9 at (0, 0) after 14 µs, half of it after 7 µs.
+					Assert.StartsWith("14,1800,", simplified[27]);
+					Assert.StartsWith("7,900,", simplified[13]);
+					string full = Directory.GetFiles(folder, "*_full_*.csv").Single();
+					Assert.Contains("# CS channels = 0 -> 63 ( 64 channels)", File.ReadAllLines(full));
+					Assert.Equal(Path.GetFileName(full), viewer.Text);
+				}
+
+				// A parameter file (Browse...) drives the measurement: Vcd 8 V halves the levels.
+				DeviceConnection device = DeviceConnection.J();
+				string path = Path.Combine(Path.GetTempPath(), "tp-parameters.xml");
+				DeviceParameters parameters = new DeviceParameters(device.Parameters);
+				bool changed;
+				parameters.SetRegister("Boost HV", "Boost HV", "VCD_VOLT", "8", out changed);
+				parameters.SaveFile(path, false);
+				p dataset = new p(device, p.nh.A, path);
+				BackgroundWorker worker = new BackgroundWorker();
+				worker.WorkerReportsProgress = true;
+				dataset.A(ref worker);
+				Assert.Equal(8, dataset.dry);
+				Assert.Equal(900, dataset.drw[0]);
+				File.WriteAllText(path, "<Other/>");
+				Assert.ThrowsAny<Exception>(() => new p(device, p.nh.A, path));
+			}
+		}
+
+		[Fact]
+		public void ChannelScaleIsValidatedAgainstTheDeviceLimitsAndSet()
+		{
+			using (MainForm form = Start(string.Empty))
+			using (Form window = Open<ScaleSettingForm>(form, "Channel Scale Setting"))
+			{
+				Func<string, Control> box = name => window.Controls.Find(name, true).Single();
+				// Out of 0..63, not a number: back to the last applied value. Min above max: swapped.
+				box("textBox_Scale_Cs_Min").Text = "64";
+				box("textBox_Scale_Cs_Max").Text = "x";
+				box("textBox_Scale_Cd_Min").Text = "40";
+				box("textBox_Scale_Cd_Max").Text = "20";
+				((Button)box("button_Set_Scale")).PerformClick();
+				Assert.Equal("0", box("textBox_Scale_Cs_Min").Text);
+				Assert.Equal("20", box("textBox_Scale_Cd_Min").Text);
+				((CheckBox)box("checkBox_Set_To_Default")).Checked = true;
+				((Button)box("button_Set_Scale")).PerformClick();
+				string log = Text(form, "textBoxOutput");
+				Assert.Contains("$ Channel scale : CS = 0 -> 63, CD = 20 -> 40", log);
+				Assert.EndsWith("$ Channel scale : CS = 0 -> 63, CD = 0 -> 44" + Environment.NewLine, log);
 			}
 		}
 	}

@@ -214,23 +214,23 @@ namespace ActivePen.CorrectionEditor
         /// </summary>
         public void LoadRegisters()
         {
-            this.HoppingSwitch = (uint)(this.Session.akn.A("FHopping", "FHopping", "Switch", false) as RegisterField).a();
-            this.CsaCtrl0 = (uint)(this.Session.akn.A("Touch Sensor", "TS", "TCON_CSA_CTRL0", false) as RegisterField).a();
-            this.CsaCtrl1 = (uint)(this.Session.akn.A("Touch Sensor", "TS", "TCON_CSA_CTRL1", false) as RegisterField).a();
-            this.SystemRefMngt = (uint)(this.Session.akn.A("Touch Sensor", "TS", "SYSTEM_REF_MNGT", false) as RegisterField).a();
+            this.HoppingSwitch = (uint)(this.Session.Parameters.GetRegister("FHopping", "FHopping", "Switch", false) as RegisterField).GetValue();
+            this.CsaCtrl0 = (uint)(this.Session.Parameters.GetRegister("Touch Sensor", "TS", "TCON_CSA_CTRL0", false) as RegisterField).GetValue();
+            this.CsaCtrl1 = (uint)(this.Session.Parameters.GetRegister("Touch Sensor", "TS", "TCON_CSA_CTRL1", false) as RegisterField).GetValue();
+            this.SystemRefMngt = (uint)(this.Session.Parameters.GetRegister("Touch Sensor", "TS", "SYSTEM_REF_MNGT", false) as RegisterField).GetValue();
             // E() chooses between AFE_FREQ_100 and AFE_FREQ_10. The apply methods use the same
             // test, so a value read here goes back to the same register.
-            if (this.Session.akn.E())
+            if (this.Session.Parameters.E())
             {
-                this.AfeFrequency = (uint)(this.Session.akn.A("Controller", "AFE", "AFE_FREQ_100", false) as RegisterField).a();
+                this.AfeFrequency = (uint)(this.Session.Parameters.GetRegister("Controller", "AFE", "AFE_FREQ_100", false) as RegisterField).GetValue();
             }
             else
             {
-                this.AfeFrequency = (uint)(this.Session.akn.A("Controller", "AFE", "AFE_FREQ_10", false) as RegisterField).a();
+                this.AfeFrequency = (uint)(this.Session.Parameters.GetRegister("Controller", "AFE", "AFE_FREQ_10", false) as RegisterField).GetValue();
             }
-            this.DaqConfig = (uint)(this.Session.akn.A("Touch Sensor", "TS", "TCON_DAQ_CONFIG", false) as RegisterField).a();
-            this.CdConfig1 = (uint)(this.Session.akn.A("Touch Sensor", "TS", "TCON_CD_CONFIG1", false) as RegisterField).a();
-            this.HoppingIndex = (uint)(this.Session.akn.A("FHopping", "FHopping", "force hopping index", false) as RegisterField).a();
+            this.DaqConfig = (uint)(this.Session.Parameters.GetRegister("Touch Sensor", "TS", "TCON_DAQ_CONFIG", false) as RegisterField).GetValue();
+            this.CdConfig1 = (uint)(this.Session.Parameters.GetRegister("Touch Sensor", "TS", "TCON_CD_CONFIG1", false) as RegisterField).GetValue();
+            this.HoppingIndex = (uint)(this.Session.Parameters.GetRegister("FHopping", "FHopping", "force hopping index", false) as RegisterField).GetValue();
         }
 
         /// <summary>
@@ -242,15 +242,15 @@ namespace ActivePen.CorrectionEditor
             try
             {
                 bool flag;
-                this.Session.akn.A("Touch Sensor", "TS", "TCON_CSA_CTRL0", "0x1F10", out flag);
-                this.Session.akn.A("Touch Sensor", "TS", "TCON_CSA_CTRL1", "0x3F08", out flag);
-                this.Session.akn.A("Touch Sensor", "TS", "SYSTEM_REF_MNGT", "0x1A87", out flag);
-                this.Session.akn.A("FHopping", "FHopping", "force hopping index", "0", out flag);
+                this.Session.Parameters.SetRegister("Touch Sensor", "TS", "TCON_CSA_CTRL0", "0x1F10", out flag);
+                this.Session.Parameters.SetRegister("Touch Sensor", "TS", "TCON_CSA_CTRL1", "0x3F08", out flag);
+                this.Session.Parameters.SetRegister("Touch Sensor", "TS", "SYSTEM_REF_MNGT", "0x1A87", out flag);
+                this.Session.Parameters.SetRegister("FHopping", "FHopping", "force hopping index", "0", out flag);
                 // Same order in all three apply methods: set every field, then take c(), pass it
                 // to ajv, call f(), and block the caller for 25 ms.
-                byte[] array = this.Session.akn.c();
-                this.Session.ajv.A(array);
-                this.Session.ajv.f();
+                byte[] array = this.Session.Parameters.c();
+                this.Session.ChipProperty.A(array);
+                this.Session.ChipProperty.f();
                 Thread.Sleep(25);
             }
             catch
@@ -266,26 +266,26 @@ namespace ActivePen.CorrectionEditor
                 bool flag;
                 // Widening through ulong keeps the value unsigned before hex formatting. For
                 // example, 0x1F10 becomes "1f10", lowercase and without the "0x" the defaults use.
-                this.Session.akn.A("FHopping", "FHopping", "Switch", Convert.ToString((long)((ulong)this.HoppingSwitch), 16), out flag);
-                this.Session.akn.A("Touch Sensor", "TS", "TCON_CSA_CTRL0", Convert.ToString((long)((ulong)this.CsaCtrl0), 16), out flag);
-                this.Session.akn.A("Touch Sensor", "TS", "TCON_CSA_CTRL1", Convert.ToString((long)((ulong)this.CsaCtrl1), 16), out flag);
-                this.Session.akn.A("Touch Sensor", "TS", "SYSTEM_REF_MNGT", Convert.ToString((long)((ulong)this.SystemRefMngt), 16), out flag);
-                if (this.Session.akn.E())
+                this.Session.Parameters.SetRegister("FHopping", "FHopping", "Switch", Convert.ToString((long)((ulong)this.HoppingSwitch), 16), out flag);
+                this.Session.Parameters.SetRegister("Touch Sensor", "TS", "TCON_CSA_CTRL0", Convert.ToString((long)((ulong)this.CsaCtrl0), 16), out flag);
+                this.Session.Parameters.SetRegister("Touch Sensor", "TS", "TCON_CSA_CTRL1", Convert.ToString((long)((ulong)this.CsaCtrl1), 16), out flag);
+                this.Session.Parameters.SetRegister("Touch Sensor", "TS", "SYSTEM_REF_MNGT", Convert.ToString((long)((ulong)this.SystemRefMngt), 16), out flag);
+                if (this.Session.Parameters.E())
                 {
                     // AfeFrequency and HoppingIndex go out in decimal, unlike the hex registers
                     // around them.
-                    this.Session.akn.A("Controller", "AFE", "AFE_FREQ_100", this.AfeFrequency.ToString(), out flag);
+                    this.Session.Parameters.SetRegister("Controller", "AFE", "AFE_FREQ_100", this.AfeFrequency.ToString(), out flag);
                 }
                 else
                 {
-                    this.Session.akn.A("Controller", "AFE", "AFE_FREQ_10", this.AfeFrequency.ToString(), out flag);
+                    this.Session.Parameters.SetRegister("Controller", "AFE", "AFE_FREQ_10", this.AfeFrequency.ToString(), out flag);
                 }
-                this.Session.akn.A("Touch Sensor", "TS", "TCON_DAQ_CONFIG", Convert.ToString((long)((ulong)this.DaqConfig), 16), out flag);
-                this.Session.akn.A("Touch Sensor", "TS", "TCON_CD_CONFIG1", Convert.ToString((long)((ulong)this.CdConfig1), 16), out flag);
-                this.Session.akn.A("FHopping", "FHopping", "force hopping index", this.HoppingIndex.ToString(), out flag);
-                byte[] array = this.Session.akn.c();
-                this.Session.ajv.A(array);
-                this.Session.ajv.f();
+                this.Session.Parameters.SetRegister("Touch Sensor", "TS", "TCON_DAQ_CONFIG", Convert.ToString((long)((ulong)this.DaqConfig), 16), out flag);
+                this.Session.Parameters.SetRegister("Touch Sensor", "TS", "TCON_CD_CONFIG1", Convert.ToString((long)((ulong)this.CdConfig1), 16), out flag);
+                this.Session.Parameters.SetRegister("FHopping", "FHopping", "force hopping index", this.HoppingIndex.ToString(), out flag);
+                byte[] array = this.Session.Parameters.c();
+                this.Session.ChipProperty.A(array);
+                this.Session.ChipProperty.f();
                 Thread.Sleep(25);
             }
             catch
@@ -303,23 +303,23 @@ namespace ActivePen.CorrectionEditor
             try
             {
                 bool flag;
-                if (this.Session.akn.E())
+                if (this.Session.Parameters.E())
                 {
                     // The 100 register takes ten times awq: awq 80 is written as "800", while the
                     // 10 register below gets "80".
-                    this.Session.akn.A("Controller", "AFE", "AFE_FREQ_100", (point.awq * 10).ToString(), out flag);
+                    this.Session.Parameters.SetRegister("Controller", "AFE", "AFE_FREQ_100", (point.awq * 10).ToString(), out flag);
                 }
                 else
                 {
-                    this.Session.akn.A("Controller", "AFE", "AFE_FREQ_10", point.awq.ToString(), out flag);
+                    this.Session.Parameters.SetRegister("Controller", "AFE", "AFE_FREQ_10", point.awq.ToString(), out flag);
                 }
                 // Hex without a prefix: a = 3191 is written as "c77", and B = 96 is written as
                 // "60".
-                this.Session.akn.A("Touch Sensor", "TS", "TCON_DAQ_CONFIG", Convert.ToString((int)point.a, 16), out flag);
-                this.Session.akn.A("Touch Sensor", "TS", "TCON_CD_CONFIG1", Convert.ToString((int)point.B, 16), out flag);
-                byte[] array = this.Session.akn.c();
-                this.Session.ajv.A(array);
-                this.Session.ajv.f();
+                this.Session.Parameters.SetRegister("Touch Sensor", "TS", "TCON_DAQ_CONFIG", Convert.ToString((int)point.a, 16), out flag);
+                this.Session.Parameters.SetRegister("Touch Sensor", "TS", "TCON_CD_CONFIG1", Convert.ToString((int)point.B, 16), out flag);
+                byte[] array = this.Session.Parameters.c();
+                this.Session.ChipProperty.A(array);
+                this.Session.ChipProperty.f();
                 Thread.Sleep(25);
             }
             catch

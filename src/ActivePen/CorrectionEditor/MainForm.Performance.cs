@@ -1,6 +1,8 @@
 using System;
 using System.Windows.Forms;
 
+using App.Calibration;
+
 namespace ActivePen.CorrectionEditor
 {
 	/// <summary>
@@ -11,6 +13,8 @@ namespace ActivePen.CorrectionEditor
 	{
 		private void InitializePerformance()
 		{
+			menuItemEngineering.DropDownItems.Add("TP Characteristic", null, (s, e) => ShowEngineeringWindow(() => new TpCharacteristicForm(device)));
+			menuItemEngineering.DropDownItems.Add("Channel Scale Setting", null, (s, e) => ShowEngineeringWindow(CreateScaleSetting));
 			menuItemEngineering.DropDownItems.Add("Single Point Performance Test", null, (s, e) => ShowEngineeringWindow(() => new global::ActivePneAcquisition.SinglePointPerformanceForm(device)));
 			menuItemEngineering.DropDownItems.Add("Single Line Performance Test", null, (s, e) => ShowEngineeringWindow(() => new global::ActivePneAcquisition.SingleLinePerformanceForm(device)));
 		}
@@ -28,6 +32,18 @@ namespace ActivePen.CorrectionEditor
 			{
 				global::BriteFen.Program.OutputMessage("$ " + ex.Message + Environment.NewLine);
 			}
+		}
+
+		/// <summary>
+		/// The channel scale starts at the device limits; the ranges set are logged.
+		/// </summary>
+		private Form CreateScaleSetting()
+		{
+			ScaleSettingForm form = new ScaleSettingForm(device);
+			form.SetCsRange(device.CsMin, device.CsMax);
+			form.SetCdRange(device.CdMin, device.CdMax);
+			form.ValuesChanged += (s, e) => global::BriteFen.Program.OutputMessage("$ Channel scale : CS = " + e.CsMin + " -> " + e.CsMax + ", CD = " + e.CdMin + " -> " + e.CdMax + Environment.NewLine);
+			return form;
 		}
 	}
 }

@@ -10,6 +10,7 @@ using OpenTK.Graphics;
 using OpenTK.Graphics.OpenGL;
 using System.Windows.Forms.VisualStyles;
 
+using A;
 using ActivePneAcquisition;
 
 namespace App.Calibration

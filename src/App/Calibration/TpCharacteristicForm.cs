@@ -88,7 +88,7 @@ namespace App.Calibration
  
                 // Device setup runs before the worker starts, so a failure here skips the
                 // measurement and goes to the catch.
-                this.GetDevice().A(this.GetDevice().X().C(), 100, 5);
+                this.GetDevice().ExecuteAndWaitCommand(this.GetDevice().Commands.C(), 100, 5);
 
                 // Result buffers and grid rows are cleared so a rerun does not append to the last
                 // run's data.
@@ -171,7 +171,7 @@ namespace App.Calibration
         }
         /// <summary>
         /// Writes both reports next to the executable and opens the full one in Excel if it is
-        /// registered, else in Notepad.
+        /// registered, else in a text viewer.
         /// </summary>
         private void WriteResultFiles()
         {
@@ -223,13 +223,14 @@ namespace App.Calibration
                 WriteFullReport(sw);
                 sw.Close();
 
-                if (Type.GetTypeFromProgID("Excel.Application") != null)
+                // Mono has no ProgID activation (it throws) and Linux no notepad.
+                if (Type.GetType("Mono.Runtime") == null && Type.GetTypeFromProgID("Excel.Application") != null)
                 {
                     Process.Start(fileName2);
                 }
                 else
                 {
-                    Process.Start("notepad", fileName2);
+                    new TextViewerForm(fileName2).Show();
                 }
             }
         }
@@ -272,10 +273,10 @@ namespace App.Calibration
                     int y = myDataset.dro[i].a;
 
                     // The channel lies outside the device's selected x range V..v or y range U..u.
-                    if (x < this.GetDevice().V() ||
-                        x > this.GetDevice().v() ||
-                        y < this.GetDevice().U() ||
-                        y > this.GetDevice().u()) ///ignore those channels that are off of channel select
+                    if (x < this.GetDevice().GetRxStart() ||
+                        x > this.GetDevice().GetRxEnd() ||
+                        y < this.GetDevice().GetTxStart() ||
+                        y > this.GetDevice().GetTxEnd()) ///ignore those channels that are off of channel select
                     {
                         rowA[j] = "N/A";
                         lstColorGray.Add(j);
@@ -284,15 +285,15 @@ namespace App.Calibration
                     {
                         // Raw frame of 16-bit values, row stride r(). For example, with r()=20,
                         // x=3 and y=2 the byte offset is (2*20+3)*2=86.
-                        rowA[j] = BitConverter.ToUInt16(myDataset.drr[tmpIdx2], (y * this.GetDevice().r() + x) * 2);
+                        rowA[j] = BitConverter.ToUInt16(myDataset.drr[tmpIdx2], (y * this.GetDevice().BytePerFrame + x) * 2);
 
                         // The index is local to the selected window, row-major with width v-V+1.
                         // Red is applied after blue, so red wins when both mark the same row.
-                        if (tmpIdx2 == myDataset.drt[(y - this.GetDevice().U()) * (this.GetDevice().v() - this.GetDevice().V() + 1) + (x - this.GetDevice().V())])
+                        if (tmpIdx2 == myDataset.drt[(y - this.GetDevice().GetTxStart()) * (this.GetDevice().GetRxEnd() - this.GetDevice().GetRxStart() + 1) + (x - this.GetDevice().GetRxStart())])
                         {
                             lstColorBlue.Add(j);
                         }
-                        if (tmpIdx2 == myDataset.dru[(y - this.GetDevice().U()) * (this.GetDevice().v() - this.GetDevice().V() + 1) + x - this.GetDevice().V()])
+                        if (tmpIdx2 == myDataset.dru[(y - this.GetDevice().GetTxStart()) * (this.GetDevice().GetRxEnd() - this.GetDevice().GetRxStart() + 1) + x - this.GetDevice().GetRxStart()])
                         {
                             lstColorRed.Add(j);
                         }
@@ -324,24 +325,24 @@ namespace App.Calibration
             object[] rowB = new object[myDataset.dro.Count + 1];
             rowB[0] = "RC";
             // Number of selected columns, the row width of the drs, drx and drw grids.
-            int CD_Num = this.GetDevice().v() - this.GetDevice().V() + 1;
+            int CD_Num = this.GetDevice().GetRxEnd() - this.GetDevice().GetRxStart() + 1;
             lstColorGray.Clear();
             double RCMax = 0;
             int tmpIdx1 = 0;
 
             for (tmpIdx1 = 0; tmpIdx1 < myDataset.dro.Count; tmpIdx1++)
             {
-                if (myDataset.dro[tmpIdx1].A < this.GetDevice().V() ||
-                    myDataset.dro[tmpIdx1].A > this.GetDevice().v() ||
-                    myDataset.dro[tmpIdx1].a < this.GetDevice().U() ||
-                    myDataset.dro[tmpIdx1].a > this.GetDevice().u())
+                if (myDataset.dro[tmpIdx1].A < this.GetDevice().GetRxStart() ||
+                    myDataset.dro[tmpIdx1].A > this.GetDevice().GetRxEnd() ||
+                    myDataset.dro[tmpIdx1].a < this.GetDevice().GetTxStart() ||
+                    myDataset.dro[tmpIdx1].a > this.GetDevice().GetTxEnd())
                 {
                     rowB[tmpIdx1 + 1] = "N/A";
                     lstColorGray.Add(tmpIdx1 + 1);
                 }
                 else
                 {
-                    double tmpVal = myDataset.drs[(myDataset.dro[tmpIdx1].a - this.GetDevice().U()) * CD_Num + (myDataset.dro[tmpIdx1].A - this.GetDevice().V())];
+                    double tmpVal = myDataset.drs[(myDataset.dro[tmpIdx1].a - this.GetDevice().GetTxStart()) * CD_Num + (myDataset.dro[tmpIdx1].A - this.GetDevice().GetRxStart())];
                     rowB[tmpIdx1 + 1] = tmpVal.ToString("F3");
                     // NaN values are skipped so they cannot become the maximum.
                     if (!(double.IsNaN(tmpVal)) && tmpVal > RCMax)
@@ -403,8 +404,8 @@ namespace App.Calibration
         private void WriteFullReport(StreamWriter writer)
         {
             int i, j, y;
-            int v = this.GetDevice().u() - this.GetDevice().U() + 1;
-            int x = this.GetDevice().v() - this.GetDevice().V() + 1;
+            int v = this.GetDevice().GetTxEnd() - this.GetDevice().GetTxStart() + 1;
+            int x = this.GetDevice().GetRxEnd() - this.GetDevice().GetRxStart() + 1;
             string CSV_strout = string.Empty;
 
             //// Check if over 4000
@@ -421,8 +422,8 @@ namespace App.Calibration
             writer.WriteLine("# ShGain = " + myDataset.dsd.ToString(System.Globalization.CultureInfo.InvariantCulture));
             writer.WriteLine("# Bursts = 4");
             writer.WriteLine("# Edges = 5");
-            writer.WriteLine("# CS channels = " + this.GetDevice().V().ToString() + " -> " + this.GetDevice().v().ToString() + " ( " + x.ToString() + " channels)");
-            writer.WriteLine("# CD channels = " + this.GetDevice().U().ToString() + " -> " + this.GetDevice().u().ToString() + " ( " + v.ToString() + " channels)");
+            writer.WriteLine("# CS channels = " + this.GetDevice().GetRxStart().ToString() + " -> " + this.GetDevice().GetRxEnd().ToString() + " ( " + x.ToString() + " channels)");
+            writer.WriteLine("# CD channels = " + this.GetDevice().GetTxStart().ToString() + " -> " + this.GetDevice().GetTxEnd().ToString() + " ( " + v.ToString() + " channels)");
             writer.WriteLine("");
 
             //// Charge Percentage
@@ -432,7 +433,7 @@ namespace App.Calibration
             {
                 List<double> lstCp = new List<double>();
 
-                for (j = 0; j < (this.GetDevice().v() - this.GetDevice().V() + 1) * (this.GetDevice().u() - this.GetDevice().U() + 1); j++)
+                for (j = 0; j < (this.GetDevice().GetRxEnd() - this.GetDevice().GetRxStart() + 1) * (this.GetDevice().GetTxEnd() - this.GetDevice().GetTxStart() + 1); j++)
                 {
                     // Charge fraction is the level at time i divided by the full-charge level of
                     // the same channel. A zero in drw gives infinity or NaN.
@@ -470,7 +471,7 @@ namespace App.Calibration
             CSV_strout += ",";
             for (i = 0; i < x; i++)
             {
-                CSV_strout += "x = " + (i + this.GetDevice().V()).ToString();
+                CSV_strout += "x = " + (i + this.GetDevice().GetRxStart()).ToString();
                 if (i + 1 < x)
                 {
                     CSV_strout += ",";
@@ -482,7 +483,7 @@ namespace App.Calibration
             for (j = 0; j < v; j++)
             {
                 CSV_strout = string.Empty;
-                CSV_strout += "y = " + (j + this.GetDevice().U()).ToString() + ",";
+                CSV_strout += "y = " + (j + this.GetDevice().GetTxStart()).ToString() + ",";
                 for (i = 0; i < x; i++)
                 {
                     // Images are row-major in window coordinates, index j*x+i.
@@ -517,7 +518,7 @@ namespace App.Calibration
             CSV_strout += ",";
             for (i = 0; i < x; i++)
             {
-                CSV_strout += "x = " + (i + this.GetDevice().V()).ToString();
+                CSV_strout += "x = " + (i + this.GetDevice().GetRxStart()).ToString();
                 if (i + 1 < x)
                 {
                     CSV_strout += ",";
@@ -529,7 +530,7 @@ namespace App.Calibration
             for (j = 0; j < v; j++)
             {
                 CSV_strout = string.Empty;
-                CSV_strout += "y = " + (j + this.GetDevice().U()).ToString() + ",";
+                CSV_strout += "y = " + (j + this.GetDevice().GetTxStart()).ToString() + ",";
                 for (i = 0; i < x; i++)
                 {
                     CSV_strout += myDataset.drx[j * x + i].ToString("F3", System.Globalization.CultureInfo.InvariantCulture);
@@ -562,7 +563,7 @@ namespace App.Calibration
             CSV_strout += ",";
             for (i = 0; i < x; i++)
             {
-                CSV_strout += "x = " + (i + this.GetDevice().V()).ToString();
+                CSV_strout += "x = " + (i + this.GetDevice().GetRxStart()).ToString();
                 if (i + 1 < x)
                 {
                     CSV_strout += ",";
@@ -574,7 +575,7 @@ namespace App.Calibration
             for (j = 0; j < v; j++)
             {
                 CSV_strout = string.Empty;
-                CSV_strout += "y = " + (j + this.GetDevice().U()).ToString() + ",";
+                CSV_strout += "y = " + (j + this.GetDevice().GetTxStart()).ToString() + ",";
                 for (i = 0; i < x; i++)
                 {
                     CSV_strout += myDataset.drw[j * x + i].ToString(System.Globalization.CultureInfo.InvariantCulture);
@@ -602,10 +603,10 @@ namespace App.Calibration
                 CSV_strout += ",";
                 // x is reused as a loop variable, so the window width computed above is no longer
                 // valid after this loop.
-                for (x = 0; x < this.GetDevice().v() - this.GetDevice().V() + 1; x++)
+                for (x = 0; x < this.GetDevice().GetRxEnd() - this.GetDevice().GetRxStart() + 1; x++)
                 {
-                    CSV_strout += "x = " + (x + this.GetDevice().V()).ToString();
-                    if (x + 1 < this.GetDevice().v() - this.GetDevice().V() + 1)
+                    CSV_strout += "x = " + (x + this.GetDevice().GetRxStart()).ToString();
+                    if (x + 1 < this.GetDevice().GetRxEnd() - this.GetDevice().GetRxStart() + 1)
                     {
                         CSV_strout += ",";
                     }
@@ -613,16 +614,16 @@ namespace App.Calibration
 
                 writer.WriteLine(CSV_strout);
 
-                for (y = this.GetDevice().U(); y <= this.GetDevice().u(); y++)
+                for (y = this.GetDevice().GetTxStart(); y <= this.GetDevice().GetTxEnd(); y++)
                 {
                     CSV_strout = string.Empty;
                     CSV_strout += "y = " + y.ToString() + ",";
-                    for (x = this.GetDevice().V(); x <= this.GetDevice().v(); x++)
+                    for (x = this.GetDevice().GetRxStart(); x <= this.GetDevice().GetRxEnd(); x++)
                     {
                         // Raw frames use absolute device coordinates with stride r(), unlike the
                         // window-indexed images above.
-                        CSV_strout += BitConverter.ToUInt16(myDataset.drr[i], (y * this.GetDevice().r() + x) * 2).ToString();
-                        if (x + 1 <= this.GetDevice().v())
+                        CSV_strout += BitConverter.ToUInt16(myDataset.drr[i], (y * this.GetDevice().BytePerFrame + x) * 2).ToString();
+                        if (x + 1 <= this.GetDevice().GetRxEnd())
                         {
                             CSV_strout += ",";
                         }
@@ -666,7 +667,7 @@ namespace App.Calibration
                 {
                     int x = myDataset.dro[j].A;
                     int y = myDataset.dro[j].a;
-                    double tmp = BitConverter.ToUInt16(myDataset.drr[i], (y * this.GetDevice().r() + x) * 2);
+                    double tmp = BitConverter.ToUInt16(myDataset.drr[i], (y * this.GetDevice().BytePerFrame + x) * 2);
                     CSV_strout = CSV_strout + tmp.ToString() + ",";
                     SumA += tmp;
                 }
@@ -752,7 +753,7 @@ namespace App.Calibration
         {
             try
             {
-                return (this.GetDevice().akn.A("Boost HV", "Boost HV", "ENABLE_BOOSTHV", false) as global::F.t).a();
+                return (this.GetDevice().Parameters.GetRegister("Boost HV", "Boost HV", "ENABLE_BOOSTHV", false) as global::F.t).a();
             }
             catch
             {

@@ -1,0 +1,28 @@
+namespace Measurements
+{
+	/// <summary>
+	/// One integration-time setting: the time and the register values that give it.
+	/// </summary>
+	public struct IntegrationSettings
+	{
+		/// <summary>
+		/// Integration time, µs.
+		/// </summary>
+		public double A;
+
+		/// <summary>
+		/// AFE clock in tenths of a MHz (AFE_FREQ_10; ten times that for AFE_FREQ_100).
+		/// </summary>
+		public int awq;
+
+		/// <summary>
+		/// TCON_DAQ_CONFIG word.
+		/// </summary>
+		public uint a;
+
+		/// <summary>
+		/// TCON_CD_CONFIG1 word.
+		/// </summary>
+		public uint B;
+	}
+}
