@@ -15,7 +15,7 @@ namespace A
 	/// reports carry them after the applied OUT_SWAP_XY, then OUT_FLIP_X / OUT_FLIP_Y.
 	///   touch = ms id x y [up]       (lines of the same ms form one frame)
 	///   pen = ms x y pressure [tip] [range] [barrel] [invert] [eraser]
-	///   script.repeat = ms           (replay the script again every ms milliseconds; 0 = once)
+	///   replay.period = ms           (replay the script again every ms milliseconds; 0 = once)
 	/// </summary>
 	internal class ReportScript
 	{
@@ -57,7 +57,7 @@ namespace A
 				return;
 			}
 			this.next = 0;
-			this.period = (int)this.device.Chip.Number("script.repeat", 0);
+			this.period = (int)this.device.Chip.Number("replay.period", 0);
 			this.offset = 0;
 			this.clock.Restart();
 			this.timer = new Timer();

@@ -22,11 +22,13 @@ namespace AutoTuningTool.Tests
 	public class PerformanceTests
 	{
 		/// <summary>
-		/// The main window on a controller of the default description plus the lines, once connected.
+		/// The main window on a USB controller of the given description lines, once connected.
 		/// </summary>
 		private static MainForm Start(string lines)
 		{
-			DeviceTests.UseController(lines);
+			string path = Path.Combine(Path.GetTempPath(), "controller-" + Guid.NewGuid().ToString("N") + ".txt");
+			File.WriteAllText(path, "transport = usb\n" + lines);
+			Environment.SetEnvironmentVariable("AUTOTUNING_CONTROLLER", path);
 			bool connected = false;
 			EventHandler<CalibrationEventArgs> handler = (s, e) => connected = e.IsConnected();
 			AppEvents.OnDeviceChanged += handler;
