@@ -16,6 +16,7 @@ namespace ActivePen.CorrectionEditor
 			InitializeComponent();
 			InitializeDevice();
 			InitializeActivePen();
+			InitializePerformance();
 
 			Icon = global::BriteFen.Program.ico;
 			InitializeLanguageAndButtons();
