@@ -1,6 +1,7 @@
 namespace App.Calibration2
 {
     using ActivePen.CorrectionEditor;
+    using global::Calibration.Forms;
     using System.Collections.Generic;
     using System.ComponentModel;
     using System.Windows.Forms;
