@@ -100,6 +100,14 @@ namespace A
 					lines.Add(sensor + "TCON_PPROC_WINDOW" + window + "|field|0x0000");
 				}
 			}
+			// The six frequency hopping groups: clock, DAQ and CD words and CSA control, as the scan's own.
+			for (int group = 0; group < 6; group++)
+			{
+				lines.Add("FHopping|Group" + group + "|AFE_FREQ_10|fdec|60");
+				lines.Add("FHopping|Group" + group + "|TCON_DAQ_CONFIG|field|0x0827");
+				lines.Add("FHopping|Group" + group + "|TCON_CD_CONFIG1|field|0x0060");
+				lines.Add("FHopping|Group" + group + "|TCON_CSA_CTRL0|field|0x1F10");
+			}
 			return lines;
 		}
 	}

@@ -11,6 +11,7 @@ using A;
 using Measurements;
 using App.Calibration2;
 using Firmware;
+using Data2;
 using c;
 using ActivePneAcquisition;
 

@@ -121,8 +121,8 @@ namespace ActivePen.CorrectionEditor
             // edited, and _timing_obtained keeps what was read.
             _timing_obtained2 = _timing_obtained;
             Show_Timing(ref _timing_obtained);
-            ReloadComboBox(_timing_obtained2.AFE_SETTING.afe_frequency, _timing_obtained2.internal_time_setting.integration_time, ref comboBox_integration, ref label_integration);
-            ReloadComboBox(_timing_obtained2.AFE_SETTING.afe_frequency, _timing_obtained2.internal_time_setting.transfer_time, ref comboBox_transfer_time, ref label_transfer);
+            ReloadComboBox(_timing_obtained2.Daq.ClockMhz, _timing_obtained2.internal_time_setting.integration_time, ref comboBox_integration, ref label_integration);
+            ReloadComboBox(_timing_obtained2.Daq.ClockMhz, _timing_obtained2.internal_time_setting.transfer_time, ref comboBox_transfer_time, ref label_transfer);
 
             _IsSetupOK = true;
 
@@ -154,8 +154,8 @@ namespace ActivePen.CorrectionEditor
         /// </summary>
         public void LoadFromRegisters()
         {
-            UInt32 setting1 = (eDC.Registers.GetField("Touch Sensor", "TS", "TCON_CSA_CTRL0", false) as RegisterField).GetValue();
-            UInt32 setting2 = (eDC.Registers.GetField("Touch Sensor", "TS", "TCON_CSA_CTRL1", false) as RegisterField).GetValue();
+            UInt32 setting1 = (eDC.Parameters.GetRegister("Touch Sensor", "TS", "TCON_CSA_CTRL0", false) as RegisterField).GetValue();
+            UInt32 setting2 = (eDC.Parameters.GetRegister("Touch Sensor", "TS", "TCON_CSA_CTRL1", false) as RegisterField).GetValue();
 
             // CTRL0 bits 0-1 and 8-12. The same positions are written back in button1_Click.
             current_bias_0 = setting1 & 0x3;                //0~3
@@ -184,15 +184,11 @@ namespace ActivePen.CorrectionEditor
         private void Read_data()
         {
             TimingConfig Trim_data = new TimingConfig();
-            UInt32 Value = (eDC.Registers.GetField("Controller", "AFE", "AFE_FREQ_10", false) as RegisterField).GetValue();
-            uint value1 = (eDC.Registers.GetField("Touch Sensor", "TS", "TCON_DAQ_CONFIG", false) as RegisterField).GetValue();
-            uint value2 = (eDC.Registers.GetField("Touch Sensor", "TS", "TCON_CD_CONFIG1", false) as RegisterField).GetValue();
+            UInt32 Value = (eDC.Parameters.GetRegister("Controller", "AFE", "AFE_FREQ_10", false) as RegisterField).GetValue();
+            uint value1 = (eDC.Parameters.GetRegister("Touch Sensor", "TS", "TCON_DAQ_CONFIG", false) as RegisterField).GetValue();
+            uint value2 = (eDC.Parameters.GetRegister("Touch Sensor", "TS", "TCON_CD_CONFIG1", false) as RegisterField).GetValue();
 
             Trim_data.ComputeTouchLevel(eDC);
-            Trim_data.CalculateExplicit(Value,
-                    ((value1 >> 8) & 0x1F),
-                    ((value1 >> 4) & 0x07),
-                    (value2 & 0x0F), _Edge, ref _timing_obtained);
             // Edge mode is 1 ("5 Edge") only when the low three bits of the DAQ config are all
             // set. Otherwise it is 0.
             _Edge = 0;
@@ -200,6 +196,10 @@ namespace ActivePen.CorrectionEditor
             {
                 _Edge = 1;
             }
+            Trim_data.CalculateExplicit(Value,
+                    ((value1 >> 8) & 0x1F),
+                    ((value1 >> 4) & 0x07),
+                    (value2 & 0x0F), _Edge, ref _timing_obtained);
         }
 
         /// <summary>
@@ -243,7 +243,7 @@ namespace ActivePen.CorrectionEditor
             }
             else
             {
-                combobox.SelectedIndex = GetComboBoxIndex(test_time, ref comboBox_integration);
+                combobox.SelectedIndex = GetComboBoxIndex(test_time, ref combobox);
                 label.Text = combobox.Text;
             }
 
@@ -287,7 +287,7 @@ namespace ActivePen.CorrectionEditor
 
         private void Show_Timing(ref TimingResult timing)
         {
-            comboBox_clock.SelectedIndex = GetComboBoxIndex(timing.AFE_SETTING.afe_frequency);
+            comboBox_clock.SelectedIndex = GetComboBoxIndex(timing.Daq.ClockMhz);
             label_clock.Text = comboBox_clock.Items[comboBox_clock.SelectedIndex].ToString();
             label_reset.Text = timing.internal_time_setting.reset_time.ToString("F3") + " us";
             label_init.Text = timing.internal_time_setting.initial_time.ToString("F3") + " us";
@@ -326,14 +326,14 @@ namespace ActivePen.CorrectionEditor
             // entry is taken. Then the whole timing is recomputed at the new clock.
             if (!_IsSetupOK) return;
             string temp = comboBox_clock.Text.Replace(" MHz", "");
-            _timing_obtained2.AFE_SETTING.afe_frequency = Convert.ToDouble(temp);
-            _timing_obtained2.internal_time_setting.integration_time = ReloadComboBox(_timing_obtained2.AFE_SETTING.afe_frequency, -1.0, ref comboBox_integration, ref label_integration);
-            _timing_obtained2.internal_time_setting.transfer_time = ReloadComboBox(_timing_obtained2.AFE_SETTING.afe_frequency, -1.0, ref comboBox_transfer_time, ref label_transfer);
+            _timing_obtained2.Daq.ClockMhz = Convert.ToDouble(temp);
+            _timing_obtained2.internal_time_setting.integration_time = ReloadComboBox(_timing_obtained2.Daq.ClockMhz, -1.0, ref comboBox_integration, ref label_integration);
+            _timing_obtained2.internal_time_setting.transfer_time = ReloadComboBox(_timing_obtained2.Daq.ClockMhz, -1.0, ref comboBox_transfer_time, ref label_transfer);
 
             TimingConfig Test_timing = new TimingConfig();
             TimingResult ds = default(TimingResult);
             // The integration time is passed for both integration and transfer.
-            Test_timing.CalculateFromScaled(_timing_obtained2.AFE_SETTING.afe_frequency, _timing_obtained2.internal_time_setting.integration_time,
+            Test_timing.CalculateFromScaled(_timing_obtained2.Daq.ClockMhz, _timing_obtained2.internal_time_setting.integration_time,
                                                  _timing_obtained2.internal_time_setting.integration_time, _Edge, 3.50, ref ds);
             _timing_obtained2 = ds;
             Show_Timing(ref _timing_obtained2);
@@ -354,6 +354,7 @@ namespace ActivePen.CorrectionEditor
             label_reset.Text = dv.internal_time_setting.reset_time.ToString("F3") + " us";
             label_init.Text = dv.internal_time_setting.initial_time.ToString("F3") + " us";
             _timing_obtained2 = dv;
+            ReloadComboBox(_timing_obtained2.Daq.ClockMhz, _timing_obtained2.internal_time_setting.transfer_time, ref comboBox_transfer_time, ref label_transfer);
         }
 
         /// <summary>
@@ -373,8 +374,8 @@ namespace ActivePen.CorrectionEditor
             }
             Show_Timing(ref dv);
             _timing_obtained2 = dv;
-            ReloadComboBox(_timing_obtained2.AFE_SETTING.afe_frequency, _timing_obtained2.internal_time_setting.integration_time, ref comboBox_integration, ref label_integration);
-            ReloadComboBox(_timing_obtained2.AFE_SETTING.afe_frequency, _timing_obtained2.internal_time_setting.transfer_time, ref comboBox_transfer_time, ref label_transfer);
+            ReloadComboBox(_timing_obtained2.Daq.ClockMhz, _timing_obtained2.internal_time_setting.integration_time, ref comboBox_integration, ref label_integration);
+            ReloadComboBox(_timing_obtained2.Daq.ClockMhz, _timing_obtained2.internal_time_setting.transfer_time, ref comboBox_transfer_time, ref label_transfer);
         }
 
         private void comboBox_transfer_time_SelectedIndexChanged(object sender, EventArgs e)
@@ -397,7 +398,7 @@ namespace ActivePen.CorrectionEditor
         {
             TimingConfig Test_timing = new TimingConfig();
             TimingResult dv = default(TimingResult);
-            int result = Test_timing.CalculateFromScaled(_timing_obtained2.AFE_SETTING.afe_frequency, _timing_obtained2.internal_time_setting.integration_time,
+            int result = Test_timing.CalculateFromScaled(_timing_obtained2.Daq.ClockMhz, _timing_obtained2.internal_time_setting.integration_time,
                                                  _timing_obtained2.internal_time_setting.transfer_time, _Edge, 3.50, ref dv);
             {
                 if (result == 0)
@@ -405,19 +406,19 @@ namespace ActivePen.CorrectionEditor
                     bool b = false;
                     // The clock is stored in tenths of a MHz, rounded. For example, 7.083 MHz is
                     // written as "71".
-                    string temp = ((uint)Math.Round(_timing_obtained2.AFE_SETTING.afe_frequency * 10)).ToString();
-                    eDC.Registers.SetField("Controller", "AFE", "AFE_FREQ_10", temp, out b);
+                    string temp = ((uint)Math.Round(_timing_obtained2.Daq.ClockMhz * 10)).ToString();
+                    eDC.Parameters.SetRegister("Controller", "AFE", "AFE_FREQ_10", temp, out b);
 
                     temp = "0x" + dv.timing_setting.daq_config.ToString("X4");
-                    eDC.Registers.SetField("Touch Sensor", "TS", "TCON_DAQ_CONFIG", temp, out b);
+                    eDC.Parameters.SetRegister("Touch Sensor", "TS", "TCON_DAQ_CONFIG", temp, out b);
 
                     temp = "0x" + dv.timing_setting.cd_config1.ToString("X4");
-                    eDC.Registers.SetField("Touch Sensor", "TS", "TCON_CD_CONFIG1", temp, out b);
+                    eDC.Parameters.SetRegister("Touch Sensor", "TS", "TCON_CD_CONFIG1", temp, out b);
 
                     // Reads the current register words so that only the fields this form owns are
                     // replaced. Every other bit keeps its value.
-                    uint setting1 = (eDC.Registers.GetField("Touch Sensor", "TS", "TCON_CSA_CTRL0", false) as RegisterField).GetValue();//old setting
-                    uint setting2 = (eDC.Registers.GetField("Touch Sensor", "TS", "TCON_CSA_CTRL1", false) as RegisterField).GetValue();
+                    uint setting1 = (eDC.Parameters.GetRegister("Touch Sensor", "TS", "TCON_CSA_CTRL0", false) as RegisterField).GetValue();//old setting
+                    uint setting2 = (eDC.Parameters.GetRegister("Touch Sensor", "TS", "TCON_CSA_CTRL1", false) as RegisterField).GetValue();
 
                     // The bit layout here mirrors LoadFromRegisters. CTRL0 bits 0-1 come from the
                     // SHGain box and bits 8-12 from the LPF box. CTRL1 bits 0-2 come from bias 0,
@@ -439,13 +440,13 @@ namespace ActivePen.CorrectionEditor
                     setting2 |= (uint)(comboBox_csa_gain.SelectedIndex << 8);           //0~63
 
                     temp = "0x" + setting1.ToString("X4");
-                    eDC.Registers.SetField("Touch Sensor", "TS", "TCON_CSA_CTRL0", temp, out b);
+                    eDC.Parameters.SetRegister("Touch Sensor", "TS", "TCON_CSA_CTRL0", temp, out b);
 
                     temp = "0x" + setting2.ToString("X4");
-                    eDC.Registers.SetField("Touch Sensor", "TS", "TCON_CSA_CTRL1", temp, out b);
+                    eDC.Parameters.SetRegister("Touch Sensor", "TS", "TCON_CSA_CTRL1", temp, out b);
 
                     // This is raised only after all five fields have been written.
-                    AppEvents.OnWriteChipSuccess.Invoke(this, new ConfigChangedArgs(eDC));
+                    AppEvents.ConfigChanged.Invoke(this, new ConfigChangedArgs(eDC));
                 }
                 else if (result == -3)
                 {

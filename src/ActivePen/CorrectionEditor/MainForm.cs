@@ -17,6 +17,7 @@ namespace ActivePen.CorrectionEditor
 			InitializeDevice();
 			InitializeActivePen();
 			InitializePerformance();
+			InitializeFrequencyHopping();
 
 			Icon = global::BriteFen.Program.ico;
 			InitializeLanguageAndButtons();

@@ -339,10 +339,8 @@ namespace App.Calibration
                 gain = (double)(gain) / 100.0;
                 enhanced = true;
             }
-            else
-                gain = (double)(gain) / 10.0;
-            // Unlike CalculateFromCode, the gain is first snapped to the nearest frequency the
-            // index table can express.
+            // Unlike CalculateFromCode, the gain is a clock in MHz, not a register code; it is
+            // first snapped to the nearest frequency the index table can express.
             gain = this.SnapToFrequency(gain);
             return this.CalculateCore(gain, hopping_frequency, original_frequency, panel_config, mod_no_ratio, ref vw, enhanced);
         }
