@@ -183,6 +183,11 @@ namespace AutoTuningTool.Tests
 				{
 					Assert.Equal(new[] { "Device Lost" }, Click(form, set));
 				}
+				// The tab dialogs show it and close; the tab then shows its done dialog. Detect runs
+				// TP measurement first (its link box is checked).
+				Assert.Equal(new[] { "Device Lost", "Done" }, Click(form, "buttonChannelTuningAutoDetect"));
+				Assert.Equal(new[] { "Device Lost", "Done" }, Click(form, "buttonTpMeasurementAutoDetect"));
+				Assert.Equal(new[] { "Device Lost", "Done", "Device Lost", "Done" }, Click(form, "buttonNoiseDetectionDetect"));
 			});
 		}
 

@@ -21,9 +21,9 @@ namespace CalibrationModes
 				this.ReadCurrentBoostHvState();
 				this.DisableBoostHv();
 				bool flag;
-				this.device.akn.A("Boost HV", "Boost HV", "ENABLE_BOOSTHV", true.ToString(), out flag);
-				this.device.akn.A("Boost HV", "Boost HV", "VCD_VOLT", this.GetVcdVolt().ToString(), out flag);
-				this.device.A(false, false);
+				this.device.Parameters.SetRegister("Boost HV", "Boost HV", "ENABLE_BOOSTHV", true.ToString(), out flag);
+				this.device.Parameters.SetRegister("Boost HV", "Boost HV", "VCD_VOLT", this.GetVcdVolt().ToString(), out flag);
+				this.device.WriteParameters(false, false);
 				global::System.Threading.Thread.Sleep(25);
 			}
 			catch
@@ -40,8 +40,8 @@ namespace CalibrationModes
 		{
 			try
 			{
-				this.SetBoostHvEnabled(((this.device.akn.A("Boost HV", "Boost HV", "ENABLE_BOOSTHV", false) as global::c.RegisterValue).a() == 1L) ? true : false);
-				this.SetOriginalVcdVolt((int)(this.device.akn.A("Boost HV", "Boost HV", "VCD_VOLT", false) as global::c.RegisterValue).a());
+				this.SetBoostHvEnabled(((this.device.Parameters.GetRegister("Boost HV", "Boost HV", "ENABLE_BOOSTHV", false) as global::c.RegisterValue).GetValue() == 1L) ? true : false);
+				this.SetOriginalVcdVolt((int)(this.device.Parameters.GetRegister("Boost HV", "Boost HV", "VCD_VOLT", false) as global::c.RegisterValue).GetValue());
 			}
 			catch
 			{
@@ -55,9 +55,9 @@ namespace CalibrationModes
 			try
 			{
 				bool flag;
-				this.device.akn.A("Boost HV", "Boost HV", "ENABLE_BOOSTHV", this.GetBoostHvEnabled().ToString(), out flag);
-				this.device.akn.A("Boost HV", "Boost HV", "VCD_VOLT", this.GetOriginalVcdVolt().ToString(), out flag);
-				this.device.A(false, false);
+				this.device.Parameters.SetRegister("Boost HV", "Boost HV", "ENABLE_BOOSTHV", this.GetBoostHvEnabled().ToString(), out flag);
+				this.device.Parameters.SetRegister("Boost HV", "Boost HV", "VCD_VOLT", this.GetOriginalVcdVolt().ToString(), out flag);
+				this.device.WriteParameters(false, false);
 				global::System.Threading.Thread.Sleep(25);
 			}
 			catch
@@ -75,20 +75,20 @@ namespace CalibrationModes
 			try
 			{
 				bool flag;
-				if (this.device.akn.E())
+				if (this.device.Parameters.E())
 				{
 					// When akn.E() is true, AFE_FREQ_100 gets ten times the awq value, for example
 					// 200 becomes 2000.
-					this.device.akn.A("Controller", "AFE", "AFE_FREQ_100", (settings.awq * 10).ToString(), out flag);
-					this.device.akn.A("Controller", "AFE", "AFE_FREQ_10", settings.awq.ToString(), out flag);
+					this.device.Parameters.SetRegister("Controller", "AFE", "AFE_FREQ_100", (settings.awq * 10).ToString(), out flag);
+					this.device.Parameters.SetRegister("Controller", "AFE", "AFE_FREQ_10", settings.awq.ToString(), out flag);
 				}
 				else
 				{
-					this.device.akn.A("Controller", "AFE", "AFE_FREQ_10", settings.awq.ToString(), out flag);
+					this.device.Parameters.SetRegister("Controller", "AFE", "AFE_FREQ_10", settings.awq.ToString(), out flag);
 				}
-				this.device.akn.A("Touch Sensor", "TS", "TCON_DAQ_CONFIG", "0x" + settings.a.ToString("X4"), out flag);
-				this.device.akn.A("Touch Sensor", "TS", "TCON_CD_CONFIG1", "0x" + settings.B.ToString("X4"), out flag);
-				this.device.A(false, false);
+				this.device.Parameters.SetRegister("Touch Sensor", "TS", "TCON_DAQ_CONFIG", "0x" + settings.a.ToString("X4"), out flag);
+				this.device.Parameters.SetRegister("Touch Sensor", "TS", "TCON_CD_CONFIG1", "0x" + settings.B.ToString("X4"), out flag);
+				this.device.WriteParameters(false, false);
 				global::System.Threading.Thread.Sleep(200);
 			}
 			catch
@@ -107,12 +107,12 @@ namespace CalibrationModes
 			int i = 0;
 			for (i = 0; i < 3; i++)
 			{
-				this.device.B(true);
+				this.device.SetCaptureTrigger(true);
 				global::System.Threading.Thread.Sleep(20);
-				byte[] frameBytes = this.device.G(this.device.r() * this.device.R() * 2);
+				byte[] frameBytes = this.device.RequestImage(this.device.BytePerFrame * this.device.FrameCount * 2);
 				if (frameBytes != null)
 				{
-					result = new global::A.FrameData(this.device.r(), this.device.V(), this.device.v(), this.device.U(), this.device.u(), frameBytes);
+					result = new global::A.FrameData(this.device.BytePerFrame, this.device.GetRxStart(), this.device.GetRxEnd(), this.device.GetTxStart(), this.device.GetTxEnd(), frameBytes);
 					break;
 				}
 			}
@@ -135,7 +135,7 @@ namespace CalibrationModes
 			{
 				this.InitializeVcd();
 				this.ApplyIntegrationTime(this.integrationSettings);
-				this.device.A((global::A.ScanMode)this.device.Z().vs.A());
+				this.device.SelectFrameType((global::A.ScanMode)this.device.FrameTypes.CDC.Value);
 				global::System.Threading.Thread.Sleep(20);
 				global::A.FrameStatistics statistics = new global::A.FrameStatistics(this.AcquireFrame());
 				int volt = this.GetVcdVolt();
@@ -145,23 +145,23 @@ namespace CalibrationModes
 					{
 						volt -= 2;
 						bool flag;
-						this.device.akn.A("Boost HV", "Boost HV", "VCD_VOLT", volt.ToString(), out flag);
-						this.device.A(false, false);
+						this.device.Parameters.SetRegister("Boost HV", "Boost HV", "VCD_VOLT", volt.ToString(), out flag);
+						this.device.WriteParameters(false, false);
 						global::System.Threading.Thread.Sleep(25);
 						statistics = new global::A.FrameStatistics(this.AcquireFrame());
 						this.SetVcdVolt(volt);
 					}
 				}
-				if (statistics.C() > 2048)
+				if (statistics.AvgMin > 2048)
 				{
 					// If statistics.C() is 0, this branch is never reached, so no division by zero
 					// can happen here.
-					volt = volt * 2048 / statistics.C();
+					volt = volt * 2048 / statistics.AvgMin;
 					volt = global::System.Math.Max(volt, 10);
 					volt = global::System.Math.Min(volt, 32);
 					bool flag2;
-					this.device.akn.A("Boost HV", "Boost HV", "VCD_VOLT", volt.ToString(), out flag2);
-					this.device.A(false, false);
+					this.device.Parameters.SetRegister("Boost HV", "Boost HV", "VCD_VOLT", volt.ToString(), out flag2);
+					this.device.WriteParameters(false, false);
 					global::System.Threading.Thread.Sleep(25);
 					this.SetVcdVolt(volt);
 				}
@@ -183,14 +183,14 @@ namespace CalibrationModes
 			{
 				this.DisableBoostHv();
 				this.ApplyIntegrationTime(settings);
-				this.device.A((global::A.ScanMode)this.device.Z().vs.A());
+				this.device.SelectFrameType((global::A.ScanMode)this.device.FrameTypes.CDC.Value);
 				global::System.Threading.Thread.Sleep(20);
 				global::A.FrameStatistics statistics = new global::A.FrameStatistics(this.AcquireFrame());
 				int volt = this.GetVcdVolt();
 				// For example, volt 16 with a peak of 4000 gives 14, and an average of 2000 gives
 				// 25, so 14 is chosen.
 				int voltByPeak = volt * 3600 / statistics.B();
-				int voltByAverage = volt * 3200 / statistics.C();
+				int voltByAverage = volt * 3200 / statistics.AvgMin;
 				if (voltByPeak > voltByAverage)
 				{
 					volt = voltByAverage;
@@ -202,17 +202,18 @@ namespace CalibrationModes
 				volt = global::System.Math.Max(volt, 10);
 				volt = global::System.Math.Min(volt, 28);
 				bool flag;
-				this.device.akn.A("Boost HV", "Boost HV", "VCD_VOLT", volt.ToString(), out flag);
-				this.device.A(false, false);
+				this.device.Parameters.SetRegister("Boost HV", "Boost HV", "VCD_VOLT", volt.ToString(), out flag);
+				this.device.WriteParameters(false, false);
+				this.SetVcdVolt(volt);
 				global::System.Threading.Thread.Sleep(25);
-				this.device.A((global::A.ScanMode)this.device.Z().vs.A());
+				this.device.SelectFrameType((global::A.ScanMode)this.device.FrameTypes.CDC.Value);
 				global::System.Threading.Thread.Sleep(20);
 				int loopCount = 4;
 				int avgPixSum = 0;
 				for (int i = 0; i < loopCount; i++)
 				{
 					statistics = new global::A.FrameStatistics(this.AcquireFrame());
-					avgPixSum += statistics.C();
+					avgPixSum += statistics.AvgMin;
 				}
 				int desiredPCD = avgPixSum / loopCount;
 				this.AdjustCsaGain(desiredPCD, loopCount);
@@ -238,21 +239,21 @@ namespace CalibrationModes
 			double deviation;
 			do
 			{
-				int register = (int)(this.device.akn.A("Touch Sensor", "TS", "TCON_CSA_CTRL0", false) as global::c.RegisterValue).a();
+				int register = (int)(this.device.Parameters.GetRegister("Touch Sensor", "TS", "TCON_CSA_CTRL0", false) as global::c.RegisterValue).GetValue();
 				// Keeps only the low 8 bits of the register, so that the gain OR replaces the
 				// upper field.
 				register &= 255;
 				register |= gain;
-				this.device.akn.A("Touch Sensor", "TS", "TCON_CSA_CTRL0", "0x" + register.ToString("X4"), out flag);
-				this.device.A(false, false);
-				this.device.A((global::A.ScanMode)this.device.Z().vs.A());
+				this.device.Parameters.SetRegister("Touch Sensor", "TS", "TCON_CSA_CTRL0", "0x" + register.ToString("X4"), out flag);
+				this.device.WriteParameters(false, false);
+				this.device.SelectFrameType((global::A.ScanMode)this.device.FrameTypes.CDC.Value);
 				global::System.Threading.Thread.Sleep(20);
 				int sum = 0;
 				int average = 0;
 				for (int i = 0; i < sampleCount; i++)
 				{
 					statistics = new global::A.FrameStatistics(this.AcquireFrame());
-					sum += statistics.C();
+					sum += statistics.AvgMin;
 				}
 				average = sum / sampleCount;
 				deviation = (double)(targetAverage - average) / (double)targetAverage;
@@ -262,11 +263,11 @@ namespace CalibrationModes
 			if (deviation > threshold)
 			{
 				gain += 512;
-				int register = (int)(this.device.akn.A("Touch Sensor", "TS", "TCON_CSA_CTRL0", false) as global::c.RegisterValue).a();
+				int register = (int)(this.device.Parameters.GetRegister("Touch Sensor", "TS", "TCON_CSA_CTRL0", false) as global::c.RegisterValue).GetValue();
 				register &= 255;
 				register |= gain;
-				this.device.akn.A("Touch Sensor", "TS", "TCON_CSA_CTRL0", "0x" + register.ToString("X4"), out flag);
-				this.device.A(false, false);
+				this.device.Parameters.SetRegister("Touch Sensor", "TS", "TCON_CSA_CTRL0", "0x" + register.ToString("X4"), out flag);
+				this.device.WriteParameters(false, false);
 			}
 		}
 	}

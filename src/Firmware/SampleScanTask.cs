@@ -95,7 +95,7 @@ namespace Firmware
                                 // The request size is BytePerFrame * FrameCount * 2. For example,
                                 // 100 bytes per frame and 3 frames request 600 bytes.
                                 byte[] imageData = _hal.RequestImage(_hal.BytePerFrame * _hal.FrameCount * 2);
-                                FrameData image = new FrameData(_hal.BytePerFrame, _hal.FrameWidth, _hal.FrameHeight, _hal.FrameType, _hal.FrameCounter, imageData);
+                                FrameData image = new FrameData(_hal.BytePerFrame, _hal.GetRxStart(), _hal.GetRxEnd(), _hal.GetTxStart(), _hal.GetTxEnd(), imageData);
                                 frames.Append(image);
                             }
                             minStats = new FrameStatistics(frames.Minimum());
@@ -144,8 +144,6 @@ namespace Firmware
                         if (worker.CancellationPending)
                         {
                             _Session.SetOriginal();//Set original params
-                            // In a cancel result the Canceled slot holds false and the Succeeded
-                            // slot holds true, because arguments are passed by position.
                             e.Result = new SampleScanResult(_hal, false, "User canceled", 0f, true);
                             return;
                         }
@@ -197,7 +195,7 @@ namespace Firmware
         public class SampleScanResult : TaskEventArgs
         {
             #region Constructor
-            public SampleScanResult(DeviceConnection hal, bool canceled, string message, float bestValue, bool succeeded)
+            public SampleScanResult(DeviceConnection hal, bool succeeded, string message, float bestValue, bool canceled)
             {
                 _hal = hal;
                 Canceled = canceled;

@@ -67,7 +67,7 @@ namespace Firmware
                                 // The request size is BytePerFrame * FrameCount * 2. For example,
                                 // 100 bytes per frame and 3 frames request 600 bytes.
                                 byte[] imageData = _hal.RequestImage(_hal.BytePerFrame * _hal.FrameCount * 2);
-                                FrameData image = new FrameData(_hal.BytePerFrame, _hal.FrameWidth, _hal.FrameHeight, _hal.FrameType, _hal.FrameCounter, imageData);
+                                FrameData image = new FrameData(_hal.BytePerFrame, _hal.GetRxStart(), _hal.GetRxEnd(), _hal.GetTxStart(), _hal.GetTxEnd(), imageData);
                                 frames.Append(image);
                             }
                             minStats = new FrameStatistics(frames.Minimum());
@@ -113,8 +113,6 @@ namespace Firmware
                         if (worker.CancellationPending)
                         {
                             _Session.SetOriginal();//Set original params
-                            // Because arguments are passed by position, the Canceled slot gets
-                            // false and the Succeeded slot gets true.
                             e.Result = new ScanProgressResult(_hal, false, "User canceled", 0f, true);
                             return;
                         }
@@ -166,7 +164,7 @@ namespace Firmware
         public class ScanProgressResult : TaskEventArgs
         {
             #region Constructor
-            public ScanProgressResult(DeviceConnection hal, bool canceled, string message, float bestValue, bool succeeded)
+            public ScanProgressResult(DeviceConnection hal, bool succeeded, string message, float bestValue, bool canceled)
             {
                 _hal = hal;
                 Canceled = canceled;

@@ -3,7 +3,7 @@ using System.Threading;
 using System.ComponentModel;
 using A;
 using ActivePen.CorrectionEditor;
-using Data2;
+using c;
 using Measurements;
 
 namespace Firmware
@@ -40,6 +40,7 @@ namespace Firmware
         {
             if (null != this.device)
             {
+                bool flipsReset = false;
                 try
                 {
                     DetectPanelSide();
@@ -59,11 +60,12 @@ namespace Firmware
                     // sensor's unflipped, unswapped layout, which is the layout the range search
                     // assumes.
                     ResetFlipSettings(this.device); // 先初始化為 false
+                    flipsReset = true;
 
                     worker.ReportProgress(30);
 
-                    this.device.A(false, false);
-                    this.device.ajv.G();
+                    this.device.WriteParameters(false, false);
+                    this.device.ChipProperty.G();
 
                     worker.ReportProgress(40);
 
@@ -73,6 +75,8 @@ namespace Firmware
 
                     if (worker.CancellationPending)
                     {
+                        this.RestoreFlipSettings(this.device);
+                        this.device.WriteParameters(false, false);
                         e.Result = new CalibrationResult(this.device, false, "User canceled", null, null, true);
                         return;
                     }
@@ -116,7 +120,7 @@ namespace Firmware
 
                                 // On success, both the scan window and the bounds from
                                 // FrameStatistics over the cropped frame are returned.
-                                result = new CalibrationResult(this.device, true, "Invalid coordinate", window, bounds, false);
+                                result = new CalibrationResult(this.device, true, string.Empty, window, bounds, false);
                             }
                             else
                             {
@@ -141,7 +145,7 @@ namespace Firmware
 
                     worker.ReportProgress(90);
 
-                    this.device.A(false, false);
+                    this.device.WriteParameters(false, false);
 
                     worker.ReportProgress(100);
 
@@ -164,7 +168,19 @@ namespace Firmware
                 catch
                 {
                     // Any exception, including one from the save, reset or restore steps, is
-                    // reported as a failed result instead of being propagated.
+                    // reported as a failed result instead of being propagated. Flags cleared
+                    // before it are put back.
+                    if (flipsReset)
+                    {
+                        try
+                        {
+                            this.RestoreFlipSettings(this.device);
+                            this.device.WriteParameters(false, false);
+                        }
+                        catch
+                        {
+                        }
+                    }
                     e.Result = new CalibrationResult(this.device, false, "Occurs exception", null, null, false);
                 }
             }
@@ -183,16 +199,16 @@ namespace Firmware
         private void ScanFullImage(DeviceConnection connection)
         {
             ImageScan scan = new ImageScan(connection, GetPanelSide(), 0, 63, 0, 44);
-            scan.d();
+            scan.Scan();
             scan.F();
         }
         private void SaveFlipSettings(DeviceConnection connection)
         {
             try
             {
-                savedFlipX = connection.akn.C("OUT_FLIP_X", true).a() != 0L;
-                savedFlipY = connection.akn.C("OUT_FLIP_Y", true).a() != 0L;
-                savedSwapXY = connection.akn.C("OUT_SWAP_XY", true).a() != 0L;
+                savedFlipX = connection.Parameters.FindRegister("OUT_FLIP_X", true).GetValue() != 0L;
+                savedFlipY = connection.Parameters.FindRegister("OUT_FLIP_Y", true).GetValue() != 0L;
+                savedSwapXY = connection.Parameters.FindRegister("OUT_SWAP_XY", true).GetValue() != 0L;
             }
             catch
             {
@@ -203,15 +219,15 @@ namespace Firmware
         }
         private void ResetFlipSettings(DeviceConnection connection)
         {
-             connection.akn.A("Controller", "Output", "OUT_SWAP_XY", false.ToString(), out _);
-             connection.akn.A("Controller", "Output", "OUT_FLIP_X", false.ToString(), out _);
-             connection.akn.A("Controller", "Output", "OUT_FLIP_Y", false.ToString(), out _);
+             connection.Parameters.SetRegister("Controller", "Output", "OUT_SWAP_XY", false.ToString(), out _);
+             connection.Parameters.SetRegister("Controller", "Output", "OUT_FLIP_X", false.ToString(), out _);
+             connection.Parameters.SetRegister("Controller", "Output", "OUT_FLIP_Y", false.ToString(), out _);
         }
         private void RestoreFlipSettings(DeviceConnection connection)
         {
-              connection.akn.A("Controller", "Output", "OUT_SWAP_XY", savedSwapXY.ToString(), out _);
-              connection.akn.A("Controller", "Output", "OUT_FLIP_X", savedFlipX.ToString(), out _);
-              connection.akn.A("Controller", "Output", "OUT_FLIP_Y", savedFlipY.ToString(), out _);
+              connection.Parameters.SetRegister("Controller", "Output", "OUT_SWAP_XY", savedSwapXY.ToString(), out _);
+              connection.Parameters.SetRegister("Controller", "Output", "OUT_FLIP_X", savedFlipX.ToString(), out _);
+              connection.Parameters.SetRegister("Controller", "Output", "OUT_FLIP_Y", savedFlipY.ToString(), out _);
         }
 
         private FrameData CaptureFrame(DeviceConnection connection, out byte[] imageData)
@@ -222,15 +238,15 @@ namespace Firmware
             // three attempts fail, the method returns null.
             for (int i = 3; null == imageData && i > 0; i--) // 抓圖的次數=3
             {
-                connection.B(true);
+                connection.SetCaptureTrigger(true);
 
-                connection.A((ScanMode)connection.Z().vs.a());
+                connection.SelectFrameType((ScanMode)connection.FrameTypes.CDC.Value);
 
                 Thread.Sleep(20);
 
                 // The requested length is R() times r() times 2, so each cell occupies two bytes.
                 // For example, 64 by 45 cells would need 5760 bytes.
-                imageData = device.G(device.R() * device.r() * 2);
+                imageData = device.RequestImage(device.FrameCount * device.BytePerFrame * 2);
             }
 
             if (null != imageData)
@@ -239,7 +255,7 @@ namespace Firmware
                 // defaults used in DoWork.
                 FrameData frame = new FrameData(64, 0, 63, 0, 44, imageData);
 
-                connection.B(false);
+                connection.SetCaptureTrigger(false);
 
                 return frame;
             }
@@ -305,7 +321,7 @@ namespace Firmware
                 }
             }
             //由右至左做判斷
-            for (int column = frame.A() - 1; column > 0; column--)
+            for (int column = frame.A() - 1; column >= 0; column--)
             {
                 if (columnAverages[column] > 100)
                 {
@@ -398,7 +414,7 @@ namespace Firmware
                 }
             }
             //由右至左做判斷
-            for (int row = frame.a() - 1; row > 0; row--)
+            for (int row = frame.a() - 1; row >= 0; row--)
             {
                 if (rowAverages[row] > 100)
                 {
@@ -476,7 +492,7 @@ namespace Firmware
         private void ScanImage(DeviceConnection connection, int xStart, int xEnd, int yStart, int yEnd)
         {
             ImageScan scan = new ImageScan(connection, GetPanelSide(), xStart, xEnd, yStart, yEnd);
-            scan.d();
+            scan.Scan();
             scan.F();
         }
 
@@ -494,7 +510,7 @@ namespace Firmware
                 // The register suffix is the index in uppercase hexadecimal, for example 10
                 // becomes "A".
                 String registerName = prefix + index.ToString("X");
-                int registerValue = Convert.ToInt32(((RegisterValue)device.akn.B(registerName, false)).a());
+                int registerValue = Convert.ToInt32(((RegisterValue)device.Parameters.B(registerName, false)).GetValue());
 
                 for (int shift = 0; shift < 16 && false == found; shift += 2)
                 {
@@ -504,7 +520,7 @@ namespace Firmware
                     {
                         case 0x1: // 上下左右翻轉
                             {
-                                this.SetPanelSide(PanelSide.A);
+                                this.SetPanelSide(PanelSide.Both);
                                 found = true;
                             }
                             break;
@@ -684,9 +700,9 @@ namespace Firmware
                 FrameStatistics statistics = new FrameStatistics(frame);
 
                 this.SetLeft(statistics.B()); // Left
-                this.SetTop(statistics.b()); // Top
-                this.SetRight(statistics.C()); // Right
-                this.SetBottom(statistics.c()); // Bottom
+                this.SetTop(statistics.Min); // Top
+                this.SetRight(statistics.AvgMin); // Right
+                this.SetBottom(statistics.StdMin); // Bottom
             }
         }
 

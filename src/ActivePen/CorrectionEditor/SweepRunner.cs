@@ -223,7 +223,7 @@ namespace ActivePen.CorrectionEditor
                 // so that sample can never meet the stop condition.
                 peakSignal = -1;
                 frames = new FrameCollection(16);
-                Device.A((ScanMode)Device.Z().vs.A());
+                Device.SelectFrameType((ScanMode)Device.FrameTypes.CDC.Value);
                 Thread.Sleep(20);
                 if (worker.CancellationPending)
                 {
@@ -240,35 +240,35 @@ namespace ActivePen.CorrectionEditor
                     {
                         ApplySample(Samples[index]);
                         Thread.Sleep(25);
-                        frames.B();
+                        frames.Clear();
                         // Uses the same 16 as the FrameCollection constructor above.
                         for (int frameIndex = 0; frameIndex < 16; frameIndex++)
                         {
-                            Device.B(true);
+                            Device.SetCaptureTrigger(true);
                             Thread.Sleep(20);
                             // Convert.ToUInt32 throws OverflowException on a negative reading. The
                             // product is computed as uint and then cast to int, so in the default
                             // unchecked context a product above int.MaxValue arrives negative. For
                             // example, 40 and 30 give 2400.
-                            FrameData frame = new FrameData(Device.r(),
-                                            Device.V(),
-                                            Device.v(),
-                                            Device.U(),
-                                            Device.u(),
-                                            Device.G((int)((Convert.ToUInt32(Device.r()) * Convert.ToUInt32(Device.R())) * 2)));
+                            FrameData frame = new FrameData(Device.BytePerFrame,
+                                            Device.GetRxStart(),
+                                            Device.GetRxEnd(),
+                                            Device.GetTxStart(),
+                                            Device.GetTxEnd(),
+                                            Device.RequestImage((int)((Convert.ToUInt32(Device.BytePerFrame) * Convert.ToUInt32(Device.FrameCount)) * 2)));
 
-                            frames.A(frame);
+                            frames.Append(frame);
                         }
                         sampleStats = new FrameStatistics(frames.C());
-                        signalStats = new FrameStatistics(frames.b());
-                        if (peakSignal < signalStats.C())
+                        signalStats = new FrameStatistics(frames.Average());
+                        if (peakSignal < signalStats.AvgMin)
                         {
-                            peakSignal = signalStats.C();
+                            peakSignal = signalStats.AvgMin;
                         }
                         // The sweep stops once the reading drops below 95% of the best seen so
                         // far. With a peak of 2000 the limit is 1900, so 1899 ends the sweep. The
                         // stopping sample is not added to Points.
-                        if (signalStats.C() < ((95.0 * peakSignal) / 100.0))
+                        if (signalStats.AvgMin < ((95.0 * peakSignal) / 100.0))
                         {
                             // Progress jumps to its final value, 26 with the default table,
                             // because the remaining samples are skipped.
@@ -329,51 +329,51 @@ namespace ActivePen.CorrectionEditor
         /// </summary>
         private void SaveRegisters()
         {
-            HoppingSwitch = (uint)(Device.akn.A("FHopping",
+            HoppingSwitch = (uint)(Device.Parameters.GetRegister("FHopping",
                                   "FHopping",
                                   "Switch",
-                                  false) as RegisterField).a();
-            CsaCtrl0 = (uint)(Device.akn.A("Touch Sensor",
+                                  false) as RegisterField).GetValue();
+            CsaCtrl0 = (uint)(Device.Parameters.GetRegister("Touch Sensor",
                                   "TS",
                                   "TCON_CSA_CTRL0",
-                                  false) as RegisterField).a();
-            CsaCtrl1 = (uint)(Device.akn.A("Touch Sensor",
+                                  false) as RegisterField).GetValue();
+            CsaCtrl1 = (uint)(Device.Parameters.GetRegister("Touch Sensor",
                                   "TS",
                                   "TCON_CSA_CTRL1",
-                                  false) as RegisterField).a();
-            RefMngt = (uint)(Device.akn.A("Touch Sensor",
+                                  false) as RegisterField).GetValue();
+            RefMngt = (uint)(Device.Parameters.GetRegister("Touch Sensor",
                                   "TS",
                                   "SYSTEM_REF_MNGT",
-                                  false) as RegisterField).a();
+                                  false) as RegisterField).GetValue();
             // Only one AFE frequency register is saved. It is chosen by the same Device.akn.E()
             // test RestoreRegisters uses, so both must pick the same name, since AfeFreq holds
             // only one value.
-            if (Device.akn.E())
+            if (Device.Parameters.E())
             {
-                AfeFreq = (uint)(Device.akn.A("Controller",
+                AfeFreq = (uint)(Device.Parameters.GetRegister("Controller",
                                       "AFE",
                                       "AFE_FREQ_100",
-                                      false) as RegisterField).a();
+                                      false) as RegisterField).GetValue();
             }
             else
             {
-                AfeFreq = (uint)(Device.akn.A("Controller",
+                AfeFreq = (uint)(Device.Parameters.GetRegister("Controller",
                                       "AFE",
                                       "AFE_FREQ_10",
-                                      false) as RegisterField).a();
+                                      false) as RegisterField).GetValue();
             }
-            DaqConfig = (uint)(Device.akn.A("Touch Sensor",
+            DaqConfig = (uint)(Device.Parameters.GetRegister("Touch Sensor",
                                "TS",
                                "TCON_DAQ_CONFIG",
-                               false) as RegisterField).a();
-            CdConfig1 = (uint)(Device.akn.A("Touch Sensor",
+                               false) as RegisterField).GetValue();
+            CdConfig1 = (uint)(Device.Parameters.GetRegister("Touch Sensor",
                                "TS",
                                "TCON_CD_CONFIG1",
-                               false) as RegisterField).a();
-            HoppingIndex = (uint)(Device.akn.A("FHopping",
+                               false) as RegisterField).GetValue();
+            HoppingIndex = (uint)(Device.Parameters.GetRegister("FHopping",
                                   "FHopping",
                                   "force hopping index",
-                                  false) as RegisterField).a();
+                                  false) as RegisterField).GetValue();
         }
 
         /// <summary>
@@ -385,27 +385,27 @@ namespace ActivePen.CorrectionEditor
         {
             try
             {
-                Device.a(Device.X().c(),
+                Device.ExecuteAndWaitCommand(Device.Commands.ActiveChipRegAdd,
                                    100,
                                    5);
 
 
-                Device.akn.A("Touch Sensor",
+                Device.Parameters.SetRegister("Touch Sensor",
                                            "TS",
                                            "TCON_CSA_CTRL0",
                                            "0x1F10",
                                            out bool flag);
-                Device.akn.A("Touch Sensor",
+                Device.Parameters.SetRegister("Touch Sensor",
                                            "TS",
                                            "TCON_CSA_CTRL1",
                                            "0x3F08",
                                            out flag);
-                Device.akn.A("Touch Sensor",
+                Device.Parameters.SetRegister("Touch Sensor",
                                            "TS",
                                            "SYSTEM_REF_MNGT",
                                            "0x1A87",
                                            out flag);
-                Device.akn.A("FHopping",
+                Device.Parameters.SetRegister("FHopping",
                                            "FHopping",
                                            "force hopping index",
                                            "0",
@@ -414,9 +414,9 @@ namespace ActivePen.CorrectionEditor
 
 
                 byte[] db2;
-                db2 = Device.akn.c();
-                Device.ajv.A(db2);
-                Device.ajv.f();
+                db2 = Device.Parameters.c();
+                Device.ChipProperty.A(db2);
+                Device.ChipProperty.f();
                 Thread.Sleep(5);
             }
             catch
@@ -425,7 +425,7 @@ namespace ActivePen.CorrectionEditor
             }
             finally
             {
-                Device.A(100,
+                Device.RestoreAndWait(100,
                                    5);
             }
         }
@@ -434,7 +434,7 @@ namespace ActivePen.CorrectionEditor
         {
             try
             {
-                Device.a(Device.X().c(),
+                Device.ExecuteAndWaitCommand(Device.Commands.ActiveChipRegAdd,
                                    100,
                                    5);
 
@@ -442,31 +442,31 @@ namespace ActivePen.CorrectionEditor
                 // Hex values go back without a 0x prefix, so 0x1F10 is written as "1f10". AfeFreq
                 // and HoppingIndex are written in decimal, the same formats ApplySample and
                 // ApplySweepRegisters use for those registers.
-                Device.akn.A("FHopping",
+                Device.Parameters.SetRegister("FHopping",
                                            "FHopping",
                                            "Switch",
                                            Convert.ToString(HoppingSwitch, 16),
                                            out bool flag);
-                Device.akn.A("Touch Sensor",
+                Device.Parameters.SetRegister("Touch Sensor",
                                            "TS",
                                            "TCON_CSA_CTRL0",
                                            Convert.ToString(CsaCtrl0, 16),
                                            out flag);
-                Device.akn.A("Touch Sensor",
+                Device.Parameters.SetRegister("Touch Sensor",
                                            "TS",
                                            "TCON_CSA_CTRL1",
                                            Convert.ToString(CsaCtrl1,
                                                             16),
                                            out flag);
-                Device.akn.A("Touch Sensor",
+                Device.Parameters.SetRegister("Touch Sensor",
                                            "TS",
                                            "SYSTEM_REF_MNGT",
                                            Convert.ToString(RefMngt,
                                                             16),
                                            out flag);
-                if (Device.akn.E())
+                if (Device.Parameters.E())
                 {
-                    Device.akn.A("Controller",
+                    Device.Parameters.SetRegister("Controller",
                                                "AFE",
                                                "AFE_FREQ_100",
                                                AfeFreq.ToString(),
@@ -474,23 +474,23 @@ namespace ActivePen.CorrectionEditor
                 }
                 else
                 {
-                    Device.akn.A("Controller",
+                    Device.Parameters.SetRegister("Controller",
                                                "AFE",
                                                "AFE_FREQ_10",
                                                AfeFreq.ToString(),
                                                out flag);
                 }
-                Device.akn.A("Touch Sensor",
+                Device.Parameters.SetRegister("Touch Sensor",
                                            "TS",
                                            "TCON_DAQ_CONFIG",
                                            Convert.ToString(DaqConfig, 16),
                                            out flag);
-                Device.akn.A("Touch Sensor",
+                Device.Parameters.SetRegister("Touch Sensor",
                                            "TS",
                                            "TCON_CD_CONFIG1",
                                            Convert.ToString(CdConfig1, 16),
                                            out flag);
-                Device.akn.A("FHopping",
+                Device.Parameters.SetRegister("FHopping",
                                            "FHopping",
                                            "force hopping index",
                                            HoppingIndex.ToString(),
@@ -498,9 +498,9 @@ namespace ActivePen.CorrectionEditor
 
 
                 byte[] db2;
-                db2 = Device.akn.c();
-                Device.ajv.A(db2);
-                Device.ajv.f();
+                db2 = Device.Parameters.c();
+                Device.ChipProperty.A(db2);
+                Device.ChipProperty.f();
                 Thread.Sleep(5);
             }
             catch
@@ -509,7 +509,7 @@ namespace ActivePen.CorrectionEditor
             }
             finally
             {
-                Device.A(100,
+                Device.RestoreAndWait(100,
                                    5);
             }
         }
@@ -523,20 +523,20 @@ namespace ActivePen.CorrectionEditor
         {
             try
             {
-                Device.a(Device.X().c(),
+                Device.ExecuteAndWaitCommand(Device.Commands.ActiveChipRegAdd,
                                    100,
                                    5);
                 bool flag;
 
 
-                if (Device.akn.E())
+                if (Device.Parameters.E())
                 {
-                    Device.akn.A("Controller",
+                    Device.Parameters.SetRegister("Controller",
                                                "AFE",
                                                "AFE_FREQ_100",
                                                (sample.awq * 10).ToString(),
                                                out flag);
-                    Device.akn.A("Controller",
+                    Device.Parameters.SetRegister("Controller",
                                                "AFE",
                                                "AFE_FREQ_10",
                                                sample.awq.ToString(),
@@ -544,18 +544,18 @@ namespace ActivePen.CorrectionEditor
                 }
                 else
                 {
-                    Device.akn.A("Controller",
+                    Device.Parameters.SetRegister("Controller",
                                                "AFE",
                                                "AFE_FREQ_10",
                                                sample.awq.ToString(),
                                                out flag);
                 }
-                Device.akn.A("Touch Sensor",
+                Device.Parameters.SetRegister("Touch Sensor",
                                            "TS",
                                            "TCON_DAQ_CONFIG",
                                            Convert.ToString(sample.a, 16),
                                            out flag);
-                Device.akn.A("Touch Sensor",
+                Device.Parameters.SetRegister("Touch Sensor",
                                            "TS",
                                            "TCON_CD_CONFIG1",
                                            Convert.ToString(sample.B, 16),
@@ -563,9 +563,9 @@ namespace ActivePen.CorrectionEditor
 
 
                 byte[] db2;
-                db2 = Device.akn.c();
-                Device.ajv.A(db2);
-                Device.ajv.f();
+                db2 = Device.Parameters.c();
+                Device.ChipProperty.A(db2);
+                Device.ChipProperty.f();
                 Thread.Sleep(5);
             }
             catch
@@ -574,7 +574,7 @@ namespace ActivePen.CorrectionEditor
             }
             finally
             {
-                Device.A(100,
+                Device.RestoreAndWait(100,
                                    5);
             }
         }
@@ -587,35 +587,35 @@ namespace ActivePen.CorrectionEditor
         {
             try
             {
-                Device.A((ScanMode)Device.Z().vs.A());
+                Device.SelectFrameType((ScanMode)Device.FrameTypes.CDC.Value);
                 Thread.Sleep(20);
-                Device.B(true);
+                Device.SetCaptureTrigger(true);
                 Thread.Sleep(20);
-                FrameData frame = new FrameData(Device.r(),
-                                   Device.V(),
-                                   Device.v(),
-                                   Device.U(),
-                                   Device.u(),
-                                   Device.G((int)((Convert.ToUInt32(Device.r()) * Convert.ToUInt32(Device.R())) * 2)));
+                FrameData frame = new FrameData(Device.BytePerFrame,
+                                   Device.GetRxStart(),
+                                   Device.GetRxEnd(),
+                                   Device.GetTxStart(),
+                                   Device.GetTxEnd(),
+                                   Device.RequestImage((int)((Convert.ToUInt32(Device.BytePerFrame) * Convert.ToUInt32(Device.FrameCount)) * 2)));
 
-                if (new FrameStatistics(frame).C() < 1000)
+                if (new FrameStatistics(frame).AvgMin < 1000)
                 {
                     uint num;
-                    num = (Device.akn.A("Touch Sensor",
+                    num = (Device.Parameters.GetRegister("Touch Sensor",
                                         "TS",
                                         "TCON_CSA_CTRL0",
-                                        false) as RegisterField).a();
+                                        false) as RegisterField).GetValue();
                     // For example, 0x1F10 becomes 0x1F13, and a value already ending in 3 is
                     // rewritten unchanged. X4 pads to at least four upper-case hex digits. This
                     // setter takes the "0x" prefix that RestoreRegisters omits.
                     num &= 0xfffffffcu;
                     num |= 3u;
-                    Device.akn.A("Touch Sensor",
+                    Device.Parameters.SetRegister("Touch Sensor",
                                                "TS",
                                                "TCON_CSA_CTRL0",
                                                "0x" + num.ToString("X4"),
                                                out bool flag);
-                    Device.A(false,
+                    Device.WriteParameters(false,
                                        false);
                 }
             }

@@ -26,7 +26,7 @@ namespace App.Calibration2
 			this.SetVcdVolt(16);
 			this.integrationSettings = default(global::Measurements.IntegrationSettings);
 			this.integrationSettings.A = 14.0;
-			if (device.akn.E())
+			if (device.Parameters.E())
 			{
 				this.integrationSettings.awq = 200;
 			}
@@ -40,12 +40,12 @@ namespace App.Calibration2
 
 		public void SubscribeCalibrationEvents()
 		{
-			global::Measurements.AppEvents.avn += new global::System.EventHandler<global::Measurements.CalibrationEventArgs>(this.OnCalibrationEvent);
+			global::Measurements.AppEvents.OnDeviceChanged += new global::System.EventHandler<global::Measurements.CalibrationEventArgs>(this.OnCalibrationEvent);
 		}
 
 		public void UnsubscribeCalibrationEvents()
 		{
-			global::Measurements.AppEvents.avn -= new global::System.EventHandler<global::Measurements.CalibrationEventArgs>(this.OnCalibrationEvent);
+			global::Measurements.AppEvents.OnDeviceChanged -= new global::System.EventHandler<global::Measurements.CalibrationEventArgs>(this.OnCalibrationEvent);
 		}
 
 		/// <summary>
@@ -54,9 +54,9 @@ namespace App.Calibration2
 		/// </summary>
 		public void OnCalibrationEvent(object sender, global::Measurements.CalibrationEventArgs e)
 		{
-			if (e.a())
+			if (e.IsConnected())
 			{
-				this.device = e.A();
+				this.device = e.GetDevice();
 			}
 		}
 
@@ -70,11 +70,11 @@ namespace App.Calibration2
 			try
 			{
 				bool written;
-				bool enabled = ((this.device.akn.A("Boost HV", "Boost HV", "ENABLE_BOOSTHV", false) as global::c.RegisterValue).a() == 1L) ? true : false;
-				this.device.akn.A("Boost HV", "Boost HV", "ENABLE_BOOSTHV", false.ToString(), out written);
-				this.device.A(false, false);
+				bool enabled = ((this.device.Parameters.GetRegister("Boost HV", "Boost HV", "ENABLE_BOOSTHV", false) as global::c.RegisterValue).GetValue() == 1L) ? true : false;
+				this.device.Parameters.SetRegister("Boost HV", "Boost HV", "ENABLE_BOOSTHV", false.ToString(), out written);
+				this.device.WriteParameters(false, false);
 				global::System.Threading.Thread.Sleep(50);
-				this.device.akn.A("Boost HV", "Boost HV", "ENABLE_BOOSTHV", enabled.ToString(), out written);
+				this.device.Parameters.SetRegister("Boost HV", "Boost HV", "ENABLE_BOOSTHV", enabled.ToString(), out written);
 			}
 			catch
 			{
