@@ -55,20 +55,20 @@ namespace App.Calibration2
 			this.MaximizeBox = false;
 			this.MinimizeBox = false;
 			this.StartPosition = FormStartPosition.CenterParent;
-			this.ClientSize = new System.Drawing.Size(420, 150);
+			this.ClientSize = new System.Drawing.Size(420, 240);
 
 			this.labelMessage.Name = "labelMessage";
-			this.labelMessage.SetBounds(12, 12, 396, 60);
+			this.labelMessage.SetBounds(12, 12, 396, 150);
 			this.progressBar.Name = "progressBar";
-			this.progressBar.SetBounds(12, 78, 396, 20);
+			this.progressBar.SetBounds(12, 168, 396, 20);
 			this.progressBar.Maximum = 100;
 			this.buttonStart.Name = "buttonStart";
 			this.buttonStart.Text = LocalizedStrings.GetString("formAdvancedSettingButtonAutoDetect");
-			this.buttonStart.SetBounds(206, 110, 96, 28);
+			this.buttonStart.SetBounds(206, 200, 96, 28);
 			this.buttonStart.Click += (sender, e) => this.Start();
 			this.buttonCancel.Name = "buttonCancel";
 			this.buttonCancel.Text = LocalizedStrings.GetString("msgTpOrientationCancelButton");
-			this.buttonCancel.SetBounds(312, 110, 96, 28);
+			this.buttonCancel.SetBounds(312, 200, 96, 28);
 			this.buttonCancel.Click += new EventHandler(this.OnCancelClick);
 			this.Controls.AddRange(new Control[] { this.labelMessage, this.progressBar, this.buttonStart, this.buttonCancel });
 
