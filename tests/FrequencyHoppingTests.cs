@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Text.RegularExpressions;
 using System.Windows.Forms;
 
 using A;
@@ -31,12 +32,126 @@ namespace AutoTuningTool.Tests
 			{
 				ToolStripMenuItem menu = (ToolStripMenuItem)main.MainMenuStrip.Items["menuItemEngineering"];
 				List<Form> opened = new List<Form>();
-				foreach (string item in new[] { "menuItemIntegrationTime" })
+				foreach (string item in new[] { "menuItemFrequencyHopping", "menuItemIntegrationTime" })
 				{
 					Assert.Empty(ActivePenTests.Answer(() => menu.DropDownItems[item].PerformClick(), form => { opened.Add(form); form.Close(); }));
 				}
-				Assert.Same(DeviceConnection.J(), ((IntegrationTimeForm)opened[0]).eDC);
+				Assert.Same(DeviceConnection.J(), ((FrequencyHoppingForm)opened[0]).Document);
+				Assert.Same(DeviceConnection.J(), ((IntegrationTimeForm)opened[1]).eDC);
 				main.Close();
+			}
+		}
+
+		/// <summary>
+		/// Gives groups 0 to 3 the clock codes and integration times, transfer 2.5 us, and presses
+		/// Generate Table.
+		/// </summary>
+		private static void Generate(FrequencyHoppingForm form, double[] codes, double[] times)
+		{
+			for (int group = 0; group < 4; group++)
+			{
+				form.groups[group].ejb.Text = codes[group].ToString();
+				form.groups[group].eja.Text = times[group].ToString();
+			}
+			ActivePenTests.Find<TextBox>(form, "TextBox_Transfer").Text = "2.5";
+			Assert.Empty(ActivePenTests.Answer(() => ActivePenTests.Find<Button>(form, "button_GenerateTable").PerformClick()));
+		}
+
+		private static string[] Registers(DeviceConnection device, int group)
+		{
+			return FrequencyHoppingInfoControl.RegisterNames.Select(n => device.Parameters.GetRegister("FHopping", "Group" + group, n, false).ToString()).ToArray();
+		}
+
+		[Fact]
+		public void GenerateTableGivesEachGroupTheTimingWordsAndSetWritesThem()
+		{
+			DeviceConnection device = DeviceTests.Open(string.Empty);
+			int changes = 0;
+			EventHandler<ConfigChangedArgs> changed = (s, e) => changes++;
+			AppEvents.ConfigChanged += changed;
+			List<string[]> words = new List<string[]>();
+			using (FrequencyHoppingForm form = new FrequencyHoppingForm(device))
+			{
+				form.Show();
+				Assert.Equal(new[] { "4", "5", "1 Burst" }, new[] { form.tableCountCombo.Text, form.edgeCountCombo.Text, form.burstTypeCombo.Text });
+				Generate(form, new double[] { 80, 60, 40, 30 }, new[] { 2.5, 3.5, 5.0, 7.0 });
+				for (int group = 0; group < 4; group++)
+				{
+					TimingResult timing = default(TimingResult);
+					Assert.Equal(0, new TimingConfig(new uint[] { 80, 60, 40, 30 }[group], new[] { 2.5, 3.5, 5.0, 7.0 }[group], 2.5).Calculate(CalculationMode.GAIN, 1, ref timing, 3.5));
+					FrequencyHoppingInfoControl info = form.groups[group];
+					Assert.Equal(new[] { timing.A.A.ToString(), "0x" + timing.timing_setting.daq_config.ToString("X4"), "0x" + timing.timing_setting.cd_config1.ToString("X4") }, new[] { info.eji.Text, info.ejw.Text, info.ejv.Text });
+					words.Add(new[] { info.eji.Text, info.ejw.Text, info.ejv.Text, info.ekd.Text });
+				}
+				form.tableCountCombo.SelectedIndex = 3;
+				ActivePenTests.Find<Button>(form, "button_Set_to_Configuration_Table").PerformClick();
+			}
+			AppEvents.ConfigChanged -= changed;
+			Assert.Equal(1, changes);
+			Assert.Equal("3", device.Parameters.B("Hopping Set Number", false).ToString());
+			Assert.Equal(words.Take(3), Enumerable.Range(0, 3).Select(g => Registers(device, g)));
+			Assert.Equal(new[] { "60", "0x0827", "0x0060", "0x1F10" }, Registers(device, 3));
+			// "Set Default Frequency Hopping Parameter" makes group 0 the scan's own registers too.
+			Assert.Equal(words[0].Take(3), new[] { "AFE_FREQ_10", "TCON_DAQ_CONFIG", "TCON_CD_CONFIG1" }.Select(n => device.Parameters.B(n, false).ToString()));
+			using (FrequencyHoppingForm form = new FrequencyHoppingForm(device))
+			{
+				Assert.Equal("3", form.tableCountCombo.Text);
+				Assert.Equal(words.Take(3).Select(w => w[1]), form.groups.Take(3).Select(g => g.ejw.Text));
+			}
+		}
+
+		[Fact]
+		public void TableLookupFillsFourGroupsAndLoadDefaultAndShowInformationShowTheTable()
+		{
+			DeviceConnection device = DeviceTests.Open(string.Empty);
+			using (FrequencyHoppingForm form = new FrequencyHoppingForm(device))
+			{
+				form.Show();
+				// The row holding the controller's own 6 MHz and 3.5 us is offered first.
+				Assert.Empty(ActivePenTests.Answer(() => ActivePenTests.Find<Button>(form, "button2").PerformClick(), dialog => ActivePenTests.Find<Button>(dialog, "buttonOk").PerformClick()));
+				Assert.Equal(new[] { "7.100", "6.000", "5.100", "5.100" }, form.groups.Take(4).Select(g => g.ejs.Text));
+				Assert.Equal(new[] { "4", "5", "4 Burst", "3" }, new[] { form.tableCountCombo.Text, form.edgeCountCombo.Text, form.burstTypeCombo.Text, Text(form, "TextBox_Transfer") });
+				ActivePenTests.Find<Button>(form, "button1").PerformClick();
+				Assert.Equal(new[] { "6.000", "0x0827", "3.500" }, new[] { form.groups[0].ejs.Text, form.groups[0].ejw.Text, Text(form, "TextBox_Transfer") });
+				string information = null;
+				ActivePenTests.Answer(() => ActivePenTests.Find<Button>(form, "button4").PerformClick(), dialog => { information = Text(dialog, "textBoxInformation"); dialog.Close(); });
+				Assert.Contains("Hopping Set Number = 4", information);
+				Assert.Contains("Group 3 : AFE_FREQ_10 = 60 TCON_DAQ_CONFIG = 0x0827", information);
+				Assert.Contains("Number of Tables = 4, Number of Edges = 5, Burst type = 4 Burst", information);
+				Assert.Contains("Group 1 : Clock = 6.000 MHz, Integration = 3.500 us, Transfer = 3.000 us", information);
+			}
+		}
+
+		[Fact]
+		public void RawDataAnalysisShowsTheFrameStatisticsOfEachGroupAndStepsItsClock()
+		{
+			DeviceConnection device = DeviceTests.Open(string.Empty);
+			using (FrequencyHoppingForm form = new FrequencyHoppingForm(device))
+			{
+				form.Show();
+				Generate(form, new double[] { 80, 60, 40, 30 }, new[] { 2.5, 3.5, 5.0, 7.0 });
+				List<string> results = null;
+				string clock = null;
+				Assert.Empty(ActivePenTests.Answer(() => ActivePenTests.Find<Button>(form, "button3").PerformClick(), dialog =>
+				{
+					ActivePenTests.Find<Button>(dialog, "buttonRun").PerformClick();
+					results = new[] { "label1", "label2", "label3", "label4" }.Select(n => Text(dialog, n)).ToList();
+					ActivePenTests.Find<Button>(dialog, "buttonGroup0IncreaseTransfer").PerformClick();
+					clock = Text(dialog, "label7");
+					dialog.Close();
+				}));
+				for (int group = 0; group < 4; group++)
+				{
+					// The simulated panel gives about 4000 counts at 14 us, in proportion to the integration time.
+					double expected = 4000 * new[] { 2.5, 3.5, 5.0, 7.0 }[group] / 14;
+					Match statistics = Regex.Match(results[group], @"^ mean = (\d+), min = (\d+), max = (\d+), std = (\d+)$");
+					Assert.InRange(int.Parse(statistics.Groups[1].Value), expected * 0.97, expected * 1.03);
+					Assert.InRange(int.Parse(statistics.Groups[2].Value), expected * 0.85, expected * 0.95);
+					Assert.InRange(int.Parse(statistics.Groups[3].Value), expected * 1.05, expected * 1.15);
+				}
+				// "+" takes one step off group 0's clock code, which lengthens its transfer time.
+				Assert.Equal("79", form.groups[0].eji.Text);
+				Assert.Equal("Clock = 7.900 Mhz,Transfer = " + form.groups[0].ejz.Text + " us", clock);
 			}
 		}
 

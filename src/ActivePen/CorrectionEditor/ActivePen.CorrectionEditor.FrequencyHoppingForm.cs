@@ -96,7 +96,7 @@ namespace ActivePen.CorrectionEditor
             Icon = IconProvider.E();
             // The table count is read from the configuration, and that same number is used as the
             // combo index, because the items run "0" to "6".
-            GroupCount = Convert.ToUInt32((Document.akn.B("Hopping Set Number", false) as RegisterValue).a());        // Read how many tables are needed in this project from configuration table
+            GroupCount = Convert.ToUInt32((Document.Parameters.B("Hopping Set Number", false) as global::c.RegisterValue).GetValue());        // Read how many tables are needed in this project from configuration table
             // This fires tableCountCombo_SelectedIndexChanged before the groups list exists. The
             // edge combo is still at -1 here, so the handler skips UpdateGroupTabs, which would
             // need groups.
@@ -115,7 +115,7 @@ namespace ActivePen.CorrectionEditor
             // Only the low nibble of TCON_DAQ_CONFIG is looked at. A value of 0x07 there means
             // five edges and anything else means four. For example, 0x0127 gives five edges and
             // 0x0125 gives four.
-            uint daqConfig = Convert.ToUInt16((Document.akn.A("Touch Sensor", "TS", "TCON_DAQ_CONFIG", false) as RegisterValue).a());
+            uint daqConfig = Convert.ToUInt16((Document.Parameters.GetRegister("Touch Sensor", "TS", "TCON_DAQ_CONFIG", false) as global::c.RegisterValue).GetValue());
             // This fires edgeCountCombo_SelectedIndexChanged. It pushes the mode to all six
             // controls, and it only can because groups is already filled.
             edgeCountCombo.SelectedIndex = ((daqConfig & 0xF) == 0x07) ? Convert.ToInt32(EdgeMode.FiveEdges) : Convert.ToInt32(EdgeMode.FourEdges);
@@ -126,15 +126,15 @@ namespace ActivePen.CorrectionEditor
             // rebuilds the image scan only when the user picks a different burst type.
             burstType = originalBurstType = timingConfig.ComputeTouchLevel(Document);
             // If the computed type is none of the three, the combo keeps no selection.
-            if (burstType == BurstType.a)
+            if (burstType == BurstType.GB)
             {
                 burstTypeCombo.SelectedIndex = 0;
             }
-            else if (burstType == BurstType.B)
+            else if (burstType == BurstType.GB_MAP)
             {
                 burstTypeCombo.SelectedIndex = 1;
             }
-            else if (burstType == BurstType.b)
+            else if (burstType == BurstType.GB2_MAP)
             {
                 burstTypeCombo.SelectedIndex = 2;
             }
@@ -191,7 +191,7 @@ namespace ActivePen.CorrectionEditor
                 result = default(TimingResult);
                 // A return of 0 means success. Negative codes -1 to -7 map to the messages below,
                 // and any other nonzero code shows the generic message.
-                int error = timing.Calculate(CalculationMode.A, edgeCountCombo.SelectedIndex, ref result, Convert.ToDouble(textBox_ResetTimeMin.Text));
+                int error = timing.Calculate(CalculationMode.GAIN, edgeCountCombo.SelectedIndex, ref result, Convert.ToDouble(textBox_ResetTimeMin.Text));
                 if (error == 0)
                 {
                     groups[group].eji.Text = result.A.A.ToString();
@@ -199,19 +199,19 @@ namespace ActivePen.CorrectionEditor
                     groups[group].ejg.Text = result.A.B.ToString();
                     groups[group].ejf.Text = result.A.b.ToString();
 
-                    groups[group].ejt.Text = result.dnc.A.ToString();
-                    groups[group].ejs.Text = result.dnc.dnb.ToString("F3");
-                    groups[group].ejr.Text = result.dnc.a.ToString("F3");
-                    groups[group].ejq.Text = result.dnc.B.ToString("F3");
+                    groups[group].ejt.Text = result.Daq.A.ToString();
+                    groups[group].ejs.Text = result.Daq.ClockMhz.ToString("F3");
+                    groups[group].ejr.Text = result.Daq.TckUs.ToString("F3");
+                    groups[group].ejq.Text = result.Daq.BurstUs.ToString("F3");
 
-                    groups[group].ekb.Text = result.dnd.A.ToString("F3");
-                    groups[group].eka.Text = result.dnd.a.ToString("F3");
-                    groups[group].ejz.Text = result.dnd.B.ToString("F3");
-                    groups[group].ejy.Text = result.dnd.b.ToString("F3");
+                    groups[group].ekb.Text = result.internal_time_setting.reset_time.ToString("F3");
+                    groups[group].eka.Text = result.internal_time_setting.initial_time.ToString("F3");
+                    groups[group].ejz.Text = result.internal_time_setting.transfer_time.ToString("F3");
+                    groups[group].ejy.Text = result.internal_time_setting.integration_time.ToString("F3");
 
                     // "X4" pads to at least four upper-case hex digits, so 255 shows as 0x00FF.
-                    groups[group].ejw.Text = "0x" + result.dne.A.ToString("X4");
-                    groups[group].ejv.Text = "0x" + result.dne.a.ToString("X4");
+                    groups[group].ejw.Text = "0x" + result.timing_setting.daq_config.ToString("X4");
+                    groups[group].ejv.Text = "0x" + result.timing_setting.cd_config1.ToString("X4");
                 }
                 else
                 {
@@ -281,7 +281,7 @@ namespace ActivePen.CorrectionEditor
                 bool written;
 
                 // The group count is written as the combo index string, which equals the count.
-                Document.akn.A("FHopping", "FHopping", "Hopping Set Number", tableCountCombo.SelectedIndex.ToString(), out written);
+                Document.Parameters.SetRegister("FHopping", "FHopping", "Hopping Set Number", tableCountCombo.SelectedIndex.ToString(), out written);
                 // Only enabled groups among the first GroupCount are written. The checkbox value
                 // is passed on to each one.
                 for (int group = 0; group < GroupCount; group++)
@@ -296,19 +296,19 @@ namespace ActivePen.CorrectionEditor
                 // read at load. The burst combo index is cast straight to PanelSide.
                 if (burstType != originalBurstType)
                 {
-                    int logX1 = (Document.akn.A("SelsaTia System", "Touch Panel", "LOG_X1", false) as IntSetting).a();
-                    int logXN = (Document.akn.A("SelsaTia System", "Touch Panel", "LOG_XN", false) as IntSetting).a();
+                    int logX1 = (Document.Parameters.GetRegister("SelsaTia System", "Touch Panel", "LOG_X1", false) as IntSetting).GetValue();
+                    int logXN = (Document.Parameters.GetRegister("SelsaTia System", "Touch Panel", "LOG_XN", false) as IntSetting).GetValue();
 
-                    int logY1 = (Document.akn.A("SelsaTia System", "Touch Panel", "LOG_Y1", false) as IntSetting).a();
-                    int logYN = (Document.akn.A("SelsaTia System", "Touch Panel", "LOG_YN", false) as IntSetting).a();
+                    int logY1 = (Document.Parameters.GetRegister("SelsaTia System", "Touch Panel", "LOG_Y1", false) as IntSetting).GetValue();
+                    int logYN = (Document.Parameters.GetRegister("SelsaTia System", "Touch Panel", "LOG_YN", false) as IntSetting).GetValue();
 
                     ImageScan scan = new ImageScan(Document, (PanelSide)burstTypeCombo.SelectedIndex, logX1, logXN, logY1, logYN);
-                    scan.d();
+                    scan.Scan();
                     scan.F();
                 }
 
                 // Listeners are told of the change only after all writes above are done.
-                AppEvents.avp.Invoke(this, new ConfigChangedArgs(Document));
+                AppEvents.ConfigChanged.Invoke(this, new ConfigChangedArgs(Document));
             }
         }
         private void button_Set_to_Configuration_Table_Click(object sender, EventArgs e)
@@ -484,15 +484,15 @@ namespace ActivePen.CorrectionEditor
         {
             if (burstTypeCombo.SelectedIndex == 0)
             {
-                burstType = BurstType.a;
+                burstType = BurstType.GB;
             }
             else if (burstTypeCombo.SelectedIndex == 1)
             {
-                burstType = BurstType.B;
+                burstType = BurstType.GB_MAP;
             }
             else if (burstTypeCombo.SelectedIndex == 2)
             {
-                burstType = BurstType.b;
+                burstType = BurstType.GB2_MAP;
             }
         }
         private void button_ShowInformation_Click(object sender, EventArgs e)
@@ -863,6 +863,7 @@ namespace ActivePen.CorrectionEditor
             this.textBox_Transfer.Size = new System.Drawing.Size(48, 20);
             this.textBox_Transfer.TabIndex = 18;
             this.textBox_Transfer.Text = "0";
+            this.textBox_Transfer.Validating += new System.ComponentModel.CancelEventHandler(this.textBox_Transfer_Validating);
             // 
             // label_unit_us_1
             // 
@@ -880,6 +881,7 @@ namespace ActivePen.CorrectionEditor
             this.textBox_ResetTimeMin.Size = new System.Drawing.Size(48, 20);
             this.textBox_ResetTimeMin.TabIndex = 25;
             this.textBox_ResetTimeMin.Text = "3.5";
+            this.textBox_ResetTimeMin.Validating += new System.ComponentModel.CancelEventHandler(this.textBox_ResetTimeMin_Validating);
             // 
             // comboBox_NbOfTables
             // 

@@ -191,9 +191,11 @@ namespace App.Calibration
             // and +/- offsets do not carry over.
             InitializeGroups();
 
-            if (Header.y() != true)
+            if (Header.IsDataProcessing() != true)
             {
-                throw new Exception("Capture Image Not Supported.");
+                MessageBox.Show("Capture Image Not Supported.");
+                buttonRun.Enabled = true;
+                return;
             }
 
             for (int iGroup = 0; iGroup < mGroupNumber; iGroup++)
@@ -206,11 +208,12 @@ namespace App.Calibration
                 catch (Exception ErrorAssign)
                 {
                     MessageBox.Show(ErrorAssign.Message.ToString());
+                    buttonRun.Enabled = true;
                     return;
                 }
                 // Both queues start empty, so each group writes only its own register list.
-                ClassRegAccess.dpt.Clear();
-                ClassRegAccess.dpu.Clear();
+                ClassRegAccess.Points.Clear();
+                ClassRegAccess.YPoints.Clear();
 
                 // Pushes the group's current settings into its own fields, so the register values
                 // read below are up to date.
@@ -254,12 +257,12 @@ namespace App.Calibration
                     RegisterSetting.Add(xx);
                 }
 
-                ClassRegAccess.dpu.Add(RegisterSetting);
+                ClassRegAccess.YPoints.Add(RegisterSetting);
 
                 // The register settings queued above are applied before C(0) and the capture
                 // start. D(0) follows only once the worker has finished.
-                ClassRegAccess.e();
-                ClassRegAccess.C(0);
+                ClassRegAccess.Init();
+                ClassRegAccess.ChangeYAxis(0);
                 backgroundWorker1.RunWorkerAsync(iGroup);
 
                 // Waits for the capture of this group before moving on. DoEvents keeps pumping
@@ -270,7 +273,7 @@ namespace App.Calibration
                 {
                     Application.DoEvents();
                 }
-                ClassRegAccess.D(0);
+                ClassRegAccess.RefreshPoint(0);
             }
 
             buttonRun.Enabled = true;
@@ -283,33 +286,33 @@ namespace App.Calibration
         /// </summary>
         private void jRawdataCatooure(int nGroup)
         {
-            Header.A((ScanMode)Header.Z().vs.A());
+            Header.SelectFrameType((ScanMode)Header.FrameTypes.CDC.Value);
 
             FrameCollection LL = new FrameCollection(32);
 
             // Header.B(true) and B(false) bracket the 64 reads, and the collection is prepared
             // before capture starts.
-            LL.B();
-            Header.B(true);
+            LL.Clear();
+            Header.SetCaptureTrigger(true);
 
             for (int k = 0; k < 64; k++)
             {
                 FrameData MyMatrix;
                 // The read length is r() * R() * 2 bytes, two bytes per value. For example, 40 by
                 // 30 gives 2400 bytes.
-                byte[] buffer = Header.G(Header.r() * Header.R() * 2);
-                MyMatrix = new FrameData(Header.r(), Header.V(), Header.v(), Header.U(), Header.u(), buffer);
+                byte[] buffer = Header.RequestImage(Header.BytePerFrame * Header.FrameCount * 2);
+                MyMatrix = new FrameData(Header.BytePerFrame, Header.GetRxStart(), Header.GetRxEnd(), Header.GetTxStart(), Header.GetTxEnd(), buffer);
 
-                LL.A(MyMatrix);
+                LL.Append(MyMatrix);
                 // Each frame reports the group index as the progress value, so the UI handler can
                 // tell which group's bar to advance.
                 backgroundWorker1.ReportProgress(nGroup);
             }
-            Header.B(false);
+            Header.SetCaptureTrigger(false);
 
-            RawData[nGroup] = LL.b();
+            RawData[nGroup] = LL.Average();
             FrameStatistics x = new FrameStatistics(RawData[nGroup]);
-            mstrResult = " mean = " + x.C().ToString() + ", min = " + x.b().ToString() + ", max = " + x.B().ToString() + ", std = " + x.c().ToString();
+            mstrResult = " mean = " + x.AvgMin.ToString() + ", min = " + x.Min.ToString() + ", max = " + x.B().ToString() + ", std = " + x.StdMin.ToString();
         }
 
         private void iCaptureOnBytton_DoWork(object sender, DoWorkEventArgs e)
