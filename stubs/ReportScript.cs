@@ -2,6 +2,7 @@
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;
+using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
 
@@ -16,6 +17,9 @@ namespace A
 	///   touch = ms id x y [up]       (lines of the same ms form one frame)
 	///   pen = ms x y pressure [tip] [range] [barrel] [invert] [eraser]
 	///   replay.period = ms           (replay the script again every ms milliseconds; 0 = once)
+	///   replay.sync = yes            (start the script again whenever a window starts listening to
+	///                                 touch reports, as a user touches when asked)
+	/// The contacts down are kept in the chip, whose frames show them (panel.touch).
 	/// </summary>
 	internal class ReportScript
 	{
@@ -34,6 +38,10 @@ namespace A
 		private int period;
 
 		private long offset;
+
+		private bool sync;
+
+		private int listeners;
 
 		public ReportScript(DeviceConnection device)
 		{
@@ -59,6 +67,8 @@ namespace A
 			this.next = 0;
 			this.period = (int)this.device.Chip.Number("replay.period", 0);
 			this.offset = 0;
+			this.sync = this.device.Chip.Get("replay.sync", "no") == "yes";
+			this.listeners = AppEvents.SensorReport.GetInvocationList().Length;
 			this.clock.Restart();
 			this.timer = new Timer();
 			this.timer.Interval = 10;
@@ -73,10 +83,26 @@ namespace A
 				this.timer.Dispose();
 				this.timer = null;
 			}
+			lock (this.device.Chip)
+			{
+				this.device.Chip.Contacts.Clear();
+			}
 		}
 
 		private void OnTick(object sender, EventArgs e)
 		{
+			int listeners = AppEvents.SensorReport.GetInvocationList().Length;
+			if (this.sync && listeners > this.listeners)
+			{
+				this.next = 0;
+				this.offset = 0;
+				this.clock.Restart();
+				lock (this.device.Chip)
+				{
+					this.device.Chip.Contacts.Clear();
+				}
+			}
+			this.listeners = listeners;
 			if (this.next >= this.lines.Count && this.clock.ElapsedMilliseconds >= this.offset + this.period)
 			{
 				this.next = 0;
@@ -106,10 +132,21 @@ namespace A
 					int x, y;
 					this.Map(int.Parse(contact[3]), int.Parse(contact[4]), out x, out y);
 					points.Add(new TouchPoint(int.Parse(contact[2]), x, y, Array.IndexOf(contact, "up") > 4 ? 0 : 1, MaxRaw, MaxRaw));
+					lock (this.device.Chip)
+					{
+						if (Array.IndexOf(contact, "up") > 4)
+						{
+							this.device.Chip.Contacts.Remove(int.Parse(contact[2]));
+						}
+						else
+						{
+							this.device.Chip.Contacts[int.Parse(contact[2])] = new PointF(int.Parse(contact[3]), int.Parse(contact[4]));
+						}
+					}
 				}
 				AppEvents.SensorReport(this.device, new TouchFrameEventArgs(new TouchFrame((int)(this.offset + int.Parse(line[1])) * 10, points.ToArray())));
 			}
-			if (this.next >= this.lines.Count && this.period <= 0)
+			if (this.next >= this.lines.Count && this.period <= 0 && !this.sync)
 			{
 				this.Stop();
 			}

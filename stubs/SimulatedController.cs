@@ -2,6 +2,7 @@
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;
+using System.Drawing;
 using System.IO;
 using System.Text;
 
@@ -164,6 +165,11 @@ namespace A
 
 		public bool Trigger;
 
+		/// <summary>
+		/// The contacts on the panel now (id, panel position 0..32767), kept by the touch script replay.
+		/// </summary>
+		public Dictionary<int, PointF> Contacts = new Dictionary<int, PointF>();
+
 		public string Get(string key, string fallback)
 		{
 			string value = fallback;
@@ -320,6 +326,8 @@ namespace A
 		/// <summary>
 		/// One raw frame computed from the applied parameters: base level x integration time x boost
 		/// x CSA gain inside the panel window, a low level outside, plus seeded noise, clipped at 4095.
+		/// Each contact adds panel.touch (same scale) to the window cells under it, falling linearly
+		/// to nothing at 2 cells from its position (panel 0..32767 spans the window).
 		/// </summary>
 		public ushort[] Frame()
 		{
@@ -334,6 +342,7 @@ namespace A
 			double level = this.Real("panel.level", 4000);
 			double dark = this.Real("panel.dark", 40);
 			double noise = this.Real("panel.noise", 1.5);
+			double touch = this.Real("panel.touch", 0);
 			Random random = new Random((int)this.Number("panel.seed", 1) * 7919 + this.frameCounter++);
 			ushort[] frame = new ushort[this.Columns * this.Rows];
 			for (int y = 0; y < this.Rows; y++)
@@ -342,6 +351,12 @@ namespace A
 				{
 					bool lit = x >= int.Parse(window[0]) && x <= int.Parse(window[1]) && y >= int.Parse(window[2]) && y <= int.Parse(window[3]);
 					double value = lit ? level * (0.9 + 0.2 * ((x * 7 + y * 13) % 17) / 16) * scale : dark;
+					foreach (PointF contact in this.Contacts.Values)
+					{
+						double column = int.Parse(window[0]) + contact.X / 32767 * (int.Parse(window[1]) - int.Parse(window[0]));
+						double row = int.Parse(window[2]) + contact.Y / 32767 * (int.Parse(window[3]) - int.Parse(window[2]));
+						value += lit ? touch * scale * Math.Max(0, 1 - Math.Sqrt((x - column) * (x - column) + (y - row) * (y - row)) / 2) : 0;
+					}
 					value += noise * Math.Sqrt(-2 * Math.Log(1 - random.NextDouble())) * Math.Cos(2 * Math.PI * random.NextDouble());
 					frame[y * this.Columns + x] = (ushort)Math.Max(0, Math.Min(4095, Math.Round(value)));
 				}

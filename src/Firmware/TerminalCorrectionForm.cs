@@ -12,7 +12,7 @@ namespace Firmware
 	using ActivePen.CorrectionEditor;
 	using ActivePneAcquisition;
 	using App.Calibration2;
-	using Data2;
+	using c;
 		
 class TerminalCorrectionForm:Form, DeviceCommandBase
 {
@@ -96,7 +96,7 @@ class TerminalCorrectionForm:Form, DeviceCommandBase
   {
     InitializeComponent();
     
-    this.Icon = IconProvider.C();
+    this.Icon = IconProvider.GetIcon();
 
     this.ApplyLocalizedText();
 
@@ -112,10 +112,10 @@ class TerminalCorrectionForm:Form, DeviceCommandBase
   /// </summary>
   public void OnDeviceStatusChanged(object sender, CalibrationEventArgs args)
   {
-    this.device = args.A();
+    this.device = args.GetDevice();
     
 
-    if (args.a() == true)
+    if (args.IsConnected() == true)
     {
       foreach (object page in this.tabControlAdvancedSettingMain.TabPages)
       {
@@ -138,12 +138,12 @@ class TerminalCorrectionForm:Form, DeviceCommandBase
   /// </summary>
   public void Subscribe()
   {
-    AppEvents.avn += new EventHandler<CalibrationEventArgs>(OnDeviceStatusChanged);
+    AppEvents.OnDeviceChanged += new EventHandler<CalibrationEventArgs>(OnDeviceStatusChanged);
   }
 
   public void Unsubscribe()
   {
-    AppEvents.avn -= new EventHandler<CalibrationEventArgs>(OnDeviceStatusChanged);
+    AppEvents.OnDeviceChanged -= new EventHandler<CalibrationEventArgs>(OnDeviceStatusChanged);
   }
   /// <summary>
   /// Runs threshold auto-detection with either the border dialog or the fixed-spots dialog. The
@@ -154,7 +154,7 @@ class TerminalCorrectionForm:Form, DeviceCommandBase
   {
     IResultSink sink = new IResultSink();
 
-    sink.A("State : Threshold Adjustment");
+    sink.WriteLine("State : Threshold Adjustment");
 
     this.stopwatch.Restart();
     
@@ -193,14 +193,14 @@ class TerminalCorrectionForm:Form, DeviceCommandBase
         this.stopwatch.Stop();
         
         long elapsed = this.stopwatch.ElapsedMilliseconds;
-        sink.A("Elapsed Time : " + elapsed.ToString() + "ms");
-        sink.B();
+        sink.WriteLine("Elapsed Time : " + elapsed.ToString() + "ms");
+        sink.Close();
         sink = null;
       }
 
 
-      String tips = LocalizedStrings.A("msgOperationDoneTips");
-      String done = LocalizedStrings.A("msgOperationDone");
+      String tips = LocalizedStrings.GetString("msgOperationDoneTips");
+      String done = LocalizedStrings.GetString("msgOperationDone");
       
       using (MessageDialog dialog = new MessageDialog(tips,done, 1000))
       {
@@ -232,7 +232,7 @@ class TerminalCorrectionForm:Form, DeviceCommandBase
       if (this.radioButtonPanelWithConnectingDisplay.Checked == true)
       {
         
-        sink.A("State : Panel Shift");
+        sink.WriteLine("State : Panel Shift");
 
         
         this.stopwatch.Restart();
@@ -251,7 +251,7 @@ class TerminalCorrectionForm:Form, DeviceCommandBase
       else if (this.radioButtonPanelWithoutConnectingDisplay.Checked == true)
       {
         
-        sink.A("State : Orientation");
+        sink.WriteLine("State : Orientation");
         
         
         this.stopwatch.Restart();
@@ -268,7 +268,7 @@ class TerminalCorrectionForm:Form, DeviceCommandBase
       else
       {
         
-        sink.A("State : Unknown");
+        sink.WriteLine("State : Unknown");
 
         
         this.stopwatch.Restart();     
@@ -286,12 +286,12 @@ class TerminalCorrectionForm:Form, DeviceCommandBase
         
         long elapsed = this.stopwatch.ElapsedMilliseconds;
 
-        sink.A("Elapsed Time : " + elapsed.ToString() + "ms");
-        sink.B();
+        sink.WriteLine("Elapsed Time : " + elapsed.ToString() + "ms");
+        sink.Close();
         sink = null;
       }
-      String tips = LocalizedStrings.A("msgOperationDoneTips");
-      String done = LocalizedStrings.A("msgOperationDone");      
+      String tips = LocalizedStrings.GetString("msgOperationDoneTips");
+      String done = LocalizedStrings.GetString("msgOperationDone");      
 
       using (MessageDialog dialog = new MessageDialog(tips,done, 1000))
       {
@@ -329,11 +329,11 @@ class TerminalCorrectionForm:Form, DeviceCommandBase
         
         // The first argument true also stores the current parameters to flash, unlike the Set
         // buttons, which pass false.
-        this.device.A(true,false);
+        this.device.WriteParameters(true, false);
         
 
-        String tips = LocalizedStrings.A("msgOperationDoneTips");
-        String done = LocalizedStrings.A("msgOperationDone");
+        String tips = LocalizedStrings.GetString("msgOperationDoneTips");
+        String done = LocalizedStrings.GetString("msgOperationDone");
         
         using (MessageDialog dialog = new MessageDialog(tips,done, 1000))
         {
@@ -346,19 +346,19 @@ class TerminalCorrectionForm:Form, DeviceCommandBase
           ((TabPage)page).Enabled = false;
         }
 
-        this.device.x();
+        this.device.Reset();
       }
       catch
       {
-        string caption = LocalizedStrings.A("msgErrorCaptionStoreParameters");
-        MessageBox.Show(LocalizedStrings.A("msgErrorMsgStoreParametersFail"), caption, MessageBoxButtons.OK, MessageBoxIcon.Error);
+        string caption = LocalizedStrings.GetString("msgErrorCaptionStoreParameters");
+        MessageBox.Show(LocalizedStrings.GetString("msgErrorMsgStoreParametersFail"), caption, MessageBoxButtons.OK, MessageBoxIcon.Error);
         
       }
     }
     else
     {
-      string caption = LocalizedStrings.A("msgErrorCaptionDeviceLost");
-      MessageBox.Show(LocalizedStrings.A("msgErrorMsgDeviceLost"), caption, MessageBoxButtons.OK, MessageBoxIcon.Error);
+      string caption = LocalizedStrings.GetString("msgErrorCaptionDeviceLost");
+      MessageBox.Show(LocalizedStrings.GetString("msgErrorMsgDeviceLost"), caption, MessageBoxButtons.OK, MessageBoxIcon.Error);
   
     }
   }
@@ -371,7 +371,7 @@ class TerminalCorrectionForm:Form, DeviceCommandBase
   {
     if (this.device != null)
     {
-      this.threshold = Convert.ToUInt32((this.device.akn.A("Controller", "Detection", "THRESHOLD", false) as RegisterValue).a());
+      this.threshold = Convert.ToUInt32((this.device.Parameters.GetRegister("Controller", "Detection", "THRESHOLD", false) as RegisterValue).GetValue());
       
       this.textBoxThresholdAdjustmentValue.Text = this.threshold.ToString();
     }
@@ -435,13 +435,13 @@ class TerminalCorrectionForm:Form, DeviceCommandBase
       bool flipX = false;
       bool flipY = false;
 
-      flipX = (this.device.akn.C("OUT_FLIP_X", true).a() == 0) ? false : true;
-      flipY = (this.device.akn.C("OUT_FLIP_Y", true).a() == 0) ? false : true;
+      flipX = (this.device.Parameters.FindRegister("OUT_FLIP_X", true).GetValue() == 0) ? false : true;
+      flipY = (this.device.Parameters.FindRegister("OUT_FLIP_Y", true).GetValue() == 0) ? false : true;
       
       
       // With X/Y swapped, left/right pair with Y0/Y1 and top/bottom pair with X0/X1. The flips are
       // then applied to the already-swapped pairs. For example, swap plus flipX gives {3,2,0,1}.
-      if (this.device.akn.C("OUT_SWAP_XY", true).a() != 0)
+      if (this.device.Parameters.FindRegister("OUT_SWAP_XY", true).GetValue() != 0)
       { 
         swap = order[0x00];
         order[0x00] = order[0x02];
@@ -500,10 +500,10 @@ class TerminalCorrectionForm:Form, DeviceCommandBase
       byte[] order = this.GetEdgeOrder();
 
 
-      uint x0 = Convert.ToUInt32((this.device.akn.A("Controller", "Detection", "EDGE_PARAM_X0", false) as RegisterValue).a());
-      uint x1 = Convert.ToUInt32((this.device.akn.A("Controller", "Detection", "EDGE_PARAM_X1", false) as RegisterValue).a());
-      uint y0 = Convert.ToUInt32((this.device.akn.A("Controller", "Detection", "EDGE_PARAM_Y0", false) as RegisterValue).a());
-      uint y1 = Convert.ToUInt32((this.device.akn.A("Controller", "Detection", "EDGE_PARAM_Y1", false) as RegisterValue).a());
+      uint x0 = Convert.ToUInt32((this.device.Parameters.GetRegister("Controller", "Detection", "EDGE_PARAM_X0", false) as RegisterValue).GetValue());
+      uint x1 = Convert.ToUInt32((this.device.Parameters.GetRegister("Controller", "Detection", "EDGE_PARAM_X1", false) as RegisterValue).GetValue());
+      uint y0 = Convert.ToUInt32((this.device.Parameters.GetRegister("Controller", "Detection", "EDGE_PARAM_Y0", false) as RegisterValue).GetValue());
+      uint y1 = Convert.ToUInt32((this.device.Parameters.GetRegister("Controller", "Detection", "EDGE_PARAM_Y1", false) as RegisterValue).GetValue());
 
       uint[] values = {x0, x1, y0, y1};
 
@@ -514,73 +514,73 @@ class TerminalCorrectionForm:Form, DeviceCommandBase
     }
     else
     {
-      String caption = LocalizedStrings.A("msgErrorCaptionDeviceLost");
-      MessageBox.Show(LocalizedStrings.A("msgErrorMsgDeviceLost"), caption, MessageBoxButtons.OK, MessageBoxIcon.Error);
+      String caption = LocalizedStrings.GetString("msgErrorCaptionDeviceLost");
+      MessageBox.Show(LocalizedStrings.GetString("msgErrorMsgDeviceLost"), caption, MessageBoxButtons.OK, MessageBoxIcon.Error);
 
     }
   }
 
   private void ApplyLocalizedText()
   {
-    this.tabPageThresholdAdjustment.Text = LocalizedStrings.A("formAdvancedSettingTabPageThresholdAdjustmentName");
+    this.tabPageThresholdAdjustment.Text = LocalizedStrings.GetString("formAdvancedSettingTabPageThresholdAdjustmentName");
 
-    this.tabPagePanelShift.Text = LocalizedStrings.A("formAdvancedSettingTabPagePanelShiftName");
+    this.tabPagePanelShift.Text = LocalizedStrings.GetString("formAdvancedSettingTabPagePanelShiftName");
     
-    this.tabPageEdgeCompensation.Text = LocalizedStrings.A("formAdvancedSettingTabPageEdgeCompensationName");
+    this.tabPageEdgeCompensation.Text = LocalizedStrings.GetString("formAdvancedSettingTabPageEdgeCompensationName");
     
-    this.tabPageModeSelection.Text = LocalizedStrings.A("formAdvancedSettingTabPageModeSelection");
-    this.tabPageReportRate.Text = LocalizedStrings.A("formAdvancedSettingTabPageReportRateName");
+    this.tabPageModeSelection.Text = LocalizedStrings.GetString("formAdvancedSettingTabPageModeSelection");
+    this.tabPageReportRate.Text = LocalizedStrings.GetString("formAdvancedSettingTabPageReportRateName");
     
-    this.tabPageDrawingPerformance.Text = LocalizedStrings.A("formAdvancedSettingTabPageDrawingPerformanceName");
+    this.tabPageDrawingPerformance.Text = LocalizedStrings.GetString("formAdvancedSettingTabPageDrawingPerformanceName");
 
-    this.groupBoxEdgeCompsensation.Text = LocalizedStrings.A("formAdvancedSettingGroupBoxEdgeCompensation");
-    this.groupBoxThresholdAdjustmentTouchThreshold.Text = LocalizedStrings.A("formAdvancedSettingGroupBoxTouchThreshold");
-    this.groupBoxThresholdAdjustmentFineTune.Text = LocalizedStrings.A("formAdvancedSettingGroupBoxTouchThresholdFineTune");
-    this.groupBoxReportRateManuallySet.Text = LocalizedStrings.A("formAdvancedSettingGroupBoxManuallySet");
-    this.groupBoxAlgorithmSelection.Text = LocalizedStrings.A("formAdvancedSettingGroupBoxAlgorithmSelection");
-    this.groupBoxAlgorithmAdjustment.Text = LocalizedStrings.A("formAdvancedSettingGroupBoxAlgorithmAdjustment");
-
-
-    this.buttonPanelShiftAutoDetect.Text = LocalizedStrings.A("formAdvancedSettingButtonAutoDetect");
-    this.buttonThresholdAdjustmentAutoDetect.Text = LocalizedStrings.A("formAdvancedSettingButtonAutoDetect");
-    this.buttonStoreParameter.Text = LocalizedStrings.A("formAdvancedSettingButtonSaveParametersToFlash");
-    this.buttonEdgeCompensationSet.Text = LocalizedStrings.A("formAdvancedSettingButtonSet");
-    this.buttonThresholdAdjustmentTouchSensitivitySet.Text = LocalizedStrings.A("formAdvancedSettingButtonSet");
-    this.buttonModeSelectionSet.Text = LocalizedStrings.A("formAdvancedSettingButtonSet");
-    this.buttonReportRateSet.Text = LocalizedStrings.A("formAdvancedSettingButtonSet");
-    this.buttonDrawingPerformaceSet.Text = LocalizedStrings.A("formAdvancedSettingButtonSet");
-
-    this.labelEdgeCompensationTop.Text = LocalizedStrings.A("formAdvancedSettingLabelEdgeCompensationTop");
-    this.labelEdgeCompensationLeft.Text = LocalizedStrings.A("formAdvancedSettingLabelEdgeCompensationLeft");
-    this.labelEdgeCompensationBottom.Text = LocalizedStrings.A("formAdvancedSettingLabelEdgeCompensationBottom");
-    this.labelEdgeCompensationRight.Text = LocalizedStrings.A("formAdvancedSettingLabelEdgeCompensationRight");
-    this.labelEdgeCompensationTopInbound.Text = LocalizedStrings.A("formAdvancedSettingLabelEdgeCompensationAwayFromEdge");
-    this.labelEdgeCompensationTopOutbound.Text = LocalizedStrings.A("formAdvancedSettingLabelEdgeCompensationToEdge");
-    this.labelEdgeCompensationLeftInbound.Text = LocalizedStrings.A("formAdvancedSettingLabelEdgeCompensationAwayFromEdge");
-    this.labelEdgeCompensationLeftOutbound.Text = LocalizedStrings.A("formAdvancedSettingLabelEdgeCompensationToEdge");
-    this.labelEdgeCompensationBottomInbound.Text = LocalizedStrings.A("formAdvancedSettingLabelEdgeCompensationAwayFromEdge");
-    this.labelEdgeCompensationBottomOutbound.Text = LocalizedStrings.A("formAdvancedSettingLabelEdgeCompensationToEdge");
-    this.labelEdgeCompensationRightInbound.Text = LocalizedStrings.A("formAdvancedSettingLabelEdgeCompensationAwayFromEdge");
-    this.labelEdgeCompensationRightOutbound.Text = LocalizedStrings.A("formAdvancedSettingLabelEdgeCompensationToEdge");
+    this.groupBoxEdgeCompsensation.Text = LocalizedStrings.GetString("formAdvancedSettingGroupBoxEdgeCompensation");
+    this.groupBoxThresholdAdjustmentTouchThreshold.Text = LocalizedStrings.GetString("formAdvancedSettingGroupBoxTouchThreshold");
+    this.groupBoxThresholdAdjustmentFineTune.Text = LocalizedStrings.GetString("formAdvancedSettingGroupBoxTouchThresholdFineTune");
+    this.groupBoxReportRateManuallySet.Text = LocalizedStrings.GetString("formAdvancedSettingGroupBoxManuallySet");
+    this.groupBoxAlgorithmSelection.Text = LocalizedStrings.GetString("formAdvancedSettingGroupBoxAlgorithmSelection");
+    this.groupBoxAlgorithmAdjustment.Text = LocalizedStrings.GetString("formAdvancedSettingGroupBoxAlgorithmAdjustment");
 
 
-    this.labelThresholdAdjustmentTouchSensitivity.Text = LocalizedStrings.A("formAdvancedSettingLabelTouchSensitivity");        
-    this.labelThresholdAdjustmentSignalPercentage.Text = LocalizedStrings.A("formAdvancedSettingLabelSignalPercentage");
-    this.labelThresholdAdjustmentSuggestedInterval.Text = LocalizedStrings.A("formAdvancedSettingLabelSuggestedInterval");
-    this.labelModeSelectionMode.Text = LocalizedStrings.A("formAdvancedSettingLabelModeSelectionMode");
-    this.labelReportRate.Text = LocalizedStrings.A("formAdvancedSettingLabelReportRate");
-    this.labelReportRateSuggestedInterval.Text = LocalizedStrings.A("formAdvancedSettingLabelSuggestedInterval");
-    this.labelSmoothingPerformance.Text = LocalizedStrings.A("formAdvancedSettingLabelSmoothingPerformance");
-    this.labelTrackingPerformance.Text = LocalizedStrings.A("formAdvancedSettingLabelTrackingPerformance");
-    this.labelNotSet.Text = LocalizedStrings.A("formAdvancedSettingLabelNotSet");
+    this.buttonPanelShiftAutoDetect.Text = LocalizedStrings.GetString("formAdvancedSettingButtonAutoDetect");
+    this.buttonThresholdAdjustmentAutoDetect.Text = LocalizedStrings.GetString("formAdvancedSettingButtonAutoDetect");
+    this.buttonStoreParameter.Text = LocalizedStrings.GetString("formAdvancedSettingButtonSaveParametersToFlash");
+    this.buttonEdgeCompensationSet.Text = LocalizedStrings.GetString("formAdvancedSettingButtonSet");
+    this.buttonThresholdAdjustmentTouchSensitivitySet.Text = LocalizedStrings.GetString("formAdvancedSettingButtonSet");
+    this.buttonModeSelectionSet.Text = LocalizedStrings.GetString("formAdvancedSettingButtonSet");
+    this.buttonReportRateSet.Text = LocalizedStrings.GetString("formAdvancedSettingButtonSet");
+    this.buttonDrawingPerformaceSet.Text = LocalizedStrings.GetString("formAdvancedSettingButtonSet");
+
+    this.labelEdgeCompensationTop.Text = LocalizedStrings.GetString("formAdvancedSettingLabelEdgeCompensationTop");
+    this.labelEdgeCompensationLeft.Text = LocalizedStrings.GetString("formAdvancedSettingLabelEdgeCompensationLeft");
+    this.labelEdgeCompensationBottom.Text = LocalizedStrings.GetString("formAdvancedSettingLabelEdgeCompensationBottom");
+    this.labelEdgeCompensationRight.Text = LocalizedStrings.GetString("formAdvancedSettingLabelEdgeCompensationRight");
+    this.labelEdgeCompensationTopInbound.Text = LocalizedStrings.GetString("formAdvancedSettingLabelEdgeCompensationAwayFromEdge");
+    this.labelEdgeCompensationTopOutbound.Text = LocalizedStrings.GetString("formAdvancedSettingLabelEdgeCompensationToEdge");
+    this.labelEdgeCompensationLeftInbound.Text = LocalizedStrings.GetString("formAdvancedSettingLabelEdgeCompensationAwayFromEdge");
+    this.labelEdgeCompensationLeftOutbound.Text = LocalizedStrings.GetString("formAdvancedSettingLabelEdgeCompensationToEdge");
+    this.labelEdgeCompensationBottomInbound.Text = LocalizedStrings.GetString("formAdvancedSettingLabelEdgeCompensationAwayFromEdge");
+    this.labelEdgeCompensationBottomOutbound.Text = LocalizedStrings.GetString("formAdvancedSettingLabelEdgeCompensationToEdge");
+    this.labelEdgeCompensationRightInbound.Text = LocalizedStrings.GetString("formAdvancedSettingLabelEdgeCompensationAwayFromEdge");
+    this.labelEdgeCompensationRightOutbound.Text = LocalizedStrings.GetString("formAdvancedSettingLabelEdgeCompensationToEdge");
+
+
+    this.labelThresholdAdjustmentTouchSensitivity.Text = LocalizedStrings.GetString("formAdvancedSettingLabelTouchSensitivity");        
+    this.labelThresholdAdjustmentSignalPercentage.Text = LocalizedStrings.GetString("formAdvancedSettingLabelSignalPercentage");
+    this.labelThresholdAdjustmentSuggestedInterval.Text = LocalizedStrings.GetString("formAdvancedSettingLabelSuggestedInterval");
+    this.labelModeSelectionMode.Text = LocalizedStrings.GetString("formAdvancedSettingLabelModeSelectionMode");
+    this.labelReportRate.Text = LocalizedStrings.GetString("formAdvancedSettingLabelReportRate");
+    this.labelReportRateSuggestedInterval.Text = LocalizedStrings.GetString("formAdvancedSettingLabelSuggestedInterval");
+    this.labelSmoothingPerformance.Text = LocalizedStrings.GetString("formAdvancedSettingLabelSmoothingPerformance");
+    this.labelTrackingPerformance.Text = LocalizedStrings.GetString("formAdvancedSettingLabelTrackingPerformance");
+    this.labelNotSet.Text = LocalizedStrings.GetString("formAdvancedSettingLabelNotSet");
     
-    this.radioButtonPanelWithConnectingDisplay.Text = LocalizedStrings.A("formAdvancedSettingRadioButtonPanelWithConnectingDisplayUnit");
-    this.radioButtonPanelWithoutConnectingDisplay.Text = LocalizedStrings.A("formAdvancedSettingRadioButtonPanelWithoutConnectingDisplayUnit");
-    this.radioButtonThresholdAdjustmentAlongTheBorder.Text = LocalizedStrings.A("formAdvancedSettingRadioButtonTouchThresholdAlongTheBorder");
-    this.radioButtonThresholdAdjustmentWithFixedSpots.Text = LocalizedStrings.A("formAdvancedSettingRadioButtonTouchThresholdFixedSpots");
-    this.radioButtonStandardAlgorithm.Text = LocalizedStrings.A("formAdvancedSettingRadioButtonStandardAlgorithm");
-    this.radioButtonPredictiveAlgorithm.Text = LocalizedStrings.A("formAdvancedSettingRadioButtonPredictiveAlgorithm");
-    this.textBoxMessageWindow.Text = LocalizedStrings.A("formAdvancedSettingSetFlashToolTip");
+    this.radioButtonPanelWithConnectingDisplay.Text = LocalizedStrings.GetString("formAdvancedSettingRadioButtonPanelWithConnectingDisplayUnit");
+    this.radioButtonPanelWithoutConnectingDisplay.Text = LocalizedStrings.GetString("formAdvancedSettingRadioButtonPanelWithoutConnectingDisplayUnit");
+    this.radioButtonThresholdAdjustmentAlongTheBorder.Text = LocalizedStrings.GetString("formAdvancedSettingRadioButtonTouchThresholdAlongTheBorder");
+    this.radioButtonThresholdAdjustmentWithFixedSpots.Text = LocalizedStrings.GetString("formAdvancedSettingRadioButtonTouchThresholdFixedSpots");
+    this.radioButtonStandardAlgorithm.Text = LocalizedStrings.GetString("formAdvancedSettingRadioButtonStandardAlgorithm");
+    this.radioButtonPredictiveAlgorithm.Text = LocalizedStrings.GetString("formAdvancedSettingRadioButtonPredictiveAlgorithm");
+    this.textBoxMessageWindow.Text = LocalizedStrings.GetString("formAdvancedSettingSetFlashToolTip");
 
 
 
@@ -590,7 +590,7 @@ class TerminalCorrectionForm:Form, DeviceCommandBase
     // 0..2.
     for (int index = 1; index <= 3; index++)
     {
-      String item = LocalizedStrings.A("formAdvancedSettingStringModeSelection"+index);
+      String item = LocalizedStrings.GetString("formAdvancedSettingStringModeSelection"+index);
       this.comboBoxModeSelection.Items.Add(item);
     }
     this.comboBoxModeSelection.SelectedIndex = 0;
@@ -643,19 +643,19 @@ class TerminalCorrectionForm:Form, DeviceCommandBase
             indices.Add(edge);
           }
       }
-      this.device.akn.A("Controller", "Detection", "EDGE_PARAM_X0", "0x" + values[indices[0]].ToString("X4"), out result);
-      this.device.akn.A("Controller", "Detection", "EDGE_PARAM_X1", "0x" + values[indices[1]].ToString("X4"), out result);
-      this.device.akn.A("Controller", "Detection", "EDGE_PARAM_Y0", "0x" + values[indices[2]].ToString("X4"), out result);
-      this.device.akn.A("Controller", "Detection", "EDGE_PARAM_Y1", "0x" + values[indices[3]].ToString("X4"), out result);
+      this.device.Parameters.SetRegister("Controller", "Detection", "EDGE_PARAM_X0", "0x" + values[indices[0]].ToString("X4"), out result);
+      this.device.Parameters.SetRegister("Controller", "Detection", "EDGE_PARAM_X1", "0x" + values[indices[1]].ToString("X4"), out result);
+      this.device.Parameters.SetRegister("Controller", "Detection", "EDGE_PARAM_Y0", "0x" + values[indices[2]].ToString("X4"), out result);
+      this.device.Parameters.SetRegister("Controller", "Detection", "EDGE_PARAM_Y1", "0x" + values[indices[3]].ToString("X4"), out result);
       // Both edge thresholds are zeroed whenever edge levels are written. Any threshold already on
       // the controller is overwritten.
-      this.device.akn.A("Controller", "Detection", "EDGE_THRESH_X", "0x0000", out result);
-      this.device.akn.A("Controller", "Detection", "EDGE_THRESH_Y", "0x0000", out result);
+      this.device.Parameters.SetRegister("Controller", "Detection", "EDGE_THRESH_X", "0x0000", out result);
+      this.device.Parameters.SetRegister("Controller", "Detection", "EDGE_THRESH_Y", "0x0000", out result);
 
-      this.device.A(false, false);
+      this.device.WriteParameters(false, false);
 
-      tips = LocalizedStrings.A("msgOperationDoneTips");
-      done = LocalizedStrings.A("msgOperationDone");
+      tips = LocalizedStrings.GetString("msgOperationDoneTips");
+      done = LocalizedStrings.GetString("msgOperationDone");
       using (MessageDialog dialog = new MessageDialog(tips, done, 1000))
       {
         dialog.ShowDialog();
@@ -663,8 +663,8 @@ class TerminalCorrectionForm:Form, DeviceCommandBase
     }
     else
     {
-      String caption = LocalizedStrings.A("msgErrorCaptionDeviceLost");
-      MessageBox.Show(LocalizedStrings.A("msgErrorMsgDeviceLost"), caption, MessageBoxButtons.OK, MessageBoxIcon.Error);
+      String caption = LocalizedStrings.GetString("msgErrorCaptionDeviceLost");
+      MessageBox.Show(LocalizedStrings.GetString("msgErrorMsgDeviceLost"), caption, MessageBoxButtons.OK, MessageBoxIcon.Error);
 
     }
   }
@@ -673,7 +673,7 @@ class TerminalCorrectionForm:Form, DeviceCommandBase
   {
     if (this.device != null)
     {
-      this.threshold = Convert.ToUInt32((this.device.akn.A("Controller", "Detection", "THRESHOLD", false) as RegisterValue).a());
+      this.threshold = Convert.ToUInt32((this.device.Parameters.GetRegister("Controller", "Detection", "THRESHOLD", false) as RegisterValue).GetValue());
     }
     else
     {
@@ -715,7 +715,7 @@ class TerminalCorrectionForm:Form, DeviceCommandBase
       // nothing.
       if(!this.TryParseInteger(this.textBoxThresholdAdjustmentValue.Text,out value))
       {
-        message = LocalizedStrings.A("msgNotAnIntegerValue");
+        message = LocalizedStrings.GetString("msgNotAnIntegerValue");
         this.errorProvider.SetError(this.textBoxThresholdAdjustmentValue,message);
         return ;
       }
@@ -728,8 +728,8 @@ class TerminalCorrectionForm:Form, DeviceCommandBase
       {
         String warning;
         String warningTitle;
-        warning = LocalizedStrings.A("msgOutOfSuggestedIntervalWarning");
-        warningTitle = LocalizedStrings.A("msgOutOfSuggestedIntervalWarningTitle");
+        warning = LocalizedStrings.GetString("msgOutOfSuggestedIntervalWarning");
+        warningTitle = LocalizedStrings.GetString("msgOutOfSuggestedIntervalWarningTitle");
         if (MessageBox.Show(warning, warningTitle, MessageBoxButtons.YesNo, MessageBoxIcon.Warning) != DialogResult.Yes)
         {
           return;
@@ -743,10 +743,10 @@ class TerminalCorrectionForm:Form, DeviceCommandBase
       int groupThreshold = (value * 115) / 100;
       int noiseThreshold = (value * 3);
       
-      this.device.akn.A("Controller", "Detection", "THRESHOLD", value.ToString(), out result);
-      this.device.akn.A("Controller", "Region", "RG_THRESHOLD", regionThreshold.ToString(), out result);
+      this.device.Parameters.SetRegister("Controller", "Detection", "THRESHOLD", value.ToString(), out result);
+      this.device.Parameters.SetRegister("Controller", "Region", "RG_THRESHOLD", regionThreshold.ToString(), out result);
 
-      this.device.akn.A("FHopping", "FHopping", "Noise threshold", noiseThreshold.ToString(), out result);
+      this.device.Parameters.SetRegister("FHopping", "FHopping", "Noise threshold", noiseThreshold.ToString(), out result);
 
       String groupPrefix = "Group";
       
@@ -754,19 +754,19 @@ class TerminalCorrectionForm:Form, DeviceCommandBase
       for (int group = 0; group < 4; group++)
       {
         String groupName = groupPrefix + group.ToString();
-        this.device.akn.A("FHopping", groupName, "Threshold", groupThreshold.ToString(), out result);
+        this.device.Parameters.SetRegister("FHopping", groupName, "Threshold", groupThreshold.ToString(), out result);
       }
 
       // Every write above only stages register values. This call pushes them to the controller in
       // one step, without storing to flash (compare buttonStoreParameter_Click, which passes
       // true).
-      this.device.A(false,false);
+      this.device.WriteParameters(false, false);
       
       String tips;
       String done;
       
-      tips = LocalizedStrings.A("msgOperationDoneTips");
-      done = LocalizedStrings.A("msgOperationDone");
+      tips = LocalizedStrings.GetString("msgOperationDoneTips");
+      done = LocalizedStrings.GetString("msgOperationDone");
 
       using (MessageDialog dialog = new MessageDialog(tips,done,1000))
       {
@@ -775,8 +775,8 @@ class TerminalCorrectionForm:Form, DeviceCommandBase
     }
     else
     {
-      String caption = LocalizedStrings.A("msgErrorCaptionDeviceLost");
-      MessageBox.Show(LocalizedStrings.A("msgErrorMsgDeviceLost"), caption, MessageBoxButtons.OK, MessageBoxIcon.Error);
+      String caption = LocalizedStrings.GetString("msgErrorCaptionDeviceLost");
+      MessageBox.Show(LocalizedStrings.GetString("msgErrorMsgDeviceLost"), caption, MessageBoxButtons.OK, MessageBoxIcon.Error);
 
     }
   }
@@ -797,7 +797,7 @@ class TerminalCorrectionForm:Form, DeviceCommandBase
   {
     if (this.device != null)
     {
-      uint config = Convert.ToUInt32((this.device.akn.A("SelsaTia System", "System", "DBG_CFG", false) as RegisterValue).a());
+      uint config = Convert.ToUInt32((this.device.Parameters.GetRegister("SelsaTia System", "System", "DBG_CFG", false) as RegisterValue).GetValue());
       int mode = 0;
       // Mode lives in bits 12–13 of DBG_CFG. A stored 3 maps to the third combo entry, and a
       // stored 2 also lands on index 2, so the combo never shows an out-of-range index.
@@ -821,7 +821,7 @@ class TerminalCorrectionForm:Form, DeviceCommandBase
     {
       bool result;
       
-      uint config = Convert.ToUInt32((this.device.akn.A("SelsaTia System", "System", "DBG_CFG", false) as RegisterValue).a());
+      uint config = Convert.ToUInt32((this.device.Parameters.GetRegister("SelsaTia System", "System", "DBG_CFG", false) as RegisterValue).GetValue());
       // Clears only bits 12–13 (mask 0x3000), leaving every other DBG_CFG bit as read from the
       // device.
       config &= 0xffffcfff;
@@ -831,22 +831,28 @@ class TerminalCorrectionForm:Form, DeviceCommandBase
 
       // The combo index is written into bits 12–13 of DBG_CFG, but the third entry must be stored
       // as 3, not 2. LoadModeSelection reads a stored 3 back as index 2, so the two stay
-      // consistent. This test only fires when the bits above 13 are clear. For example, index 2
-      // with config 0x0040 gives 0x2040, and adding 0x1000 makes it 0x3040.
-      if ( config.ToString("X4")[0] == '2' )
+      // consistent. For example, index 2 with config 0x0040 gives 0x2040, and adding 0x1000 makes
+      // it 0x3040.
+      if ( mode == 2 )
       {
           config = config + 4096;
       }
 
-      this.device.akn.A("SelsaTia System", "System", "DBG_CFG", "0x"+config.ToString("X4"), out result);
+      this.device.Parameters.SetRegister("SelsaTia System", "System", "DBG_CFG", "0x"+config.ToString("X4"), out result);
+      this.device.WriteParameters(false, false);
       
-      String tips = LocalizedStrings.A("msgOperationDoneTips");
-      String done = LocalizedStrings.A("msgOperationDone");
+      String tips = LocalizedStrings.GetString("msgOperationDoneTips");
+      String done = LocalizedStrings.GetString("msgOperationDone");
       
       using (MessageDialog dialog = new MessageDialog(tips,done, 1000))
       {
         dialog.ShowDialog();
       }
+    }
+    else
+    {
+      String caption = LocalizedStrings.GetString("msgErrorCaptionDeviceLost");
+      MessageBox.Show(LocalizedStrings.GetString("msgErrorMsgDeviceLost"), caption, MessageBoxButtons.OK, MessageBoxIcon.Error);
     }
   }
 
@@ -862,18 +868,18 @@ class TerminalCorrectionForm:Form, DeviceCommandBase
       // The report rate is applied together with a fixed TCOP_CONFIG, region bypass off and rate
       // control on. The rate text goes to the controller as typed.
       uint tcopConfig = 0x1050;
-      this.device.akn.A("Touch Sensor", "TS", "TCOP_CONFIG", "0x" + tcopConfig.ToString("X4"), out result);
+      this.device.Parameters.SetRegister("Touch Sensor", "TS", "TCOP_CONFIG", "0x" + tcopConfig.ToString("X4"), out result);
 
-      this.device.akn.A("Controller", "Bypass", "REGION", "False", out result);
+      this.device.Parameters.SetRegister("Controller", "Bypass", "REGION", "False", out result);
 
 
-      this.device.akn.A("Power Saving", "Sensing Mode", "RATE_CTRL_ENABLE", "True", out result);
-      this.device.akn.A("Power Saving", "Sensing Mode", "SENSE_SCAN_RATE_HI_HZ", this.ntb2ReportRateValue.Text.ToString(), out result);
+      this.device.Parameters.SetRegister("Power Saving", "Sensing Mode", "RATE_CTRL_ENABLE", "True", out result);
+      this.device.Parameters.SetRegister("Power Saving", "Sensing Mode", "SENSE_SCAN_RATE_HI_HZ", this.ntb2ReportRateValue.Text.ToString(), out result);
 
-      this.device.A(false, false);
+      this.device.WriteParameters(false, false);
 
-      tips = LocalizedStrings.A("msgOperationDoneTips");
-      done = LocalizedStrings.A("msgOperationDone");
+      tips = LocalizedStrings.GetString("msgOperationDoneTips");
+      done = LocalizedStrings.GetString("msgOperationDone");
 
       using (MessageDialog dialog = new MessageDialog(tips, done, 1000))
       {
@@ -883,8 +889,8 @@ class TerminalCorrectionForm:Form, DeviceCommandBase
     }
     else
     {
-      String caption = LocalizedStrings.A("msgErrorCaptionDeviceLost");
-      MessageBox.Show(LocalizedStrings.A("msgErrorMsgDeviceLost"), caption, System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Error);
+      String caption = LocalizedStrings.GetString("msgErrorCaptionDeviceLost");
+      MessageBox.Show(LocalizedStrings.GetString("msgErrorMsgDeviceLost"), caption, System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Error);
     }
   }
   /// <summary>
@@ -894,7 +900,7 @@ class TerminalCorrectionForm:Form, DeviceCommandBase
   {
     if (this.device != null)
     {
-      uint rate = Convert.ToUInt32((this.device.akn.A("Power Saving", "Sensing Mode", "SENSE_SCAN_RATE_HI_HZ", false) as RegisterValue).a());
+      uint rate = Convert.ToUInt32((this.device.Parameters.GetRegister("Power Saving", "Sensing Mode", "SENSE_SCAN_RATE_HI_HZ", false) as RegisterValue).GetValue());
       
       this.ntb2ReportRateValue.Text = rate.ToString();
     }
@@ -907,7 +913,7 @@ class TerminalCorrectionForm:Form, DeviceCommandBase
 
     if (this.device != null)
     {
-      filter = Convert.ToUInt32((this.device.akn.A("Controller", "Tracking", "TRK_FILTER", false) as RegisterValue).a());
+      filter = Convert.ToUInt32((this.device.Parameters.GetRegister("Controller", "Tracking", "TRK_FILTER", false) as RegisterValue).GetValue());
  
       // Filter 4 selects the predictive algorithm. Any other value shows the standard one.
       if (filter == 0x00000004)
@@ -921,7 +927,7 @@ class TerminalCorrectionForm:Form, DeviceCommandBase
         this.radioButtonPredictiveAlgorithm.Checked = false;
       }
 
-      multiplier = Convert.ToUInt32((this.device.akn.A("Controller", "Tracking", "TRK_ARFIR_MUL", false) as RegisterValue).a());
+      multiplier = Convert.ToUInt32((this.device.Parameters.GetRegister("Controller", "Tracking", "TRK_ARFIR_MUL", false) as RegisterValue).GetValue());
 
       this.SetAlgorithmTrackBar(filter, multiplier);
     }
@@ -1019,23 +1025,23 @@ class TerminalCorrectionForm:Form, DeviceCommandBase
       {
         filter = 0x00000001;
       }
-      this.device.akn.A("Controller", "Tracking", "TRK_FILTER", filter.ToString(), out result);
+      this.device.Parameters.SetRegister("Controller", "Tracking", "TRK_FILTER", filter.ToString(), out result);
       
       if (filter == 0x00000004)
       {
         // Slider 1..6 becomes multiplier 5..30 for the predictive filter. This is the inverse of
         // SetAlgorithmTrackBar.
-        this.device.akn.A("Controller","Tracking","TRK_ARFIR_MUL",(5*this.trackBarAlgorithmAdjustment.Value).ToString(),out result);
+        this.device.Parameters.SetRegister("Controller","Tracking","TRK_ARFIR_MUL",(5*this.trackBarAlgorithmAdjustment.Value).ToString(),out result);
       }
       else
       {
-        this.device.akn.A("Controller","Tracking","TRK_ARFIR_MUL",this.trackBarAlgorithmAdjustment.Value.ToString(),out result);
+        this.device.Parameters.SetRegister("Controller","Tracking","TRK_ARFIR_MUL",this.trackBarAlgorithmAdjustment.Value.ToString(),out result);
       }
 
-      this.device.A(false,false);
+      this.device.WriteParameters(false, false);
       
-      String tips = LocalizedStrings.A("msgOperationDoneTips");
-      String done = LocalizedStrings.A("msgOperationDone");
+      String tips = LocalizedStrings.GetString("msgOperationDoneTips");
+      String done = LocalizedStrings.GetString("msgOperationDone");
       
       using (MessageDialog dialog = new MessageDialog(tips,done, 1000))
       {
@@ -1047,8 +1053,8 @@ class TerminalCorrectionForm:Form, DeviceCommandBase
     }
     else
     {
-      String caption = LocalizedStrings.A("msgErrorCaptionDeviceLost");
-      MessageBox.Show(LocalizedStrings.A("msgErrorMsgDeviceLost"), caption, System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Error);
+      String caption = LocalizedStrings.GetString("msgErrorCaptionDeviceLost");
+      MessageBox.Show(LocalizedStrings.GetString("msgErrorMsgDeviceLost"), caption, System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Error);
 
     }
   }
@@ -1468,14 +1474,14 @@ class TerminalCorrectionForm:Form, DeviceCommandBase
     this.ntb2ReportRateValue.a_ = 140L;
     this.ntb2ReportRateValue.b_ = 100L;
     this.ntb2ReportRateValue.c_ = null;
-    this.ntb2ReportRateValue.a(NumericTextBox.cn.a);
+    this.ntb2ReportRateValue.a(NumericTextBox.NumericMode.a);
     resources.ApplyResources(this.ntb2ReportRateValue, "ntb2ReportRateValue");
     this.ntb2ReportRateValue.a("X4");
     this.ntb2ReportRateValue.a(true);
-    this.ntb2ReportRateValue.A(NumericTextBox.cn.b);
+    this.ntb2ReportRateValue.A(NumericTextBox.NumericMode.b);
     this.ntb2ReportRateValue.A(true);
     this.ntb2ReportRateValue.Name = "ntb2ReportRateValue";
-    this.ntb2ReportRateValue.B(0L);
+    this.ntb2ReportRateValue.A(0L);
     // 
     // labelReportRateSuggestedIntervalValue
     // 

@@ -21,6 +21,7 @@ namespace ActivePen.CorrectionEditor
 			Icon = global::BriteFen.Program.ico;
 			InitializeLanguageAndButtons();
 			InitializeAdvancedSetting();
+			InitializeTerminalCorrection();
 		}
 
 		/// <summary>

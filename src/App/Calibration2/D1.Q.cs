@@ -17,7 +17,7 @@ using ActivePneAcquisition;
 #endregion
 namespace App.Calibration2
 {
-    internal class OrientationForm : Form, ICalibrationView
+    internal class OrientationForm : Form, DeviceCommandBase
     {
         bool hasNewPoint;
         bool touching;
@@ -77,7 +77,7 @@ namespace App.Calibration2
         public OrientationForm(DeviceConnection o, IResultSink aa)
         {
             InitializeComponent();
-            this.Icon = IconProvider.C();
+            this.Icon = IconProvider.GetIcon();
             this.connection = o;
             this.resultSink = aa;
 
@@ -92,21 +92,21 @@ namespace App.Calibration2
         {
             // Subscribe and Unsubscribe must be called in pairs. Each creates a new delegate, and
             // removal works because delegates on the same target and method compare equal.
-            AppEvents.avq += new EventHandler<TouchFrameEventArgs>(this.OnTouchFrame);
+            AppEvents.SensorReport += new EventHandler<TouchFrameEventArgs>(this.OnTouchFrame);
         }
 
         public void Unsubscribe()
         {
-            AppEvents.avq -= new EventHandler<TouchFrameEventArgs>(this.OnTouchFrame);
+            AppEvents.SensorReport -= new EventHandler<TouchFrameEventArgs>(this.OnTouchFrame);
         }
 
         void LoadOrientation(DeviceConnection o)
         {
             try
             {
-                SetFlipX(o.akn.C("OUT_FLIP_X", true).a() != 0L);
-                SetFlipY(o.akn.C("OUT_FLIP_Y", true).a() != 0L);
-                SetSwapXY(o.akn.C("OUT_SWAP_XY", true).a() != 0L);
+                SetFlipX(o.Parameters.FindRegister("OUT_FLIP_X", true).GetValue() != 0L);
+                SetFlipY(o.Parameters.FindRegister("OUT_FLIP_Y", true).GetValue() != 0L);
+                SetSwapXY(o.Parameters.FindRegister("OUT_SWAP_XY", true).GetValue() != 0L);
             }
             catch
             {
@@ -218,7 +218,7 @@ namespace App.Calibration2
             {
                 // Each step keeps overwriting its corner while the finger moves. OnRefreshTick
                 // reads the same fields on the UI timer.
-                Nullable<TouchPoint> ac = aa.A().a(1);
+                Nullable<TouchPoint> ac = aa.Trajectory.a(1);
                 if (ac.HasValue)
                 {
                     if (!touching)
@@ -226,8 +226,8 @@ namespace App.Calibration2
                         touching = true;
                     }
 
-                    topLeft.X = ac.Value.alt;
-                    topLeft.Y = ac.Value.alu;
+                    topLeft.X = ac.Value.RawXCoordinate;
+                    topLeft.Y = ac.Value.RawYCoordinate;
                     hasNewPoint = true;
                 }
 
@@ -239,12 +239,12 @@ namespace App.Calibration2
                     step++;
 
                     labelTopRight.ForeColor = Color.Red;
-                    labelMessage.Text = LocalizedStrings.A("msgTpOrientationTouchCornerTopRight");
+                    labelMessage.Text = LocalizedStrings.GetString("msgTpOrientationTouchCornerTopRight");
                 }
             }
             else if (step == 2)
             {
-                Nullable<TouchPoint> ad = aa.A().a(1);
+                Nullable<TouchPoint> ad = aa.Trajectory.a(1);
                 if (ad.HasValue)
                 {
                     if (!touching)
@@ -252,8 +252,8 @@ namespace App.Calibration2
                         touching = true;
                     }
 
-                    topRight.X = ad.Value.alt;
-                    topRight.Y = ad.Value.alu;
+                    topRight.X = ad.Value.RawXCoordinate;
+                    topRight.Y = ad.Value.RawYCoordinate;
                     hasNewPoint = true;
                 }
 
@@ -263,12 +263,12 @@ namespace App.Calibration2
                     step++;
 
                     labelBottomLeft.ForeColor = Color.Red;
-                    labelMessage.Text = LocalizedStrings.A("msgTpOrientationTouchCornerBottomLeft");
+                    labelMessage.Text = LocalizedStrings.GetString("msgTpOrientationTouchCornerBottomLeft");
                 }
             }
             else if (step == 3)
             {
-                Nullable<TouchPoint> ae = aa.A().a(1);
+                Nullable<TouchPoint> ae = aa.Trajectory.a(1);
                 if (ae.HasValue)
                 {
                     if (!touching)
@@ -276,8 +276,8 @@ namespace App.Calibration2
                         touching = true;
                     }
 
-                    bottomLeft.X = ae.Value.alt;
-                    bottomLeft.Y = ae.Value.alu;
+                    bottomLeft.X = ae.Value.RawXCoordinate;
+                    bottomLeft.Y = ae.Value.RawYCoordinate;
                     hasNewPoint = true;
                 }
 
@@ -293,7 +293,7 @@ namespace App.Calibration2
                         // keeps its previous settings.
                         SaveOrientation(connection);
 
-                        connection.A(false, false);
+                        connection.WriteParameters(false, false);
 
                         if (resultSink != null)
                         {
@@ -302,7 +302,7 @@ namespace App.Calibration2
                             af.Append("Message :" + Environment.NewLine);
                             af.Append("Empty" + Environment.NewLine);
 
-                            resultSink.a(af.ToString());
+                            resultSink.ShowError(af.ToString());
                         }
 
                         SetSucceeded(true);
@@ -314,9 +314,9 @@ namespace App.Calibration2
                             var af = new StringBuilder();
                             af.Append("Status : Abnormal" + Environment.NewLine);
                             af.Append("Message :" + Environment.NewLine);
-                            af.Append("Invalid data points" + Environment.NewLine);
+                            af.Append(statusMessage + Environment.NewLine);
 
-                            resultSink.a(af.ToString());
+                            resultSink.ShowError(af.ToString());
                         }
 
                         SetSucceeded(false);
@@ -331,13 +331,19 @@ namespace App.Calibration2
 
         void OnFormShown(object o, EventArgs ad)
         {
+            if (connection == null)
+            {
+                MessageBox.Show(LocalizedStrings.GetString("msgErrorMsgDeviceLost"), LocalizedStrings.GetString("msgErrorCaptionDeviceLost"), MessageBoxButtons.OK, MessageBoxIcon.Error);
+                base.Close();
+                return;
+            }
             step = 1;
 
-            labelTopLeft.Text = LocalizedStrings.A("msgTpOrientationTopLeft");
-            labelTopRight.Text = LocalizedStrings.A("msgTpOrientationTopRight");
-            labelBottomLeft.Text = LocalizedStrings.A("msgTpOrientationBottomLeft");
-            labelMessage.Text = LocalizedStrings.A("msgTpOrientationTouchCornerTopLeft");
-            buttonCancel.Text = LocalizedStrings.A("msgTpOrientationCancelButton");
+            labelTopLeft.Text = LocalizedStrings.GetString("msgTpOrientationTopLeft");
+            labelTopRight.Text = LocalizedStrings.GetString("msgTpOrientationTopRight");
+            labelBottomLeft.Text = LocalizedStrings.GetString("msgTpOrientationBottomLeft");
+            labelMessage.Text = LocalizedStrings.GetString("msgTpOrientationTouchCornerTopLeft");
+            buttonCancel.Text = LocalizedStrings.GetString("msgTpOrientationCancelButton");
 
             touching = false;
             // The saved settings must be loaded before the first touch, because
@@ -384,9 +390,9 @@ namespace App.Calibration2
             bool ae;
             // Each value is written as bool.ToString(), giving "True" or "False". The success flag
             // from each write is discarded.
-            o.akn.A("Controller", "Output", "OUT_SWAP_XY", IsSwapXY().ToString(), out ae);
-            o.akn.A("Controller", "Output", "OUT_FLIP_X", IsFlipX().ToString(), out ae);
-            o.akn.A("Controller", "Output", "OUT_FLIP_Y", IsFlipY().ToString(), out ae);
+            o.Parameters.SetRegister("Controller", "Output", "OUT_SWAP_XY", IsSwapXY().ToString(), out ae);
+            o.Parameters.SetRegister("Controller", "Output", "OUT_FLIP_X", IsFlipX().ToString(), out ae);
+            o.Parameters.SetRegister("Controller", "Output", "OUT_FLIP_Y", IsFlipY().ToString(), out ae);
         }
 
 
@@ -400,7 +406,7 @@ namespace App.Calibration2
                 ae.Append("Message :" + Environment.NewLine);
                 ae.Append("User canceled" + Environment.NewLine);
 
-                resultSink.a(ae.ToString());
+                resultSink.ShowError(ae.ToString());
             }
 
             SetSucceeded(false);
