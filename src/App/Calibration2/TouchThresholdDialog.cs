@@ -13,9 +13,9 @@ namespace App.Calibration2
 	/// the baseline (while no contact is reported), then asks for touches on the regions of its
 	/// subclass. In each frame the cell of the largest rise over the baseline is the touch; when
 	/// it triggers (rise above processedDataTrigger, or above 3 % of the baseline) its rise counts
-	/// for the region it lies in, which keeps the largest. When every region is measured,
-	/// THRESHOLD = signalPercentage % of the weakest region's rise, written with its derived
-	/// registers and applied.
+	/// for the region it lies in, which keeps the largest. When every region is measured and the
+	/// finger is lifted, THRESHOLD = signalPercentage % of the weakest region's rise, written with
+	/// its derived registers and applied.
 	/// </summary>
 	internal abstract class TouchThresholdDialog : TouchTestDialog
 	{
@@ -132,7 +132,7 @@ namespace App.Calibration2
 				this.peaks[region] = Math.Max(this.peaks[region], rise);
 			}
 			this.touchPanel.Invalidate();
-			if (this.peaks.All(peak => peak > 0))
+			if (!this.touching && this.peaks.All(peak => peak > 0))
 			{
 				this.Stop();
 				int threshold = this.peaks.Min() * this.signalPercentage / 100;
