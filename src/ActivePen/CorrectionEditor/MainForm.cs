@@ -22,6 +22,7 @@ namespace ActivePen.CorrectionEditor
 			Icon = global::BriteFen.Program.ico;
 			InitializeLanguageAndButtons();
 			InitializeAdvancedSetting();
+			InitializeTerminalCorrection();
 		}
 
 		/// <summary>
