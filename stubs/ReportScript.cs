@@ -15,6 +15,7 @@ namespace A
 	/// reports carry them after the applied OUT_SWAP_XY, then OUT_FLIP_X / OUT_FLIP_Y.
 	///   touch = ms id x y [up]       (lines of the same ms form one frame)
 	///   pen = ms x y pressure [tip] [range] [barrel] [invert] [eraser]
+	///   script.repeat = ms           (the script starts again every ms milliseconds)
 	/// </summary>
 	internal class ReportScript
 	{
@@ -29,6 +30,8 @@ namespace A
 		private List<string[]> lines;
 
 		private int next;
+
+		private long offset;
 
 		public ReportScript(DeviceConnection device)
 		{
@@ -52,6 +55,7 @@ namespace A
 				return;
 			}
 			this.next = 0;
+			this.offset = 0;
 			this.clock.Restart();
 			this.timer = new Timer();
 			this.timer.Interval = 10;
@@ -95,11 +99,18 @@ namespace A
 					this.Map(int.Parse(contact[3]), int.Parse(contact[4]), out x, out y);
 					points.Add(new TouchPoint(int.Parse(contact[2]), x, y, Array.IndexOf(contact, "up") > 4 ? 0 : 1, MaxRaw, MaxRaw));
 				}
-				AppEvents.SensorReport(this.device, new TouchFrameEventArgs(new TouchFrame(int.Parse(line[1]) * 10, points.ToArray())));
+				AppEvents.SensorReport(this.device, new TouchFrameEventArgs(new TouchFrame((int)(this.offset + int.Parse(line[1])) * 10, points.ToArray())));
 			}
-			if (this.next >= this.lines.Count)
+			long repeat = this.device.Chip.Number("script.repeat", 0);
+			if (this.next >= this.lines.Count && repeat <= 0)
 			{
 				this.Stop();
+			}
+			else if (this.next >= this.lines.Count && this.clock.ElapsedMilliseconds >= repeat)
+			{
+				this.next = 0;
+				this.offset += repeat;
+				this.clock.Restart();
 			}
 		}
 

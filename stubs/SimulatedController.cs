@@ -41,6 +41,8 @@ namespace A
 
 		private double captureLevel;
 
+		private int frameRequests;
+
 		public SimulatedController(string path)
 		{
 			foreach (string raw in File.ReadAllLines(path))
@@ -320,6 +322,8 @@ namespace A
 		/// <summary>
 		/// One raw frame computed from the applied parameters: base level x integration time x boost
 		/// x CSA gain inside the panel window, a low level outside, plus seeded noise, clipped at 4095.
+		/// An open channel (fault.open.cd/cs: rows/columns) reads the low level; a channel shorted to
+		/// the next one (fault.short.cd/cs) reads, as that one does, the sum of the two.
 		/// </summary>
 		public ushort[] Frame()
 		{
@@ -335,18 +339,52 @@ namespace A
 			double dark = this.Real("panel.dark", 40);
 			double noise = this.Real("panel.noise", 1.5);
 			Random random = new Random((int)this.Number("panel.seed", 1) * 7919 + this.frameCounter++);
+			int[] openCd = this.Channels("fault.open.cd");
+			int[] openCs = this.Channels("fault.open.cs");
 			ushort[] frame = new ushort[this.Columns * this.Rows];
 			for (int y = 0; y < this.Rows; y++)
 			{
 				for (int x = 0; x < this.Columns; x++)
 				{
-					bool lit = x >= int.Parse(window[0]) && x <= int.Parse(window[1]) && y >= int.Parse(window[2]) && y <= int.Parse(window[3]);
+					bool lit = x >= int.Parse(window[0]) && x <= int.Parse(window[1]) && y >= int.Parse(window[2]) && y <= int.Parse(window[3]) && Array.IndexOf(openCd, y) < 0 && Array.IndexOf(openCs, x) < 0;
 					double value = lit ? level * (0.9 + 0.2 * ((x * 7 + y * 13) % 17) / 16) * scale : dark;
 					value += noise * Math.Sqrt(-2 * Math.Log(1 - random.NextDouble())) * Math.Cos(2 * Math.PI * random.NextDouble());
 					frame[y * this.Columns + x] = (ushort)Math.Max(0, Math.Min(4095, Math.Round(value)));
 				}
 			}
+			foreach (int y in this.Channels("fault.short.cd"))
+			{
+				for (int x = 0; x < this.Columns; x++)
+				{
+					Short(frame, y * this.Columns + x, (y + 1) * this.Columns + x);
+				}
+			}
+			foreach (int x in this.Channels("fault.short.cs"))
+			{
+				for (int y = 0; y < this.Rows; y++)
+				{
+					Short(frame, y * this.Columns + x, y * this.Columns + x + 1);
+				}
+			}
 			return frame;
+		}
+
+		private static void Short(ushort[] frame, int cell, int other)
+		{
+			frame[cell] = frame[other] = (ushort)Math.Min(4095, frame[cell] + frame[other]);
+		}
+
+		private int[] Channels(string key)
+		{
+			return Array.ConvertAll(this.Get(key, string.Empty).Split(new char[] { ' ' }, StringSplitOptions.RemoveEmptyEntries), int.Parse);
+		}
+
+		/// <summary>
+		/// A frame request is dropped (fault.frames: the first n requests return nothing).
+		/// </summary>
+		public bool DropFrame()
+		{
+			return this.frameRequests++ < this.Number("fault.frames", 0);
 		}
 
 		public byte[] FrameBytes()

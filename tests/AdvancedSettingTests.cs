@@ -17,7 +17,7 @@ namespace AutoTuningTool.Tests
 	{
 		private static readonly string Folder = Path.GetDirectoryName(typeof(AdvancedSettingTests).Assembly.Location);
 
-		private static T Find<T>(Control parent, string name) where T : Control
+		internal static T Find<T>(Control parent, string name) where T : Control
 		{
 			return (T)parent.Controls.Find(name, true).First();
 		}
@@ -31,7 +31,7 @@ namespace AutoTuningTool.Tests
 		/// Selects the button's tab, clicks it and returns the captions of the message boxes and
 		/// done dialogs it showed (closed at once).
 		/// </summary>
-		private static List<string> Click(Form form, string button)
+		internal static List<string> Click(Form form, string button)
 		{
 			Button target = Find<Button>(form, button);
 			if (target.Parent is TabPage)
@@ -67,7 +67,7 @@ namespace AutoTuningTool.Tests
 		/// Starts the main window on the given description, clicks its Advanced Setting button and
 		/// runs the body on the window that opens; the window is closed afterwards.
 		/// </summary>
-		private static void InAdvancedSetting(string controller, Action<MainForm, FormAdvancedSetting> body)
+		internal static void InAdvancedSetting(string controller, Action<MainForm, FormAdvancedSetting> body)
 		{
 			Environment.SetEnvironmentVariable("AUTOTUNING_CONTROLLER", controller);
 			bool changed = false;

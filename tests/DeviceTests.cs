@@ -118,7 +118,7 @@ namespace AutoTuningTool.Tests
 			}
 		}
 
-		private static DeviceConnection Open(string lines)
+		internal static DeviceConnection Open(string lines)
 		{
 			UseController(lines);
 			DoWorkEventArgs e = new DoWorkEventArgs(null);

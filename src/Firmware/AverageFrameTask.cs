@@ -79,13 +79,11 @@ namespace Firmware
 
             worker.ReportProgress(100);
             Thread.Sleep(1000);
-            // On success Completed is true and Succeeded is false, because the arguments are
-            // passed by position.
-            e.Result = new AverageFrameResult(_hal, true, string.Empty, false);
+            e.Result = new AverageFrameResult(_hal, true, string.Empty, true);
         }
         private void WriteReg()
         {
-            DeviceParameters paramObject = _hal.HalParams;
+            DeviceParameters paramObject = _hal.Parameters;
             string filePath = _OutputConfig.RegisterDataFilePath;
             try
             {
@@ -154,7 +152,7 @@ namespace Firmware
                     ResultWriter op = new ResultWriter(SettingsFactory.ApplicationPath);
                     op.Write(params1);
 
-                    SettingsFactory.CreateOutputFile(SettingsFactory.ApplicationPath, _OutputConfig.ApplicationOutputPath());
+                    SettingsFactory.ExportMpTool(SettingsFactory.ApplicationPath, _OutputConfig.ApplicationOutputPath());
                 }
                 catch
                 {
@@ -164,7 +162,7 @@ namespace Firmware
             else
                 throw new Exception("Average frame image is null");
         }
-        private FrameData HalAvgFrameImage()
+        internal FrameData HalAvgFrameImage()
         {
             if (_hal.IsDataProcessing())
             {
@@ -183,7 +181,7 @@ namespace Firmware
 
                     if (imageData != null)
                     {
-                        FrameData image = new FrameData(_hal.BytePerFrame, _hal.FrameWidth, _hal.FrameHeight, _hal.FrameType, _hal.FrameCounter, imageData);
+                        FrameData image = new FrameData(_hal.BytePerFrame, _hal.GetRxStart(), _hal.GetRxEnd(), _hal.GetTxStart(), _hal.GetTxEnd(), imageData);
                         frames.Append(image);
                     }
                     else
@@ -193,6 +191,7 @@ namespace Firmware
                         failedCaptures++;
                     }
                 }
+                _hal.SetCaptureTrigger(false);
 
                 if (failedCaptures >= MaxCaptureFails)
                     throw new Exception("Capture image fail");

@@ -7,13 +7,6 @@ namespace Measurements
     using System.Text;
     using System.Threading;
     using System.Windows.Forms;
-    using c.Y;
-    using c.y;
-    using c.Z;
-    using c.z;
-    using f.p;
-    using f.Q;
-    using i;
 
     internal class OpenShortCheckResultForm : Form
     {
@@ -53,7 +46,7 @@ namespace Measurements
             this.resultSink = _resultSink;
             this.testItems = _testItems;
             // The icon comes from an external provider and is disposed when the form closes.
-            base.Icon = ActivePneAcquisition.IconProvider.C();
+            base.Icon = ActivePneAcquisition.IconProvider.GetIcon();
         }
 
         /// <summary>
@@ -98,9 +91,9 @@ namespace Measurements
                     // failing channel list into err, and that list follows the OK/NG line.
                     errMsg.Append("CD open test :" + Environment.NewLine);
                     CdOpenTestItem test = testItem as CdOpenTestItem;
-                    // U() and u() are passed as the inclusive start and end channel indices for
-                    // the CD bar. V() and v() play that role for CS.
-                    this.Draw(ref test_result, err, pictureBoxCdOpen, bitmapCdOpen, test.B(), test.a().U(), test.a().u());
+                    // GetTxStart() and GetTxEnd() are passed as the inclusive start and end channel
+                    // indices for the CD bar. GetRxStart() and GetRxEnd() play that role for CS.
+                    this.Draw(ref test_result, err, pictureBoxCdOpen, bitmapCdOpen, test.B(), test.a().GetTxStart(), test.a().GetTxEnd());
                     if (test_result == true)
                         errMsg.Append("OK" + Environment.NewLine);
                     else
@@ -115,7 +108,7 @@ namespace Measurements
 
                     errMsg.Append("CS open test :" + Environment.NewLine);
                     CsOpenTestItem test = testItem as CsOpenTestItem;
-                    this.Draw(ref test_result, err, pictureBoxCsOpen, bitmapCsOpen, test.B(), test.a().V(), test.a().v());
+                    this.Draw(ref test_result, err, pictureBoxCsOpen, bitmapCsOpen, test.B(), test.a().GetRxStart(), test.a().GetRxEnd());
                     if (test_result == true)
                         errMsg.Append("OK" + Environment.NewLine);
                     else
@@ -130,7 +123,7 @@ namespace Measurements
 
                     errMsg.Append("HW CD short test :" + Environment.NewLine);
                     HwCdShortTestItem test = testItem as HwCdShortTestItem;
-                    this.DrawShort(ref test_result, err, pictureBoxHwCdShort, bitmapHwCdShort, test.B(), test.a().U(), test.a().u());
+                    this.DrawShort(ref test_result, err, pictureBoxHwCdShort, bitmapHwCdShort, test.B(), test.a().GetTxStart(), test.a().GetTxEnd());
                     if (test_result == true)
                         errMsg.Append("OK" + Environment.NewLine);
                     else
@@ -155,7 +148,7 @@ namespace Measurements
 
                     errMsg.Append("HW CS short test :" + Environment.NewLine);
                     HwCsShortTestItem test = testItem as HwCsShortTestItem;
-                    this.DrawShort(ref test_result, err, pictureBoxHwCsShort, bitmapHwCsShort, test.B(), test.a().V(), test.a().v());
+                    this.DrawShort(ref test_result, err, pictureBoxHwCsShort, bitmapHwCsShort, test.B(), test.a().GetRxStart(), test.a().GetRxEnd());
                     if (test_result == true)
                         errMsg.Append("OK" + Environment.NewLine);
                     else
@@ -176,7 +169,7 @@ namespace Measurements
 
                     errMsg.Append("SW CD short test :" + Environment.NewLine);
                     SwCdShortTestItem test = testItem as SwCdShortTestItem;
-                    this.Draw(ref test_result, err, pictureBoxSwCdShort, bitmapSwCdShort, test.B(), test.a().U(), test.a().u());
+                    this.Draw(ref test_result, err, pictureBoxSwCdShort, bitmapSwCdShort, test.B(), test.a().GetTxStart(), test.a().GetTxEnd());
                     if (test_result == true)
                         errMsg.Append("OK" + Environment.NewLine);
                     else
@@ -191,7 +184,7 @@ namespace Measurements
 
                     errMsg.Append("SW CS short test :" + Environment.NewLine);
                     SwCsShortTestItem test = testItem as SwCsShortTestItem;
-                    this.DrawShort(ref test_result, err, pictureBoxSwCsShort, bitmapSwCsShort, test.B(), test.a().V(), test.a().v());
+                    this.DrawShort(ref test_result, err, pictureBoxSwCsShort, bitmapSwCsShort, test.B(), test.a().GetRxStart(), test.a().GetRxEnd());
                     if (test_result == true)
                         errMsg.Append("OK" + Environment.NewLine);
                     else
@@ -223,7 +216,7 @@ namespace Measurements
                     errMessage.Append("Status : Abnormal" + Environment.NewLine);
                     errMessage.Append("Message :" + Environment.NewLine);
                     errMessage.Append(errMsg.ToString());
-                    resultSink.a(errMessage.ToString());
+                    resultSink.ShowError(errMessage.ToString());
                 }
                 this.SetDrawn(false);
             }
@@ -236,14 +229,13 @@ namespace Measurements
                     errMessage.Append("Status : Normal" + Environment.NewLine);
                     errMessage.Append("Message :" + Environment.NewLine);
                     errMessage.Append(errMsg.ToString());
-                    resultSink.a(errMessage.ToString());
+                    resultSink.ShowError(errMessage.ToString());
                 }
                 this.SetDrawn(true);
             }
             // Pumps the message loop 20 times at 100 ms so the result stays on screen for about
-            // two seconds and still repaints. This runs inside Load, so Close() below is reached
-            // before the form's first normal show finishes and the caller gets control back only
-            // after the two seconds.
+            // two seconds and still repaints. This runs once the form is shown, and the caller
+            // gets control back only after the two seconds.
             for (int i = 0; i < 20; i++)
             {
                 Thread.Sleep(100);
@@ -309,7 +301,7 @@ namespace Measurements
         /// 40 bars of 771/40 ≈ 19.3 px each. end below start gives zero or negative widths, and the
         /// array must cover index end.
         /// </summary>
-        private void Draw(ref bool test_result, StringBuilder err, PictureBox pictureBox, Bitmap bitmap, ChannelTuningForm[] result, int start, int end)
+        private void Draw(ref bool test_result, StringBuilder err, PictureBox pictureBox, Bitmap bitmap, OpenChannel[] result, int start, int end)
         {
             int channel_count = (end - start) + 1;
             float modelWidth = (float)pictureBox.Width / (float)channel_count;
@@ -367,7 +359,7 @@ namespace Measurements
         /// Same drawing as Draw for this array type. Only the method name differs, so HW and SW
         /// callers get identical pass/fail rules.
         /// </summary>
-        private void DrawShort(ref bool test_result, StringBuilder err, PictureBox pictureBox, Bitmap bitmap, ChannelTuningForm[] result, int start, int end)
+        private void DrawShort(ref bool test_result, StringBuilder err, PictureBox pictureBox, Bitmap bitmap, OpenChannel[] result, int start, int end)
         {
             int channel_count = (end - start) + 1;
             float modelWidth = (float)pictureBox.Width / (float)channel_count;
@@ -749,7 +741,7 @@ namespace Measurements
             Name = "FormStateOpenShortCheckResult";
             WindowState = FormWindowState.Maximized;
             FormClosed += new FormClosedEventHandler(this.FormCdOpenTest_FormClosed);
-            Load += new EventHandler(this.FormCdOpenTest_Load);
+            Shown += new EventHandler(this.FormCdOpenTest_Load);
             ((System.ComponentModel.ISupportInitialize)(pictureBoxSwCsShort)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(pictureBoxHwCdShort)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(pictureBoxCsOpen)).EndInit();

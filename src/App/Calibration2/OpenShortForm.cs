@@ -1,27 +1,76 @@
-using System.Windows.Forms;
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Linq;
 
 using A;
+using Firmware;
 using Measurements;
 
 namespace App.Calibration2
 {
 	/// <summary>
-	/// Runs the open/short tests and shows their result (dialogs.md §1.1).
-	/// Skeleton so that FormAdvancedSetting's tab runs: it closes as soon as it is shown.
+	/// Runs the open/short check on the average of 16 frames and shows OpenShortCheckResultForm,
+	/// which judges the six items and writes the outcome to the sink. Per channel line (CD: frame
+	/// rows, CS: columns) with mean level L in a panel of mean level M:
+	/// open when L &lt; M / 2; HW short value = L - M (at least 1); the SW short value is the same
+	/// when the line reads exactly as a neighbouring line, else 0 (no short found).
 	/// </summary>
-	internal class OpenShortForm : Form
+	internal class OpenShortForm : CaptureTaskForm
 	{
-		public OpenShortForm(DeviceConnection device, IResultSink sink, bool oneShot)
-		{
-			this.Shown += (sender, e) => this.Close();
-		}
-
-		public void SubscribeEvents()
+		public OpenShortForm(DeviceConnection device, IResultSink sink, bool oneShot) : base(device, sink, oneShot, "formAdvancedSettingTabPageOpenShortCheckName", "msgOpenShortCheckWarning", "formAdvancedSettingButtonDetect")
 		{
 		}
 
-		public void UnsubscribeEvents()
+		protected override void Run(BackgroundWorker worker, DoWorkEventArgs e)
 		{
+			worker.ReportProgress(10);
+			FrameData average = new AverageFrameTask(this.device, null, CaptureOptions.Export).HalAvgFrameImage();
+			worker.ReportProgress(100);
+			e.Result = Measure(this.device, average);
+		}
+
+		protected override string Complete(object result)
+		{
+			using (OpenShortCheckResultForm form = new OpenShortCheckResultForm((List<ITestItem>)result, this.sink))
+			{
+				form.ShowDialog(this);
+			}
+			return null;
+		}
+
+		/// <summary>
+		/// The six items from the average frame of the panel window.
+		/// </summary>
+		internal static List<ITestItem> Measure(DeviceConnection device, FrameData average)
+		{
+			double mean = average.wz.Cast<int>().Average();
+			OpenChannel[] cdOpen, csOpen;
+			ShortChannel[] hwCd, hwCs, swCd, swCs;
+			Measure((line, i) => average.wz[line, i], average.a(), average.A(), device.GetTxStart(), mean, out cdOpen, out hwCd, out swCd);
+			Measure((line, i) => average.wz[i, line], average.A(), average.a(), device.GetRxStart(), mean, out csOpen, out hwCs, out swCs);
+			return new List<ITestItem>
+			{
+				new CdOpenTestItem { Device = device, Channels = cdOpen }, new CsOpenTestItem { Device = device, Channels = csOpen },
+				new HwCdShortTestItem { Device = device, Channels = hwCd }, new HwCsShortTestItem { Device = device, Channels = hwCs },
+				new SwCdShortTestItem { Device = device, Channels = swCd }, new SwCsShortTestItem { Device = device, Channels = swCs },
+			};
+		}
+
+		private static void Measure(Func<int, int, int> cell, int lines, int length, int start, double mean, out OpenChannel[] open, out ShortChannel[] hw, out ShortChannel[] sw)
+		{
+			open = new OpenChannel[start + lines];
+			hw = new ShortChannel[start + lines];
+			sw = new ShortChannel[start + lines];
+			for (int line = 0; line < lines; line++)
+			{
+				double level = Enumerable.Range(0, length).Average(i => cell(line, i));
+				bool same = new[] { line - 1, line + 1 }.Any(other => other >= 0 && other < lines && Enumerable.Range(0, length).All(i => cell(line, i) == cell(other, i)));
+				ushort excess = (ushort)Math.Max(1, Math.Min(65534, Math.Round(level - mean)));
+				open[start + line] = new OpenChannel { A = true, a = level >= mean / 2 };
+				hw[start + line] = new ShortChannel { A = true, atm = excess };
+				sw[start + line] = new ShortChannel { A = true, atm = same ? excess : (ushort)0 };
+			}
 		}
 	}
 }

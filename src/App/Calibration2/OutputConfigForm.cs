@@ -1,4 +1,4 @@
-using System.Windows.Forms;
+using System.ComponentModel;
 
 using A;
 using Firmware;
@@ -7,22 +7,33 @@ using Measurements;
 namespace App.Calibration2
 {
 	/// <summary>
-	/// Exports the MP-tool configuration file (dialogs.md §1.1).
-	/// Skeleton so that FormAdvancedSetting's tab runs: it closes as soon as it is shown.
+	/// Exports the MP-tool configuration file (dialogs.md §1.1): AverageFrameTask derives the
+	/// configuration from 16 averaged frames and writes it to the info's output path (with
+	/// CaptureOptions.WriteChip it first saves the parameters to the register data file).
 	/// </summary>
-	internal class OutputConfigForm : Form
+	internal class OutputConfigForm : CaptureTaskForm
 	{
-		public OutputConfigForm(DeviceConnection device, IResultSink sink, ConfigFileInfo info, CaptureOptions options, bool oneShot)
+		private ConfigFileInfo info;
+
+		private CaptureOptions options;
+
+		public OutputConfigForm(DeviceConnection device, IResultSink sink, ConfigFileInfo info, CaptureOptions options, bool oneShot) : base(device, sink, oneShot, "formAdvancedSettingTabPageOutputConfigurationFilesName", "msgOutputConfigurationFilesWarning", "formAdvancedSettingButtonExportConfigurationFiles")
 		{
-			this.Shown += (sender, e) => this.Close();
+			this.info = info;
+			this.options = options;
 		}
 
-		public void SubscribeEvents()
+		protected override void Run(BackgroundWorker worker, DoWorkEventArgs e)
 		{
+			new AverageFrameTask(this.device, this.info, this.options).DoWork(worker, e);
 		}
 
-		public void UnsubscribeEvents()
+		protected override string Complete(object result)
 		{
+			AverageFrameTask.AverageFrameResult export = (AverageFrameTask.AverageFrameResult)result;
+			string message = export.Succeeded ? this.info.ApplicationOutputPath() : export.Message;
+			this.Report(export.Succeeded, message + System.Environment.NewLine);
+			return message;
 		}
 	}
 }

@@ -1,0 +1,76 @@
+using A;
+
+namespace Measurements
+{
+	/// <summary>
+	/// One measured item of the open/short check, judged by OpenShortCheckResultForm.
+	/// </summary>
+	public interface ITestItem
+	{
+	}
+
+	/// <summary>
+	/// The open result of one channel: A the channel was tested, a it passed.
+	/// </summary>
+	public struct OpenChannel
+	{
+		public bool A;
+
+		public bool a;
+	}
+
+	/// <summary>
+	/// The short result of one channel: A the channel was tested, atm the measured value
+	/// (0 not measured, 65535 out of range).
+	/// </summary>
+	public struct ShortChannel
+	{
+		public bool A;
+
+		public ushort atm;
+	}
+
+	/// <summary>
+	/// The results of one item, indexed by channel number, and the connection they were measured on.
+	/// </summary>
+	public abstract class TestItem<T> : ITestItem
+	{
+		internal DeviceConnection Device;
+
+		internal T[] Channels;
+
+		public DeviceConnection a()
+		{
+			return this.Device;
+		}
+
+		public T[] B()
+		{
+			return this.Channels;
+		}
+	}
+
+	public class CdOpenTestItem : TestItem<OpenChannel>
+	{
+	}
+
+	public class CsOpenTestItem : TestItem<OpenChannel>
+	{
+	}
+
+	public class HwCdShortTestItem : TestItem<ShortChannel>
+	{
+	}
+
+	public class HwCsShortTestItem : TestItem<ShortChannel>
+	{
+	}
+
+	public class SwCdShortTestItem : TestItem<ShortChannel>
+	{
+	}
+
+	public class SwCsShortTestItem : TestItem<ShortChannel>
+	{
+	}
+}

@@ -1,0 +1,260 @@
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+
+using A;
+using ActivePen.CorrectionEditor;
+using App.Calibration2;
+using Firmware;
+using Measurements;
+using Xunit;
+
+namespace AutoTuningTool.Tests
+{
+	public class AdvancedSettingToolTests
+	{
+		private static readonly string Folder = Path.GetDirectoryName(typeof(AdvancedSettingToolTests).Assembly.Location);
+
+		private static readonly string NL = Environment.NewLine;
+
+		/// <summary>
+		/// Clicks the button of the Advanced Setting window, starts the dialog it opens, closes it
+		/// when done and returns what the run wrote to the log from its "State : " line on.
+		/// </summary>
+		private static string Run(FormAdvancedSetting form, string button, string state)
+		{
+			using (Timer starter = new Timer())
+			{
+				starter.Interval = 50;
+				starter.Tick += (s, e) =>
+				{
+					foreach (CaptureTaskForm dialog in Application.OpenForms.OfType<CaptureTaskForm>().Where(f => f.Visible))
+					{
+						Button start = AdvancedSettingTests.Find<Button>(dialog, "buttonStart");
+						Button close = AdvancedSettingTests.Find<Button>(dialog, "buttonClose");
+						if (start.Enabled)
+						{
+							start.PerformClick();
+						}
+						else if (close.Enabled)
+						{
+							// Clicked from the dialog's own queue: clicked from the tick, Mono leaves the
+							// Advanced Setting window disabled.
+							starter.Stop();
+							dialog.BeginInvoke(new Action(close.PerformClick));
+						}
+					}
+				};
+				starter.Start();
+				Assert.Equal(new[] { "Done" }, AdvancedSettingTests.Click(form, button));
+			}
+			string log = File.ReadAllText(Path.Combine(Folder, "AutoTuningTool_Log.txt"));
+			return log.Substring(log.LastIndexOf("State : " + state));
+		}
+
+		private static string OpenShortCheck(string faults)
+		{
+			DeviceTests.UseController(faults);
+			string log = null;
+			AdvancedSettingTests.InAdvancedSetting(Environment.GetEnvironmentVariable("AUTOTUNING_CONTROLLER"), (main, form) => log = Run(form, "buttonOpenShortCheckDetect", "Open Short Check"));
+			return log;
+		}
+
+		[Fact]
+		public void OpenShortCheckPassesAGoodPanelAndNamesTheOpenAndShortedChannels()
+		{
+			string good = OpenShortCheck(string.Empty);
+			Assert.StartsWith("State : Open Short Check" + NL + "Status : Normal" + NL, good);
+			Assert.Equal(6, good.Split(new[] { NL + "OK" + NL }, StringSplitOptions.None).Length - 1);
+
+			string faulty = OpenShortCheck("fault.open.cd = 12\nfault.short.cs = 7");
+			Assert.Contains("Status : Abnormal", faulty);
+			Assert.Contains("CD open test :" + NL + "NG" + NL + "Ch12" + NL + "CS open test :" + NL + "OK", faulty);
+			Assert.Contains("HW CS short test :" + NL + "NG" + NL + "Ch7, Ch8", faulty);
+			Assert.Contains("SW CS short test :" + NL + "NG" + NL + "Ch7, Ch8", faulty);
+			Assert.Contains("HW CD short test :" + NL + "OK" + NL + "HW CS", faulty);
+		}
+
+		private static ShortChannel[] Shorts(int count, params int[] values)
+		{
+			ShortChannel[] channels = new ShortChannel[count];
+			for (int i = 0; i < count; i++)
+			{
+				channels[i] = new ShortChannel { A = true, atm = (ushort)(i < values.Length ? values[i] : 0) };
+			}
+			return channels;
+		}
+
+		private static OpenChannel[] Opens(int count, int failing, int untested)
+		{
+			OpenChannel[] channels = new OpenChannel[count];
+			for (int i = 0; i < count; i++)
+			{
+				channels[i] = new OpenChannel { A = i != untested, a = i != failing && i != untested };
+			}
+			return channels;
+		}
+
+		private static string Judge(out bool passed, params ITestItem[] items)
+		{
+			IResultSink sink = new IResultSink();
+			using (OpenShortCheckResultForm form = new OpenShortCheckResultForm(items.ToList(), sink))
+			{
+				form.ShowDialog();
+				passed = form.IsDrawn();
+			}
+			sink.Close();
+			return sink.GetBuffer().ToString();
+		}
+
+		[Fact]
+		public void ResultFormJudgesOpenAndShortBarsByTheirOwnRules()
+		{
+			DeviceConnection device = DeviceTests.Open(string.Empty);
+			int cd = device.GetTxEnd() + 1, cs = device.GetRxEnd() + 1;
+			bool passed;
+			// Open: a tested channel that failed is listed, an untested one is not. Short bars: 0 and
+			// 65535 are neutral, 1..149 pass, 150 fails; SW CD short alone takes any other value than
+			// 0 or 65535 as a failure, so 5 fails there and passes SW CS short.
+			string text = Judge(out passed, new CdOpenTestItem { Device = device, Channels = Opens(cd, 3, 4) }, new CsOpenTestItem { Device = device, Channels = Opens(cs, -1, -1) },
+				new HwCdShortTestItem { Device = device, Channels = Shorts(cd, 0, 65535, 149, 150) }, new HwCsShortTestItem { Device = device, Channels = Shorts(cs, 1) },
+				new SwCdShortTestItem { Device = device, Channels = Shorts(cd, 0, 65535, 5) }, new SwCsShortTestItem { Device = device, Channels = Shorts(cs, 0, 65535, 5) });
+			Assert.False(passed);
+			Assert.Equal("Status : Abnormal" + NL + "Message :" + NL + "CD open test :" + NL + "NG" + NL + "Ch3" + NL + "CS open test :" + NL + "OK" + NL
+				+ "HW CD short test :" + NL + "NG" + NL + "Ch3" + NL + "HW CS short test :" + NL + "OK" + NL
+				+ "SW CD short test :" + NL + "NG" + NL + "Ch2" + NL + "SW CS short test :" + NL + "OK" + NL, text);
+
+			// A failing HW short test alone leaves the overall result Normal.
+			text = Judge(out passed, new HwCsShortTestItem { Device = device, Channels = Shorts(cs, 200) });
+			Assert.True(passed);
+			Assert.Equal("Status : Normal" + NL + "Message :" + NL + "HW CS short test :" + NL + "NG" + NL + "Ch0" + NL, text);
+		}
+
+		[Fact]
+		public void ExportWritesTheConfigurationComputedFromTheCapturedFrames()
+		{
+			DeviceTests.UseController("panel.noise = 0");
+			string output = Path.Combine(Folder, "export-test.inis");
+			File.Delete(output);
+			AdvancedSettingTests.InAdvancedSetting(Environment.GetEnvironmentVariable("AUTOTUNING_CONTROLLER"), (main, form) =>
+			{
+				typeof(FormAdvancedSetting).GetField("iniFilePath", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(form, output);
+				string log = Run(form, "buttonExportConfigurationFiles", "Output Configuration Files");
+				Assert.Contains("Status : Normal" + NL + "Message :" + NL + output + NL, log);
+			});
+			DeviceConnection device = DeviceConnection.J();
+			FrameStatistics frame = new FrameStatistics(new FrameData(device.BytePerFrame, 0, device.BytePerFrame - 1, 0, device.FrameCount - 1, device.RequestImage(device.BytePerFrame * device.FrameCount * 2)));
+			Dictionary<string, string> values = File.ReadAllLines(output).Where(line => line.Contains("=")).GroupBy(line => line.Split('=')[0]).ToDictionary(g => g.Key, g => g.First().Split('=')[1]);
+			Assert.Equal(Convert.ToInt32(frame.Min * 0.8), int.Parse(values["AdcCapVal"]));
+			Assert.Equal(Convert.ToInt32(frame.AvgMin * 1.2), int.Parse(values["AdcAgcCtrl"]));
+			Assert.Equal(Convert.ToInt32(frame.StdMin * 1.2), int.Parse(values["RXMPThreshMax"]));
+			Assert.Equal(new[] { "[CG]", "[CC]", "[FH]", "[MP]", "[PI]", "[JC]", "[Fx]" }, File.ReadAllLines(output).Where(line => line.StartsWith("[")));
+			File.Delete(output);
+		}
+
+		[Fact]
+		public void AverageFrameCaptureAllowsTwoDroppedFramesButNotThree()
+		{
+			DeviceConnection device = DeviceTests.Open("fault.frames = 2");
+			Assert.NotNull(new AverageFrameTask(device, null, CaptureOptions.Export).HalAvgFrameImage());
+			device = DeviceTests.Open("fault.frames = 3");
+			Assert.Equal("Capture image fail", Assert.Throws<Exception>(() => new AverageFrameTask(device, null, CaptureOptions.Export).HalAvgFrameImage()).Message);
+		}
+
+		[Fact]
+		public void DrawTestDrawsTheReplayedStrokeAndItsReportRate()
+		{
+			DeviceTests.UseController("touch = 0 1 4000 4000\ntouch = 20 1 16000 16000\ntouch = 40 1 28000 28000\ntouch = 60 1 28000 28000 up\nscript.repeat = 200");
+			AdvancedSettingTests.InAdvancedSetting(Environment.GetEnvironmentVariable("AUTOTUNING_CONTROLLER"), (main, form) =>
+			{
+				using (Timer check = new Timer())
+				{
+					check.Interval = 600;
+					check.Tick += (s, e) =>
+					{
+						DrawTestForm draw = Application.OpenForms.OfType<DrawTestForm>().Single();
+						check.Stop();
+						Assert.Equal("Report rate: 50 Hz", AdvancedSettingTests.Find<Label>(draw, "labelReportRate").Text);
+						Control canvas = AdvancedSettingTests.Find<Control>(draw, "canvas");
+						using (Bitmap bitmap = new Bitmap(canvas.Width, canvas.Height))
+						{
+							canvas.DrawToBitmap(bitmap, new Rectangle(Point.Empty, canvas.Size));
+							// The stroke runs along the diagonal of the canvas.
+							Assert.Equal(Color.Blue.ToArgb(), bitmap.GetPixel(canvas.Width / 2, canvas.Height / 2).ToArgb());
+						}
+						AdvancedSettingTests.Find<Button>(draw, "buttonCancel").PerformClick();
+					};
+					check.Start();
+					Assert.Empty(AdvancedSettingTests.Click(form, "buttonDrawingDraw"));
+				}
+			});
+		}
+
+		[Fact]
+		public void OneShotDrawTestKeepsOrDiscardsTheChanges()
+		{
+			foreach (string button in new[] { "buttonReserveChanges", "buttonCancelChanges" })
+			{
+				IResultSink sink = new IResultSink();
+				using (DrawTestForm draw = new DrawTestForm(null, sink, true))
+				{
+					draw.Shown += (s, e) => AdvancedSettingTests.Find<Button>(draw, button).PerformClick();
+					Assert.Equal(button == "buttonReserveChanges" ? DialogResult.Yes : DialogResult.No, draw.ShowDialog());
+				}
+				sink.Close();
+				Assert.StartsWith(button == "buttonReserveChanges" ? "Status : Normal" : "Status : Abnormal", sink.GetBuffer().ToString());
+			}
+		}
+
+		[Fact]
+		public void UpdateWifProgramsTheImageAndTheControllerComesBack()
+		{
+			DeviceTests.UseController(string.Empty);
+			string wif = Path.Combine(Folder, "test.wif");
+			string tool = FlashDumpReader.GetToolPath();
+			AdvancedSettingTests.InAdvancedSetting(Environment.GetEnvironmentVariable("AUTOTUNING_CONTROLLER"), (main, form) =>
+			{
+				DeviceConnection device = DeviceConnection.J();
+				device.ExecuteAndWaitCommand(device.Commands.ActiveChipRegAdd, 100, 5);
+				File.WriteAllBytes(wif, FlashDumpReader.ReadAll(device));
+				device.RestoreAndWait(100, 5);
+				// Five fingers stored to flash; the image holds ten.
+				bool changed;
+				device.Parameters.A("N_TOUCHES", "0x0500", out changed);
+				device.WriteParameters(true, false);
+
+				TextBox path = AdvancedSettingTests.Find<TextBox>(form, "textBoxUpdateWifFilePath");
+				ErrorProvider error = (ErrorProvider)typeof(FormAdvancedSetting).GetField("errorProvider1", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(form);
+				path.Text = wif + ".missing";
+				AdvancedSettingTests.Click(form, "buttonUpdateWifProgram");
+				Assert.Equal("Invalid file", error.GetError(path));
+
+				path.Text = wif;
+				File.Move(tool, tool + ".away");
+				try
+				{
+					AdvancedSettingTests.Click(form, "buttonUpdateWifProgram");
+				}
+				finally
+				{
+					File.Move(tool + ".away", tool);
+				}
+				string log = File.ReadAllText(Path.Combine(Folder, "AutoTuningTool_Log.txt"));
+				Assert.Contains("Message :" + NL + "Command tool not exist" + NL, log.Substring(log.LastIndexOf("Status : Main")));
+				Assert.EndsWith("Command tool does not exist" + NL, log);
+
+				TabControl tabs = AdvancedSettingTests.Find<TabControl>(form, "tabControlAdvancedSettingMain");
+				AdvancedSettingTests.Click(form, "buttonUpdateWifProgram");
+				Assert.False(tabs.TabPages["tabPageDeviceInfo"].Enabled);
+				DeviceTests.Pump(() => tabs.TabPages["tabPageDeviceInfo"].Enabled);
+				Assert.Equal("10", AdvancedSettingTests.Find<Label>(form, "labelDeviceInfoFingerNumberValue").Text);
+				Assert.Equal(File.ReadAllBytes(wif), device.Chip.Flash);
+			});
+			File.Delete(wif);
+		}
+	}
+}
