@@ -5,16 +5,19 @@ using System.Diagnostics;
 using System.Linq;
 using System.Windows.Forms;
 
+using App.Calibration;
 using Measurements;
 
 namespace A
 {
 	/// <summary>
-	/// Replays the description's touch and pen lines as reports, on the UI thread, from the moment
-	/// the connection is reported connected. Script coordinates are panel coordinates 0..32767;
-	/// reports carry them after the applied OUT_SWAP_XY, then OUT_FLIP_X / OUT_FLIP_Y.
+	/// Replays the description's touch, pen and region lines as reports, on the UI thread, from the
+	/// moment the connection is reported connected, once or every replay.period ms. Script
+	/// coordinates are panel coordinates 0..32767; reports carry them after the applied
+	/// OUT_SWAP_XY, then OUT_FLIP_X / OUT_FLIP_Y.
 	///   touch = ms id x y [up]       (lines of the same ms form one frame)
 	///   pen = ms x y pressure [tip] [range] [barrel] [invert] [eraser]
+	///   region = ms id count [id count ...]
 	/// </summary>
 	internal class ReportScript
 	{
@@ -30,6 +33,8 @@ namespace A
 
 		private int next;
 
+		private long period;
+
 		public ReportScript(DeviceConnection device)
 		{
 			this.device = device;
@@ -39,7 +44,7 @@ namespace A
 		{
 			this.Stop();
 			this.lines = new List<string[]>();
-			foreach (string kind in new string[] { "touch", "pen" })
+			foreach (string kind in new string[] { "touch", "pen", "region" })
 			{
 				foreach (string line in this.device.Chip.Script(kind))
 				{
@@ -52,6 +57,7 @@ namespace A
 				return;
 			}
 			this.next = 0;
+			this.period = this.device.Chip.Number("replay.period", 0);
 			this.clock.Restart();
 			this.timer = new Timer();
 			this.timer.Interval = 10;
@@ -87,6 +93,17 @@ namespace A
 					AppEvents.avr(this.device, new PenEventArgs(report));
 					continue;
 				}
+				if (line[0] == "region")
+				{
+					this.next++;
+					List<o> regions = new List<o>();
+					for (int i = 2; i + 1 < line.Length; i += 2)
+					{
+						regions.Add(new o(int.Parse(line[i]), int.Parse(line[i + 1])));
+					}
+					AppEvents.avs(this.device, new RegionEventArgs(regions));
+					continue;
+				}
 				List<TouchPoint> points = new List<TouchPoint>();
 				while (this.next < this.lines.Count && this.lines[this.next][0] == "touch" && this.lines[this.next][1] == line[1])
 				{
@@ -97,9 +114,14 @@ namespace A
 				}
 				AppEvents.SensorReport(this.device, new TouchFrameEventArgs(new TouchFrame(int.Parse(line[1]) * 10, points.ToArray())));
 			}
-			if (this.next >= this.lines.Count)
+			if (this.next >= this.lines.Count && this.period <= 0)
 			{
 				this.Stop();
+			}
+			else if (this.next >= this.lines.Count && this.clock.ElapsedMilliseconds >= this.period)
+			{
+				this.next = 0;
+				this.clock.Restart();
 			}
 		}
 

@@ -30,7 +30,7 @@ namespace AutoTuningTool.Tests
 			Environment.SetEnvironmentVariable("AUTOTUNING_CONTROLLER", path);
 		}
 
-		private static void Pump(Func<bool> done)
+		internal static void Pump(Func<bool> done)
 		{
 			Stopwatch watch = Stopwatch.StartNew();
 			while (!done() && watch.ElapsedMilliseconds < 20000)

@@ -36,9 +36,9 @@ namespace Measurements
 		public static EventHandler<PenEventArgs> avr = delegate { };
 
 		/// <summary>
-		/// A report of the third kind arrived from the controller.
+		/// A region report (the third report kind) arrived from the controller.
 		/// </summary>
-		public static EventHandler<TouchFrameEventArgs> avs = delegate { };
+		public static EventHandler<global::App.Calibration.RegionEventArgs> avs = delegate { };
 	}
 
 	public class CalibrationEventArgs : EventArgs

@@ -27,7 +27,7 @@ namespace ActivePen.CorrectionEditor
 			this.touchFrames = new List<TouchFrame>(100);
 			this.penReports = new List<PenReport>(100);
 			this.stopwatch = new Stopwatch();
-			AppEvents.avq += this.OnTouchReport;
+			AppEvents.SensorReport += this.OnTouchReport;
 			AppEvents.avr += this.OnPenReport;
 			this.activeSignal = Convert.ToInt32(DumpSignalForm.SignalType.Touch);
 		}
@@ -38,9 +38,9 @@ namespace ActivePen.CorrectionEditor
 		/// </summary>
 		public new void Dispose()
 		{
-			AppEvents.avq -= this.OnTouchReport;
+			AppEvents.SensorReport -= this.OnTouchReport;
 			AppEvents.avr -= this.OnPenReport;
-			base.Dispose(true);
+			base.Dispose();
 		}
 
 		public void OnTouchReport(object sender, TouchFrameEventArgs e)
@@ -49,7 +49,7 @@ namespace ActivePen.CorrectionEditor
 			// between Start and Stop.
 			if (this.timerDump.Enabled)
 			{
-				this.touchFrames.Add(e.A());
+				this.touchFrames.Add(e.Trajectory);
 			}
 		}
 
@@ -92,13 +92,13 @@ namespace ActivePen.CorrectionEditor
 				for (int i = 0; i < this.maxContacts; i++)
 				{
 					bool found = false;
-					for (int j = 0; j < frame.a(); j++)
+					for (int j = 0; j < frame.Count; j++)
 					{
 						// Contact ids are 1-based, so slot i holds the contact whose id is i + 1;
 						// a missing id writes -1 placeholders to keep the columns aligned.
-						if (frame.amb[j].als == i + 1)
+						if (frame.Points[j].als == i + 1)
 						{
-							this.writer.Write("{0}, {1}, {2}, ", frame.amb[j].alt, frame.amb[j].alu, frame.amb[j].alv);
+							this.writer.Write("{0}, {1}, {2}, ", frame.Points[j].RawXCoordinate, frame.Points[j].RawYCoordinate, frame.Points[j].alv);
 							found = true;
 							break;
 						}

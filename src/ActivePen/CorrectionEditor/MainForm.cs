@@ -18,6 +18,7 @@ namespace ActivePen.CorrectionEditor
 
 			Icon = global::BriteFen.Program.ico;
 			InitializeLanguageAndButtons();
+			InitializeDevicePage();
 		}
 
 		/// <summary>

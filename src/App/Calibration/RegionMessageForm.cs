@@ -93,7 +93,7 @@ namespace App.Calibration
             if (e.Button == MouseButtons.Right)
             {
                 // show the context menu
-                contextMenu.Show(this, this.richTextBoxMessage.PointToClient(Cursor.Position));
+                contextMenu.Show(this.richTextBoxMessage, this.richTextBoxMessage.PointToClient(Cursor.Position));
             }
         }
 

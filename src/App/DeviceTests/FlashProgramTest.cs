@@ -1,6 +1,7 @@
 using System;
 using A;
 using ActivePen.CorrectionEditor;
+using Calibration.Forms;
 
 namespace App.DeviceTests
 {

@@ -78,13 +78,13 @@ namespace App.DeviceTests
         // Public Methods (3) 
         public void Subscribe()
         {
-            // AppEvents.avq is reached through the type, so it holds this form until Unsubscribe
+            // AppEvents.SensorReport is reached through the type, so it holds this form until Unsubscribe
             // is called.
-            AppEvents.avq += new System.EventHandler<TouchFrameEventArgs>(this.OnTouchReceived);
+            AppEvents.SensorReport += new System.EventHandler<TouchFrameEventArgs>(this.OnTouchReceived);
         }
         public void Unsubscribe()
         {
-            AppEvents.avq -= new System.EventHandler<TouchFrameEventArgs>(this.OnTouchReceived);
+            AppEvents.SensorReport -= new System.EventHandler<TouchFrameEventArgs>(this.OnTouchReceived);
         }
 
 
@@ -201,33 +201,33 @@ namespace App.DeviceTests
             {
                 // Every frame with a point overwrites the corner, so the last touch before Next is
                 // the one used. A frame without a point leaves the stored value unchanged.
-                TouchPoint? k = j.A().a(1);
+                TouchPoint? k = j.Trajectory.a(1);
                 if (k != null)
                 {
-                    this.mTopLeftPoint.X = k.Value.alt;
-                    this.mTopLeftPoint.Y = k.Value.alu;
+                    this.mTopLeftPoint.X = k.Value.RawXCoordinate;
+                    this.mTopLeftPoint.Y = k.Value.RawYCoordinate;
                     this.mTouchUpdated = true;
                     return;
                 }
             }
             else if (this.mCurrentStep == 2)
             {
-                TouchPoint? l = j.A().a(1);
+                TouchPoint? l = j.Trajectory.a(1);
                 if (l != null)
                 {
-                    this.mTopRightPoint.X = l.Value.alt;
-                    this.mTopRightPoint.Y = l.Value.alu;
+                    this.mTopRightPoint.X = l.Value.RawXCoordinate;
+                    this.mTopRightPoint.Y = l.Value.RawYCoordinate;
                     this.mTouchUpdated = true;
                     return;
                 }
             }
             else if (this.mCurrentStep == 3)
             {
-                TouchPoint? o = j.A().a(1);
+                TouchPoint? o = j.Trajectory.a(1);
                 if (o != null)
                 {
-                    this.mBottomLeftPoint.X = o.Value.alt;
-                    this.mBottomLeftPoint.Y = o.Value.alu;
+                    this.mBottomLeftPoint.X = o.Value.RawXCoordinate;
+                    this.mBottomLeftPoint.Y = o.Value.RawYCoordinate;
                     this.mTouchUpdated = true;
                 }
             }

@@ -115,7 +115,7 @@ namespace Calibration.Forms
 			// The report form is subscribed once here for the lifetime of the page. It is not tied
 			// to SubscribeEvents, so it keeps receiving reports while its window is hidden.
 			reportForm = new ReportForm(10);
-			AppEvents.avq += reportForm.A;
+			AppEvents.SensorReport += reportForm.A;
 			AppEvents.avr += reportForm.A;
 			AppEvents.avs += reportForm.A;
 			SetViewMode(0);
@@ -127,16 +127,16 @@ namespace Calibration.Forms
 		/// </summary>
 		public void OnDeviceStateChanged(object i, CalibrationEventArgs j)
 		{
-			connection = j.A();
-			groupBoxXY.Enabled = j.a();
-			Enabled = j.a();
-			if (j.a())
+			connection = j.GetDevice();
+			groupBoxXY.Enabled = j.IsConnected();
+			Enabled = j.IsConnected();
+			if (j.IsConnected())
 			{
-				if (connection.ajv.E() && connection.ajv.A() == DeviceState.B)
+				if (connection.ChipProperty.E() && connection.ChipProperty.A() == DeviceState.B)
 				{
 					// Without parameters the range and tip-on reads below cannot run, so the page
 					// is locked and returns before reaching them.
-					if (connection.akn == null)
+					if (connection.Parameters == null)
 					{
 						groupBoxSignalReport.Enabled = false;
 						groupBoxTouchWindow.Enabled = false;
@@ -200,19 +200,19 @@ namespace Calibration.Forms
 		/// </summary>
 		public void SubscribeEvents()
 		{
-			AppEvents.avn += OnDeviceStateChanged;
+			AppEvents.OnDeviceChanged += OnDeviceStateChanged;
 			AppEvents.avo += OnEnabledChanged;
-			AppEvents.avp += OnConfigChanged;
-			AppEvents.avq += OnTouchReport;
+			AppEvents.ConfigChanged += OnConfigChanged;
+			AppEvents.SensorReport += OnTouchReport;
 			AppEvents.avr += OnPenReport;
 		}
 
 		public void UnsubscribeEvents()
 		{
-			AppEvents.avn -= OnDeviceStateChanged;
+			AppEvents.OnDeviceChanged -= OnDeviceStateChanged;
 			AppEvents.avo -= OnEnabledChanged;
-			AppEvents.avp -= OnConfigChanged;
-			AppEvents.avq -= OnTouchReport;
+			AppEvents.ConfigChanged -= OnConfigChanged;
+			AppEvents.SensorReport -= OnTouchReport;
 			AppEvents.avr -= OnPenReport;
 		}
 
@@ -240,74 +240,74 @@ namespace Calibration.Forms
 		/// </summary>
 		private void ButtonFlipHorizontal_Click(object i, EventArgs j)
 		{
-			if (!connection.ajv.E())
+			if (!connection.ChipProperty.E())
 			{
 				return;
 			}
 			try
 			{
 				connection.A(ReadCommand.a);
-				connection.A(false, false);
+				connection.WriteParameters(false, false);
 			}
 			catch
 			{
 				throw;
 			}
-			AppEvents.avp(this, new ConfigChangedArgs(connection));
+			AppEvents.ConfigChanged(this, new ConfigChangedArgs(connection));
 		}
 
 		private void ButtonFlipVertical_Click(object i, EventArgs j)
 		{
-			if (!connection.ajv.E())
+			if (!connection.ChipProperty.E())
 			{
 				return;
 			}
 			try
 			{
 				connection.A(ReadCommand.A);
-				connection.A(false, false);
+				connection.WriteParameters(false, false);
 			}
 			catch
 			{
 				throw;
 			}
-			AppEvents.avp(this, new ConfigChangedArgs(connection));
+			AppEvents.ConfigChanged(this, new ConfigChangedArgs(connection));
 		}
 
 		private void ButtonRotateRight_Click(object i, EventArgs j)
 		{
-			if (!connection.ajv.E())
+			if (!connection.ChipProperty.E())
 			{
 				return;
 			}
 			try
 			{
 				connection.A(WriteCommand.A);
-				connection.A(false, false);
+				connection.WriteParameters(false, false);
 			}
 			catch
 			{
 				throw;
 			}
-			AppEvents.avp(this, new ConfigChangedArgs(connection));
+			AppEvents.ConfigChanged(this, new ConfigChangedArgs(connection));
 		}
 
 		private void ButtonRotateLeft_Click(object i, EventArgs j)
 		{
-			if (!connection.ajv.E())
+			if (!connection.ChipProperty.E())
 			{
 				return;
 			}
 			try
 			{
 				connection.A(WriteCommand.a);
-				connection.A(false, false);
+				connection.WriteParameters(false, false);
 			}
 			catch
 			{
 				throw;
 			}
-			AppEvents.avp(this, new ConfigChangedArgs(connection));
+			AppEvents.ConfigChanged(this, new ConfigChangedArgs(connection));
 		}
 
 		private void ButtonDumpReportToFile_Click(object i, EventArgs j)
@@ -347,24 +347,24 @@ namespace Calibration.Forms
 		/// </summary>
 		private void ButtonSetTipOn_Click(object i, EventArgs j)
 		{
-			if (!connection.ajv.E())
+			if (!connection.ChipProperty.E())
 			{
 				return;
 			}
 			try
 			{
-				RegisterValue registerValue = connection.akn.C("DBG_CFG", false);
+				RegisterValue registerValue = connection.Parameters.FindRegister("DBG_CFG", false);
 				bool e = false;
 				if (tipOnEnabled)
 				{
-					connection.akn.A("DBG_CFG", (registerValue.a() & ~0x20L).ToString("X"), out e);
+					connection.Parameters.A("DBG_CFG", (registerValue.GetValue() & ~0x20L).ToString("X"), out e);
 				}
 				else
 				{
-					connection.akn.A("DBG_CFG", (registerValue.a() | 0x20).ToString("X"), out e);
+					connection.Parameters.A("DBG_CFG", (registerValue.GetValue() | 0x20).ToString("X"), out e);
 				}
-				connection.A(false, false);
-				AppEvents.avp(this, new ConfigChangedArgs(connection));
+				connection.WriteParameters(false, false);
+				AppEvents.ConfigChanged(this, new ConfigChangedArgs(connection));
 				tipOnEnabled = !tipOnEnabled;
 				buttonSetTipOn.Text = (tipOnEnabled ? "Disable Tip-on" : "Enable Tip-on");
 			}
@@ -384,18 +384,18 @@ namespace Calibration.Forms
 		{
 			glDrawWindow.E();
 			FullScreenDrawForm form = new FullScreenDrawForm();
-			AppEvents.avq -= OnTouchReport;
+			AppEvents.SensorReport -= OnTouchReport;
 			AppEvents.avr -= OnPenReport;
-			AppEvents.avq += form.A;
+			AppEvents.SensorReport += form.A;
 			AppEvents.avr += form.A;
 			form.A(glDrawWindow);
 			form.FormBorderStyle = FormBorderStyle.None;
 			form.WindowState = FormWindowState.Maximized;
 			form.ShowDialog();
 			AppEvents.avr -= form.A;
-			AppEvents.avq -= form.A;
+			AppEvents.SensorReport -= form.A;
 			AppEvents.avr += OnPenReport;
-			AppEvents.avq += OnTouchReport;
+			AppEvents.SensorReport += OnTouchReport;
 		}
 
 		private void ButtonPanelShift_Click(object i, EventArgs j)
@@ -414,17 +414,17 @@ namespace Calibration.Forms
 		{
 			try
 			{
-				numericTextBoxX1.A(connection.V());
-				numericTextBoxXN.A(connection.v());
-				numericTextBoxY1.A(connection.U());
-				numericTextBoxYN.A(connection.u());
+				numericTextBoxX1.A(connection.GetRxStart());
+				numericTextBoxXN.A(connection.GetRxEnd());
+				numericTextBoxY1.A(connection.GetTxStart());
+				numericTextBoxYN.A(connection.GetTxEnd());
 			}
 			catch
 			{
 				numericTextBoxX1.A(0L);
-				numericTextBoxXN.A(connection.r() - 1);
+				numericTextBoxXN.A(connection.BytePerFrame - 1);
 				numericTextBoxY1.A(0L);
-				numericTextBoxYN.A(connection.R() - 1);
+				numericTextBoxYN.A(connection.FrameCount - 1);
 			}
 		}
 
@@ -437,7 +437,7 @@ namespace Calibration.Forms
 		{
 			try
 			{
-				IntSetting setting = connection.akn.B("LOG_Y1", false) as IntSetting;
+				IntSetting setting = connection.Parameters.B("LOG_Y1", false) as IntSetting;
 				string e = numericTextBoxY1.Text.ToString();
 				if (!string.IsNullOrEmpty(setting.a(e)) || numericTextBoxY1.Text.ToString() == "")
 				{
@@ -461,7 +461,7 @@ namespace Calibration.Forms
 		{
 			try
 			{
-				IntSetting setting = connection.akn.B("LOG_YN", false) as IntSetting;
+				IntSetting setting = connection.Parameters.B("LOG_YN", false) as IntSetting;
 				string e = numericTextBoxYN.Text.ToString();
 				if (!string.IsNullOrEmpty(setting.a(e)) || numericTextBoxYN.Text.ToString() == "")
 				{
@@ -473,7 +473,7 @@ namespace Calibration.Forms
 			}
 			catch
 			{
-				numericTextBoxYN.A(connection.R() - 1);
+				numericTextBoxYN.A(connection.FrameCount - 1);
 			}
 		}
 
@@ -481,7 +481,7 @@ namespace Calibration.Forms
 		{
 			try
 			{
-				IntSetting setting = connection.akn.B("LOG_X1", false) as IntSetting;
+				IntSetting setting = connection.Parameters.B("LOG_X1", false) as IntSetting;
 				string e = numericTextBoxX1.Text.ToString();
 				if (!string.IsNullOrEmpty(setting.a(e)) || numericTextBoxX1.Text.ToString() == "")
 				{
@@ -505,7 +505,7 @@ namespace Calibration.Forms
 		{
 			try
 			{
-				IntSetting setting = connection.akn.B("LOG_XN", false) as IntSetting;
+				IntSetting setting = connection.Parameters.B("LOG_XN", false) as IntSetting;
 				string e = numericTextBoxXN.Text.ToString();
 				if (!string.IsNullOrEmpty(setting.a(e)) || numericTextBoxXN.Text.ToString() == "")
 				{
@@ -517,7 +517,7 @@ namespace Calibration.Forms
 			}
 			catch
 			{
-				numericTextBoxXN.A(connection.r() - 1);
+				numericTextBoxXN.A(connection.BytePerFrame - 1);
 			}
 		}
 
@@ -528,7 +528,7 @@ namespace Calibration.Forms
 		/// </summary>
 		private void NumericTextBoxY1_KeyDown(object i, KeyEventArgs j)
 		{
-			if (!connection.ajv.E() || j.KeyCode != Keys.Return)
+			if (!connection.ChipProperty.E() || j.KeyCode != Keys.Return)
 			{
 				return;
 			}
@@ -540,11 +540,11 @@ namespace Calibration.Forms
 			}
 			try
 			{
-				// The change event is raised before connection.A(false, false), so its listeners
+				// The change event is raised before connection.WriteParameters(false, false), so its listeners
 				// run before that call.
-				connection.akn.A("LOG_Y1", numericTextBoxY1.Text.ToString(), out var _);
-				AppEvents.avp(this, new ConfigChangedArgs(connection));
-				connection.A(false, false);
+				connection.Parameters.A("LOG_Y1", numericTextBoxY1.Text.ToString(), out var _);
+				AppEvents.ConfigChanged(this, new ConfigChangedArgs(connection));
+				connection.WriteParameters(false, false);
 			}
 			catch
 			{
@@ -554,7 +554,7 @@ namespace Calibration.Forms
 
 		private void NumericTextBoxYN_KeyDown(object i, KeyEventArgs j)
 		{
-			if (!connection.ajv.E() || j.KeyCode != Keys.Return)
+			if (!connection.ChipProperty.E() || j.KeyCode != Keys.Return)
 			{
 				return;
 			}
@@ -566,9 +566,9 @@ namespace Calibration.Forms
 			}
 			try
 			{
-				connection.akn.A("LOG_YN", numericTextBoxYN.Text.ToString(), out var _);
-				AppEvents.avp(this, new ConfigChangedArgs(connection));
-				connection.A(false, false);
+				connection.Parameters.A("LOG_YN", numericTextBoxYN.Text.ToString(), out var _);
+				AppEvents.ConfigChanged(this, new ConfigChangedArgs(connection));
+				connection.WriteParameters(false, false);
 			}
 			catch
 			{
@@ -578,7 +578,7 @@ namespace Calibration.Forms
 
 		private void NumericTextBoxX1_KeyDown(object i, KeyEventArgs j)
 		{
-			if (!connection.ajv.E() || j.KeyCode != Keys.Return)
+			if (!connection.ChipProperty.E() || j.KeyCode != Keys.Return)
 			{
 				return;
 			}
@@ -590,9 +590,9 @@ namespace Calibration.Forms
 			}
 			try
 			{
-				connection.akn.A("LOG_X1", numericTextBoxX1.Text.ToString(), out var _);
-				AppEvents.avp(this, new ConfigChangedArgs(connection));
-				connection.A(false, false);
+				connection.Parameters.A("LOG_X1", numericTextBoxX1.Text.ToString(), out var _);
+				AppEvents.ConfigChanged(this, new ConfigChangedArgs(connection));
+				connection.WriteParameters(false, false);
 			}
 			catch
 			{
@@ -602,7 +602,7 @@ namespace Calibration.Forms
 
 		private void NumericTextBoxXN_KeyDown(object i, KeyEventArgs j)
 		{
-			if (!connection.ajv.E() || j.KeyCode != Keys.Return)
+			if (!connection.ChipProperty.E() || j.KeyCode != Keys.Return)
 			{
 				return;
 			}
@@ -614,9 +614,9 @@ namespace Calibration.Forms
 			}
 			try
 			{
-				connection.akn.A("LOG_XN", numericTextBoxXN.Text.ToString(), out var _);
-				AppEvents.avp(this, new ConfigChangedArgs(connection));
-				connection.A(false, false);
+				connection.Parameters.A("LOG_XN", numericTextBoxXN.Text.ToString(), out var _);
+				AppEvents.ConfigChanged(this, new ConfigChangedArgs(connection));
+				connection.WriteParameters(false, false);
 			}
 			catch
 			{
@@ -632,29 +632,29 @@ namespace Calibration.Forms
 		{
 			try
 			{
-				glDrawWindow.A(connection.V());
-				glDrawWindow.a(connection.v());
-				glDrawWindow.B(connection.U());
-				glDrawWindow.b(connection.u());
+				glDrawWindow.A(connection.GetRxStart());
+				glDrawWindow.a(connection.GetRxEnd());
+				glDrawWindow.B(connection.GetTxStart());
+				glDrawWindow.b(connection.GetTxEnd());
 			}
 			catch
 			{
 				glDrawWindow.A(0);
-				glDrawWindow.a(connection.r() - 1);
+				glDrawWindow.a(connection.BytePerFrame - 1);
 				glDrawWindow.B(0);
-				glDrawWindow.b(connection.R() - 1);
+				glDrawWindow.b(connection.FrameCount - 1);
 			}
 		}
 
 		public void UpdateTipOnState()
 		{
-			if (!connection.ajv.E())
+			if (!connection.ChipProperty.E())
 			{
 				return;
 			}
 			// Tip-on counts as enabled whenever bit 0x20 of DBG_CFG is set; all other bits are
 			// ignored.
-			if ((connection.akn.C("DBG_CFG", false).a() & 0x20) == 0L)
+			if ((connection.Parameters.FindRegister("DBG_CFG", false).GetValue() & 0x20) == 0L)
 			{
 				tipOnEnabled = false;
 			}
