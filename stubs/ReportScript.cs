@@ -6,19 +6,22 @@ using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
 
+using App.Calibration;
 using Measurements;
 
 namespace A
 {
 	/// <summary>
-	/// Replays the description's touch and pen lines as reports, on the UI thread, from the moment
-	/// the connection is reported connected. Script coordinates are panel coordinates 0..32767;
-	/// reports carry them after the applied OUT_SWAP_XY, then OUT_FLIP_X / OUT_FLIP_Y.
+	/// Replays the description's touch, pen and region lines as reports, on the UI thread, from the
+	/// moment the connection is reported connected, once or every replay.period ms. Script
+	/// coordinates are panel coordinates 0..32767; reports carry them after the applied
+	/// OUT_SWAP_XY, then OUT_FLIP_X / OUT_FLIP_Y.
 	///   touch = ms id x y [up]       (lines of the same ms form one frame)
 	///   pen = ms x y pressure [tip] [range] [barrel] [invert] [eraser]
 	///   replay.period = ms           (replay the script again every ms milliseconds; 0 = once)
 	///   replay.sync = yes            (start the script again whenever a window starts listening to
 	///                                 touch reports, as a user touches when asked)
+	///   region = ms id count [id count ...]
 	/// The contacts down are kept in the chip, whose frames show them (panel.touch).
 	/// </summary>
 	internal class ReportScript
@@ -52,7 +55,7 @@ namespace A
 		{
 			this.Stop();
 			this.lines = new List<string[]>();
-			foreach (string kind in new string[] { "touch", "pen" })
+			foreach (string kind in new string[] { "touch", "pen", "region" })
 			{
 				foreach (string line in this.device.Chip.Script(kind))
 				{
@@ -103,7 +106,7 @@ namespace A
 				}
 			}
 			this.listeners = listeners;
-			if (this.next >= this.lines.Count && this.clock.ElapsedMilliseconds >= this.offset + this.period)
+			if (this.period > 0 && this.next >= this.lines.Count && this.clock.ElapsedMilliseconds >= this.offset + this.period)
 			{
 				this.next = 0;
 				this.offset += this.period;
@@ -123,6 +126,17 @@ namespace A
 					report.b = Array.IndexOf(line, "invert") > 4;
 					report.alk = Array.IndexOf(line, "eraser") > 4;
 					AppEvents.avr(this.device, new PenEventArgs(report));
+					continue;
+				}
+				if (line[0] == "region")
+				{
+					this.next++;
+					List<o> regions = new List<o>();
+					for (int i = 2; i + 1 < line.Length; i += 2)
+					{
+						regions.Add(new o(int.Parse(line[i]), int.Parse(line[i + 1])));
+					}
+					AppEvents.avs(this.device, new RegionEventArgs(regions));
 					continue;
 				}
 				List<TouchPoint> points = new List<TouchPoint>();

@@ -26,7 +26,8 @@ namespace AutoTuningTool.Tests
 		internal static void UseController(string lines)
 		{
 			string path = Path.Combine(Path.GetTempPath(), "controller-" + Guid.NewGuid().ToString("N") + ".txt");
-			File.WriteAllText(path, File.ReadAllText(Path.Combine(Folder, "controller.txt")) + Environment.NewLine + lines);
+			// The default description without its demonstration script, plus the given lines.
+			File.WriteAllLines(path, File.ReadAllLines(Path.Combine(Folder, "controller.txt")).Where(line => !System.Text.RegularExpressions.Regex.IsMatch(line, "^(touch|pen|region|replay)")).Concat(new[] { lines }));
 			Environment.SetEnvironmentVariable("AUTOTUNING_CONTROLLER", path);
 		}
 

@@ -23,6 +23,7 @@ namespace ActivePen.CorrectionEditor
 			InitializeLanguageAndButtons();
 			InitializeAdvancedSetting();
 			InitializeTerminalCorrection();
+			InitializeDevicePage();
 		}
 
 		/// <summary>
