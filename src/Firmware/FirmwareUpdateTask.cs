@@ -104,7 +104,7 @@ namespace Firmware
                 try
                 {
                     sessionDelete(ParameterPaths.DefaultFile);
-                    _hal.HalParams.SaveFile(ParameterPaths.DefaultFile, false);
+                    _hal.Parameters.SaveFile(ParameterPaths.DefaultFile, false);
                     MyWorker.ReportProgress(30);
                 }
                 catch

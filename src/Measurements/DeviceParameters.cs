@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Globalization;
 using System.Xml.Linq;
 
+using App.Calibration;
 using c;
 using F;
 
@@ -356,18 +357,31 @@ namespace Measurements
 		}
 
 		/// <summary>
-		/// Copies the value of every item of other that this map also has.
+		/// Copies the value of every item of other that this map also has; returns the merge made.
 		/// </summary>
-		public void Update(DeviceParameters other)
+		public ParameterSet Update(DeviceParameters other)
 		{
-			foreach (ParameterItem item in other.items)
+			ParameterSet merge = new ParameterSet();
+			foreach (ParameterItem own in this.items)
 			{
-				ParameterItem own = this.GetRegister(item.Group, item.SubGroup, item.Name, false);
-				if (own != null && own.Kind == item.Kind)
+				ParameterItem item = other.GetRegister(own.Group, own.SubGroup, own.Name, false);
+				bool taken = item != null && own.Kind == item.Kind;
+				Parameter row = new Parameter { Situation = taken ? ParameterKind.mergeOnlyImport : ParameterKind.mergeParam, OriginalParam = own.Clone(), ImportParam = item, NewParam = own };
+				if (taken)
 				{
 					own.A(item.GetBytes());
 				}
+				merge.Parameters.Add(row);
 			}
+			foreach (ParameterItem item in other.items)
+			{
+				ParameterItem own = this.GetRegister(item.Group, item.SubGroup, item.Name, false);
+				if (own == null || own.Kind != item.Kind)
+				{
+					merge.Parameters.Add(new Parameter { Situation = ParameterKind.retryNotFix, ImportParam = item });
+				}
+			}
+			return merge;
 		}
 
 		/// <summary>
