@@ -9,7 +9,8 @@ namespace ActivePen.CorrectionEditor
 	}
 
 	/// <summary>
-	/// Whether the main window offers its one-shot tuning run (Start Tuning).
+	/// Whether the one-shot tuning run (Start Tuning) is still to be done: true until a run has
+	/// performed all its steps and stored them to flash, and again after a run stopped on a failure.
 	/// </summary>
 	internal class OneShotTuningStatus
 	{

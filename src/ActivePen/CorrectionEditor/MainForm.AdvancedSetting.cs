@@ -17,9 +17,9 @@ namespace ActivePen.CorrectionEditor
 
 		private void InitializeAdvancedSetting()
 		{
-			// The window offers the one-shot run through its Start Tuning button.
+			// No one-shot run has completed yet; the Start Tuning run updates this.
 			deviceStatus = new DeviceStatus();
-			deviceStatus.OneShotTuning.SetEnabled(buttonStartTuning.Enabled);
+			deviceStatus.OneShotTuning.SetEnabled(true);
 			EventHandler<CalibrationEventArgs> handler = (sender, e) => connectedDevice = e.IsConnected() ? e.GetDevice() : null;
 			AppEvents.OnDeviceChanged += handler;
 			Disposed += (sender, e) => AppEvents.OnDeviceChanged -= handler;

@@ -23,6 +23,8 @@ namespace ActivePen.CorrectionEditor
 			InitializeLanguageAndButtons();
 			InitializeAdvancedSetting();
 			InitializeTerminalCorrection();
+			InitializeStartTuning();
+			InitializeExport();
 		}
 
 		/// <summary>

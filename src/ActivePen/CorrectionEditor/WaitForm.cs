@@ -32,5 +32,14 @@ namespace ActivePen.CorrectionEditor
 			this.Name = "WaitForm";
 			this.ResumeLayout(false);
 		}
+
+		/// <summary>
+		/// The window showing the given text in place of "Please wait...".
+		/// </summary>
+		public WaitForm(string message)
+			: this()
+		{
+			this.labelWait.Text = message;
+		}
 	}
 }
