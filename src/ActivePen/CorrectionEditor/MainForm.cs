@@ -24,6 +24,8 @@ namespace ActivePen.CorrectionEditor
 			InitializeAdvancedSetting();
 			InitializeTerminalCorrection();
 			InitializeDevicePage();
+			InitializeStartTuning();
+			InitializeExport();
 		}
 
 		/// <summary>
