@@ -32,10 +32,10 @@ namespace AutoTuningTool.Tests
 				starter.Interval = 50;
 				starter.Tick += (s, e) =>
 				{
-					foreach (CaptureTaskForm dialog in Application.OpenForms.OfType<CaptureTaskForm>().Where(f => f.Visible))
+					foreach (TuningStepDialog dialog in Application.OpenForms.OfType<TuningStepDialog>().Where(f => f.Visible))
 					{
 						Button start = AdvancedSettingTests.Find<Button>(dialog, "buttonStart");
-						Button close = AdvancedSettingTests.Find<Button>(dialog, "buttonClose");
+						Button close = AdvancedSettingTests.Find<Button>(dialog, "buttonCancel");
 						if (start.Enabled)
 						{
 							start.PerformClick();

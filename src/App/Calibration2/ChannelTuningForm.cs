@@ -24,11 +24,10 @@ namespace App.Calibration2
 			new CalibrationWorker(this.device).DoWork(worker, e);
 		}
 
-		protected override bool Judge(object result, out string message, out bool canceled)
+		protected override bool Judge(object result, out string message)
 		{
 			CalibrationWorker.CalibrationResult calibration = (CalibrationWorker.CalibrationResult)result;
 			CalibrationWorker.ScanWindow window = calibration.GetRange();
-			canceled = calibration.GetCanceled();
 			message = calibration.GetMessage();
 			if (calibration.GetSucceeded())
 			{

@@ -35,10 +35,9 @@ namespace App.Calibration2
 			new ScanProgressTask(this.device, 16, this.session, string.Empty, threshold).DoWork(worker, e);
 		}
 
-		protected override bool Judge(object result, out string message, out bool canceled)
+		protected override bool Judge(object result, out string message)
 		{
 			ScanProgressTask.ScanProgressResult scan = (ScanProgressTask.ScanProgressResult)result;
-			canceled = scan.Canceled;
 			message = scan.Message;
 			if (scan.Succeeded)
 			{

@@ -16,10 +16,11 @@ namespace App.Calibration2
 	/// open when L &lt; M / 2; HW short value = L - M (at least 1); the SW short value is the same
 	/// when the line reads exactly as a neighbouring line, else 0 (no short found).
 	/// </summary>
-	internal class OpenShortForm : CaptureTaskForm
+	internal class OpenShortForm : TuningStepDialog
 	{
-		public OpenShortForm(DeviceConnection device, IResultSink sink, bool oneShot) : base(device, sink, oneShot, "formAdvancedSettingTabPageOpenShortCheckName", "msgOpenShortCheckWarning", "formAdvancedSettingButtonDetect")
+		public OpenShortForm(DeviceConnection device, IResultSink sink, bool oneShot) : base(device, sink, oneShot, "formAdvancedSettingTabPageOpenShortCheckName", "msgOpenShortCheckWarning", "formAdvancedSettingButtonDetect", false)
 		{
+			this.Arrange(60, this.progressBar, 20);
 		}
 
 		protected override void Run(BackgroundWorker worker, DoWorkEventArgs e)
@@ -30,13 +31,14 @@ namespace App.Calibration2
 			e.Result = Measure(this.device, average);
 		}
 
-		protected override string Complete(object result)
+		protected override bool Judge(object result, out string message)
 		{
 			using (OpenShortCheckResultForm form = new OpenShortCheckResultForm((List<ITestItem>)result, this.sink))
 			{
 				form.ShowDialog(this);
 			}
-			return null;
+			message = null;
+			return true;
 		}
 
 		/// <summary>

@@ -11,14 +11,15 @@ namespace App.Calibration2
 	/// configuration from 16 averaged frames and writes it to the info's output path (with
 	/// CaptureOptions.WriteChip it first saves the parameters to the register data file).
 	/// </summary>
-	internal class OutputConfigForm : CaptureTaskForm
+	internal class OutputConfigForm : TuningStepDialog
 	{
 		private ConfigFileInfo info;
 
 		private CaptureOptions options;
 
-		public OutputConfigForm(DeviceConnection device, IResultSink sink, ConfigFileInfo info, CaptureOptions options, bool oneShot) : base(device, sink, oneShot, "formAdvancedSettingTabPageOutputConfigurationFilesName", "msgOutputConfigurationFilesWarning", "formAdvancedSettingButtonExportConfigurationFiles")
+		public OutputConfigForm(DeviceConnection device, IResultSink sink, ConfigFileInfo info, CaptureOptions options, bool oneShot) : base(device, sink, oneShot, "formAdvancedSettingTabPageOutputConfigurationFilesName", "msgOutputConfigurationFilesWarning", "formAdvancedSettingButtonExportConfigurationFiles", false)
 		{
+			this.Arrange(60, this.progressBar, 20);
 			this.info = info;
 			this.options = options;
 		}
@@ -28,12 +29,11 @@ namespace App.Calibration2
 			new AverageFrameTask(this.device, this.info, this.options).DoWork(worker, e);
 		}
 
-		protected override string Complete(object result)
+		protected override bool Judge(object result, out string message)
 		{
 			AverageFrameTask.AverageFrameResult export = (AverageFrameTask.AverageFrameResult)result;
-			string message = export.Succeeded ? this.info.ApplicationOutputPath() : export.Message;
-			this.Report(export.Succeeded, message + System.Environment.NewLine);
-			return message;
+			message = export.Succeeded ? this.info.ApplicationOutputPath() : export.Message;
+			return export.Succeeded;
 		}
 	}
 }

@@ -58,7 +58,7 @@ namespace App.Calibration2
 			AppEvents.SensorReport -= this.OnTouch;
 		}
 
-		protected override void Run()
+		protected override void Begin()
 		{
 			SizeF millimetres = new SizeF(this.device.Parameters.FindRegister("LCD_W", true).GetValue() / 10f, this.device.Parameters.FindRegister("LCD_H", true).GetValue() / 10f);
 			List<TouchSession> strokes;

@@ -57,7 +57,7 @@ namespace App.Calibration2
 		/// </summary>
 		protected abstract RectangleF[] Regions { get; }
 
-		protected override void Run()
+		protected override void Begin()
 		{
 			this.x1 = this.device.GetRxStart();
 			this.xn = this.device.GetRxEnd();

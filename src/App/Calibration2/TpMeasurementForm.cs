@@ -28,10 +28,9 @@ namespace App.Calibration2
 			e.Result = this.runner.Result;
 		}
 
-		protected override bool Judge(object result, out string message, out bool canceled)
+		protected override bool Judge(object result, out string message)
 		{
 			SweepRunner.SweepResult sweep = (SweepRunner.SweepResult)result;
-			canceled = sweep.Cancelled;
 			message = sweep.Success ? "VCD_VOLT = " + this.Register("Boost HV", "Boost HV", "VCD_VOLT") + ", AFE_FREQ_10 = " + this.Register("Controller", "AFE", "AFE_FREQ_10") + ", TCON_DAQ_CONFIG = " + this.Register("Touch Sensor", "TS", "TCON_DAQ_CONFIG") + ", TCON_CSA_CTRL0 = " + this.Register("Touch Sensor", "TS", "TCON_CSA_CTRL0") : sweep.Message;
 			return sweep.Success;
 		}
