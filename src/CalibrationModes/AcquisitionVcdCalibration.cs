@@ -21,9 +21,9 @@ namespace CalibrationModes
 				this.ReadCurrentBoostHvState();
 				this.DisableBoostHv();
 				bool flag;
-				this.device.akn.A("Boost HV", "Boost HV", "ENABLE_BOOSTHV", true.ToString(), out flag);
-				this.device.akn.A("Boost HV", "Boost HV", "VCD_VOLT", this.GetVcdVolt().ToString(), out flag);
-				this.device.A(false, true);
+				this.device.Parameters.SetRegister("Boost HV", "Boost HV", "ENABLE_BOOSTHV", true.ToString(), out flag);
+				this.device.Parameters.SetRegister("Boost HV", "Boost HV", "VCD_VOLT", this.GetVcdVolt().ToString(), out flag);
+				this.device.WriteParameters(false, true);
 				global::System.Threading.Thread.Sleep(25);
 			}
 			catch
@@ -41,11 +41,11 @@ namespace CalibrationModes
 			try
 			{
 				bool flag;
-				bool enabled = ((this.device.akn.A("Boost HV", "Boost HV", "ENABLE_BOOSTHV", false) as global::c.RegisterValue).a() == 1L) ? true : false;
-				this.device.akn.A("Boost HV", "Boost HV", "ENABLE_BOOSTHV", false.ToString(), out flag);
-				this.device.A(false, true);
+				bool enabled = ((this.device.Parameters.GetRegister("Boost HV", "Boost HV", "ENABLE_BOOSTHV", false) as global::c.RegisterValue).GetValue() == 1L) ? true : false;
+				this.device.Parameters.SetRegister("Boost HV", "Boost HV", "ENABLE_BOOSTHV", false.ToString(), out flag);
+				this.device.WriteParameters(false, true);
 				global::System.Threading.Thread.Sleep(50);
-				this.device.akn.A("Boost HV", "Boost HV", "ENABLE_BOOSTHV", enabled.ToString(), out flag);
+				this.device.Parameters.SetRegister("Boost HV", "Boost HV", "ENABLE_BOOSTHV", enabled.ToString(), out flag);
 			}
 			catch
 			{
@@ -60,8 +60,8 @@ namespace CalibrationModes
 		{
 			try
 			{
-				this.SetBoostHvEnabled(((this.device.akn.A("Boost HV", "Boost HV", "ENABLE_BOOSTHV", false) as global::c.RegisterValue).a() == 1L) ? true : false);
-				this.SetOriginalVcdVolt((int)(this.device.akn.A("Boost HV", "Boost HV", "VCD_VOLT", false) as global::c.RegisterValue).a());
+				this.SetBoostHvEnabled(((this.device.Parameters.GetRegister("Boost HV", "Boost HV", "ENABLE_BOOSTHV", false) as global::c.RegisterValue).GetValue() == 1L) ? true : false);
+				this.SetOriginalVcdVolt((int)(this.device.Parameters.GetRegister("Boost HV", "Boost HV", "VCD_VOLT", false) as global::c.RegisterValue).GetValue());
 			}
 			catch
 			{
@@ -75,9 +75,9 @@ namespace CalibrationModes
 			try
 			{
 				bool flag;
-				this.device.akn.A("Boost HV", "Boost HV", "ENABLE_BOOSTHV", this.GetBoostHvEnabled().ToString(), out flag);
-				this.device.akn.A("Boost HV", "Boost HV", "VCD_VOLT", this.GetOriginalVcdVolt().ToString(), out flag);
-				this.device.A(false, true);
+				this.device.Parameters.SetRegister("Boost HV", "Boost HV", "ENABLE_BOOSTHV", this.GetBoostHvEnabled().ToString(), out flag);
+				this.device.Parameters.SetRegister("Boost HV", "Boost HV", "VCD_VOLT", this.GetOriginalVcdVolt().ToString(), out flag);
+				this.device.WriteParameters(false, true);
 				global::System.Threading.Thread.Sleep(25);
 			}
 			catch
@@ -94,18 +94,18 @@ namespace CalibrationModes
 			try
 			{
 				bool flag;
-				if (this.device.akn.E())
+				if (this.device.Parameters.E())
 				{
-					this.device.akn.A("Controller", "AFE", "AFE_FREQ_100", (settings.awq * 10).ToString(), out flag);
-					this.device.akn.A("Controller", "AFE", "AFE_FREQ_10", settings.awq.ToString(), out flag);
+					this.device.Parameters.SetRegister("Controller", "AFE", "AFE_FREQ_100", (settings.awq * 10).ToString(), out flag);
+					this.device.Parameters.SetRegister("Controller", "AFE", "AFE_FREQ_10", settings.awq.ToString(), out flag);
 				}
 				else
 				{
-					this.device.akn.A("Controller", "AFE", "AFE_FREQ_10", settings.awq.ToString(), out flag);
+					this.device.Parameters.SetRegister("Controller", "AFE", "AFE_FREQ_10", settings.awq.ToString(), out flag);
 				}
-				this.device.akn.A("Touch Sensor", "TS", "TCON_DAQ_CONFIG", "0x" + settings.a.ToString("X4"), out flag);
-				this.device.akn.A("Touch Sensor", "TS", "TCON_CD_CONFIG1", "0x" + settings.B.ToString("X4"), out flag);
-				this.device.A(false, true);
+				this.device.Parameters.SetRegister("Touch Sensor", "TS", "TCON_DAQ_CONFIG", "0x" + settings.a.ToString("X4"), out flag);
+				this.device.Parameters.SetRegister("Touch Sensor", "TS", "TCON_CD_CONFIG1", "0x" + settings.B.ToString("X4"), out flag);
+				this.device.WriteParameters(false, true);
 				global::System.Threading.Thread.Sleep(25);
 			}
 			catch
@@ -124,18 +124,18 @@ namespace CalibrationModes
 			int i = 0;
 			for (i = 0; i < 3; i++)
 			{
-				this.device.ajv.j();
+				this.device.ChipProperty.j();
 				global::System.Threading.Thread.Sleep(20);
 				bool ready;
-				this.device.ajv.B(out ready);
+				this.device.ChipProperty.B(out ready);
 				if (!ready)
 				{
 					global::System.Threading.Thread.Sleep(20);
 				}
 				else
 				{
-					byte[] frameBytes = this.device.G(this.device.r() * this.device.R() * 2);
-					result = new global::A.FrameData(this.device.r(), this.device.V(), this.device.v(), this.device.U(), this.device.u(), frameBytes);
+					byte[] frameBytes = this.device.RequestImage(this.device.BytePerFrame * this.device.FrameCount * 2);
+					result = new global::A.FrameData(this.device.BytePerFrame, this.device.GetRxStart(), this.device.GetRxEnd(), this.device.GetTxStart(), this.device.GetTxEnd(), frameBytes);
 					break;
 				}
 			}
@@ -165,21 +165,21 @@ namespace CalibrationModes
 					{
 						volt -= 2;
 						bool flag;
-						this.device.akn.A("Boost HV", "Boost HV", "VCD_VOLT", volt.ToString(), out flag);
-						this.device.A(false, true);
+						this.device.Parameters.SetRegister("Boost HV", "Boost HV", "VCD_VOLT", volt.ToString(), out flag);
+						this.device.WriteParameters(false, true);
 						global::System.Threading.Thread.Sleep(25);
 						statistics = new global::A.FrameStatistics(this.AcquireFrame());
 						this.SetVcdVolt(volt);
 					}
 				}
-				if (statistics.C() > 2048)
+				if (statistics.AvgMin > 2048)
 				{
-					volt = volt * 2048 / statistics.C();
+					volt = volt * 2048 / statistics.AvgMin;
 					volt = global::System.Math.Max(volt, 10);
 					volt = global::System.Math.Min(volt, 32);
 					bool flag2;
-					this.device.akn.A("Boost HV", "Boost HV", "VCD_VOLT", volt.ToString(), out flag2);
-					this.device.A(false, true);
+					this.device.Parameters.SetRegister("Boost HV", "Boost HV", "VCD_VOLT", volt.ToString(), out flag2);
+					this.device.WriteParameters(false, true);
 					global::System.Threading.Thread.Sleep(25);
 					this.SetVcdVolt(volt);
 				}
@@ -207,8 +207,8 @@ namespace CalibrationModes
 				volt = global::System.Math.Max(volt, 10);
 				volt = global::System.Math.Min(volt, 32);
 				bool flag;
-				this.device.akn.A("Boost HV", "Boost HV", "VCD_VOLT", volt.ToString(), out flag);
-				this.device.A(false, true);
+				this.device.Parameters.SetRegister("Boost HV", "Boost HV", "VCD_VOLT", volt.ToString(), out flag);
+				this.device.WriteParameters(false, true);
 				global::System.Threading.Thread.Sleep(25);
 				this.SetVcdVolt(volt);
 			}
