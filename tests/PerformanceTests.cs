@@ -43,13 +43,16 @@ namespace AutoTuningTool.Tests
 		}
 
 		/// <summary>
-		/// Clicks the Engineering menu item and returns the window it opened.
+		/// Starts the main window (see Start), clicks the Engineering menu item and runs body on the
+		/// window it opened.
 		/// </summary>
-		private static T Open<T>(MainForm form, string item) where T : Form
+		private static void Open<T>(string lines, string item, Action<MainForm, T> body) where T : Form
 		{
-			ToolStripMenuItem menu = (ToolStripMenuItem)form.MainMenuStrip.Items["menuItemEngineering"];
-			menu.DropDownItems.Cast<ToolStripItem>().Single(i => i.Text == item).PerformClick();
-			return Application.OpenForms.OfType<T>().Single();
+			using (MainForm form = Start(lines))
+			{
+				ToolStripMenuItem menu = (ToolStripMenuItem)form.MainMenuStrip.Items["menuItemEngineering"];
+				Ui.OnWindow<T>(menu.DropDownItems.Cast<ToolStripItem>().Single(i => i.Text == item).PerformClick, window => body(form, window));
+			}
 		}
 
 		private static string Text(Form form, string name)
@@ -127,8 +130,7 @@ namespace AutoTuningTool.Tests
 		public void PointTestLogsJitterMeanAndErrorOfTheReplayedTouches()
 		{
 			// Four reports 40 raw left and right, 30 raw above and below the default target 16384.
-			using (MainForm form = Start("touch = 0 1 16424 16384\ntouch = 10 1 16344 16384\ntouch = 20 1 16384 16414\ntouch = 30 1 16384 16354"))
-			using (Form window = Open<ActivePneAcquisition.SinglePointPerformanceForm>(form, "Single Point Performance Test"))
+			Open<ActivePneAcquisition.SinglePointPerformanceForm>("touch = 0 1 16424 16384\ntouch = 10 1 16344 16384\ntouch = 20 1 16384 16414\ntouch = 30 1 16384 16354", "Single Point Performance Test", (form, window) =>
 			{
 				RunView<Calibration.Forms.SinglePointPerformanceForm>(window, "buttonPredefinedPointTest", view => view.GetStrokes(), 4);
 				string log = Text(window, "textBoxMessage");
@@ -138,15 +140,14 @@ namespace AutoTuningTool.Tests
 				Assert.Contains("Jitter = 0.358mm", log);
 				Assert.Contains("Mean = (16384, 16384)", log);
 				Assert.Contains("RMS error = (28.284, 21.213)", log);
-			}
+			});
 		}
 
 		[Fact]
 		public void LineTestLogsTheRawDataAndTheSpeedsOfAStroke()
 		{
 			// A straight stroke of four steps of 4096 raw (36.626 mm) every 50 ms.
-			using (MainForm form = Start("touch = 0 1 8192 16384\ntouch = 50 1 12288 16384\ntouch = 100 1 16384 16384\ntouch = 150 1 20480 16384\ntouch = 200 1 24576 16384 up"))
-			using (Form window = Open<ActivePneAcquisition.SingleLinePerformanceForm>(form, "Single Line Performance Test"))
+			Open<ActivePneAcquisition.SingleLinePerformanceForm>("touch = 0 1 8192 16384\ntouch = 50 1 12288 16384\ntouch = 100 1 16384 16384\ntouch = 150 1 20480 16384\ntouch = 200 1 24576 16384 up", "Single Line Performance Test", (form, window) =>
 			{
 				RunView<Calibration.Forms.SingleLinePerformanceForm>(window, "buttonDrawAFreeLine", view => view.GetStrokes(), 5);
 				string log = Text(window, "textBoxMessage");
@@ -159,7 +160,7 @@ namespace AutoTuningTool.Tests
 				// No report reaches a view closed at once: too few to analyse, the log stays.
 				Assert.Equal("Not enough touch reports.", RunView<Calibration.Forms.SingleLinePerformanceForm>(window, "buttonDrawAFreeLine", view => view.GetStrokes(), 0));
 				Assert.Equal(log, Text(window, "textBoxMessage"));
-			}
+			});
 		}
 
 		[Fact]
@@ -170,8 +171,7 @@ namespace AutoTuningTool.Tests
 			{
 				File.Delete(old);
 			}
-			using (MainForm form = Start("panel.noise = 0\npanel.level = 2000"))
-			using (Form window = Open<TpCharacteristicForm>(form, "TP Characteristic"))
+			Open<TpCharacteristicForm>("panel.noise = 0\npanel.level = 2000", "TP Characteristic", (form, window) =>
 			{
 				((Button)window.Controls.Find("button_auto", true).Single()).PerformClick();
 				using (Form viewer = Application.OpenForms.OfType<TextViewerForm>().Single())
@@ -202,14 +202,13 @@ namespace AutoTuningTool.Tests
 				Assert.Equal(900, dataset.drw[0]);
 				File.WriteAllText(path, "<Other/>");
 				Assert.ThrowsAny<Exception>(() => new p(device, p.nh.A, path));
-			}
+			});
 		}
 
 		[Fact]
 		public void ChannelScaleIsValidatedAgainstTheDeviceLimitsAndSet()
 		{
-			using (MainForm form = Start(string.Empty))
-			using (Form window = Open<ScaleSettingForm>(form, "Channel Scale Setting"))
+			Open<ScaleSettingForm>(string.Empty, "Channel Scale Setting", (form, window) =>
 			{
 				Func<string, Control> box = name => window.Controls.Find(name, true).Single();
 				// Out of 0..63, not a number: back to the last applied value. Min above max: swapped.
@@ -225,7 +224,7 @@ namespace AutoTuningTool.Tests
 				string log = Text(form, "textBoxOutput");
 				Assert.Contains("$ Channel scale : CS = 0 -> 63, CD = 20 -> 40", log);
 				Assert.EndsWith("$ Channel scale : CS = 0 -> 63, CD = 0 -> 44" + Environment.NewLine, log);
-			}
+			});
 		}
 	}
 }

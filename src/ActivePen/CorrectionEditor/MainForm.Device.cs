@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.ComponentModel;
 using System.Windows.Forms;
 
@@ -25,6 +26,8 @@ namespace ActivePen.CorrectionEditor
 		private ToolStripMenuItem menuItemDeviceTests;
 
 		private ToolStripMenuItem menuItemMassData;
+
+		private List<ToolStripItem> engineeringWindows = new List<ToolStripItem>();
 
 		private void InitializeDevice()
 		{
@@ -70,11 +73,34 @@ namespace ActivePen.CorrectionEditor
 			}
 			device = result.Session;
 			menuItemMassData.Enabled = device is MassDataDevice;
+			// The engineering windows read the controller's parameters, so they open only while it is connected.
+			foreach (ToolStripItem item in engineeringWindows)
+			{
+				item.Enabled = result.GetSucceeded() && device.Parameters != null;
+			}
 			AppEvents.OnDeviceChanged(this, new CalibrationEventArgs(result.Session, result.GetSucceeded()));
 			if (result.GetRebootRequired())
 			{
 				device.Reset();
 			}
+		}
+
+		/// <summary>
+		/// Adds an engineering window to the menu: it opens modally on the current connection.
+		/// </summary>
+		private void AddEngineeringWindow(string name, string text, Func<Form> create)
+		{
+			ToolStripMenuItem item = new ToolStripMenuItem(text, null, (s, e) =>
+			{
+				using (Form form = create())
+				{
+					form.ShowDialog(this);
+				}
+			});
+			item.Name = name;
+			item.Enabled = false;
+			menuItemEngineering.DropDownItems.Add(item);
+			engineeringWindows.Add(item);
 		}
 
 		/// <summary>

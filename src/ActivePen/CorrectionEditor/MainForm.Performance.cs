@@ -13,25 +13,10 @@ namespace ActivePen.CorrectionEditor
 	{
 		private void InitializePerformance()
 		{
-			menuItemEngineering.DropDownItems.Add("TP Characteristic", null, (s, e) => ShowEngineeringWindow(() => new TpCharacteristicForm(device)));
-			menuItemEngineering.DropDownItems.Add("Channel Scale Setting", null, (s, e) => ShowEngineeringWindow(CreateScaleSetting));
-			menuItemEngineering.DropDownItems.Add("Single Point Performance Test", null, (s, e) => ShowEngineeringWindow(() => new global::ActivePneAcquisition.SinglePointPerformanceForm(device)));
-			menuItemEngineering.DropDownItems.Add("Single Line Performance Test", null, (s, e) => ShowEngineeringWindow(() => new global::ActivePneAcquisition.SingleLinePerformanceForm(device)));
-		}
-
-		/// <summary>
-		/// Shows the window; one that cannot be created (no parameters without a controller) is logged.
-		/// </summary>
-		private void ShowEngineeringWindow(Func<Form> create)
-		{
-			try
-			{
-				create().Show();
-			}
-			catch (Exception ex)
-			{
-				global::BriteFen.Program.OutputMessage("$ " + ex.Message + Environment.NewLine);
-			}
+			AddEngineeringWindow("menuItemTpCharacteristic", "TP Characteristic", () => new TpCharacteristicForm(device));
+			AddEngineeringWindow("menuItemChannelScale", "Channel Scale Setting", CreateScaleSetting);
+			AddEngineeringWindow("menuItemSinglePoint", "Single Point Performance Test", () => new global::ActivePneAcquisition.SinglePointPerformanceForm(device));
+			AddEngineeringWindow("menuItemSingleLine", "Single Line Performance Test", () => new global::ActivePneAcquisition.SingleLinePerformanceForm(device));
 		}
 
 		/// <summary>
