@@ -81,6 +81,8 @@ namespace AutoTuningTool.Tests
 				Assert.Equal(new[] { true, true }, changes);
 				form.Close();
 			}
+			// The closed window no longer follows the controller.
+			DeviceConnection.J().Reset();
 		}
 
 		[Fact]

@@ -48,7 +48,11 @@ namespace ActivePen.CorrectionEditor
 			menuStripMain.Items.Add(menuItemEngineering);
 			Controls.Add(menuStripMain);
 			MainMenuStrip = menuStripMain;
-			device.Reattached += (s, e) => BeginInvoke(new Action(OpenDevice));
+			// The controller stays while the window goes: a closed window stops listening.
+			DeviceConnection attached = device;
+			EventHandler reattached = (s, e) => BeginInvoke(new Action(OpenDevice));
+			attached.Reattached += reattached;
+			Disposed += (s, e) => attached.Reattached -= reattached;
 			Load += (s, e) => OpenDevice();
 		}
 
