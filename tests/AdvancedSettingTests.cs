@@ -1,68 +1,19 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
-using System.Linq;
 using System.Reflection;
-using System.Runtime.ExceptionServices;
 using System.Windows.Forms;
 
 using A;
 using ActivePen.CorrectionEditor;
-using Measurements;
 using Xunit;
+
+using static AutoTuningTool.Tests.Ui;
 
 namespace AutoTuningTool.Tests
 {
 	public class AdvancedSettingTests
 	{
-		private static readonly string Folder = Path.GetDirectoryName(typeof(AdvancedSettingTests).Assembly.Location);
-
-		internal static T Find<T>(Control parent, string name) where T : Control
-		{
-			return (T)parent.Controls.Find(name, true).First();
-		}
-
-		private static T Find<T>(Control parent, string row, string name) where T : Control
-		{
-			return Find<T>(Find<Control>(parent, row), name);
-		}
-
-		/// <summary>
-		/// Selects the button's tab, clicks it and returns the captions of the message boxes and
-		/// done dialogs it showed (closed at once).
-		/// </summary>
-		internal static List<string> Click(Form form, string button)
-		{
-			Button target = Find<Button>(form, button);
-			if (target.Parent is TabPage)
-			{
-				((TabControl)target.Parent.Parent).SelectedTab = (TabPage)target.Parent;
-			}
-			else if (target.Parent.Parent is TabPage)
-			{
-				((TabControl)target.Parent.Parent.Parent).SelectedTab = (TabPage)target.Parent.Parent;
-			}
-			List<string> captions = new List<string>();
-			using (System.Windows.Forms.Timer closer = new System.Windows.Forms.Timer())
-			{
-				closer.Interval = 20;
-				closer.Tick += (s, e) =>
-				{
-					foreach (Form open in Application.OpenForms.Cast<Form>().ToArray())
-					{
-						if (open is MessageDialog || open.GetType().Name == "MessageBoxForm")
-						{
-							captions.Add(open.Text);
-							open.Close();
-						}
-					}
-				};
-				closer.Start();
-				target.PerformClick();
-			}
-			return captions;
-		}
-
 		/// <summary>
 		/// Starts the main window on the given description, clicks its Advanced Setting button and
 		/// runs the body on the window that opens; the window is closed afterwards.
@@ -70,45 +21,11 @@ namespace AutoTuningTool.Tests
 		internal static void InAdvancedSetting(string controller, Action<MainForm, FormAdvancedSetting> body)
 		{
 			Environment.SetEnvironmentVariable("AUTOTUNING_CONTROLLER", controller);
-			bool changed = false;
-			EventHandler<CalibrationEventArgs> handler = (s, e) => changed = true;
-			AppEvents.OnDeviceChanged += handler;
-			ExceptionDispatchInfo failure = null;
-			bool ran = false;
-			using (MainForm main = new MainForm())
-			using (System.Windows.Forms.Timer start = new System.Windows.Forms.Timer())
+			using (MainForm main = Start(new List<bool>()))
 			{
-				main.Show();
-				DeviceTests.Pump(() => changed);
-				AppEvents.OnDeviceChanged -= handler;
-				start.Interval = 20;
-				start.Tick += (s, e) =>
-				{
-					FormAdvancedSetting form = Application.OpenForms.OfType<FormAdvancedSetting>().FirstOrDefault();
-					if (form != null && form.Visible)
-					{
-						start.Stop();
-						ran = true;
-						try
-						{
-							body(main, form);
-						}
-						catch (Exception ex)
-						{
-							failure = ExceptionDispatchInfo.Capture(ex);
-						}
-						form.Close();
-					}
-				};
-				start.Start();
-				Find<Button>(main, "buttonAdvancedSetting").PerformClick();
+				OnWindow<FormAdvancedSetting>(Find<Button>(main, "buttonAdvancedSetting").PerformClick, form => body(main, form));
 				main.Close();
 			}
-			if (failure != null)
-			{
-				failure.Throw();
-			}
-			Assert.True(ran);
 		}
 
 		private static FormAdvancedSetting ShowWithoutController()
@@ -121,7 +38,7 @@ namespace AutoTuningTool.Tests
 		[Fact]
 		public void SetButtonsWriteAndApplyTheirRegistersAndSaveToFlashReenablesTheTabsAfterTheReset()
 		{
-			DeviceTests.UseController(string.Empty);
+			UseController(string.Empty);
 			InAdvancedSetting(Environment.GetEnvironmentVariable("AUTOTUNING_CONTROLLER"), (main, form) =>
 			{
 				DeviceConnection device = DeviceConnection.J();
@@ -163,7 +80,7 @@ namespace AutoTuningTool.Tests
 				TabControl tabs = Find<TabControl>(form, "tabControlAdvancedSettingMain");
 				Assert.False(tabs.TabPages["tabPageDeviceInfo"].Enabled);
 				Assert.True(tabs.TabPages["tabPageOneShotTuningSetting"].Enabled);
-				DeviceTests.Pump(() => tabs.TabPages["tabPageDeviceInfo"].Enabled);
+				Pump(() => tabs.TabPages["tabPageDeviceInfo"].Enabled);
 				// The controller came back with the stored parameters.
 				Assert.Equal("5", Find<Label>(form, "labelDeviceInfoFingerNumberValue").Text);
 				foreach (KeyValuePair<string, long> register in written)

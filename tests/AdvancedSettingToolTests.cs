@@ -13,12 +13,12 @@ using Firmware;
 using Measurements;
 using Xunit;
 
+using static AutoTuningTool.Tests.Ui;
+
 namespace AutoTuningTool.Tests
 {
 	public class AdvancedSettingToolTests
 	{
-		private static readonly string Folder = Path.GetDirectoryName(typeof(AdvancedSettingToolTests).Assembly.Location);
-
 		private static readonly string NL = Environment.NewLine;
 
 		/// <summary>
@@ -34,8 +34,8 @@ namespace AutoTuningTool.Tests
 				{
 					foreach (TuningStepDialog dialog in Application.OpenForms.OfType<TuningStepDialog>().Where(f => f.Visible))
 					{
-						Button start = AdvancedSettingTests.Find<Button>(dialog, "buttonStart");
-						Button close = AdvancedSettingTests.Find<Button>(dialog, "buttonCancel");
+						Button start = Find<Button>(dialog, "buttonStart");
+						Button close = Find<Button>(dialog, "buttonCancel");
 						if (start.Enabled)
 						{
 							start.PerformClick();
@@ -50,7 +50,7 @@ namespace AutoTuningTool.Tests
 					}
 				};
 				starter.Start();
-				Assert.Equal(new[] { "Done" }, AdvancedSettingTests.Click(form, button));
+				Assert.Equal(new[] { "Done" }, Click(form, button));
 			}
 			string log = File.ReadAllText(Path.Combine(Folder, "AutoTuningTool_Log.txt"));
 			return log.Substring(log.LastIndexOf("State : " + state));
@@ -58,7 +58,7 @@ namespace AutoTuningTool.Tests
 
 		private static string OpenShortCheck(string faults)
 		{
-			DeviceTests.UseController(faults);
+			UseController(faults);
 			string log = null;
 			AdvancedSettingTests.InAdvancedSetting(Environment.GetEnvironmentVariable("AUTOTUNING_CONTROLLER"), (main, form) => log = Run(form, "buttonOpenShortCheckDetect", "Open Short Check"));
 			return log;
@@ -114,7 +114,7 @@ namespace AutoTuningTool.Tests
 		[Fact]
 		public void ResultFormJudgesOpenAndShortBarsByTheirOwnRules()
 		{
-			DeviceConnection device = DeviceTests.Open(string.Empty);
+			DeviceConnection device = Open(string.Empty);
 			int cd = device.GetTxEnd() + 1, cs = device.GetRxEnd() + 1;
 			bool passed;
 			// Open: a tested channel that failed is listed, an untested one is not. Short bars: 0 and
@@ -137,7 +137,7 @@ namespace AutoTuningTool.Tests
 		[Fact]
 		public void ExportWritesTheConfigurationComputedFromTheCapturedFrames()
 		{
-			DeviceTests.UseController("panel.noise = 0");
+			UseController("panel.noise = 0");
 			string output = Path.Combine(Folder, "export-test.inis");
 			File.Delete(output);
 			AdvancedSettingTests.InAdvancedSetting(Environment.GetEnvironmentVariable("AUTOTUNING_CONTROLLER"), (main, form) =>
@@ -159,16 +159,16 @@ namespace AutoTuningTool.Tests
 		[Fact]
 		public void AverageFrameCaptureAllowsTwoDroppedFramesButNotThree()
 		{
-			DeviceConnection device = DeviceTests.Open("fault.frames = 2");
+			DeviceConnection device = Open("fault.frames = 2");
 			Assert.NotNull(new AverageFrameTask(device, null, CaptureOptions.Export).HalAvgFrameImage());
-			device = DeviceTests.Open("fault.frames = 3");
+			device = Open("fault.frames = 3");
 			Assert.Equal("Capture image fail", Assert.Throws<Exception>(() => new AverageFrameTask(device, null, CaptureOptions.Export).HalAvgFrameImage()).Message);
 		}
 
 		[Fact]
 		public void DrawTestDrawsTheReplayedStrokeAndItsReportRate()
 		{
-			DeviceTests.UseController("touch = 0 1 4000 4000\ntouch = 20 1 16000 16000\ntouch = 40 1 28000 28000\ntouch = 60 1 28000 28000 up\nreplay.period = 200");
+			UseController("touch = 0 1 4000 4000\ntouch = 20 1 16000 16000\ntouch = 40 1 28000 28000\ntouch = 60 1 28000 28000 up\nreplay.period = 200");
 			AdvancedSettingTests.InAdvancedSetting(Environment.GetEnvironmentVariable("AUTOTUNING_CONTROLLER"), (main, form) =>
 			{
 				using (Timer check = new Timer())
@@ -178,18 +178,18 @@ namespace AutoTuningTool.Tests
 					{
 						DrawTestForm draw = Application.OpenForms.OfType<DrawTestForm>().Single();
 						check.Stop();
-						Assert.Equal("Report rate: 50 Hz", AdvancedSettingTests.Find<Label>(draw, "labelReportRate").Text);
-						Control canvas = AdvancedSettingTests.Find<Control>(draw, "canvas");
+						Assert.Equal("Report rate: 50 Hz", Find<Label>(draw, "labelReportRate").Text);
+						Control canvas = Find<Control>(draw, "canvas");
 						using (Bitmap bitmap = new Bitmap(canvas.Width, canvas.Height))
 						{
 							canvas.DrawToBitmap(bitmap, new Rectangle(Point.Empty, canvas.Size));
 							// The stroke runs along the diagonal of the canvas.
 							Assert.Equal(Color.Blue.ToArgb(), bitmap.GetPixel(canvas.Width / 2, canvas.Height / 2).ToArgb());
 						}
-						AdvancedSettingTests.Find<Button>(draw, "buttonCancel").PerformClick();
+						Find<Button>(draw, "buttonCancel").PerformClick();
 					};
 					check.Start();
-					Assert.Empty(AdvancedSettingTests.Click(form, "buttonDrawingDraw"));
+					Assert.Empty(Click(form, "buttonDrawingDraw"));
 				}
 			});
 		}
@@ -202,7 +202,7 @@ namespace AutoTuningTool.Tests
 				IResultSink sink = new IResultSink();
 				using (DrawTestForm draw = new DrawTestForm(null, sink, true))
 				{
-					draw.Shown += (s, e) => AdvancedSettingTests.Find<Button>(draw, button).PerformClick();
+					draw.Shown += (s, e) => Find<Button>(draw, button).PerformClick();
 					Assert.Equal(button == "buttonReserveChanges" ? DialogResult.Yes : DialogResult.No, draw.ShowDialog());
 				}
 				sink.Close();
@@ -213,7 +213,7 @@ namespace AutoTuningTool.Tests
 		[Fact]
 		public void UpdateWifProgramsTheImageAndTheControllerComesBack()
 		{
-			DeviceTests.UseController(string.Empty);
+			UseController(string.Empty);
 			string wif = Path.Combine(Folder, "test.wif");
 			string tool = FlashDumpReader.GetToolPath();
 			AdvancedSettingTests.InAdvancedSetting(Environment.GetEnvironmentVariable("AUTOTUNING_CONTROLLER"), (main, form) =>
@@ -227,17 +227,17 @@ namespace AutoTuningTool.Tests
 				device.Parameters.A("N_TOUCHES", "0x0500", out changed);
 				device.WriteParameters(true, false);
 
-				TextBox path = AdvancedSettingTests.Find<TextBox>(form, "textBoxUpdateWifFilePath");
+				TextBox path = Find<TextBox>(form, "textBoxUpdateWifFilePath");
 				ErrorProvider error = (ErrorProvider)typeof(FormAdvancedSetting).GetField("errorProvider1", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(form);
 				path.Text = wif + ".missing";
-				AdvancedSettingTests.Click(form, "buttonUpdateWifProgram");
+				Click(form, "buttonUpdateWifProgram");
 				Assert.Equal("Invalid file", error.GetError(path));
 
 				path.Text = wif;
 				File.Move(tool, tool + ".away");
 				try
 				{
-					AdvancedSettingTests.Click(form, "buttonUpdateWifProgram");
+					Click(form, "buttonUpdateWifProgram");
 				}
 				finally
 				{
@@ -247,11 +247,11 @@ namespace AutoTuningTool.Tests
 				Assert.Contains("Message :" + NL + "Command tool not exist" + NL, log.Substring(log.LastIndexOf("Status : Main")));
 				Assert.EndsWith("Command tool does not exist" + NL, log);
 
-				TabControl tabs = AdvancedSettingTests.Find<TabControl>(form, "tabControlAdvancedSettingMain");
-				AdvancedSettingTests.Click(form, "buttonUpdateWifProgram");
+				TabControl tabs = Find<TabControl>(form, "tabControlAdvancedSettingMain");
+				Click(form, "buttonUpdateWifProgram");
 				Assert.False(tabs.TabPages["tabPageDeviceInfo"].Enabled);
-				DeviceTests.Pump(() => tabs.TabPages["tabPageDeviceInfo"].Enabled);
-				Assert.Equal("10", AdvancedSettingTests.Find<Label>(form, "labelDeviceInfoFingerNumberValue").Text);
+				Pump(() => tabs.TabPages["tabPageDeviceInfo"].Enabled);
+				Assert.Equal("10", Find<Label>(form, "labelDeviceInfoFingerNumberValue").Text);
 				Assert.Equal(File.ReadAllBytes(wif), device.Chip.Flash);
 			});
 			File.Delete(wif);

@@ -3,7 +3,6 @@ using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Reflection;
-using System.Text.RegularExpressions;
 using System.Windows.Forms;
 
 using A;
@@ -13,18 +12,15 @@ using Calibration.Forms;
 using Measurements;
 using Xunit;
 
+using static AutoTuningTool.Tests.Ui;
+
 namespace AutoTuningTool.Tests
 {
 	public class DevicePageTests
 	{
 		private static void UseScript(params string[] lines)
 		{
-			DeviceTests.UseController(string.Join(Environment.NewLine, lines));
-		}
-
-		private static T Find<T>(Control root, string name) where T : Control
-		{
-			return (T)root.Controls.Find(name, true).Single();
+			UseController(string.Join(Environment.NewLine, lines));
 		}
 
 		/// <summary>
@@ -35,22 +31,8 @@ namespace AutoTuningTool.Tests
 			MainForm form = new MainForm();
 			Control devicePage = page = Find<Control>(form, "UserControlDevice");
 			form.Show();
-			DeviceTests.Pump(() => devicePage.Enabled);
+			Pump(() => devicePage.Enabled);
 			return form;
-		}
-
-		/// <summary>
-		/// Runs action while a timer hands every open window to handle (modal windows included).
-		/// </summary>
-		private static void WithWindows(Action<Form> handle, Action action)
-		{
-			using (System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer())
-			{
-				timer.Interval = 50;
-				timer.Tick += (s, e) => Application.OpenForms.Cast<Form>().ToList().ForEach(handle);
-				timer.Start();
-				action();
-			}
 		}
 
 		/// <summary>
@@ -62,9 +44,9 @@ namespace AutoTuningTool.Tests
 			box.Text = text;
 			WithWindows(open =>
 			{
-				if (open.GetType().Name == "MessageBoxForm")
+				if (MessageText(open) != null)
 				{
-					message = (string)open.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(open);
+					message = MessageText(open);
 					open.Close();
 				}
 			}, () => typeof(Control).GetMethod("OnKeyDown", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(box, new object[] { new KeyEventArgs(Keys.Return) }));
@@ -79,11 +61,11 @@ namespace AutoTuningTool.Tests
 		[Fact]
 		public void PageIsDisabledWithoutController()
 		{
-			Environment.SetEnvironmentVariable("AUTOTUNING_CONTROLLER", Path.Combine(Path.GetDirectoryName(typeof(DevicePageTests).Assembly.Location), "no-controller.txt"));
+			Environment.SetEnvironmentVariable("AUTOTUNING_CONTROLLER", Path.Combine(Folder, "no-controller.txt"));
 			using (MainForm form = new MainForm())
 			{
 				form.Show();
-				DeviceTests.Pump(() => Find<TextBox>(form, "textBoxOutput").Text.Contains("Open Device Fail"));
+				Pump(() => Find<TextBox>(form, "textBoxOutput").Text.Contains("Open Device Fail"));
 				Assert.False(Find<Control>(form, "UserControlDevice").Enabled);
 			}
 		}
@@ -97,7 +79,7 @@ namespace AutoTuningTool.Tests
 			{
 				Find<Button>(page, "buttonShowReportWindow").PerformClick();
 				ReportForm reports = Application.OpenForms.OfType<ReportForm>().Last();
-				DeviceTests.Pump(() => Application.OpenForms.OfType<RegionMessageForm>().Any(f => f.Visible));
+				Pump(() => Application.OpenForms.OfType<RegionMessageForm>().Any(f => f.Visible));
 				ListViewItem first = Find<ListView>(reports, "listViewReports").Items[0];
 				Assert.Equal(new[] { "1", "28000", "20000", "0" }, first.SubItems.Cast<ListViewItem.ListViewSubItem>().Take(4).Select(cell => cell.Text));
 				Assert.Contains("3 = 7;", Find<RichTextBox>(Application.OpenForms.OfType<RegionMessageForm>().Last(), "richTextBox_Message").Text);
@@ -143,7 +125,7 @@ namespace AutoTuningTool.Tests
 			using (MainForm form = Start(out page))
 			{
 				// The replay that follows the open ends before the dump starts.
-				DeviceTests.Pump(() => reports == rows);
+				Pump(() => reports == rows);
 				int step = 0;
 				WithWindows(open =>
 				{

@@ -1,75 +1,29 @@
 using System;
-using System.ComponentModel;
-using System.Diagnostics;
+using System.Collections.Generic;
 using System.IO;
-using System.Linq;
-using System.Threading;
 using System.Windows.Forms;
 
 using A;
 using ActivePen.CorrectionEditor;
 using App.Calibration;
-using App.Calibration2;
 using App.DeviceTests;
-using Measurements;
 using Xunit;
+
+using static AutoTuningTool.Tests.Ui;
 
 namespace AutoTuningTool.Tests
 {
 	public class DeviceTests
 	{
-		private static readonly string Folder = Path.GetDirectoryName(typeof(DeviceTests).Assembly.Location);
-
-		/// <summary>
-		/// Points AUTOTUNING_CONTROLLER at the default description plus the given lines.
-		/// </summary>
-		internal static void UseController(string lines)
-		{
-			string path = Path.Combine(Path.GetTempPath(), "controller-" + Guid.NewGuid().ToString("N") + ".txt");
-			// The default description without its demonstration script, plus the given lines.
-			File.WriteAllLines(path, File.ReadAllLines(Path.Combine(Folder, "controller.txt")).Where(line => !System.Text.RegularExpressions.Regex.IsMatch(line, "^(touch|pen|region|replay)")).Concat(new[] { lines }));
-			Environment.SetEnvironmentVariable("AUTOTUNING_CONTROLLER", path);
-		}
-
-		internal static void Pump(Func<bool> done)
-		{
-			Stopwatch watch = Stopwatch.StartNew();
-			while (!done() && watch.ElapsedMilliseconds < 20000)
-			{
-				Application.DoEvents();
-				Thread.Sleep(5);
-			}
-			Assert.True(done());
-		}
-
-		private static string Log(Form form)
-		{
-			return ((TextBox)form.Controls.Find("textBoxOutput", true).Single()).Text;
-		}
-
-		/// <summary>
-		/// Shows the main window and returns the connected flags of every OnDeviceChanged it raises.
-		/// </summary>
-		internal static MainForm Start(System.Collections.Generic.List<bool> changes)
-		{
-			MainForm form = new MainForm();
-			EventHandler<CalibrationEventArgs> handler = (s, e) => changes.Add(e.IsConnected());
-			AppEvents.OnDeviceChanged += handler;
-			form.FormClosed += (s, e) => AppEvents.OnDeviceChanged -= handler;
-			form.Show();
-			Pump(() => changes.Count > 0);
-			return form;
-		}
-
 		[Fact]
 		public void StartOpensTheControllerLogsItsIdentityAndReopensAfterReset()
 		{
 			UseController(string.Empty);
-			System.Collections.Generic.List<bool> changes = new System.Collections.Generic.List<bool>();
+			List<bool> changes = new List<bool>();
 			using (MainForm form = Start(changes))
 			{
 				Assert.Equal(new[] { true }, changes);
-				string log = Log(form);
+				string log = Text(form, "textBoxOutput");
 				Assert.Contains("$ USB VID = 0xF055, PID = 0x0C71", log);
 				Assert.Contains("$ Firmware version = 0x010300DA", log);
 				Assert.Contains("$ Firmware revision = 3", log);
@@ -89,11 +43,11 @@ namespace AutoTuningTool.Tests
 		public void StartWithoutControllerLogsOpenDeviceFail()
 		{
 			Environment.SetEnvironmentVariable("AUTOTUNING_CONTROLLER", Path.Combine(Folder, "no-controller.txt"));
-			System.Collections.Generic.List<bool> changes = new System.Collections.Generic.List<bool>();
+			List<bool> changes = new List<bool>();
 			using (MainForm form = Start(changes))
 			{
 				Assert.Equal(new[] { false }, changes);
-				Assert.Contains("$ Open Device Fail", Log(form));
+				Assert.Contains("$ Open Device Fail", Text(form, "textBoxOutput"));
 				form.Close();
 			}
 		}
@@ -102,7 +56,7 @@ namespace AutoTuningTool.Tests
 		public void EveryDeviceTestOfTheMenuPasses()
 		{
 			UseController("transport = mass-data");
-			System.Collections.Generic.List<bool> changes = new System.Collections.Generic.List<bool>();
+			List<bool> changes = new List<bool>();
 			using (MainForm form = Start(changes))
 			{
 				ToolStripMenuItem menu = (ToolStripMenuItem)((ToolStripMenuItem)form.MainMenuStrip.Items["menuItemEngineering"]).DropDownItems["menuItemDeviceTests"];
@@ -111,7 +65,7 @@ namespace AutoTuningTool.Tests
 					item.PerformClick();
 					Pump(() => menu.Enabled);
 				}
-				string log = Log(form);
+				string log = Text(form, "textBoxOutput");
 				foreach (string name in new[] { "Read Memory", "Program Flash - Feature Report", "Program Flash - Mass Data", "Access Parameters", "Get Frame Image" })
 				{
 					Assert.Contains("$ " + name + " : Pass, ResultCode = 0", log);
@@ -121,13 +75,28 @@ namespace AutoTuningTool.Tests
 			}
 		}
 
-		internal static DeviceConnection Open(string lines)
+		[Theory]
+		[InlineData("menuItemActivePenWindow", typeof(ActivePenWindowForm))]
+		[InlineData("menuItemActivePenAcquisition", typeof(ActivePenAcquisitionForm))]
+		[InlineData("menuItemThqaImport", typeof(ThqaImportForm))]
+		[InlineData("menuItemFrequencyHopping", typeof(FrequencyHoppingForm))]
+		[InlineData("menuItemIntegrationTime", typeof(IntegrationTimeForm))]
+		public void EngineeringMenuOpensItsWindowOnTheConnection(string item, Type window)
 		{
-			UseController(lines);
-			DoWorkEventArgs e = new DoWorkEventArgs(null);
-			new DeviceOpenWorker(DeviceConnection.J()).DoWork(null, e);
-			Assert.True(((DeviceOpenWorker.DeviceOpenResult)e.Result).GetSucceeded());
-			return DeviceConnection.J();
+			UseController(string.Empty);
+			using (MainForm main = Start(new List<bool>()))
+			{
+				ToolStripMenuItem menu = (ToolStripMenuItem)main.MainMenuStrip.Items["menuItemEngineering"];
+				Form opened = null;
+				Assert.Empty(Answer(() => menu.DropDownItems[item].PerformClick(), form => { opened = form; form.Close(); }));
+				Assert.IsType(window, opened);
+				// The THQA import takes only the connection's parameters.
+				if (!(opened is ThqaImportForm))
+				{
+					Assert.Same(DeviceConnection.J(), opened switch { ActivePenWindowForm pen => pen.GetSession(), ActivePenAcquisitionForm acquisition => acquisition.app, FrequencyHoppingForm hopping => hopping.Document, _ => ((IntegrationTimeForm)opened).eDC });
+				}
+				main.Close();
+			}
 		}
 
 		private static string Fails(DeviceTest test)

@@ -10,36 +10,15 @@ using App.Calibration;
 using Measurements;
 using Xunit;
 
+using static AutoTuningTool.Tests.Ui;
+
 namespace AutoTuningTool.Tests
 {
 	public class FrequencyHoppingTests
 	{
 		private static void Select(Control parent, string name, int index)
 		{
-			ActivePenTests.Find<ComboBox>(parent, name).SelectedIndex = index;
-		}
-
-		private static string Text(Control parent, string name)
-		{
-			return ActivePenTests.Find<Control>(parent, name).Text;
-		}
-
-		[Fact]
-		public void EngineeringMenuOpensTheTimingWindowsOnTheConnection()
-		{
-			DeviceTests.UseController(string.Empty);
-			using (MainForm main = DeviceTests.Start(new List<bool>()))
-			{
-				ToolStripMenuItem menu = (ToolStripMenuItem)main.MainMenuStrip.Items["menuItemEngineering"];
-				List<Form> opened = new List<Form>();
-				foreach (string item in new[] { "menuItemFrequencyHopping", "menuItemIntegrationTime" })
-				{
-					Assert.Empty(ActivePenTests.Answer(() => menu.DropDownItems[item].PerformClick(), form => { opened.Add(form); form.Close(); }));
-				}
-				Assert.Same(DeviceConnection.J(), ((FrequencyHoppingForm)opened[0]).Document);
-				Assert.Same(DeviceConnection.J(), ((IntegrationTimeForm)opened[1]).eDC);
-				main.Close();
-			}
+			Find<ComboBox>(parent, name).SelectedIndex = index;
 		}
 
 		/// <summary>
@@ -53,8 +32,8 @@ namespace AutoTuningTool.Tests
 				form.groups[group].ejb.Text = codes[group].ToString();
 				form.groups[group].eja.Text = times[group].ToString();
 			}
-			ActivePenTests.Find<TextBox>(form, "TextBox_Transfer").Text = "2.5";
-			Assert.Empty(ActivePenTests.Answer(() => ActivePenTests.Find<Button>(form, "button_GenerateTable").PerformClick()));
+			Find<TextBox>(form, "TextBox_Transfer").Text = "2.5";
+			Assert.Empty(Answer(() => Find<Button>(form, "button_GenerateTable").PerformClick()));
 		}
 
 		private static string[] Registers(DeviceConnection device, int group)
@@ -65,7 +44,7 @@ namespace AutoTuningTool.Tests
 		[Fact]
 		public void GenerateTableGivesEachGroupTheTimingWordsAndSetWritesThem()
 		{
-			DeviceConnection device = DeviceTests.Open(string.Empty);
+			DeviceConnection device = Open(string.Empty);
 			int changes = 0;
 			EventHandler<ConfigChangedArgs> changed = (s, e) => changes++;
 			AppEvents.ConfigChanged += changed;
@@ -84,7 +63,7 @@ namespace AutoTuningTool.Tests
 					words.Add(new[] { info.eji.Text, info.ejw.Text, info.ejv.Text, info.ekd.Text });
 				}
 				form.tableCountCombo.SelectedIndex = 3;
-				ActivePenTests.Find<Button>(form, "button_Set_to_Configuration_Table").PerformClick();
+				Find<Button>(form, "button_Set_to_Configuration_Table").PerformClick();
 			}
 			AppEvents.ConfigChanged -= changed;
 			Assert.Equal(1, changes);
@@ -103,18 +82,18 @@ namespace AutoTuningTool.Tests
 		[Fact]
 		public void TableLookupFillsFourGroupsAndLoadDefaultAndShowInformationShowTheTable()
 		{
-			DeviceConnection device = DeviceTests.Open(string.Empty);
+			DeviceConnection device = Open(string.Empty);
 			using (FrequencyHoppingForm form = new FrequencyHoppingForm(device))
 			{
 				form.Show();
 				// The row holding the controller's own 6 MHz and 3.5 us is offered first.
-				Assert.Empty(ActivePenTests.Answer(() => ActivePenTests.Find<Button>(form, "button2").PerformClick(), dialog => ActivePenTests.Find<Button>(dialog, "buttonOk").PerformClick()));
+				Assert.Empty(Answer(() => Find<Button>(form, "button2").PerformClick(), dialog => Find<Button>(dialog, "buttonOk").PerformClick()));
 				Assert.Equal(new[] { "7.100", "6.000", "5.100", "5.100" }, form.groups.Take(4).Select(g => g.ejs.Text));
 				Assert.Equal(new[] { "4", "5", "4 Burst", "3" }, new[] { form.tableCountCombo.Text, form.edgeCountCombo.Text, form.burstTypeCombo.Text, Text(form, "TextBox_Transfer") });
-				ActivePenTests.Find<Button>(form, "button1").PerformClick();
+				Find<Button>(form, "button1").PerformClick();
 				Assert.Equal(new[] { "6.000", "0x0827", "3.500" }, new[] { form.groups[0].ejs.Text, form.groups[0].ejw.Text, Text(form, "TextBox_Transfer") });
 				string information = null;
-				ActivePenTests.Answer(() => ActivePenTests.Find<Button>(form, "button4").PerformClick(), dialog => { information = Text(dialog, "textBoxInformation"); dialog.Close(); });
+				Answer(() => Find<Button>(form, "button4").PerformClick(), dialog => { information = Text(dialog, "textBoxInformation"); dialog.Close(); });
 				Assert.Contains("Hopping Set Number = 4", information);
 				Assert.Contains("Group 3 : AFE_FREQ_10 = 60 TCON_DAQ_CONFIG = 0x0827", information);
 				Assert.Contains("Number of Tables = 4, Number of Edges = 5, Burst type = 4 Burst", information);
@@ -125,18 +104,18 @@ namespace AutoTuningTool.Tests
 		[Fact]
 		public void RawDataAnalysisShowsTheFrameStatisticsOfEachGroupAndStepsItsClock()
 		{
-			DeviceConnection device = DeviceTests.Open(string.Empty);
+			DeviceConnection device = Open(string.Empty);
 			using (FrequencyHoppingForm form = new FrequencyHoppingForm(device))
 			{
 				form.Show();
 				Generate(form, new double[] { 80, 60, 40, 30 }, new[] { 2.5, 3.5, 5.0, 7.0 });
 				List<string> results = null;
 				string clock = null;
-				Assert.Empty(ActivePenTests.Answer(() => ActivePenTests.Find<Button>(form, "button3").PerformClick(), dialog =>
+				Assert.Empty(Answer(() => Find<Button>(form, "button3").PerformClick(), dialog =>
 				{
-					ActivePenTests.Find<Button>(dialog, "buttonRun").PerformClick();
+					Find<Button>(dialog, "buttonRun").PerformClick();
 					results = new[] { "label1", "label2", "label3", "label4" }.Select(n => Text(dialog, n)).ToList();
-					ActivePenTests.Find<Button>(dialog, "buttonGroup0IncreaseTransfer").PerformClick();
+					Find<Button>(dialog, "buttonGroup0IncreaseTransfer").PerformClick();
 					clock = Text(dialog, "label7");
 					dialog.Close();
 				}));
@@ -158,7 +137,7 @@ namespace AutoTuningTool.Tests
 		[Fact]
 		public void IntegrationTimeApplyWritesTheTimingAndCsaFieldsThatReopenTheSame()
 		{
-			DeviceConnection device = DeviceTests.Open(string.Empty);
+			DeviceConnection device = Open(string.Empty);
 			int changes = 0;
 			EventHandler<ConfigChangedArgs> changed = (s, e) => changes++;
 			AppEvents.ConfigChanged += changed;
@@ -167,13 +146,13 @@ namespace AutoTuningTool.Tests
 				form.Show();
 				Assert.Equal(new[] { "6.000 MHz", "3.500 us", "3.500 us", "5 Edge" }, new[] { "comboBox_clock", "comboBox_integration", "comboBox_transfer_time", "comboBox_edge" }.Select(n => Text(form, n)));
 				// Preset 5.500 us runs at 4 MHz.
-				Assert.Empty(ActivePenTests.Answer(() => Select(form, "comboBox_fast_integration_setting", 9)));
+				Assert.Empty(Answer(() => Select(form, "comboBox_fast_integration_setting", 9)));
 				Select(form, "comboBox_shgain", 2);
 				Select(form, "comboBox_LPF", 10);
 				Select(form, "comboBox_current_bias_0", 3);
 				Select(form, "comboBox_current_bias_1", 2);
 				Select(form, "comboBox_csa_gain", 20);
-				ActivePenTests.Find<Button>(form, "button1").PerformClick();
+				Find<Button>(form, "button1").PerformClick();
 			}
 			AppEvents.ConfigChanged -= changed;
 			Assert.Equal(1, changes);
@@ -182,24 +161,24 @@ namespace AutoTuningTool.Tests
 			{
 				form.Show();
 				Assert.Equal(new[] { "4.000 MHz", "5.500 us", "5.500 us", "5 Edge" }, new[] { "comboBox_clock", "comboBox_integration", "comboBox_transfer_time", "comboBox_edge" }.Select(n => Text(form, n)));
-				Assert.Equal(new[] { 2, 10, 3, 2, 20 }, new[] { "comboBox_shgain", "comboBox_LPF", "comboBox_current_bias_0", "comboBox_current_bias_1", "comboBox_csa_gain" }.Select(n => ActivePenTests.Find<ComboBox>(form, n).SelectedIndex));
+				Assert.Equal(new[] { 2, 10, 3, 2, 20 }, new[] { "comboBox_shgain", "comboBox_LPF", "comboBox_current_bias_0", "comboBox_current_bias_1", "comboBox_csa_gain" }.Select(n => Find<ComboBox>(form, n).SelectedIndex));
 			}
 		}
 
 		[Fact]
 		public void IntegrationTimeRefusesATransferAboveTheIntegrationTime()
 		{
-			DeviceConnection device = DeviceTests.Open(string.Empty);
+			DeviceConnection device = Open(string.Empty);
 			using (IntegrationTimeForm form = new IntegrationTimeForm(device))
 			{
 				form.Show();
-				ComboBox integration = ActivePenTests.Find<ComboBox>(form, "comboBox_integration");
+				ComboBox integration = Find<ComboBox>(form, "comboBox_integration");
 				integration.SelectedIndex = integration.Items.IndexOf("3.000 us");
 				// A new integration time moves the transfer time with it.
 				Assert.Equal("3.000 us", Text(form, "comboBox_transfer_time"));
-				ComboBox transfer = ActivePenTests.Find<ComboBox>(form, "comboBox_transfer_time");
+				ComboBox transfer = Find<ComboBox>(form, "comboBox_transfer_time");
 				transfer.SelectedIndex = transfer.Items.IndexOf("3.500 us");
-				Assert.Equal(new[] { "Transfer time can't be greater than integration time" }, ActivePenTests.Answer(() => ActivePenTests.Find<Button>(form, "button1").PerformClick()));
+				Assert.Equal(new[] { "Transfer time can't be greater than integration time" }, Answer(() => Find<Button>(form, "button1").PerformClick()));
 			}
 			Assert.Equal("0x0827", device.Parameters.B("TCON_DAQ_CONFIG", false).ToString());
 		}

@@ -1,10 +1,11 @@
 using System.IO;
 
 using A;
-using c;
 using F;
 using Measurements;
 using Xunit;
+
+using static AutoTuningTool.Tests.Ui;
 
 namespace AutoTuningTool.Tests
 {
@@ -12,7 +13,7 @@ namespace AutoTuningTool.Tests
 	{
 		private static DeviceParameters Read()
 		{
-			DeviceTests.UseController("param TCON_CSA_CTRL0 = 1E10");
+			UseController("param TCON_CSA_CTRL0 = 1E10");
 			DeviceConnection device = DeviceConnection.J();
 			device.aa();
 			device.aC();

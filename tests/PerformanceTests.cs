@@ -4,7 +4,6 @@ using System.Diagnostics;
 using System.Drawing;
 using System.IO;
 using System.Linq;
-using System.Threading;
 using System.Windows.Forms;
 
 using A;
@@ -12,6 +11,8 @@ using ActivePen.CorrectionEditor;
 using App.Calibration;
 using Measurements;
 using Xunit;
+
+using static AutoTuningTool.Tests.Ui;
 
 namespace AutoTuningTool.Tests
 {
@@ -34,11 +35,11 @@ namespace AutoTuningTool.Tests
 			AppEvents.OnDeviceChanged += handler;
 			MainForm form = new MainForm();
 			form.Show();
-			DeviceTests.Pump(() => connected);
+			Pump(() => connected);
 			AppEvents.OnDeviceChanged -= handler;
 			// The replay that the connection started is over before a test opens its view.
 			Stopwatch watch = Stopwatch.StartNew();
-			DeviceTests.Pump(() => watch.ElapsedMilliseconds > 400);
+			Pump(() => watch.ElapsedMilliseconds > 400);
 			return form;
 		}
 
@@ -51,13 +52,8 @@ namespace AutoTuningTool.Tests
 			using (MainForm form = Start(lines))
 			{
 				ToolStripMenuItem menu = (ToolStripMenuItem)form.MainMenuStrip.Items["menuItemEngineering"];
-				Ui.OnWindow<T>(menu.DropDownItems.Cast<ToolStripItem>().Single(i => i.Text == item).PerformClick, window => body(form, window));
+				OnWindow<T>(menu.DropDownItems.Cast<ToolStripItem>().Single(i => i.Text == item).PerformClick, window => body(form, window));
 			}
-		}
-
-		private static string Text(Form form, string name)
-		{
-			return form.Controls.Find(name, true).Single().Text;
 		}
 
 		/// <summary>
@@ -70,29 +66,23 @@ namespace AutoTuningTool.Tests
 		{
 			string message = null;
 			bool replayed = false;
-			System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer();
-			timer.Interval = 20;
-			timer.Tick += (s, e) =>
+			WithWindows(open =>
 			{
-				foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm").ToList())
+				if (MessageText(open) != null)
 				{
-					message = (string)box.GetType().GetField("msgbox_text", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(box);
-					box.Close();
+					message = MessageText(open);
+					open.Close();
 				}
-				T view = Application.OpenForms.OfType<T>().FirstOrDefault();
-				if (view != null && view.Visible && !replayed)
+				else if (open is T view && view.Visible && !replayed)
 				{
 					replayed = true;
 					AppEvents.OnDeviceChanged(null, new CalibrationEventArgs(DeviceConnection.J(), reports > 0));
 				}
-				else if (view != null && replayed && strokes(view).Frames.Count >= reports)
+				else if (open is T shown && replayed && strokes(shown).Frames.Count >= reports)
 				{
-					view.Close();
+					shown.Close();
 				}
-			};
-			timer.Start();
-			((Button)window.Controls.Find(button, true).Single()).PerformClick();
-			timer.Dispose();
+			}, Find<Button>(window, button).PerformClick);
 			return message;
 		}
 
@@ -173,10 +163,10 @@ namespace AutoTuningTool.Tests
 			}
 			Open<TpCharacteristicForm>("panel.noise = 0\npanel.level = 2000", "TP Characteristic", (form, window) =>
 			{
-				((Button)window.Controls.Find("button_auto", true).Single()).PerformClick();
+				Find<Button>(window, "button_auto").PerformClick();
 				using (Form viewer = Application.OpenForms.OfType<TextViewerForm>().Single())
 				{
-					Assert.Equal(28, ((DataGridView)window.Controls.Find("dataGridView_Message", true).Single()).Rows.Count);
+					Assert.Equal(28, Find<DataGridView>(window, "dataGridView_Message").Rows.Count);
 					string[] simplified = File.ReadAllLines(Directory.GetFiles(folder, "*_simplified_*.csv").Single());
 					Assert.Equal("IngTime,x=0 y=0,x=63 y=0,x=32 y=22,x=0 y=44,x=63 y=44,Average", simplified[0]);
 					// Level 2000 x 0.9 at (0, 0) after 14 µs, half of it after 7 µs.
@@ -210,7 +200,7 @@ namespace AutoTuningTool.Tests
 		{
 			Open<ScaleSettingForm>(string.Empty, "Channel Scale Setting", (form, window) =>
 			{
-				Func<string, Control> box = name => window.Controls.Find(name, true).Single();
+				Func<string, Control> box = name => Find<Control>(window, name);
 				// Out of 0..63, not a number: back to the last applied value. Min above max: swapped.
 				box("textBox_Scale_Cs_Min").Text = "64";
 				box("textBox_Scale_Cs_Max").Text = "x";

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using System.Text.RegularExpressions;
 using System.Windows.Forms;
 
@@ -14,12 +13,12 @@ using App.Calibration2;
 using Firmware;
 using Xunit;
 
+using static AutoTuningTool.Tests.Ui;
+
 namespace AutoTuningTool.Tests
 {
 	public class StartTuningTests
 	{
-		private static readonly string Folder = Path.GetDirectoryName(typeof(StartTuningTests).Assembly.Location);
-
 		private static readonly string[] Rows = { "UpdateFirmware", "UpdateParameters", "ChannelTuning", "TPMeasurement", "OpenShortCheck", "ThresholdAdjustment", "PanelShift", "ReportRate", "Drawing" };
 
 		/// <summary>
@@ -43,7 +42,7 @@ namespace AutoTuningTool.Tests
 
 		private static string Log(MainForm main)
 		{
-			return AdvancedSettingTests.Find<TextBox>(main, "textBoxOutput").Text;
+			return Text(main, "textBoxOutput");
 		}
 
 		/// <summary>
@@ -53,49 +52,26 @@ namespace AutoTuningTool.Tests
 		/// </summary>
 		private static List<string> Click(MainForm main, string button, bool yes = false, Action<Form> answer = null, string path = null)
 		{
-			List<string> texts = new List<string>();
-			List<Form> answered = new List<Form>();
-			using (Timer timer = new Timer())
+			return Answer(Find<Button>(main, button).PerformClick, open =>
 			{
-				timer.Interval = 20;
-				timer.Tick += (s, e) =>
+				if (open is MessageDialog)
 				{
-					foreach (Form open in Application.OpenForms.Cast<Form>().Where(f => f.Visible && f != main && !answered.Contains(f)).ToList())
-					{
-						FieldInfo text = open.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
-						answered.Add(open);
-						if (text != null)
-						{
-							texts.Add((string)text.GetValue(open));
-							open.DialogResult = yes ? DialogResult.Yes : DialogResult.No;
-						}
-						else if (open is MessageDialog)
-						{
-							open.Close();
-						}
-						else if (open.GetType().Name == "DialogForm")
-						{
-							ActivePenTests.AnswerFileDialog(open, path, "Save");
-						}
-						else if (open is ParameterMergeForm || open is DrawTestForm)
-						{
-							answer(open);
-						}
-						else
-						{
-							answered.Remove(open);
-						}
-					}
-				};
-				timer.Start();
-				AdvancedSettingTests.Find<Button>(main, button).PerformClick();
-			}
-			return texts;
+					open.Close();
+				}
+				else if (open.GetType().Name == "DialogForm")
+				{
+					AnswerFileDialog(open, path, "Save");
+				}
+				else if (open is ParameterMergeForm || open is DrawTestForm)
+				{
+					answer(open);
+				}
+			}, yes ? DialogResult.Yes : DialogResult.No);
 		}
 
 		private static void Press(Form form, string button)
 		{
-			AdvancedSettingTests.Find<Button>(form, button).PerformClick();
+			Find<Button>(form, button).PerformClick();
 		}
 
 		/// <summary>
@@ -104,11 +80,11 @@ namespace AutoTuningTool.Tests
 		/// </summary>
 		private static void InMainWindow(string lines, Action<MainForm, DeviceConnection, List<bool>> body)
 		{
-			DeviceTests.UseController(lines);
+			UseController(lines);
 			List<bool> changes = new List<bool>();
 			try
 			{
-				using (MainForm main = DeviceTests.Start(changes))
+				using (MainForm main = Start(changes))
 				{
 					body(main, DeviceConnection.J(), changes);
 					main.Close();
@@ -139,12 +115,12 @@ namespace AutoTuningTool.Tests
 				{
 					Assert.Empty(Click(main, "buttonStartTuning", answer: merge =>
 					{
-						DataGridView grid = AdvancedSettingTests.Find<DataGridView>(merge, "dataGridViewParamMerge");
+						DataGridView grid = Find<DataGridView>(merge, "dataGridViewParamMerge");
 						row = grid.Rows.Cast<DataGridViewRow>().Select(r => r.Cells.Cast<DataGridViewCell>().Select(c => (string)c.Value).ToArray()).Single(r => r[2] == "N_TOUCHES");
 						Press(merge, button);
 					}));
 					Assert.Equal(new[] { "SelsaTia System", "System", "N_TOUCHES", "0x0A00", "0x0500", "0x0500" }, row);
-					DeviceTests.Pump(() => changes.Count == (button == "buttonOK" ? 3 : 2));
+					Pump(() => changes.Count == (button == "buttonOK" ? 3 : 2));
 					Assert.Equal(button == "buttonOK" ? 0x0500 : 0x0A00, device.Chip.Applied("N_TOUCHES"));
 				}
 				string log = Log(main);
@@ -169,7 +145,7 @@ namespace AutoTuningTool.Tests
 				Assert.Equal(image, Flash(device, device.HalFwInfo.BlockAddr, image.Length));
 				Assert.Equal(before, File.ReadAllBytes(Path.Combine(Folder, "AutoTuningTool_Backup.wif")));
 				Assert.Contains("State : Update Firmware" + Environment.NewLine + "The flash is backed up to a WIF file before the update. " + Path.Combine(Folder, "AutoTuningTool_Backup.wif") + Environment.NewLine + "Status : Normal", Log(main));
-				DeviceTests.Pump(() => changes.Count == 2);
+				Pump(() => changes.Count == 2);
 			});
 			File.Delete(bin);
 		}
@@ -188,7 +164,7 @@ namespace AutoTuningTool.Tests
 				Stream embedded = typeof(FirmwareUpdateTask).Assembly.GetManifestResourceStream("BriteFen.Resources.FW_CI3.0S_S3.1.00rc210_2018_11_30.bin");
 				byte[] image = new BinaryReader(embedded).ReadBytes((int)embedded.Length);
 				Assert.Equal(image, Flash(device, device.HalFwInfo.BlockAddr, image.Length));
-				DeviceTests.Pump(() => changes.Count == 2);
+				Pump(() => changes.Count == 2);
 				Assert.Equal(90, device.Chip.Applied("SENSE_SCAN_RATE_HI_HZ"));
 				Assert.False(main.GetDeviceStatus().OneShotTuning.IsEnabled());
 			});
@@ -218,7 +194,7 @@ namespace AutoTuningTool.Tests
 				Assert.Equal(new[] { "Discard changes", "Tuning failed. Restore the flash from the backup?" }, Click(main, "buttonStartTuning", true, draw => Press(draw, "buttonCancelChanges")));
 				string backup = Path.Combine(Folder, "AutoTuningTool_Backup.wif");
 				Assert.EndsWith("State : Rollback Flash" + Environment.NewLine + "Status : Normal" + Environment.NewLine + "Message :" + Environment.NewLine + backup + Environment.NewLine, File.ReadAllText(Path.Combine(Folder, "AutoTuningTool_Log.txt")));
-				DeviceTests.Pump(() => changes.Count == 2);
+				Pump(() => changes.Count == 2);
 				Assert.Equal(before, device.Chip.Flash);
 			});
 		}
@@ -233,7 +209,7 @@ namespace AutoTuningTool.Tests
 				Assert.Equal(device.Chip.Flash, File.ReadAllBytes(wif));
 			});
 			// The image goes back into a controller of the same description whose stored parameters changed.
-			DeviceTests.UseController(string.Empty);
+			UseController(string.Empty);
 			AdvancedSettingTests.InAdvancedSetting(Environment.GetEnvironmentVariable("AUTOTUNING_CONTROLLER"), (main, form) =>
 			{
 				DeviceConnection device = DeviceConnection.J();
@@ -241,9 +217,9 @@ namespace AutoTuningTool.Tests
 				device.Parameters.A("N_TOUCHES", "0x0500", out changed);
 				device.WriteParameters(true, false);
 				Assert.NotEqual(File.ReadAllBytes(wif), device.Chip.Flash);
-				AdvancedSettingTests.Find<TextBox>(form, "textBoxUpdateWifFilePath").Text = wif;
-				AdvancedSettingTests.Click(form, "buttonUpdateWifProgram");
-				DeviceTests.Pump(() => AdvancedSettingTests.Find<TabControl>(form, "tabControlAdvancedSettingMain").TabPages["tabPageDeviceInfo"].Enabled);
+				Find<TextBox>(form, "textBoxUpdateWifFilePath").Text = wif;
+				Ui.Click(form, "buttonUpdateWifProgram");
+				Pump(() => Find<TabControl>(form, "tabControlAdvancedSettingMain").TabPages["tabPageDeviceInfo"].Enabled);
 				Assert.Equal(File.ReadAllBytes(wif), device.Chip.Flash);
 			});
 			File.Delete(wif);
@@ -254,7 +230,7 @@ namespace AutoTuningTool.Tests
 		{
 			foreach (string lines in new[] { "section.firmware = 0", "fault.flash = nokeep" })
 			{
-				DeviceConnection device = DeviceTests.Open(lines);
+				DeviceConnection device = Open(lines);
 				BackgroundWorker worker = new BackgroundWorker { WorkerReportsProgress = true };
 				DoWorkEventArgs e = new DoWorkEventArgs(null);
 				string wif = Temp(".wif");

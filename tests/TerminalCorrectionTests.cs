@@ -5,7 +5,6 @@ using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Reflection;
-using System.Runtime.ExceptionServices;
 using System.Windows.Forms;
 
 using A;
@@ -15,6 +14,8 @@ using Firmware;
 using Measurements;
 using Xunit;
 
+using static AutoTuningTool.Tests.Ui;
+
 namespace AutoTuningTool.Tests
 {
 	/// <summary>
@@ -23,43 +24,37 @@ namespace AutoTuningTool.Tests
 	/// </summary>
 	public class TerminalCorrectionTests
 	{
-		private static readonly string Folder = Path.GetDirectoryName(typeof(TerminalCorrectionTests).Assembly.Location);
-
-		private static T Find<T>(Control parent, string name) where T : Control
-		{
-			return (T)parent.Controls.Find(name, true).First();
-		}
-
 		/// <summary>
-		/// Answers every window open now: a message box with Yes (or No), the done message by
-		/// closing it, a touch dialog by starting it and, once done, closing it. Returns their texts.
+		/// Answers a window: a message box with Yes (or No), the done message by closing it, a touch
+		/// dialog by starting it and, once done, closing it. Adds their texts.
 		/// </summary>
-		private static void Answer(List<string> texts, bool yes)
+		private static void Answer(Form open, List<string> texts, bool yes)
 		{
-			foreach (Form open in Application.OpenForms.Cast<Form>().Where(form => form.Visible).ToList())
+			if (!open.Visible)
 			{
-				FieldInfo text = open.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
-				if (text != null)
-				{
-					texts.Add((string)text.GetValue(open));
-					open.DialogResult = yes ? DialogResult.Yes : DialogResult.No;
-				}
-				else if (open is MessageDialog)
-				{
-					texts.Add(open.Text);
-					open.Close();
-				}
-				else if (open is TouchTestDialog && Find<Button>(open, "buttonStart").Enabled)
-				{
-					Button start = Find<Button>(open, "buttonStart");
-					start.Enabled = false;
-					open.BeginInvoke(new Action(() => { start.Enabled = true; start.PerformClick(); }));
-				}
-				else if (open is TouchTestDialog && Find<Button>(open, "buttonCancel").Text == "Close")
-				{
-					texts.Add(Find<Label>(open, "labelMessage").Text);
-					Find<Button>(open, "buttonCancel").PerformClick();
-				}
+				return;
+			}
+			string text = MessageText(open);
+			if (text != null)
+			{
+				texts.Add(text);
+				open.DialogResult = yes ? DialogResult.Yes : DialogResult.No;
+			}
+			else if (open is MessageDialog)
+			{
+				texts.Add(open.Text);
+				open.Close();
+			}
+			else if (open is TouchTestDialog && Find<Button>(open, "buttonStart").Enabled)
+			{
+				Button start = Find<Button>(open, "buttonStart");
+				start.Enabled = false;
+				open.BeginInvoke(new Action(() => { start.Enabled = true; start.PerformClick(); }));
+			}
+			else if (open is TouchTestDialog && Find<Button>(open, "buttonCancel").Text == "Close")
+			{
+				texts.Add(Find<Label>(open, "labelMessage").Text);
+				Find<Button>(open, "buttonCancel").PerformClick();
 			}
 		}
 
@@ -69,13 +64,7 @@ namespace AutoTuningTool.Tests
 		private static List<string> Answering(Action action, bool yes = true)
 		{
 			List<string> texts = new List<string>();
-			using (Timer timer = new Timer())
-			{
-				timer.Interval = 20;
-				timer.Tick += (s, e) => Answer(texts, yes);
-				timer.Start();
-				action();
-			}
+			WithWindows(open => Answer(open, texts, yes), action);
 			return texts;
 		}
 
@@ -84,13 +73,7 @@ namespace AutoTuningTool.Tests
 		/// </summary>
 		private static List<string> Click(Form form, string button, bool yes = true)
 		{
-			Button target = Find<Button>(form, button);
-			Control page = target.Parent is TabPage ? target.Parent : target.Parent.Parent;
-			if (page is TabPage)
-			{
-				((TabControl)page.Parent).SelectedTab = (TabPage)page;
-			}
-			return Answering(target.PerformClick, yes);
+			return Answering(OnTab(form, button).PerformClick, yes);
 		}
 
 		/// <summary>
@@ -100,50 +83,15 @@ namespace AutoTuningTool.Tests
 		private static List<string> InTerminalCorrection(string controller, params Action<Form>[] bodies)
 		{
 			Environment.SetEnvironmentVariable("AUTOTUNING_CONTROLLER", controller);
-			bool changed = false;
-			EventHandler<CalibrationEventArgs> handler = (s, e) => changed = true;
-			AppEvents.OnDeviceChanged += handler;
-			ExceptionDispatchInfo failure = null;
 			List<string> texts = new List<string>();
-			int ran = 0;
-			using (MainForm main = new MainForm())
-			using (Timer start = new Timer())
+			using (MainForm main = Start(new List<bool>()))
 			{
-				main.Show();
-				DeviceTests.Pump(() => changed);
-				AppEvents.OnDeviceChanged -= handler;
-				start.Interval = 20;
-				start.Tick += (s, e) =>
-				{
-					Answer(texts, true);
-					TerminalCorrectionForm form = Application.OpenForms.OfType<TerminalCorrectionForm>().FirstOrDefault(f => f.Visible);
-					if (form != null)
-					{
-						start.Stop();
-						try
-						{
-							bodies[ran++](form);
-						}
-						catch (Exception ex)
-						{
-							failure = failure ?? ExceptionDispatchInfo.Capture(ex);
-						}
-						form.Close();
-						start.Start();
-					}
-				};
-				start.Start();
 				foreach (Action<Form> body in bodies)
 				{
-					Find<Button>(main, "buttonTerminalCorrection").PerformClick();
+					OnWindow<TerminalCorrectionForm>(Find<Button>(main, "buttonTerminalCorrection").PerformClick, body, () => Application.OpenForms.Cast<Form>().ToList().ForEach(open => Answer(open, texts, true)));
 				}
 				main.Close();
 			}
-			if (failure != null)
-			{
-				failure.Throw();
-			}
-			Assert.Equal(bodies.Length, ran);
 			return texts;
 		}
 
@@ -231,7 +179,7 @@ namespace AutoTuningTool.Tests
 		public void EverySetIsReadBackOnReopeningAfterSavingToFlash()
 		{
 			string[] edges = { "Top", "Left", "Bottom", "Right" };
-			DeviceTests.UseController("param DBG_CFG = 0x4000");
+			UseController("param DBG_CFG = 0x4000");
 			InTerminalCorrection(Environment.GetEnvironmentVariable("AUTOTUNING_CONTROLLER"), form =>
 			{
 				Find<TextBox>(form, "textBoxThresholdAdjustmentValue").Text = "150";
@@ -253,7 +201,7 @@ namespace AutoTuningTool.Tests
 				// Left, right, top, bottom at 3, 7, 1, 5.
 				Assert.Equal(new long[] { 0x5050, 0x5010, 0x5070, 0x5030 }, new[] { "EDGE_PARAM_X0", "EDGE_PARAM_X1", "EDGE_PARAM_Y0", "EDGE_PARAM_Y1" }.Select(DeviceConnection.J().Chip.Applied));
 				Assert.Equal(new[] { "Done" }, Click(form, "buttonStoreParameter"));
-				DeviceTests.Pump(() => form.Controls.Find("tabPageThresholdAdjustment", true)[0].Enabled);
+				Pump(() => form.Controls.Find("tabPageThresholdAdjustment", true)[0].Enabled);
 			}, form =>
 			{
 				Assert.Equal("150", Find<TextBox>(form, "textBoxThresholdAdjustmentValue").Text);
@@ -302,7 +250,7 @@ namespace AutoTuningTool.Tests
 		[Fact]
 		public void EdgeSlidersGoToTheRegistersOfTheirEdgesThroughSwapAndFlips()
 		{
-			DeviceConnection device = DeviceTests.Open(string.Empty);
+			DeviceConnection device = Open(string.Empty);
 			using (TerminalCorrectionForm form = new TerminalCorrectionForm(device))
 			{
 				form.Show();
@@ -341,7 +289,7 @@ namespace AutoTuningTool.Tests
 		[Fact]
 		public void ThresholdSetDerivesItsRegistersAndAsksOutsideTheSuggestedInterval()
 		{
-			DeviceConnection device = DeviceTests.Open(string.Empty);
+			DeviceConnection device = Open(string.Empty);
 			using (TerminalCorrectionForm form = new TerminalCorrectionForm(device))
 			{
 				form.Show();

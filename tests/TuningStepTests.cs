@@ -7,6 +7,8 @@ using App.Calibration2;
 using Measurements;
 using Xunit;
 
+using static AutoTuningTool.Tests.Ui;
+
 namespace AutoTuningTool.Tests
 {
 	public class TuningStepTests
@@ -55,7 +57,7 @@ namespace AutoTuningTool.Tests
 		{
 			// The background (300) is above the lit level 100, so the first search takes the whole
 			// frame; only the refinement at 2/3 of the window mean finds the lit channels.
-			DeviceConnection device = DeviceTests.Open("panel.window = 10 53 5 39\npanel.dark = 300\nparam OUT_FLIP_X = True");
+			DeviceConnection device = Open("panel.window = 10 53 5 39\npanel.dark = 300\nparam OUT_FLIP_X = True");
 			Assert.Equal(Block("Normal", "LOG_X1 = 10, LOG_XN = 53, LOG_Y1 = 5, LOG_YN = 39"), Run(sink => new ChannelTuningForm(device, sink, true), false));
 			Assert.Equal(new long[] { 10, 53, 5, 39, 0x5400, 0x5555, 0, 1 }, new[] { "LOG_X1", "LOG_XN", "LOG_Y1", "LOG_YN", "TCON_CD_ENABLE_0", "TCON_CD_ENABLE_4", "TCON_CD_ENABLE_5", "OUT_FLIP_X" }.Select(device.Chip.Applied));
 		}
@@ -63,7 +65,7 @@ namespace AutoTuningTool.Tests
 		[Fact]
 		public void TpMeasurementWritesTheVoltageAndGainItComputed()
 		{
-			DeviceConnection device = DeviceTests.Open(string.Empty);
+			DeviceConnection device = Open(string.Empty);
 			// 14 µs clips at 16 V: TuneVcd steps down to 14 V, then scales the mean to 2048 (10 V).
 			// The sweep keeps 14 and 13.5 µs and stops at 13 µs, the first below 95 % of the peak.
 			// Calibrating at 13 µs sets 10 V x 3200 / mean = 13 V; the CSA gain search stops two
@@ -75,7 +77,7 @@ namespace AutoTuningTool.Tests
 		[Fact]
 		public void NoiseDetectionStopsAtTheFirstClockBelowTheNoiseThresholdAndRestoresTheClock()
 		{
-			DeviceConnection device = DeviceTests.Open("param AFE_FREQ_10 = 45\nparam FHopping/FHopping/Noise threshold = 1100");
+			DeviceConnection device = Open("param AFE_FREQ_10 = 45\nparam FHopping/FHopping/Noise threshold = 1100");
 			string report = Run(sink => new NoiseDetectionForm(device, sink), false);
 			// Signal ~ 21 cycles / clock: 3000 at 2 MHz ... 1000 at 6 MHz, the first below 1100.
 			Assert.StartsWith(Block("Normal", "AFE_FREQ_10 = 20 : Signal = ").TrimEnd(), report);
@@ -87,7 +89,7 @@ namespace AutoTuningTool.Tests
 		[Fact]
 		public void CancelLeavesTheRegistersAsTheyWere()
 		{
-			DeviceConnection device = DeviceTests.Open("param OUT_SWAP_XY = True");
+			DeviceConnection device = Open("param OUT_SWAP_XY = True");
 			byte[] before = device.Chip.Ram;
 			foreach (Func<IResultSink, TuningStepDialog> dialog in new Func<IResultSink, TuningStepDialog>[] { sink => new ChannelTuningForm(device, sink, false), sink => new TpMeasurementForm(device, sink, false), sink => new NoiseDetectionForm(device, sink) })
 			{
