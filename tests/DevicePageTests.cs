@@ -132,6 +132,7 @@ namespace AutoTuningTool.Tests
 					if (step == 1 && open.GetType().Name == "DialogForm")
 					{
 						step = 2;
+						WaitForFolderListing(open);
 						((Button)open.AcceptButton).PerformClick();
 					}
 					if (!(open is DumpSignalForm))

@@ -152,12 +152,32 @@ namespace AutoTuningTool.Tests
 		/// </summary>
 		internal static void AnswerFileDialog(Form dialog, string path, string button = "Open")
 		{
-			List<Control> controls = new List<Control>();
-			Action<Control> walk = null;
-			walk = c => { controls.Add(c); foreach (Control child in c.Controls) walk(child); };
-			walk(dialog);
-			controls.OfType<ComboBox>().First(c => c.DropDownStyle == ComboBoxStyle.DropDown).Text = path;
-			controls.OfType<Button>().First(b => b.Text.Replace("&", "") == button).PerformClick();
+			WaitForFolderListing(dialog);
+			Controls(dialog).OfType<ComboBox>().First(c => c.DropDownStyle == ComboBoxStyle.DropDown).Text = path;
+			WaitForFolderListing(dialog);
+			Controls(dialog).OfType<Button>().First(b => b.Text.Replace("&", "") == button).PerformClick();
+		}
+
+		/// <summary>
+		/// Mono lists the file dialog's folder on a worker thread that posts the result to the
+		/// dialog; closing the dialog before that post ends the whole process.
+		/// </summary>
+		internal static void WaitForFolderListing(Form dialog)
+		{
+			const BindingFlags Field = BindingFlags.Instance | BindingFlags.NonPublic;
+			Control view = Controls(dialog).FirstOrDefault(c => c.GetType().Name == "MWFFileView");
+			object folders = view == null ? null : view.GetType().GetField("vfs", Field).GetValue(view);
+			Thread worker = folders == null ? null : folders.GetType().GetField("worker", Field).GetValue(folders) as Thread;
+			if (worker != null)
+			{
+				worker.Join(10000);
+			}
+			Application.DoEvents();
+		}
+
+		private static IEnumerable<Control> Controls(Control root)
+		{
+			return new[] { root }.Concat(root.Controls.Cast<Control>().SelectMany(Controls));
 		}
 
 		/// <summary>
