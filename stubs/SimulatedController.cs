@@ -342,7 +342,7 @@ namespace A
 			double boost = this.Applied("ENABLE_BOOSTHV") != 0 ? this.Applied("VCD_VOLT") / 16.0 : 0.5;
 			double gain = (((this.Applied("TCON_CSA_CTRL0") >> 8) & 0x1F) + 1) / 32.0;
 			double scale = time / 14 * boost * gain;
-			string[] window = this.Get("panel.window", "0 " + (this.Columns - 1) + " 0 " + (this.Rows - 1)).Split(' ');
+			int[] window = Array.ConvertAll(this.Get("panel.window", "0 " + (this.Columns - 1) + " 0 " + (this.Rows - 1)).Split(' '), int.Parse);
 			double level = this.Real("panel.level", 4000);
 			double dark = this.Real("panel.dark", 40);
 			double noise = this.Real("panel.noise", 1.5);
@@ -355,12 +355,12 @@ namespace A
 			{
 				for (int x = 0; x < this.Columns; x++)
 				{
-					bool lit = x >= int.Parse(window[0]) && x <= int.Parse(window[1]) && y >= int.Parse(window[2]) && y <= int.Parse(window[3]) && Array.IndexOf(openCd, y) < 0 && Array.IndexOf(openCs, x) < 0;
+					bool lit = x >= window[0] && x <= window[1] && y >= window[2] && y <= window[3] && Array.IndexOf(openCd, y) < 0 && Array.IndexOf(openCs, x) < 0;
 					double value = lit ? level * (0.9 + 0.2 * ((x * 7 + y * 13) % 17) / 16) * scale : dark;
 					foreach (PointF contact in this.Contacts.Values)
 					{
-						double column = int.Parse(window[0]) + contact.X / 32767 * (int.Parse(window[1]) - int.Parse(window[0]));
-						double row = int.Parse(window[2]) + contact.Y / 32767 * (int.Parse(window[3]) - int.Parse(window[2]));
+						double column = window[0] + contact.X / 32767 * (window[1] - window[0]);
+						double row = window[2] + contact.Y / 32767 * (window[3] - window[2]);
 						value += lit ? touch * scale * Math.Max(0, 1 - Math.Sqrt((x - column) * (x - column) + (y - row) * (y - row)) / 2) : 0;
 					}
 					value += noise * Math.Sqrt(-2 * Math.Log(1 - random.NextDouble())) * Math.Cos(2 * Math.PI * random.NextDouble());
