@@ -57,7 +57,7 @@ namespace ActivePen.CorrectionEditor
 			steps.Add(new KeyValuePair<string, Action<IResultSink>>("Write To Flash", sink =>
 			{
 				RunWaiting("msgWriteToFlashWarning", (s, a) => device.WriteParameters(true, false));
-				Report(sink, true, string.Empty);
+				StepDialog.WriteStatus(sink, true, string.Empty);
 			}));
 			File.Delete(BackupWifPath);
 
@@ -75,7 +75,7 @@ namespace ActivePen.CorrectionEditor
 				}
 				catch (Exception ex)
 				{
-					Report(log, false, ex.Message);
+					StepDialog.WriteStatus(log, false, ex.Message);
 				}
 				string block = log.GetBuffer().ToString();
 				AppendOutput(block);
@@ -106,7 +106,7 @@ namespace ActivePen.CorrectionEditor
 				log.ResetBuffer();
 				bool programmed = false;
 				RunWaiting("msgRollbackFlashWarningTitle", (s, a) => FlashDumpReader.RunTool(ref programmed, BackupWifPath));
-				Report(log, programmed, BackupWifPath);
+				StepDialog.WriteStatus(log, programmed, BackupWifPath);
 				AppendOutput(log.GetBuffer().ToString());
 			}
 			log.Close();
@@ -209,7 +209,7 @@ namespace ActivePen.CorrectionEditor
 			add(reportRate.a(), "Report Rate", sink =>
 			{
 				RunWaiting("msgUpdateReportRateWarning", (s, a) => WriteReportRate(device, reportRate.B()));
-				Report(sink, true, "SENSE_SCAN_RATE_HI_HZ = " + reportRate.B());
+				StepDialog.WriteStatus(sink, true, "SENSE_SCAN_RATE_HI_HZ = " + reportRate.B());
 			});
 			add(drawing.IsDrawingEnable(), "Draw Test", sink =>
 			{
@@ -233,7 +233,7 @@ namespace ActivePen.CorrectionEditor
 				new FirmwareUpdateTask((BackgroundWorker)s, device, BackupWifPath, true, fileName, keepParameters).DoWork((BackgroundWorker)s, e);
 				result = (FirmwareUpdateTask.FirmwareUpdateResult)e.Result;
 			}, info);
-			Report(sink, result.Succeeded, result.Message);
+			StepDialog.WriteStatus(sink, result.Succeeded, result.Message);
 		}
 
 		/// <summary>
@@ -257,7 +257,7 @@ namespace ActivePen.CorrectionEditor
 					form.Parameters = merge;
 					if (form.ShowDialog(this) != DialogResult.OK)
 					{
-						Report(sink, true, "Skipped");
+						StepDialog.WriteStatus(sink, true, "Skipped");
 						return;
 					}
 				}
@@ -268,7 +268,7 @@ namespace ActivePen.CorrectionEditor
 				new ParameterReadTask((BackgroundWorker)s, device, path).DoWork((BackgroundWorker)s, e);
 				result = (ParameterReadTask.ParameterReadResult)e.Result;
 			});
-			Report(sink, result.Succeeded, result.Message);
+			StepDialog.WriteStatus(sink, result.Succeeded, result.Message);
 		}
 
 		/// <summary>
@@ -310,11 +310,6 @@ namespace ActivePen.CorrectionEditor
 			{
 				throw error;
 			}
-		}
-
-		private static void Report(IResultSink sink, bool normal, string message)
-		{
-			sink.ShowError("Status : " + (normal ? "Normal" : "Abnormal") + Environment.NewLine + "Message :" + Environment.NewLine + message + Environment.NewLine);
 		}
 
 		private void Log(IResultSink sink, string text)

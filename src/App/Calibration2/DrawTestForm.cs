@@ -205,7 +205,7 @@ namespace App.Calibration2
 			this.timer.Stop();
 			if (this.oneShot && this.sink != null)
 			{
-				this.sink.ShowError("Status : " + (normal ? "Normal" : "Abnormal") + Environment.NewLine + "Message :" + Environment.NewLine + message + Environment.NewLine);
+				StepDialog.WriteStatus(this.sink, normal, message);
 			}
 			this.DialogResult = result;
 			this.Close();

@@ -1,6 +1,5 @@
 using System;
 using System.Drawing;
-using System.Text;
 using System.Windows.Forms;
 
 using A;
@@ -138,12 +137,17 @@ namespace App.Calibration2
 			this.reported = true;
 			if (this.sink != null)
 			{
-				StringBuilder block = new StringBuilder();
-				block.Append("Status : " + (succeeded ? "Normal" : "Abnormal") + Environment.NewLine);
-				block.Append("Message :" + Environment.NewLine);
-				block.Append(message + Environment.NewLine);
-				this.sink.ShowError(block.ToString());
+				WriteStatus(this.sink, succeeded, message);
 			}
+		}
+
+		/// <summary>
+		/// Writes the Status block ("Status : Normal" or "Abnormal", "Message :" and the text) to
+		/// the sink; the one-shot run reads a step's outcome from it.
+		/// </summary>
+		internal static void WriteStatus(IResultSink sink, bool succeeded, string message)
+		{
+			sink.ShowError("Status : " + (succeeded ? "Normal" : "Abnormal") + Environment.NewLine + "Message :" + Environment.NewLine + message + Environment.NewLine);
 		}
 
 		private void OnCancelClick(object sender, EventArgs e)
