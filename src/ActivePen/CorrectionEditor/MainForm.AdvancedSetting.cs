@@ -1,8 +1,5 @@
 using System;
 
-using A;
-using Measurements;
-
 namespace ActivePen.CorrectionEditor
 {
 	/// <summary>
@@ -13,16 +10,11 @@ namespace ActivePen.CorrectionEditor
 	{
 		private DeviceStatus deviceStatus;
 
-		private DeviceConnection connectedDevice;
-
 		private void InitializeAdvancedSetting()
 		{
 			// No one-shot run has completed yet; the Start Tuning run updates this.
 			deviceStatus = new DeviceStatus();
 			deviceStatus.OneShotTuning.SetEnabled(true);
-			EventHandler<CalibrationEventArgs> handler = (sender, e) => connectedDevice = e.IsConnected() ? e.GetDevice() : null;
-			AppEvents.OnDeviceChanged += handler;
-			Disposed += (sender, e) => AppEvents.OnDeviceChanged -= handler;
 			buttonAdvancedSetting.Click += OnAdvancedSettingClick;
 		}
 

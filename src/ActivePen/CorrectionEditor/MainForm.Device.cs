@@ -19,6 +19,11 @@ namespace ActivePen.CorrectionEditor
 	{
 		private DeviceConnection device = DeviceConnection.J();
 
+		/// <summary>
+		/// The controller while the last open succeeded, else null (the main buttons' windows and runs).
+		/// </summary>
+		private DeviceConnection connectedDevice;
+
 		private MenuStrip menuStripMain;
 
 		private ToolStripMenuItem menuItemEngineering;
@@ -76,6 +81,7 @@ namespace ActivePen.CorrectionEditor
 				global::BriteFen.Program.OutputMessage("$ " + result.GetMessage() + Environment.NewLine);
 			}
 			device = result.Session;
+			connectedDevice = result.GetSucceeded() ? device : null;
 			menuItemMassData.Enabled = device is MassDataDevice;
 			// The engineering windows read the controller's parameters, so they open only while it is connected.
 			foreach (ToolStripItem item in engineeringWindows)
