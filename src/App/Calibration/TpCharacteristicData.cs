@@ -160,18 +160,11 @@ namespace App.Calibration
 				{
 					this.sweep.ApplySweepPoint(this.drn[i]);
 					byte[] frame = this.RequestFrame();
-					double[] levels = new double[(xn - x1 + 1) * (yn - y1 + 1)];
-					for (int y = y1; y <= yn; y++)
-					{
-						for (int x = x1; x <= xn; x++)
-						{
-							levels[(y - y1) * (xn - x1 + 1) + x - x1] = BitConverter.ToUInt16(frame, (y * this.device.BytePerFrame + x) * 2);
-						}
-					}
+					int[] cells = new FrameData(this.device.BytePerFrame, x1, xn, y1, yn, frame).wz.Cast<int>().ToArray();
 					this.drr.Add(frame);
-					this.drv.Add(levels);
-					this.drp.Add(levels.Average());
-					this.drq.Add(Math.Sqrt(levels.Average(level => (level - this.drp[i]) * (level - this.drp[i]))));
+					this.drv.Add(Array.ConvertAll(cells, cell => (double)cell));
+					this.drp.Add(FrameStatistics.Mean(cells));
+					this.drq.Add(FrameStatistics.Deviation(cells));
 					worker.ReportProgress(i);
 				}
 			}

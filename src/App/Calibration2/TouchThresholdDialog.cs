@@ -96,13 +96,14 @@ namespace App.Calibration2
 				return;
 			}
 			int width = this.xn - this.x1 + 1;
+			int[,] cells = new FrameData(this.device.BytePerFrame, this.x1, this.xn, this.y1, this.yn, frame).wz;
 			if (this.baselineCount < BaselineFrames)
 			{
 				// A touch during the baseline starts it again.
 				this.baselineCount = this.touching ? 0 : this.baselineCount + 1;
 				for (int i = 0; i < this.baseline.Length; i++)
 				{
-					double level = BitConverter.ToUInt16(frame, ((this.y1 + i / width) * this.device.BytePerFrame + this.x1 + i % width) * 2);
+					double level = cells[i / width, i % width];
 					this.baseline[i] = this.baselineCount == 1 ? level : this.baseline[i] + level;
 				}
 				if (this.baselineCount == BaselineFrames)
@@ -119,7 +120,7 @@ namespace App.Calibration2
 			int rise = int.MinValue;
 			for (int i = 0; i < this.baseline.Length; i++)
 			{
-				int cell = (int)Math.Round(BitConverter.ToUInt16(frame, ((this.y1 + i / width) * this.device.BytePerFrame + this.x1 + i % width) * 2) - this.baseline[i]);
+				int cell = (int)Math.Round(cells[i / width, i % width] - this.baseline[i]);
 				if (cell > rise)
 				{
 					peak = i;
