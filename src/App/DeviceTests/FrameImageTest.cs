@@ -93,8 +93,7 @@ namespace App.DeviceTests
                         }
                         catch
                         {
-                            // A failed capture restores the state and returns with the result code
-                            // unchanged.
+                            // A failed capture restores the state and fails the test.
                             this.ApplyAlgorithmState(false);
                             this.resultCode = 999;
                             return;
