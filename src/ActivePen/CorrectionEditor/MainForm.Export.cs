@@ -35,7 +35,7 @@ namespace ActivePen.CorrectionEditor
 			}
 		}
 
-		private void ShowExportDone()
+		private void ShowOperationDone()
 		{
 			using (MessageDialog done = new MessageDialog(LocalizedStrings.GetString("msgOperationDoneTips"), LocalizedStrings.GetString("msgOperationDone"), 1000))
 			{
@@ -69,7 +69,7 @@ namespace ActivePen.CorrectionEditor
 				MessageBox.Show(LocalizedStrings.GetString("msgExportWifErrorMsg"), buttonExportWif.Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
 				return;
 			}
-			ShowExportDone();
+			ShowOperationDone();
 		}
 
 		private void OnExportXmlsClick(object sender, EventArgs e)
@@ -88,7 +88,7 @@ namespace ActivePen.CorrectionEditor
 				MessageBox.Show(LocalizedStrings.GetString("msgExportXmlsErrorMsg"), LocalizedStrings.GetString("msgExportXmlsErrorTitle"), MessageBoxButtons.OK, MessageBoxIcon.Error);
 				return;
 			}
-			ShowExportDone();
+			ShowOperationDone();
 		}
 	}
 }

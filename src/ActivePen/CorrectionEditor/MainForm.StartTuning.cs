@@ -92,10 +92,7 @@ namespace ActivePen.CorrectionEditor
 			{
 				log.Close();
 				device.Reset();
-				using (MessageDialog done = new MessageDialog(LocalizedStrings.GetString("msgOperationDoneTips"), LocalizedStrings.GetString("msgOperationDone"), 1000))
-				{
-					done.ShowDialog(this);
-				}
+				ShowOperationDone();
 				return;
 			}
 			MessageBox.Show(failure, buttonStartTuning.Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
