@@ -1,4 +1,3 @@
-using System.Drawing;
 using System.Windows.Forms;
 
 using Calibration.Forms;
@@ -19,11 +18,8 @@ namespace ActivePen.CorrectionEditor
 			devicePage = new DevicePage();
 			devicePage.Dock = DockStyle.Fill;
 			devicePage.Enabled = false;
-			textBoxOutput.Dock = DockStyle.Bottom;
-			textBoxOutput.Height = 150;
 			Controls.Add(devicePage);
 			Controls.SetChildIndex(devicePage, 0);
-			ClientSize = new Size(900, 760);
 			devicePage.SubscribeEvents();
 			devicePage.Disposed += (s, e) => devicePage.UnsubscribeEvents();
 		}

@@ -45,7 +45,8 @@ namespace ActivePen.CorrectionEditor
 		{
 			textBoxOutput = new TextBox();
 			SuspendLayout();
-			textBoxOutput.Dock = DockStyle.Fill;
+			textBoxOutput.Dock = DockStyle.Bottom;
+			textBoxOutput.Height = 150;
 			textBoxOutput.Multiline = true;
 			textBoxOutput.ReadOnly = true;
 			textBoxOutput.ScrollBars = ScrollBars.Both;
@@ -53,7 +54,7 @@ namespace ActivePen.CorrectionEditor
 			textBoxOutput.Font = new Font(FontFamily.GenericMonospace, 9f);
 			textBoxOutput.Name = "textBoxOutput";
 			Controls.Add(textBoxOutput);
-			ClientSize = new Size(800, 600);
+			ClientSize = new Size(900, 760);
 			Name = "MainForm";
 			StartPosition = FormStartPosition.CenterScreen;
 			Text = "Auto Tuning Tool";
