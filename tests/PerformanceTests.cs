@@ -23,36 +23,20 @@ namespace AutoTuningTool.Tests
 	public class PerformanceTests
 	{
 		/// <summary>
-		/// The main window on a USB controller of the given description lines, once connected.
-		/// </summary>
-		private static MainForm Start(string lines)
-		{
-			string path = Path.Combine(Path.GetTempPath(), "controller-" + Guid.NewGuid().ToString("N") + ".txt");
-			File.WriteAllText(path, "transport = usb\n" + lines);
-			Environment.SetEnvironmentVariable("AUTOTUNING_CONTROLLER", path);
-			bool connected = false;
-			EventHandler<CalibrationEventArgs> handler = (s, e) => connected = e.IsConnected();
-			AppEvents.OnDeviceChanged += handler;
-			MainForm form = new MainForm();
-			form.Show();
-			Pump(() => connected);
-			AppEvents.OnDeviceChanged -= handler;
-			// The replay that the connection started is over before a test opens its view.
-			Stopwatch watch = Stopwatch.StartNew();
-			Pump(() => watch.ElapsedMilliseconds > 400);
-			return form;
-		}
-
-		/// <summary>
-		/// Starts the main window (see Start), clicks the Engineering menu item and runs body on the
-		/// window it opened.
+		/// Starts the main window on the default controller plus the given description lines, clicks
+		/// the Engineering menu item and runs body on the window it opened.
 		/// </summary>
 		private static void Open<T>(string lines, string item, Action<MainForm, T> body) where T : Form
 		{
-			using (MainForm form = Start(lines))
+			UseController(lines);
+			using (MainForm form = Start(new System.Collections.Generic.List<bool>()))
 			{
+				// The replay that the connection started is over before a test opens its view.
+				Stopwatch watch = Stopwatch.StartNew();
+				Pump(() => watch.ElapsedMilliseconds > 400);
 				ToolStripMenuItem menu = (ToolStripMenuItem)form.MainMenuStrip.Items["menuItemEngineering"];
 				OnWindow<T>(menu.DropDownItems.Cast<ToolStripItem>().Single(i => i.Text == item).PerformClick, window => body(form, window));
+				form.Close();
 			}
 		}
 
@@ -156,8 +140,7 @@ namespace AutoTuningTool.Tests
 		[Fact]
 		public void TpCharacteristicWritesTheLevelsOfTheSimulatedFrames()
 		{
-			string folder = Path.GetDirectoryName(typeof(TpCharacteristicForm).Assembly.Location);
-			foreach (string old in Directory.GetFiles(folder, "ZALNOZA875X_TP_Characteristic_Result_*.csv"))
+			foreach (string old in Directory.GetFiles(Folder, "ZALNOZA875X_TP_Characteristic_Result_*.csv"))
 			{
 				File.Delete(old);
 			}
@@ -167,12 +150,12 @@ namespace AutoTuningTool.Tests
 				using (Form viewer = Application.OpenForms.OfType<TextViewerForm>().Single())
 				{
 					Assert.Equal(28, Find<DataGridView>(window, "dataGridView_Message").Rows.Count);
-					string[] simplified = File.ReadAllLines(Directory.GetFiles(folder, "*_simplified_*.csv").Single());
+					string[] simplified = File.ReadAllLines(Directory.GetFiles(Folder, "*_simplified_*.csv").Single());
 					Assert.Equal("IngTime,x=0 y=0,x=63 y=0,x=32 y=22,x=0 y=44,x=63 y=44,Average", simplified[0]);
 					// Level 2000 x 0.9 at (0, 0) after 14 µs, half of it after 7 µs.
 					Assert.StartsWith("14,1800,", simplified[27]);
 					Assert.StartsWith("7,900,", simplified[13]);
-					string full = Directory.GetFiles(folder, "*_full_*.csv").Single();
+					string full = Directory.GetFiles(Folder, "*_full_*.csv").Single();
 					Assert.Contains("# CS channels = 0 -> 63 ( 64 channels)", File.ReadAllLines(full));
 					Assert.Equal(Path.GetFileName(full), viewer.Text);
 				}
