@@ -59,18 +59,6 @@ namespace AutoTuningTool.Tests
 		}
 
 		[Fact]
-		public void PageIsDisabledWithoutController()
-		{
-			Environment.SetEnvironmentVariable("AUTOTUNING_CONTROLLER", Path.Combine(Folder, "no-controller.txt"));
-			using (MainForm form = new MainForm())
-			{
-				form.Show();
-				Pump(() => Find<TextBox>(form, "textBoxOutput").Text.Contains("Open Device Fail"));
-				Assert.False(Find<Control>(form, "UserControlDevice").Enabled);
-			}
-		}
-
-		[Fact]
 		public void ReplayedStrokeDrawsInTheTouchWindowAndAppearsInTheReportsWindow()
 		{
 			UseScript("touch = 100 1 4000 4000", "touch = 130 1 16000 12000", "touch = 160 1 28000 20000", "touch = 190 1 28000 20000 up", "region = 220 3 7");

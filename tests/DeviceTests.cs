@@ -40,7 +40,7 @@ namespace AutoTuningTool.Tests
 		}
 
 		[Fact]
-		public void StartWithoutControllerLogsOpenDeviceFail()
+		public void StartWithoutControllerLogsOpenDeviceFailAndDisablesTheDevicePage()
 		{
 			Environment.SetEnvironmentVariable("AUTOTUNING_CONTROLLER", Path.Combine(Folder, "no-controller.txt"));
 			List<bool> changes = new List<bool>();
@@ -48,6 +48,7 @@ namespace AutoTuningTool.Tests
 			{
 				Assert.Equal(new[] { false }, changes);
 				Assert.Contains("$ Open Device Fail", Text(form, "textBoxOutput"));
+				Assert.False(Find<Control>(form, "UserControlDevice").Enabled);
 				form.Close();
 			}
 		}
