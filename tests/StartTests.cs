@@ -12,7 +12,7 @@ namespace AutoTuningTool.Tests
 		[Fact]
 		public void ResultSinkWritesStartTimeAndLinesAndCloses()
 		{
-			string path = Path.Combine(Path.GetDirectoryName(typeof(IResultSink).Assembly.Location), "AutoTuningTool_Log.txt");
+			string path = Path.Combine(Ui.Folder, "AutoTuningTool_Log.txt");
 			File.Delete(path);
 			IResultSink sink = new IResultSink();
 			sink.WriteLine("State : Test");
