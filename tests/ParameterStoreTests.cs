@@ -1,6 +1,5 @@
 using System.IO;
 
-using A;
 using F;
 using Measurements;
 using Xunit;
@@ -13,12 +12,7 @@ namespace AutoTuningTool.Tests
 	{
 		private static DeviceParameters Read()
 		{
-			UseController("param TCON_CSA_CTRL0 = 1E10");
-			DeviceConnection device = DeviceConnection.J();
-			device.aa();
-			device.aC();
-			device.aD();
-			return device.Parameters;
+			return Open("param TCON_CSA_CTRL0 = 1E10").Parameters;
 		}
 
 		[Fact]
