@@ -15,12 +15,11 @@ namespace AutoTuningTool.Tests
 	public class AdvancedSettingTests
 	{
 		/// <summary>
-		/// Starts the main window on the given description, clicks its Advanced Setting button and
-		/// runs the body on the window that opens; the window is closed afterwards.
+		/// Starts the main window on the description AUTOTUNING_CONTROLLER names, clicks its Advanced
+		/// Setting button and runs the body on the window that opens; the window is closed afterwards.
 		/// </summary>
-		internal static void InAdvancedSetting(string controller, Action<MainForm, FormAdvancedSetting> body)
+		internal static void InAdvancedSetting(Action<MainForm, FormAdvancedSetting> body)
 		{
-			Environment.SetEnvironmentVariable("AUTOTUNING_CONTROLLER", controller);
 			using (MainForm main = Start(new List<bool>()))
 			{
 				OnWindow<FormAdvancedSetting>(Find<Button>(main, "buttonAdvancedSetting").PerformClick, form => body(main, form));
@@ -39,7 +38,7 @@ namespace AutoTuningTool.Tests
 		public void SetButtonsWriteAndApplyTheirRegistersAndSaveToFlashReenablesTheTabsAfterTheReset()
 		{
 			UseController(string.Empty);
-			InAdvancedSetting(Environment.GetEnvironmentVariable("AUTOTUNING_CONTROLLER"), (main, form) =>
+			InAdvancedSetting((main, form) =>
 			{
 				DeviceConnection device = DeviceConnection.J();
 				Assert.Equal("0xF055", Find<Label>(form, "labelDeviceInfoVidValue").Text);
@@ -93,7 +92,8 @@ namespace AutoTuningTool.Tests
 		[Fact]
 		public void WithoutControllerEveryDeviceHandlerShowsTheDeviceLostMessage()
 		{
-			InAdvancedSetting(Path.Combine(Folder, "no-controller.txt"), (main, form) =>
+			Environment.SetEnvironmentVariable("AUTOTUNING_CONTROLLER", Path.Combine(Folder, "no-controller.txt"));
+			InAdvancedSetting((main, form) =>
 			{
 				Assert.Equal("N/A", Find<Label>(form, "labelDeviceInfoVidValue").Text);
 				foreach (string set in new[] { "buttonGeneralSettingSupportFingersSet", "buttonNoiseThresholdSet", "buttonPalmRejectionSet", "buttonWaterRejectionSet", "buttonStoreParameter" })

@@ -60,7 +60,7 @@ namespace AutoTuningTool.Tests
 		{
 			UseController(faults);
 			string log = null;
-			AdvancedSettingTests.InAdvancedSetting(Environment.GetEnvironmentVariable("AUTOTUNING_CONTROLLER"), (main, form) => log = Run(form, "buttonOpenShortCheckDetect", "Open Short Check"));
+			AdvancedSettingTests.InAdvancedSetting((main, form) => log = Run(form, "buttonOpenShortCheckDetect", "Open Short Check"));
 			return log;
 		}
 
@@ -140,7 +140,7 @@ namespace AutoTuningTool.Tests
 			UseController("panel.noise = 0");
 			string output = Path.Combine(Folder, "export-test.inis");
 			File.Delete(output);
-			AdvancedSettingTests.InAdvancedSetting(Environment.GetEnvironmentVariable("AUTOTUNING_CONTROLLER"), (main, form) =>
+			AdvancedSettingTests.InAdvancedSetting((main, form) =>
 			{
 				typeof(FormAdvancedSetting).GetField("iniFilePath", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(form, output);
 				string log = Run(form, "buttonExportConfigurationFiles", "Output Configuration Files");
@@ -169,7 +169,7 @@ namespace AutoTuningTool.Tests
 		public void DrawTestDrawsTheReplayedStrokeAndItsReportRate()
 		{
 			UseController("touch = 0 1 4000 4000\ntouch = 20 1 16000 16000\ntouch = 40 1 28000 28000\ntouch = 60 1 28000 28000 up\nreplay.period = 200");
-			AdvancedSettingTests.InAdvancedSetting(Environment.GetEnvironmentVariable("AUTOTUNING_CONTROLLER"), (main, form) =>
+			AdvancedSettingTests.InAdvancedSetting((main, form) =>
 			{
 				using (Timer check = new Timer())
 				{
@@ -216,7 +216,7 @@ namespace AutoTuningTool.Tests
 			UseController(string.Empty);
 			string wif = Path.Combine(Folder, "test.wif");
 			string tool = FlashDumpReader.GetToolPath();
-			AdvancedSettingTests.InAdvancedSetting(Environment.GetEnvironmentVariable("AUTOTUNING_CONTROLLER"), (main, form) =>
+			AdvancedSettingTests.InAdvancedSetting((main, form) =>
 			{
 				DeviceConnection device = DeviceConnection.J();
 				device.ExecuteAndWaitCommand(device.Commands.ActiveChipRegAdd, 100, 5);

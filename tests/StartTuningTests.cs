@@ -210,7 +210,7 @@ namespace AutoTuningTool.Tests
 			});
 			// The image goes back into a controller of the same description whose stored parameters changed.
 			UseController(string.Empty);
-			AdvancedSettingTests.InAdvancedSetting(Environment.GetEnvironmentVariable("AUTOTUNING_CONTROLLER"), (main, form) =>
+			AdvancedSettingTests.InAdvancedSetting((main, form) =>
 			{
 				DeviceConnection device = DeviceConnection.J();
 				bool changed;
