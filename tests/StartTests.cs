@@ -1,5 +1,8 @@
 using System.IO;
+using System.Linq;
+using System.Windows.Forms;
 
+using ActivePen.CorrectionEditor;
 using Measurements;
 using Xunit;
 
@@ -9,6 +12,19 @@ namespace AutoTuningTool.Tests
 {
 	public class StartTests
 	{
+		[Fact]
+		public void OutputMessageAppearsInTheMainWindowLog()
+		{
+			using (MainForm form = new MainForm())
+			{
+				form.Show();
+				BriteFen.Program.OutputMessage("$ hello from a test" + System.Environment.NewLine);
+				Application.DoEvents();
+				TextBox log = (TextBox)form.Controls.Find("textBoxOutput", true).Single();
+				Assert.Contains("$ hello from a test", log.Text);
+			}
+		}
+
 		[Fact]
 		public void ResultSinkWritesStartTimeAndLinesAndCloses()
 		{
