@@ -190,12 +190,23 @@ namespace AutoTuningTool.Tests
 			InMainWindow(string.Empty, (main, device, changes) =>
 			{
 				Settings("UpdateFirmware/Enable=True", "Drawing/Enable=True");
-				byte[] before = (byte[])device.Chip.Flash.Clone();
-				Assert.Equal(new[] { "Discard changes", "Tuning failed. Restore the flash from the backup?" }, Click(main, "buttonStartTuning", true, draw => Press(draw, "buttonCancelChanges")));
 				string backup = Path.Combine(Folder, "AutoTuningTool_Backup.wif");
-				Assert.EndsWith("State : Rollback Flash" + Environment.NewLine + "Status : Normal" + Environment.NewLine + "Message :" + Environment.NewLine + backup + Environment.NewLine, File.ReadAllText(Path.Combine(Folder, "AutoTuningTool_Log.txt")));
-				Pump(() => changes.Count == 2);
-				Assert.Equal(before, device.Chip.Flash);
+				// First a backup cut short while drawing: the controller refuses it and keeps the update.
+				foreach (bool refused in new[] { true, false })
+				{
+					byte[] before = (byte[])device.Chip.Flash.Clone();
+					Assert.Equal(new[] { "Discard changes", "Tuning failed. Restore the flash from the backup?" }, Click(main, "buttonStartTuning", true, draw =>
+					{
+						if (refused)
+						{
+							File.WriteAllBytes(backup, new byte[16]);
+						}
+						Press(draw, "buttonCancelChanges");
+					}));
+					Assert.EndsWith("State : Rollback Flash" + Environment.NewLine + "Status : " + (refused ? "Abnormal" : "Normal") + Environment.NewLine + "Message :" + Environment.NewLine + backup + Environment.NewLine, File.ReadAllText(Path.Combine(Folder, "AutoTuningTool_Log.txt")));
+					Pump(() => changes.Count == (refused ? 1 : 2));
+					Assert.Equal(!refused, before.SequenceEqual(device.Chip.Flash));
+				}
 			});
 		}
 
