@@ -209,11 +209,11 @@ namespace A
 		}
 
 		/// <summary>
-		/// The connection is open.
+		/// A chip is attached (asked before and after the connection is opened).
 		/// </summary>
 		public bool a()
 		{
-			return this.chip.Open;
+			return this.chip.Attached;
 		}
 
 		public DeviceState A()

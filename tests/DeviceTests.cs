@@ -40,6 +40,20 @@ namespace AutoTuningTool.Tests
 		}
 
 		[Fact]
+		public void StartOnAChipLeftInTestModeRebootsItAndOpensItAgain()
+		{
+			UseController("mode = test");
+			List<bool> changes = new List<bool>();
+			using (MainForm form = Start(changes))
+			{
+				Pump(() => changes.Count > 1);
+				Assert.Equal(new[] { false, true }, changes);
+				Assert.Contains("$ Reboot from test mode", Text(form, "textBoxOutput"));
+				form.Close();
+			}
+		}
+
+		[Fact]
 		public void StartWithoutControllerLogsOpenDeviceFailAndDisablesTheDevicePage()
 		{
 			Environment.SetEnvironmentVariable("AUTOTUNING_CONTROLLER", Path.Combine(Folder, "no-controller.txt"));
