@@ -239,5 +239,29 @@ namespace AutoTuningTool.Tests
 				File.Delete(parameterFile);
 			}
 		}
+
+		[Fact]
+		public void ReportRateRowSavesItsRateWithinTheSuggestedInterval()
+		{
+			string ini = SettingsFactory.LoadConfigurationFilePath();
+			File.Delete(ini);
+			try
+			{
+				using (FormAdvancedSetting form = ShowWithoutController())
+				{
+					TextBox rate = Find<TextBox>(form, "userControlReportRateSetting", "ntb2ReportRateValue");
+					foreach (string[] typedAndSaved in new[] { new[] { "999", "140" }, new[] { string.Empty, "100" }, new[] { "110", "110" } })
+					{
+						rate.Text = typedAndSaved[0];
+						Assert.Equal(new[] { "Done" }, Click(form, "buttonSaveIni"));
+						Assert.Contains("ReportRate=" + typedAndSaved[1], File.ReadAllText(ini));
+					}
+				}
+			}
+			finally
+			{
+				File.Delete(ini);
+			}
+		}
 	}
 }

@@ -1,3 +1,5 @@
+using System;
+using System.ComponentModel;
 using System.Windows.Forms;
 
 namespace ActivePen.CorrectionEditor
@@ -25,8 +27,10 @@ namespace ActivePen.CorrectionEditor
 
 		public object c_;
 
-		// The box always shows and reads decimal; the mode, flag and format settings of the
-		// designer code leave that unchanged.
+		private bool limited;
+
+		// The box always shows and reads decimal; the mode and format settings and the flags
+		// A(bool) and B(bool) of the designer code leave that unchanged.
 
 		public void A(NumericMode value)
 		{
@@ -40,8 +44,12 @@ namespace ActivePen.CorrectionEditor
 		{
 		}
 
+		/// <summary>
+		/// Keeps the value within the limits b_..a_.
+		/// </summary>
 		public void a(bool value)
 		{
+			this.limited = value;
 		}
 
 		public void B(bool value)
@@ -61,13 +69,25 @@ namespace ActivePen.CorrectionEditor
 		}
 
 		/// <summary>
-		/// The value shown; 0 when the text is no number.
+		/// The value shown (0 when the text is no number), within the limits when they are on.
 		/// </summary>
 		public long b()
 		{
 			long value;
 			long.TryParse(this.Text, out value);
-			return value;
+			return this.limited ? Math.Max(this.b_, Math.Min(this.a_, value)) : value;
+		}
+
+		/// <summary>
+		/// Leaving the box shows the value within the limits when they are on.
+		/// </summary>
+		protected override void OnValidating(CancelEventArgs e)
+		{
+			if (this.limited)
+			{
+				this.A(this.b());
+			}
+			base.OnValidating(e);
 		}
 
 		protected override void OnKeyPress(KeyPressEventArgs e)
