@@ -179,25 +179,33 @@ namespace AutoTuningTool.Tests
 		}
 
 		[Fact]
-		public void ChannelScaleIsValidatedAgainstTheDeviceLimitsAndSet()
+		public void ChannelScaleIsValidatedAgainstTheDeviceLimitsSetAndShownAgain()
 		{
-			Open<ScaleSettingForm>(string.Empty, "Channel Scale Setting", (form, window) =>
+			UseController(string.Empty);
+			using (MainForm form = Start(new System.Collections.Generic.List<bool>()))
 			{
-				Func<string, Control> box = name => Find<Control>(window, name);
-				// Out of 0..63, not a number: back to the last applied value. Min above max: swapped.
-				box("textBox_Scale_Cs_Min").Text = "64";
-				box("textBox_Scale_Cs_Max").Text = "x";
-				box("textBox_Scale_Cd_Min").Text = "40";
-				box("textBox_Scale_Cd_Max").Text = "20";
-				((Button)box("button_Set_Scale")).PerformClick();
-				Assert.Equal("0", box("textBox_Scale_Cs_Min").Text);
-				Assert.Equal("20", box("textBox_Scale_Cd_Min").Text);
-				((CheckBox)box("checkBox_Set_To_Default")).Checked = true;
-				((Button)box("button_Set_Scale")).PerformClick();
+				ToolStripItem item = ((ToolStripMenuItem)form.MainMenuStrip.Items["menuItemEngineering"]).DropDownItems["menuItemChannelScale"];
+				string[] boxes = { "textBox_Scale_Cs_Min", "textBox_Scale_Cs_Max", "textBox_Scale_Cd_Min", "textBox_Scale_Cd_Max" };
+				OnWindow<ScaleSettingForm>(item.PerformClick, window =>
+				{
+					Func<string, Control> box = name => Find<Control>(window, name);
+					((CheckBox)box("checkBox_Set_To_Default")).Checked = true;
+					((Button)box("button_Set_Scale")).PerformClick();
+					((CheckBox)box("checkBox_Set_To_Default")).Checked = false;
+					// Out of 0..63, not a number: back to the last applied value. Min above max: swapped.
+					box("textBox_Scale_Cs_Min").Text = "64";
+					box("textBox_Scale_Cs_Max").Text = "x";
+					box("textBox_Scale_Cd_Min").Text = "40";
+					box("textBox_Scale_Cd_Max").Text = "20";
+					((Button)box("button_Set_Scale")).PerformClick();
+				});
 				string log = Text(form, "textBoxOutput");
-				Assert.Contains("$ Channel scale : CS = 0 -> 63, CD = 20 -> 40", log);
-				Assert.EndsWith("$ Channel scale : CS = 0 -> 63, CD = 0 -> 44" + Environment.NewLine, log);
-			});
+				Assert.Contains("$ Channel scale : CS = 0 -> 63, CD = 0 -> 44", log);
+				Assert.EndsWith("$ Channel scale : CS = 0 -> 63, CD = 20 -> 40" + Environment.NewLine, log);
+				// The window opens again on the ranges last set.
+				OnWindow<ScaleSettingForm>(item.PerformClick, window => Assert.Equal(new[] { "0", "63", "20", "40" }, boxes.Select(name => Text(window, name))));
+				form.Close();
+			}
 		}
 	}
 }

@@ -20,14 +20,25 @@ namespace ActivePen.CorrectionEditor
 		}
 
 		/// <summary>
-		/// The channel scale starts at the device limits; the ranges set are logged.
+		/// The channel ranges last set; null until the first Set (the device limits).
+		/// </summary>
+		private ScaleValues channelScale;
+
+		/// <summary>
+		/// The channel scale opens on the ranges last set (at first the device limits); the ranges
+		/// set are kept and logged.
 		/// </summary>
 		private Form CreateScaleSetting()
 		{
 			ScaleSettingForm form = new ScaleSettingForm(device);
-			form.SetCsRange(device.CsMin, device.CsMax);
-			form.SetCdRange(device.CdMin, device.CdMax);
-			form.ValuesChanged += (s, e) => global::BriteFen.Program.OutputMessage("$ Channel scale : CS = " + e.CsMin + " -> " + e.CsMax + ", CD = " + e.CdMin + " -> " + e.CdMax + Environment.NewLine);
+			ScaleValues ranges = channelScale ?? new ScaleValues { CsMin = device.CsMin, CsMax = device.CsMax, CdMin = device.CdMin, CdMax = device.CdMax };
+			form.SetCsRange(ranges.CsMin, ranges.CsMax);
+			form.SetCdRange(ranges.CdMin, ranges.CdMax);
+			form.ValuesChanged += (s, e) =>
+			{
+				channelScale = e;
+				global::BriteFen.Program.OutputMessage("$ Channel scale : CS = " + e.CsMin + " -> " + e.CsMax + ", CD = " + e.CdMin + " -> " + e.CdMax + Environment.NewLine);
+			};
 			return form;
 		}
 	}
