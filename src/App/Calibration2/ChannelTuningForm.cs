@@ -7,7 +7,7 @@ using Measurements;
 namespace App.Calibration2
 {
 	/// <summary>
-	/// Finds the panel's connected channel window and rescans to it (dialogs.md §1.1):
+	/// Finds the panel's connected channel window and rescans to it:
 	/// CalibrationWorker finds the lit window in a full frame and writes and applies it as the
 	/// channel range. FormAdvancedSetting does not subscribe this dialog, so it subscribes itself.
 	/// </summary>

@@ -11,7 +11,7 @@ using Measurements;
 namespace App.Calibration2
 {
 	/// <summary>
-	/// The drawing test (dialogs.md §1.1): draws the touch reports of the controller as strokes
+	/// The drawing test: draws the touch reports of the controller as strokes
 	/// and shows their report rate. It closes when no report came for TimeoutSeconds. Driven by the
 	/// one-shot run it asks to keep (DialogResult.Yes) or discard (DialogResult.No) the tuning
 	/// changes and reports the choice to the sink; a timeout there gives DialogResult.Cancel.

@@ -11,7 +11,7 @@ using Measurements;
 namespace App.Calibration2
 {
 	/// <summary>
-	/// Measures the panel at each AFE clock (dialogs.md §1.1): ScanProgressTask steps a
+	/// Measures the panel at each AFE clock: ScanProgressTask steps a
 	/// ReadoutSessionCN through the clocks, the chip measures the signal (Y) and its noise (X) at
 	/// each, and the scan stops at the first clock whose signal falls below the noise threshold.
 	/// The clocks are put back afterwards; the points and the lowest signal are reported.

@@ -7,7 +7,7 @@ using Measurements;
 namespace App.Calibration2
 {
 	/// <summary>
-	/// Exports the MP-tool configuration file (dialogs.md §1.1): AverageFrameTask derives the
+	/// Exports the MP-tool configuration file: AverageFrameTask derives the
 	/// configuration from 16 averaged frames and writes it to the info's output path (with
 	/// CaptureOptions.WriteChip it first saves the parameters to the register data file).
 	/// </summary>

@@ -7,7 +7,7 @@ using Measurements;
 namespace App.Calibration2
 {
 	/// <summary>
-	/// Tunes the panel drive and the integration time (dialogs.md §1.1): SweepRunner tunes the
+	/// Tunes the panel drive and the integration time: SweepRunner tunes the
 	/// boost voltage, sweeps the integration times and calibrates the CSA gain, writing and
 	/// applying what it finds.
 	/// </summary>
