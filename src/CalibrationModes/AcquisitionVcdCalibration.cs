@@ -1,7 +1,7 @@
 namespace CalibrationModes
 {
 	/// <summary>
-	/// This variant applies register changes with device.A(false, true) and polls a ready flag
+	/// This variant applies register changes with device.WriteParameters(false, true) and polls a ready flag
 	/// instead of starting a scan.
 	/// </summary>
 	internal class AcquisitionVcdCalibration : global::App.Calibration2.VcdCalibrationBase
@@ -33,7 +33,7 @@ namespace CalibrationModes
 		}
 
 		/// <summary>
-		/// This override of the base toggle uses A(false, true), but the off, wait 50 ms, restore
+		/// This override of the base toggle uses WriteParameters(false, true), but the off, wait 50 ms, restore
 		/// sequence is the same.
 		/// </summary>
 		protected override void DisableBoostHv()

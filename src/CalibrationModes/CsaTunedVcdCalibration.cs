@@ -1,7 +1,7 @@
 namespace CalibrationModes
 {
 	/// <summary>
-	/// This variant applies register changes with device.A(false, false) and starts a scan before
+	/// This variant applies register changes with device.WriteParameters(false, false) and starts a scan before
 	/// capturing each frame.
 	/// </summary>
 	internal class CsaTunedVcdCalibration : global::App.Calibration2.VcdCalibrationBase
@@ -77,7 +77,7 @@ namespace CalibrationModes
 				bool flag;
 				if (this.device.Parameters.E())
 				{
-					// When akn.E() is true, AFE_FREQ_100 gets ten times the awq value, for example
+					// When Parameters.E() is true, AFE_FREQ_100 gets ten times the awq value, for example
 					// 200 becomes 2000.
 					this.device.Parameters.SetRegister("Controller", "AFE", "AFE_FREQ_100", (settings.awq * 10).ToString(), out flag);
 					this.device.Parameters.SetRegister("Controller", "AFE", "AFE_FREQ_10", settings.awq.ToString(), out flag);
@@ -154,7 +154,7 @@ namespace CalibrationModes
 				}
 				if (statistics.AvgMin > 2048)
 				{
-					// If statistics.C() is 0, this branch is never reached, so no division by zero
+					// If statistics.AvgMin is 0, this branch is never reached, so no division by zero
 					// can happen here.
 					volt = volt * 2048 / statistics.AvgMin;
 					volt = global::System.Math.Max(volt, 10);

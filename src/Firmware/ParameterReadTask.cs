@@ -45,7 +45,7 @@ namespace Firmware
             }
 
             _worker.ReportProgress(30);
-            // The merge works on a copy built from the current parameters, so HalParams is
+            // The merge works on a copy built from the current parameters, so _hal.Parameters is
             // replaced only after loading and Update both succeed.
             DeviceParameters param = new DeviceParameters(_hal.Parameters);
             try

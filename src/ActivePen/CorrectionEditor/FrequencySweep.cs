@@ -247,7 +247,7 @@ namespace ActivePen.CorrectionEditor
                 this.Session.Parameters.SetRegister("Touch Sensor", "TS", "SYSTEM_REF_MNGT", "0x1A87", out flag);
                 this.Session.Parameters.SetRegister("FHopping", "FHopping", "force hopping index", "0", out flag);
                 // Same order in all three apply methods: set every field, then take c(), pass it
-                // to ajv, call f(), and block the caller for 25 ms.
+                // to ChipProperty.A(), call f(), and block the caller for 25 ms.
                 byte[] array = this.Session.Parameters.c();
                 this.Session.ChipProperty.A(array);
                 this.Session.ChipProperty.f();

@@ -325,7 +325,7 @@ namespace ActivePen.CorrectionEditor
 
         /// <summary>
         /// Captures each register before this class writes to any of them. A lookup that yields no
-        /// RegisterField makes the cast null, and the .a() call throws NullReferenceException.
+        /// RegisterField makes the cast null, and the .GetValue() call throws NullReferenceException.
         /// </summary>
         private void SaveRegisters()
         {
@@ -345,7 +345,7 @@ namespace ActivePen.CorrectionEditor
                                   "TS",
                                   "SYSTEM_REF_MNGT",
                                   false) as RegisterField).GetValue();
-            // Only one AFE frequency register is saved. It is chosen by the same Device.akn.E()
+            // Only one AFE frequency register is saved. It is chosen by the same Device.Parameters.E()
             // test RestoreRegisters uses, so both must pick the same name, since AfeFreq holds
             // only one value.
             if (Device.Parameters.E())

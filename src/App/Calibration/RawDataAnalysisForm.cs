@@ -259,15 +259,15 @@ namespace App.Calibration
 
                 ClassRegAccess.YPoints.Add(RegisterSetting);
 
-                // The register settings queued above are applied before C(0) and the capture
-                // start. D(0) follows only once the worker has finished.
+                // The register settings queued above are applied before ChangeYAxis(0) and the capture
+                // start. RefreshPoint(0) follows only once the worker has finished.
                 ClassRegAccess.Init();
                 ClassRegAccess.ChangeYAxis(0);
                 backgroundWorker1.RunWorkerAsync(iGroup);
 
                 // Waits for the capture of this group before moving on. DoEvents keeps pumping
                 // messages so ProgressChanged and RunWorkerCompleted can run on the UI thread.
-                // Without this, the next RunWorkerAsync would hit a busy worker and the D(0) call
+                // Without this, the next RunWorkerAsync would hit a busy worker and the RefreshPoint(0) call
                 // would run mid-capture.
                 while (backgroundWorker1.IsBusy)
                 {
@@ -290,7 +290,7 @@ namespace App.Calibration
 
             FrameCollection LL = new FrameCollection(32);
 
-            // Header.B(true) and B(false) bracket the 64 reads, and the collection is prepared
+            // Header.SetCaptureTrigger(true) and SetCaptureTrigger(false) bracket the 64 reads, and the collection is prepared
             // before capture starts.
             LL.Clear();
             Header.SetCaptureTrigger(true);
@@ -298,7 +298,7 @@ namespace App.Calibration
             for (int k = 0; k < 64; k++)
             {
                 FrameData MyMatrix;
-                // The read length is r() * R() * 2 bytes, two bytes per value. For example, 40 by
+                // The read length is BytePerFrame * FrameCount * 2 bytes, two bytes per value. For example, 40 by
                 // 30 gives 2400 bytes.
                 byte[] buffer = Header.RequestImage(Header.BytePerFrame * Header.FrameCount * 2);
                 MyMatrix = new FrameData(Header.BytePerFrame, Header.GetRxStart(), Header.GetRxEnd(), Header.GetTxStart(), Header.GetTxEnd(), buffer);

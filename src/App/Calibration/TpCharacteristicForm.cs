@@ -272,7 +272,7 @@ namespace App.Calibration
                     int x = myDataset.dro[i].A;
                     int y = myDataset.dro[i].a;
 
-                    // The channel lies outside the device's selected x range V..v or y range U..u.
+                    // The channel lies outside the device's selected x range GetRxStart()..GetRxEnd() or y range GetTxStart()..GetTxEnd().
                     if (x < this.GetDevice().GetRxStart() ||
                         x > this.GetDevice().GetRxEnd() ||
                         y < this.GetDevice().GetTxStart() ||
@@ -283,11 +283,11 @@ namespace App.Calibration
                     }
                     else
                     {
-                        // Raw frame of 16-bit values, row stride r(). For example, with r()=20,
+                        // Raw frame of 16-bit values, row stride BytePerFrame. For example, with BytePerFrame=20,
                         // x=3 and y=2 the byte offset is (2*20+3)*2=86.
                         rowA[j] = BitConverter.ToUInt16(myDataset.drr[tmpIdx2], (y * this.GetDevice().BytePerFrame + x) * 2);
 
-                        // The index is local to the selected window, row-major with width v-V+1.
+                        // The index is local to the selected window, row-major with width GetRxEnd()-GetRxStart()+1.
                         // Red is applied after blue, so red wins when both mark the same row.
                         if (tmpIdx2 == myDataset.drt[(y - this.GetDevice().GetTxStart()) * (this.GetDevice().GetRxEnd() - this.GetDevice().GetRxStart() + 1) + (x - this.GetDevice().GetRxStart())])
                         {
@@ -620,7 +620,7 @@ namespace App.Calibration
                     CSV_strout += "y = " + y.ToString() + ",";
                     for (x = this.GetDevice().GetRxStart(); x <= this.GetDevice().GetRxEnd(); x++)
                     {
-                        // Raw frames use absolute device coordinates with stride r(), unlike the
+                        // Raw frames use absolute device coordinates with stride BytePerFrame, unlike the
                         // window-indexed images above.
                         CSV_strout += BitConverter.ToUInt16(myDataset.drr[i], (y * this.GetDevice().BytePerFrame + x) * 2).ToString();
                         if (x + 1 <= this.GetDevice().GetRxEnd())

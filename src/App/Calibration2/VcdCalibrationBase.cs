@@ -17,7 +17,7 @@ namespace App.Calibration2
 		private int originalVcdVolt;
 
 		/// <summary>
-		/// Starts at a VCD volt of 16. The value written into awq depends on akn.E(): 200 when
+		/// Starts at a VCD volt of 16. The value written into awq depends on Parameters.E(): 200 when
 		/// true, 20 when false.
 		/// </summary>
 		public VcdCalibrationBase(global::A.DeviceConnection device)
@@ -49,7 +49,7 @@ namespace App.Calibration2
 		}
 
 		/// <summary>
-		/// Swaps in the connection carried by the event when e.a() is true, so later register
+		/// Swaps in the connection carried by the event when e.IsConnected() is true, so later register
 		/// writes go to that device.
 		/// </summary>
 		public void OnCalibrationEvent(object sender, global::Measurements.CalibrationEventArgs e)

@@ -87,7 +87,7 @@ namespace App.DeviceTests
                         try
                         {
                             this.invoker.Invoke("$ Get " + (img + 1) + "th image." + Environment.NewLine);
-                            // One frame holds two bytes for each of R() times r() cells.
+                            // One frame holds two bytes for each of FrameCount times BytePerFrame cells.
                             data = this.device.RequestImage(this.device.FrameCount * this.device.BytePerFrame * 2);
                             this.device.SetCaptureTrigger(true);
                         }

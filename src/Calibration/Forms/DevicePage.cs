@@ -123,7 +123,7 @@ namespace Calibration.Forms
 
 		/// <summary>
 		/// The group boxes are enabled only when the connection reports state B and has parameters
-		/// (akn). A connection of type x disables them even then, because that check runs last.
+		/// (Parameters). A connection of type x disables them even then, because that check runs last.
 		/// </summary>
 		public void OnDeviceStateChanged(object i, CalibrationEventArgs j)
 		{
@@ -408,7 +408,7 @@ namespace Calibration.Forms
 
 		/// <summary>
 		/// If reading the configured range throws, the boxes fall back to the full axis range from
-		/// zero. For example, r() = 4096 gives X1 = 0 and XN = 4095.
+		/// zero. For example, BytePerFrame = 4096 gives X1 = 0 and XN = 4095.
 		/// </summary>
 		private void UpdateRangeTextBoxes()
 		{
@@ -455,7 +455,7 @@ namespace Calibration.Forms
 
 		/// <summary>
 		/// Same rule as Y1. If the setting cannot be read, the box falls back to the last Y index,
-		/// R() - 1.
+		/// FrameCount - 1.
 		/// </summary>
 		private void NumericTextBoxYN_Validating(object i, CancelEventArgs j)
 		{
@@ -499,7 +499,7 @@ namespace Calibration.Forms
 
 		/// <summary>
 		/// Same rule as Y1. If the setting cannot be read, the box falls back to the last X index,
-		/// r() - 1.
+		/// BytePerFrame - 1.
 		/// </summary>
 		private void NumericTextBoxXN_Validating(object i, CancelEventArgs j)
 		{
