@@ -3,6 +3,7 @@ using System.Threading;
 using System.ComponentModel;
 using A;
 using ActivePen.CorrectionEditor;
+using Data2;
 using c;
 using Measurements;
 
@@ -244,7 +245,7 @@ namespace Firmware
 
                 Thread.Sleep(20);
 
-                // The requested length is R() times r() times 2, so each cell occupies two bytes.
+                // The requested length is FrameCount times BytePerFrame times 2, so each cell occupies two bytes.
                 // For example, 64 by 45 cells would need 5760 bytes.
                 imageData = device.RequestImage(device.FrameCount * device.BytePerFrame * 2);
             }
