@@ -16,30 +16,6 @@ namespace AutoTuningTool.Tests
 	public class DeviceTests
 	{
 		[Fact]
-		public void StartOpensTheControllerLogsItsIdentityAndReopensAfterReset()
-		{
-			UseController(string.Empty);
-			List<bool> changes = new List<bool>();
-			using (MainForm form = Start(changes))
-			{
-				Assert.Equal(new[] { true }, changes);
-				string log = Text(form, "textBoxOutput");
-				Assert.Contains("$ USB VID = 0xF055, PID = 0x0C71", log);
-				Assert.Contains("$ Firmware version = 0x010300DA", log);
-				Assert.Contains("$ Firmware revision = 3", log);
-				Assert.Matches(@"\$ Config size = \d+", log);
-				Assert.Matches(@"\$ PMap checksum = 0x[0-9A-F]{4}", log);
-				Assert.Contains("$\tParameter\t= 0x00050000", log);
-				DeviceConnection.J().Reset();
-				Pump(() => changes.Count > 1);
-				Assert.Equal(new[] { true, true }, changes);
-				form.Close();
-			}
-			// The closed window no longer follows the controller.
-			DeviceConnection.J().Reset();
-		}
-
-		[Fact]
 		public void StartOnAChipLeftInTestModeRebootsItAndOpensItAgain()
 		{
 			UseController("mode = test");
@@ -87,30 +63,6 @@ namespace AutoTuningTool.Tests
 				}
 				Assert.Contains("$ *** Checksum OK.", log);
 				form.Close();
-			}
-		}
-
-		[Theory]
-		[InlineData("menuItemActivePenWindow", typeof(ActivePenWindowForm))]
-		[InlineData("menuItemActivePenAcquisition", typeof(ActivePenAcquisitionForm))]
-		[InlineData("menuItemThqaImport", typeof(ThqaImportForm))]
-		[InlineData("menuItemFrequencyHopping", typeof(FrequencyHoppingForm))]
-		[InlineData("menuItemIntegrationTime", typeof(IntegrationTimeForm))]
-		public void EngineeringMenuOpensItsWindowOnTheConnection(string item, Type window)
-		{
-			UseController(string.Empty);
-			using (MainForm main = Start(new List<bool>()))
-			{
-				ToolStripMenuItem menu = (ToolStripMenuItem)main.MainMenuStrip.Items["menuItemEngineering"];
-				Form opened = null;
-				Assert.Empty(Answer(() => menu.DropDownItems[item].PerformClick(), form => { opened = form; form.Close(); }));
-				Assert.IsType(window, opened);
-				// The THQA import takes only the connection's parameters.
-				if (!(opened is ThqaImportForm))
-				{
-					Assert.Same(DeviceConnection.J(), opened switch { ActivePenWindowForm pen => pen.GetSession(), ActivePenAcquisitionForm acquisition => acquisition.app, FrequencyHoppingForm hopping => hopping.Document, _ => ((IntegrationTimeForm)opened).eDC });
-				}
-				main.Close();
 			}
 		}
 

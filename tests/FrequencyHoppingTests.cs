@@ -44,14 +44,12 @@ namespace AutoTuningTool.Tests
 		[Fact]
 		public void GenerateTableGivesEachGroupTheTimingWordsAndSetWritesThem()
 		{
-			DeviceConnection device = Open(string.Empty);
 			int changes = 0;
 			EventHandler<ConfigChangedArgs> changed = (s, e) => changes++;
 			AppEvents.ConfigChanged += changed;
 			List<string[]> words = new List<string[]>();
-			using (FrequencyHoppingForm form = new FrequencyHoppingForm(device))
+			OnMenuWindow<FrequencyHoppingForm>(string.Empty, "Frequency Hopping Table", (main, form) =>
 			{
-				form.Show();
 				Assert.Equal(new[] { "4", "5", "1 Burst" }, new[] { form.tableCountCombo.Text, form.edgeCountCombo.Text, form.burstTypeCombo.Text });
 				Generate(form, new double[] { 80, 60, 40, 30 }, new[] { 2.5, 3.5, 5.0, 7.0 });
 				for (int group = 0; group < 4; group++)
@@ -64,8 +62,9 @@ namespace AutoTuningTool.Tests
 				}
 				form.tableCountCombo.SelectedIndex = 3;
 				Find<Button>(form, "button_Set_to_Configuration_Table").PerformClick();
-			}
+			});
 			AppEvents.ConfigChanged -= changed;
+			DeviceConnection device = DeviceConnection.J();
 			Assert.Equal(1, changes);
 			Assert.Equal("3", device.Parameters.B("Hopping Set Number", false).ToString());
 			Assert.Equal(words.Take(3), Enumerable.Range(0, 3).Select(g => Registers(device, g)));
@@ -137,13 +136,11 @@ namespace AutoTuningTool.Tests
 		[Fact]
 		public void IntegrationTimeApplyWritesTheTimingAndCsaFieldsThatReopenTheSame()
 		{
-			DeviceConnection device = Open(string.Empty);
 			int changes = 0;
 			EventHandler<ConfigChangedArgs> changed = (s, e) => changes++;
 			AppEvents.ConfigChanged += changed;
-			using (IntegrationTimeForm form = new IntegrationTimeForm(device))
+			OnMenuWindow<IntegrationTimeForm>(string.Empty, "Integration Time", (main, form) =>
 			{
-				form.Show();
 				Assert.Equal(new[] { "6.000 MHz", "3.500 us", "3.500 us", "5 Edge" }, new[] { "comboBox_clock", "comboBox_integration", "comboBox_transfer_time", "comboBox_edge" }.Select(n => Text(form, n)));
 				// Preset 5.500 us runs at 4 MHz.
 				Assert.Empty(Answer(() => Select(form, "comboBox_fast_integration_setting", 9)));
@@ -153,8 +150,9 @@ namespace AutoTuningTool.Tests
 				Select(form, "comboBox_current_bias_1", 2);
 				Select(form, "comboBox_csa_gain", 20);
 				Find<Button>(form, "button1").PerformClick();
-			}
+			});
 			AppEvents.ConfigChanged -= changed;
+			DeviceConnection device = DeviceConnection.J();
 			Assert.Equal(1, changes);
 			Assert.Equal(new[] { "40", "0x0727", "0x0060", "0x0A12", "0x1413" }, new[] { "AFE_FREQ_10", "TCON_DAQ_CONFIG", "TCON_CD_CONFIG1", "TCON_CSA_CTRL0", "TCON_CSA_CTRL1" }.Select(n => device.Parameters.B(n, false).ToString()));
 			using (IntegrationTimeForm form = new IntegrationTimeForm(device))

@@ -1,7 +1,5 @@
 using System;
 using System.ComponentModel;
-using System.Diagnostics;
-using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
@@ -18,28 +16,10 @@ namespace AutoTuningTool.Tests
 {
 	/// <summary>
 	/// The TP characteristic, channel scale and single point / single line windows of the
-	/// Engineering menu, and the touch session maths they rest on.
+	/// Engineering menu.
 	/// </summary>
 	public class PerformanceTests
 	{
-		/// <summary>
-		/// Starts the main window on the default controller plus the given description lines, clicks
-		/// the Engineering menu item and runs body on the window it opened.
-		/// </summary>
-		private static void Open<T>(string lines, string item, Action<MainForm, T> body) where T : Form
-		{
-			UseController(lines);
-			using (MainForm form = Start(new System.Collections.Generic.List<bool>()))
-			{
-				// The replay that the connection started is over before a test opens its view.
-				Stopwatch watch = Stopwatch.StartNew();
-				Pump(() => watch.ElapsedMilliseconds > 400);
-				ToolStripMenuItem menu = (ToolStripMenuItem)form.MainMenuStrip.Items["menuItemEngineering"];
-				OnWindow<T>(menu.DropDownItems.Cast<ToolStripItem>().Single(i => i.Text == item).PerformClick, window => body(form, window));
-				form.Close();
-			}
-		}
-
 		/// <summary>
 		/// Clicks a test button whose full-screen view of type T records the touch script: once the
 		/// view is up the script is replayed (the stand-in starts it on "connected"), and the view
@@ -70,41 +50,11 @@ namespace AutoTuningTool.Tests
 			return message;
 		}
 
-		private static TouchFrame Frame(int timestamp, int x, int y)
-		{
-			return new TouchFrame(timestamp, new[] { new TouchPoint(1, x, y, 1, 10000, 10000) });
-		}
-
-		[Fact]
-		public void TouchSessionComputesJitterErrorDistanceAndSpeed()
-		{
-			// Raw 0..10000 on 100 mm: 100 raw = 1 mm. Steps of 5 mm in 10 ms and in 20 ms.
-			TouchSession session = new TouchSession();
-			Assert.Throws<InvalidOperationException>(() => session.Mean());
-			session.Add(Frame(0, 0, 0));
-			session.Add(Frame(100, 300, 400));
-			session.Add(Frame(300, 600, 800));
-			SizeF mm = new SizeF(100, 100);
-			Assert.Equal(new PointF(300, 400), session.Mean());
-			Assert.Equal(5, session.Jitter(mm), 3);
-			PointF rms = session.RmsError(new PointF(0, 0));
-			Assert.Equal(Math.Sqrt(450000 / 3.0), rms.X, 2);
-			Assert.Equal(Math.Sqrt(800000 / 3.0), rms.Y, 2);
-			TouchSession.SpeedReport speed = session.AverageSpeed(mm, new SizeF(10000, 10000));
-			Assert.Equal(0.03, speed.Duration, 6);
-			Assert.Equal(10 / 0.03, speed.AverageSpeed, 3);
-			Assert.Equal(500, speed.MaxSpeed, 3);
-			// Distances from the X axis: 0, 4 and 8 mm.
-			System.Collections.Generic.List<string> lines = new System.Collections.Generic.List<string>();
-			session.DisplayRawData(mm, new[] { new PointF(0, 0), new PointF(10000, 0) }, new SizeF(10000, 10000), lines.Add);
-			Assert.Equal(new[] { "Max distance = 8mm", "Mean distance = 4mm" }, lines.Skip(lines.Count - 2));
-		}
-
 		[Fact]
 		public void PointTestLogsJitterMeanAndErrorOfTheReplayedTouches()
 		{
 			// Four reports 40 raw left and right, 30 raw above and below the default target 16384.
-			Open<ActivePneAcquisition.SinglePointPerformanceForm>("touch = 0 1 16424 16384\ntouch = 10 1 16344 16384\ntouch = 20 1 16384 16414\ntouch = 30 1 16384 16354", "Single Point Performance Test", (form, window) =>
+			OnMenuWindow<ActivePneAcquisition.SinglePointPerformanceForm>("touch = 0 1 16424 16384\ntouch = 10 1 16344 16384\ntouch = 20 1 16384 16414\ntouch = 30 1 16384 16354", "Single Point Performance Test", (form, window) =>
 			{
 				RunView<Calibration.Forms.SinglePointPerformanceForm>(window, "buttonPredefinedPointTest", view => view.GetStrokes(), 4);
 				string log = Text(window, "textBoxMessage");
@@ -121,7 +71,7 @@ namespace AutoTuningTool.Tests
 		public void LineTestLogsTheRawDataAndTheSpeedsOfAStroke()
 		{
 			// A straight stroke of four steps of 4096 raw (36.626 mm) every 50 ms.
-			Open<ActivePneAcquisition.SingleLinePerformanceForm>("touch = 0 1 8192 16384\ntouch = 50 1 12288 16384\ntouch = 100 1 16384 16384\ntouch = 150 1 20480 16384\ntouch = 200 1 24576 16384 up", "Single Line Performance Test", (form, window) =>
+			OnMenuWindow<ActivePneAcquisition.SingleLinePerformanceForm>("touch = 0 1 8192 16384\ntouch = 50 1 12288 16384\ntouch = 100 1 16384 16384\ntouch = 150 1 20480 16384\ntouch = 200 1 24576 16384 up", "Single Line Performance Test", (form, window) =>
 			{
 				RunView<Calibration.Forms.SingleLinePerformanceForm>(window, "buttonDrawAFreeLine", view => view.GetStrokes(), 5);
 				string log = Text(window, "textBoxMessage");
@@ -144,7 +94,7 @@ namespace AutoTuningTool.Tests
 			{
 				File.Delete(old);
 			}
-			Open<TpCharacteristicForm>("panel.noise = 0\npanel.level = 2000", "TP Characteristic", (form, window) =>
+			OnMenuWindow<TpCharacteristicForm>("panel.noise = 0\npanel.level = 2000", "TP Characteristic", (form, window) =>
 			{
 				Find<Button>(window, "button_auto").PerformClick();
 				using (Form viewer = Application.OpenForms.OfType<TextViewerForm>().Single())

@@ -255,5 +255,23 @@ namespace AutoTuningTool.Tests
 			}
 			Assert.True(ran);
 		}
+
+		/// <summary>
+		/// Starts the main window on the default controller plus the given description lines, clicks
+		/// the Engineering menu item and runs body on the window it opened (modally; it is closed after).
+		/// </summary>
+		internal static void OnMenuWindow<T>(string lines, string item, Action<MainForm, T> body) where T : Form
+		{
+			UseController(lines);
+			using (MainForm form = Start(new List<bool>()))
+			{
+				// The replay that the connection started is over before a test opens its view.
+				Stopwatch watch = Stopwatch.StartNew();
+				Pump(() => watch.ElapsedMilliseconds > 400);
+				ToolStripMenuItem menu = (ToolStripMenuItem)form.MainMenuStrip.Items["menuItemEngineering"];
+				OnWindow<T>(menu.DropDownItems.Cast<ToolStripItem>().Single(i => i.Text == item).PerformClick, window => body(form, window));
+				form.Close();
+			}
+		}
 	}
 }
