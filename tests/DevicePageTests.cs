@@ -196,21 +196,7 @@ namespace AutoTuningTool.Tests
 		}
 
 		[Fact]
-		public void RangeOutsideTheLimitsIsRefusedWithThePageMessage()
-		{
-			UseScript();
-			Control page;
-			using (MainForm form = Start(out page))
-			{
-				Control box = Find<Control>(page, "numericTextBoxXN");
-				Assert.Equal("Please enter an integer between 0 and 63.", Enter(box, "64"));
-				Assert.Equal("0", box.Text);
-				Assert.Equal(63, Applied("LOG_XN"));
-			}
-		}
-
-		[Fact]
-		public void RangeInsideTheLimitsIsWrittenOnEnterAndAnEmptyBoxIsRefused()
+		public void RangeInsideTheLimitsIsWrittenOnEnterAndOneOutsideThemOrEmptyIsRefused()
 		{
 			UseScript();
 			Control page;
@@ -218,6 +204,10 @@ namespace AutoTuningTool.Tests
 			{
 				Assert.Null(Enter(Find<Control>(page, "numericTextBoxY1"), "5"));
 				Assert.Equal(5, Applied("LOG_Y1"));
+				Control box = Find<Control>(page, "numericTextBoxXN");
+				Assert.Equal("Please enter an integer between 0 and 63.", Enter(box, "64"));
+				Assert.Equal("0", box.Text);
+				Assert.Equal(63, Applied("LOG_XN"));
 				Assert.Equal("Please enter an integer between 0 and 63.", Enter(Find<Control>(page, "numericTextBoxX1"), ""));
 				Assert.Equal(0, Applied("LOG_X1"));
 			}

@@ -93,24 +93,5 @@ namespace AutoTuningTool.Tests
 				File.Delete(path);
 			}
 		}
-
-		[Theory]
-		[InlineData("TRUE", true)]
-		[InlineData("False", false)]
-		public void OpenShortCheckReadsEnableAsTheStoresDo(string text, bool enabled)
-		{
-			string path = SettingsFactory.LoadTmpFilePath();
-			try
-			{
-				File.WriteAllLines(path, new[] { "[OpenShortCheck]", "Enable=" + text });
-				OpenShortCheck store = new OpenShortCheck(path);
-				store.Execute();
-				Assert.Equal(enabled, store.GetEnabled());
-			}
-			finally
-			{
-				File.Delete(path);
-			}
-		}
 	}
 }

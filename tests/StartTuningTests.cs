@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Text.RegularExpressions;
 using System.Windows.Forms;
 
@@ -219,7 +220,8 @@ namespace AutoTuningTool.Tests
 				Assert.Empty(Click(main, "buttonExportWif", path: wif));
 				Assert.Equal(device.Chip.Flash, File.ReadAllBytes(wif));
 			});
-			// The image goes back into a controller of the same description whose stored parameters changed.
+			// The image goes back into a controller of the same description whose stored parameters
+			// changed (five fingers; the image holds ten); a missing file or tool starts nothing.
 			UseController(string.Empty);
 			AdvancedSettingTests.InAdvancedSetting((main, form) =>
 			{
@@ -228,9 +230,32 @@ namespace AutoTuningTool.Tests
 				device.Parameters.A("N_TOUCHES", "0x0500", out changed);
 				device.WriteParameters(true, false);
 				Assert.NotEqual(File.ReadAllBytes(wif), device.Chip.Flash);
-				Find<TextBox>(form, "textBoxUpdateWifFilePath").Text = wif;
+				TextBox path = Find<TextBox>(form, "textBoxUpdateWifFilePath");
+				ErrorProvider error = (ErrorProvider)typeof(FormAdvancedSetting).GetField("errorProvider1", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(form);
+				path.Text = wif + ".missing";
 				Ui.Click(form, "buttonUpdateWifProgram");
-				Pump(() => Find<TabControl>(form, "tabControlAdvancedSettingMain").TabPages["tabPageDeviceInfo"].Enabled);
+				Assert.Equal("Invalid file", error.GetError(path));
+
+				path.Text = wif;
+				string tool = FlashDumpReader.GetToolPath();
+				File.Move(tool, tool + ".away");
+				try
+				{
+					Ui.Click(form, "buttonUpdateWifProgram");
+				}
+				finally
+				{
+					File.Move(tool + ".away", tool);
+				}
+				string log = File.ReadAllText(Path.Combine(Folder, "AutoTuningTool_Log.txt"));
+				Assert.Contains("Message :" + Environment.NewLine + "Command tool not exist" + Environment.NewLine, log.Substring(log.LastIndexOf("Status : Main")));
+				Assert.EndsWith("Command tool does not exist" + Environment.NewLine, log);
+
+				TabControl tabs = Find<TabControl>(form, "tabControlAdvancedSettingMain");
+				Ui.Click(form, "buttonUpdateWifProgram");
+				Assert.False(tabs.TabPages["tabPageDeviceInfo"].Enabled);
+				Pump(() => tabs.TabPages["tabPageDeviceInfo"].Enabled);
+				Assert.Equal("10", Find<Label>(form, "labelDeviceInfoFingerNumberValue").Text);
 				Assert.Equal(File.ReadAllBytes(wif), device.Chip.Flash);
 			});
 			File.Delete(wif);

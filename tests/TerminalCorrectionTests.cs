@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
-using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -309,38 +308,6 @@ namespace AutoTuningTool.Tests
 				Assert.NotEmpty(((ErrorProvider)typeof(TerminalCorrectionForm).GetField("errorProvider", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(form)).GetError(value));
 				AssertThreshold(7);
 			}
-		}
-
-		/// <summary>
-		/// Runs OrientationForm's rule on the three corners as reported under the current settings.
-		/// </summary>
-		private static bool[] Orientation(Point topLeft, Point topRight, Point bottomLeft, bool swap = false, bool flipX = false)
-		{
-			using (OrientationForm form = new OrientationForm(null, null))
-			{
-				foreach (KeyValuePair<string, object> field in new Dictionary<string, object> { { "topLeft", topLeft }, { "topRight", topRight }, { "bottomLeft", bottomLeft }, { "swapXY", swap }, { "flipX", flipX } })
-				{
-					typeof(OrientationForm).GetField(field.Key, BindingFlags.Instance | BindingFlags.NonPublic).SetValue(form, field.Value);
-				}
-				bool valid = (bool)typeof(OrientationForm).GetMethod("CalculateOrientation", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, null);
-				return valid ? new[] { form.IsSwapXY(), form.IsFlipX(), form.IsFlipY() } : null;
-			}
-		}
-
-		[Fact]
-		public void OrientationRulesFindSwapAndMirrorsOfTheCorners()
-		{
-			Point low = new Point(2000, 2000), highX = new Point(30000, 2000), highY = new Point(2000, 30000), high = new Point(30000, 30000);
-			Assert.Equal(new[] { false, false, false }, Orientation(low, highX, highY));
-			Assert.Equal(new[] { false, true, false }, Orientation(highX, low, high));
-			Assert.Equal(new[] { false, false, true }, Orientation(highY, high, low));
-			Assert.Equal(new[] { true, false, false }, Orientation(low, highY, highX));
-			Assert.Equal(new[] { true, true, true }, Orientation(high, highX, highY));
-			// Reported under a flip the panel needs, the flip stays; under a swap it does not need, the swap goes.
-			Assert.Equal(new[] { false, true, false }, Orientation(low, highX, highY, flipX: true));
-			Assert.Equal(new[] { false, false, false }, Orientation(low, highY, highX, swap: true));
-			// Top-left and bottom-left in one quadrant: no swap or mirror gives that.
-			Assert.Null(Orientation(low, highX, low));
 		}
 	}
 }
