@@ -24,7 +24,9 @@ namespace AutoTuningTool.Tests
 			{
 				Pump(() => changes.Count > 1);
 				Assert.Equal(new[] { false, true }, changes);
-				Assert.Contains("$ Reboot from test mode", Text(form, "textBoxOutput"));
+				// The log keeps the order of its lines, also where Mono runs the posted appends out of order.
+				Pump(() => Text(form, "textBoxOutput").Contains("$\tPMap"));
+				Assert.StartsWith("$ Reboot from test mode" + Environment.NewLine + "$ USB VID = 0xF055, PID = 0x0C71" + Environment.NewLine, Text(form, "textBoxOutput"));
 				form.Close();
 			}
 		}

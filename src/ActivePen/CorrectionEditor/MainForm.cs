@@ -1,5 +1,6 @@
 using System;
 using System.Drawing;
+using System.Text;
 using System.Windows.Forms;
 
 namespace ActivePen.CorrectionEditor
@@ -29,16 +30,43 @@ namespace ActivePen.CorrectionEditor
 		}
 
 		/// <summary>
+		/// Text given to the log and not yet shown, in the order it was given.
+		/// </summary>
+		private readonly StringBuilder pendingOutput = new StringBuilder();
+
+		/// <summary>
 		/// Appends text to the output log, on the UI thread.
 		/// </summary>
 		public void AppendOutput(string text)
 		{
+			lock (pendingOutput)
+			{
+				pendingOutput.Append(text);
+			}
 			if (textBoxOutput.InvokeRequired)
 			{
-				textBoxOutput.BeginInvoke(new Action<string>(AppendOutput), text);
+				textBoxOutput.BeginInvoke(new Action(ShowPendingOutput));
 				return;
 			}
-			textBoxOutput.AppendText(text);
+			ShowPendingOutput();
+		}
+
+		/// <summary>
+		/// Shows all text given so far: Mono may run calls posted from a worker out of order, and
+		/// the log keeps the order in which the text was given.
+		/// </summary>
+		private void ShowPendingOutput()
+		{
+			string text;
+			lock (pendingOutput)
+			{
+				text = pendingOutput.ToString();
+				pendingOutput.Clear();
+			}
+			if (text.Length > 0)
+			{
+				textBoxOutput.AppendText(text);
+			}
 		}
 
 		private void InitializeComponent()
