@@ -236,7 +236,7 @@ namespace A
 		{
 			lock (this.chip)
 			{
-				this.Check();
+				this.chip.CheckOpen();
 				this.chip.Ram = image;
 			}
 		}
@@ -248,7 +248,7 @@ namespace A
 		{
 			lock (this.chip)
 			{
-				this.Check();
+				this.chip.CheckOpen();
 				this.chip.Apply();
 			}
 		}
@@ -260,7 +260,7 @@ namespace A
 		{
 			lock (this.chip)
 			{
-				this.Check();
+				this.chip.CheckOpen();
 				this.chip.StoreParameters(false);
 			}
 		}
@@ -272,7 +272,7 @@ namespace A
 		{
 			lock (this.chip)
 			{
-				this.Check();
+				this.chip.CheckOpen();
 				if (!this.chip.LoadParameters())
 				{
 					throw new InvalidDataException("No valid parameters in flash");
@@ -314,16 +314,12 @@ namespace A
 		/// </summary>
 		public void G()
 		{
-			lock (this.chip)
-			{
-				this.Check();
-				this.chip.Apply();
-			}
+			this.f();
 		}
 
 		public void StartCapture()
 		{
-			this.Check();
+			this.chip.CheckOpen();
 			this.chip.StartCapture();
 		}
 
@@ -339,7 +335,7 @@ namespace A
 		{
 			lock (this.chip)
 			{
-				this.Check();
+				this.chip.CheckOpen();
 				this.chip.Capture(frames);
 			}
 		}
@@ -347,14 +343,6 @@ namespace A
 		public void ReadRxMp(out double mpRxOff, out double cdc)
 		{
 			this.chip.CaptureResult(out mpRxOff, out cdc);
-		}
-
-		private void Check()
-		{
-			if (!this.chip.Open)
-			{
-				throw new IOException("Device not open");
-			}
 		}
 	}
 }

@@ -161,11 +161,20 @@ namespace A
 
 		public bool Open;
 
+		/// <summary>
+		/// Throws unless the connection is open.
+		/// </summary>
+		public void CheckOpen()
+		{
+			if (!this.Open)
+			{
+				throw new IOException("Device not open");
+			}
+		}
+
 		public bool Halted;
 
 		public ScanMode FrameType = ScanMode.CDC;
-
-		public bool Trigger;
 
 		/// <summary>
 		/// The contacts on the panel now (id, panel position 0..32767), kept by the touch script replay.
