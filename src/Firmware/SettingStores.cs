@@ -91,14 +91,6 @@ namespace Firmware
 		}
 	}
 
-	public class TpMeasurementData : ISettingsPayload
-	{
-		public TpMeasurementData(bool enabled)
-		{
-			this.A(enabled);
-		}
-	}
-
 	/// <summary>
 	/// Report rate step: [ReportRate] Enable, ReportRate in Hz (default 120).
 	/// </summary>

@@ -19,7 +19,7 @@ namespace App.Calibration2
 
 		public override void SaveSettings()
 		{
-			this.store.Apply(new TpMeasurementData(this.EnableCheckBox.Checked));
+			this.store.Apply(new PanelSession(this.EnableCheckBox.Checked));
 		}
 
 		public override void LoadSettings()
