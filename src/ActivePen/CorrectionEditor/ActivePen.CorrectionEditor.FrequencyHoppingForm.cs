@@ -194,24 +194,7 @@ namespace ActivePen.CorrectionEditor
                 int error = timing.Calculate(CalculationMode.GAIN, edgeCountCombo.SelectedIndex, ref result, Convert.ToDouble(textBox_ResetTimeMin.Text));
                 if (error == 0)
                 {
-                    groups[group].eji.Text = result.A.A.ToString();
-                    groups[group].ejh.Text = result.A.a.ToString();
-                    groups[group].ejg.Text = result.A.B.ToString();
-                    groups[group].ejf.Text = result.A.b.ToString();
-
-                    groups[group].ejt.Text = result.Daq.A.ToString();
-                    groups[group].ejs.Text = result.Daq.ClockMhz.ToString("F3");
-                    groups[group].ejr.Text = result.Daq.TckUs.ToString("F3");
-                    groups[group].ejq.Text = result.Daq.BurstUs.ToString("F3");
-
-                    groups[group].ekb.Text = result.internal_time_setting.reset_time.ToString("F3");
-                    groups[group].eka.Text = result.internal_time_setting.initial_time.ToString("F3");
-                    groups[group].ejz.Text = result.internal_time_setting.transfer_time.ToString("F3");
-                    groups[group].ejy.Text = result.internal_time_setting.integration_time.ToString("F3");
-
-                    // "X4" pads to at least four upper-case hex digits, so 255 shows as 0x00FF.
-                    groups[group].ejw.Text = "0x" + result.timing_setting.daq_config.ToString("X4");
-                    groups[group].ejv.Text = "0x" + result.timing_setting.cd_config1.ToString("X4");
+                    groups[group].ShowTiming(result);
                 }
                 else
                 {

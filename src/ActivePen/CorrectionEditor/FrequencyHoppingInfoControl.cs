@@ -182,6 +182,14 @@ namespace ActivePen.CorrectionEditor
 		{
 			new TimingConfig().Calculate(CalculationMode.FREQ, this.edgeMode, ref timing);
 			this.ejb.Text = timing.A.A.ToString();
+			this.ShowTiming(timing);
+		}
+
+		/// <summary>
+		/// Shows a computed timing: register fields, DAQ clock, times and the DAQ and CD words.
+		/// </summary>
+		public void ShowTiming(TimingResult timing)
+		{
 			this.eji.Text = timing.A.A.ToString();
 			this.ejh.Text = timing.A.a.ToString();
 			this.ejg.Text = timing.A.B.ToString();
@@ -194,6 +202,7 @@ namespace ActivePen.CorrectionEditor
 			this.eka.Text = timing.internal_time_setting.initial_time.ToString("F3");
 			this.ejz.Text = timing.internal_time_setting.transfer_time.ToString("F3");
 			this.ejy.Text = timing.internal_time_setting.integration_time.ToString("F3");
+			// "X4" pads to at least four upper-case hex digits, so 255 shows as 0x00FF.
 			this.ejw.Text = "0x" + timing.timing_setting.daq_config.ToString("X4");
 			this.ejv.Text = "0x" + timing.timing_setting.cd_config1.ToString("X4");
 		}
