@@ -706,7 +706,6 @@ class TerminalCorrectionForm:Form, DeviceCommandBase
 
     if (this.device!=null)
     {
-      bool result;
       int value;
       String message;
 
@@ -737,31 +736,7 @@ class TerminalCorrectionForm:Form, DeviceCommandBase
         }
       }
 
-      // All related thresholds are derived from the one entered value. For example, value 100
-      // gives region 60, frequency-hopping group 115 and noise 300. Integer division truncates, so
-      // value 7 gives region 4.
-      int regionThreshold = (value * 6) / 10;
-      int groupThreshold = (value * 115) / 100;
-      int noiseThreshold = (value * 3);
-      
-      this.device.Parameters.SetRegister("Controller", "Detection", "THRESHOLD", value.ToString(), out result);
-      this.device.Parameters.SetRegister("Controller", "Region", "RG_THRESHOLD", regionThreshold.ToString(), out result);
-
-      this.device.Parameters.SetRegister("FHopping", "FHopping", "Noise threshold", noiseThreshold.ToString(), out result);
-
-      String groupPrefix = "Group";
-      
-      // The same group threshold is written to the four groups Group0..Group3.
-      for (int group = 0; group < 4; group++)
-      {
-        String groupName = groupPrefix + group.ToString();
-        this.device.Parameters.SetRegister("FHopping", groupName, "Threshold", groupThreshold.ToString(), out result);
-      }
-
-      // Every write above only stages register values. This call pushes them to the controller in
-      // one step, without storing to flash (compare buttonStoreParameter_Click, which passes
-      // true).
-      this.device.WriteParameters(false, false);
+      WriteThreshold(this.device, value);
       
       String tips;
       String done;
@@ -782,6 +757,41 @@ class TerminalCorrectionForm:Form, DeviceCommandBase
     }
   }
   
+  /// <summary>
+  /// Writes THRESHOLD and the registers derived from it and applies them (this window's Set and
+  /// the threshold dialogs).
+  /// </summary>
+  internal static void WriteThreshold(DeviceConnection device, int value)
+  {
+      bool result;
+
+      // All related thresholds are derived from the one entered value. For example, value 100
+      // gives region 60, frequency-hopping group 115 and noise 300. Integer division truncates, so
+      // value 7 gives region 4.
+      int regionThreshold = (value * 6) / 10;
+      int groupThreshold = (value * 115) / 100;
+      int noiseThreshold = (value * 3);
+      
+      device.Parameters.SetRegister("Controller", "Detection", "THRESHOLD", value.ToString(), out result);
+      device.Parameters.SetRegister("Controller", "Region", "RG_THRESHOLD", regionThreshold.ToString(), out result);
+
+      device.Parameters.SetRegister("FHopping", "FHopping", "Noise threshold", noiseThreshold.ToString(), out result);
+
+      String groupPrefix = "Group";
+      
+      // The same group threshold is written to the four groups Group0..Group3.
+      for (int group = 0; group < 4; group++)
+      {
+        String groupName = groupPrefix + group.ToString();
+        device.Parameters.SetRegister("FHopping", groupName, "Threshold", groupThreshold.ToString(), out result);
+      }
+
+      // Every write above only stages register values. This call pushes them to the controller in
+      // one step, without storing to flash (compare buttonStoreParameter_Click, which passes
+      // true).
+      device.WriteParameters(false, false);
+  }
+
   private bool TryParseInteger(String text, out int value)
   {
     if (!Int32.TryParse(text, out value))
@@ -857,27 +867,35 @@ class TerminalCorrectionForm:Form, DeviceCommandBase
     }
   }
 
-  private void buttonReportRateSet_Click(object sender,EventArgs e)
+  /// <summary>
+  /// Writes the report rate and applies it (this window's Set and the one-shot run's Report Rate step).
+  /// </summary>
+  internal static void WriteReportRate(DeviceConnection device, String rate)
   {
-    if (this.device != null)
-    {
       bool result;
-
-      String tips = null;
-      String done = null;
 
       // The report rate is applied together with a fixed TCOP_CONFIG, region bypass off and rate
       // control on. The rate text goes to the controller as typed.
       uint tcopConfig = 0x1050;
-      this.device.Parameters.SetRegister("Touch Sensor", "TS", "TCOP_CONFIG", "0x" + tcopConfig.ToString("X4"), out result);
+      device.Parameters.SetRegister("Touch Sensor", "TS", "TCOP_CONFIG", "0x" + tcopConfig.ToString("X4"), out result);
 
-      this.device.Parameters.SetRegister("Controller", "Bypass", "REGION", "False", out result);
+      device.Parameters.SetRegister("Controller", "Bypass", "REGION", "False", out result);
 
 
-      this.device.Parameters.SetRegister("Power Saving", "Sensing Mode", "RATE_CTRL_ENABLE", "True", out result);
-      this.device.Parameters.SetRegister("Power Saving", "Sensing Mode", "SENSE_SCAN_RATE_HI_HZ", this.ntb2ReportRateValue.Text.ToString(), out result);
+      device.Parameters.SetRegister("Power Saving", "Sensing Mode", "RATE_CTRL_ENABLE", "True", out result);
+      device.Parameters.SetRegister("Power Saving", "Sensing Mode", "SENSE_SCAN_RATE_HI_HZ", rate, out result);
 
-      this.device.WriteParameters(false, false);
+      device.WriteParameters(false, false);
+  }
+
+  private void buttonReportRateSet_Click(object sender,EventArgs e)
+  {
+    if (this.device != null)
+    {
+      String tips = null;
+      String done = null;
+
+      WriteReportRate(this.device, this.ntb2ReportRateValue.Text.ToString());
 
       tips = LocalizedStrings.GetString("msgOperationDoneTips");
       done = LocalizedStrings.GetString("msgOperationDone");

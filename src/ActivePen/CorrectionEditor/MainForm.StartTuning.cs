@@ -205,7 +205,7 @@ namespace ActivePen.CorrectionEditor
 			});
 			add(reportRate.a(), "Report Rate", sink =>
 			{
-				RunWaiting("msgUpdateReportRateWarning", (s, a) => WriteReportRate(device, reportRate.B()));
+				RunWaiting("msgUpdateReportRateWarning", (s, a) => TerminalCorrectionForm.WriteReportRate(device, reportRate.B().ToString()));
 				StepDialog.WriteStatus(sink, true, "SENSE_SCAN_RATE_HI_HZ = " + reportRate.B());
 			});
 			add(drawing.IsDrawingEnable(), "Draw Test", sink =>
@@ -266,19 +266,6 @@ namespace ActivePen.CorrectionEditor
 				result = (ParameterReadTask.ParameterReadResult)e.Result;
 			});
 			StepDialog.WriteStatus(sink, result.Succeeded, result.Message);
-		}
-
-		/// <summary>
-		/// The writes of Terminal Correction's report rate Set, with the stored rate.
-		/// </summary>
-		private static void WriteReportRate(DeviceConnection device, int rate)
-		{
-			bool result;
-			device.Parameters.SetRegister("Touch Sensor", "TS", "TCOP_CONFIG", "0x1050", out result);
-			device.Parameters.SetRegister("Controller", "Bypass", "REGION", "False", out result);
-			device.Parameters.SetRegister("Power Saving", "Sensing Mode", "RATE_CTRL_ENABLE", "True", out result);
-			device.Parameters.SetRegister("Power Saving", "Sensing Mode", "SENSE_SCAN_RATE_HI_HZ", rate.ToString(), out result);
-			device.WriteParameters(false, false);
 		}
 
 		/// <summary>

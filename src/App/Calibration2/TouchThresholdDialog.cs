@@ -4,6 +4,7 @@ using System.Linq;
 using System.Windows.Forms;
 
 using A;
+using Firmware;
 using Measurements;
 
 namespace App.Calibration2
@@ -137,7 +138,7 @@ namespace App.Calibration2
 			{
 				this.Stop();
 				int threshold = this.peaks.Min() * this.signalPercentage / 100;
-				WriteThreshold(this.device, threshold);
+				TerminalCorrectionForm.WriteThreshold(this.device, threshold);
 				this.Finish(true, "THRESHOLD = " + threshold + " (" + this.signalPercentage + " % of the signal " + this.peaks.Min() + ")");
 			}
 		}
@@ -154,22 +155,6 @@ namespace App.Calibration2
 				}
 			}
 			return -1;
-		}
-
-		/// <summary>
-		/// Writes THRESHOLD and the registers derived from it, as the window's Set does, and applies them.
-		/// </summary>
-		internal static void WriteThreshold(DeviceConnection device, int value)
-		{
-			bool changed;
-			device.Parameters.SetRegister("Controller", "Detection", "THRESHOLD", value.ToString(), out changed);
-			device.Parameters.SetRegister("Controller", "Region", "RG_THRESHOLD", (value * 6 / 10).ToString(), out changed);
-			device.Parameters.SetRegister("FHopping", "FHopping", "Noise threshold", (value * 3).ToString(), out changed);
-			for (int group = 0; group < 4; group++)
-			{
-				device.Parameters.SetRegister("FHopping", "Group" + group, "Threshold", (value * 115 / 100).ToString(), out changed);
-			}
-			device.WriteParameters(false, false);
 		}
 
 		/// <summary>
