@@ -69,7 +69,14 @@ namespace AutoTuningTool.Tests
 		internal static MainForm Start(List<bool> changes)
 		{
 			MainForm form = new MainForm();
-			EventHandler<CalibrationEventArgs> handler = (s, e) => changes.Add(e.IsConnected());
+			// Only this window's: a window of an earlier test may still finish an open.
+			EventHandler<CalibrationEventArgs> handler = (s, e) =>
+			{
+				if (s == form)
+				{
+					changes.Add(e.IsConnected());
+				}
+			};
 			AppEvents.OnDeviceChanged += handler;
 			form.FormClosed += (s, e) => AppEvents.OnDeviceChanged -= handler;
 			form.Show();
