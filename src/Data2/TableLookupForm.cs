@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Drawing;
+using System.Globalization;
 using System.Windows.Forms;
 
 using A;
@@ -39,7 +40,7 @@ namespace Data2
 				string line = (first / 4).ToString();
 				for (int preset = first; preset < first + 4; preset++)
 				{
-					line += " " + IntegrationTimeForm.FastIntegrationLimits[preset] + " " + IntegrationTimeForm.FastIntegrationTimes[preset];
+					line += " " + IntegrationTimeForm.FastIntegrationLimits[preset].ToString(CultureInfo.InvariantCulture) + " " + IntegrationTimeForm.FastIntegrationTimes[preset].ToString(CultureInfo.InvariantCulture);
 				}
 				ValueRow row = new ValueRow(line);
 				double[] values = Values(row);

@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 
 namespace Measurements
 {
@@ -65,7 +66,7 @@ namespace Measurements
 			string[] parts = line.Split(separators, StringSplitOptions.RemoveEmptyEntries);
 			for (int index = 0; index < parts.Length; index = unchecked(index + 1))
 			{
-				this.values[index] = Convert.ToDouble(parts[index]);
+				this.values[index] = Convert.ToDouble(parts[index], CultureInfo.InvariantCulture);
 			}
 		}
 	}
