@@ -275,20 +275,20 @@ namespace Measurements
             // Writes the channel index in white, centred in its bar. Narrow bars may clip the
             // number.
             using (Font font = new Font("Arial", 12F))
-            { graphics.DrawString(modelCount.ToString(), font, new SolidBrush(Color.White), modelRect, stringFormat); }
+            { graphics.DrawString(modelCount.ToString(), font, Brushes.White, modelRect, stringFormat); }
         }
 
         private void PictureBoxDrawString(PictureBox pictureBox, Bitmap bitmap, RectangleF modelRect, string msg)
         {
             // The same bitmap is shared with the bar drawing, so this text is layered on top of
             // anything already drawn.
-            Graphics graphics = Graphics.FromImage(bitmap);
+            using Graphics graphics = Graphics.FromImage(bitmap);
             using (Font font = new Font("Tahoma", 16F, FontStyle.Regular))
             {
-                StringFormat stringFormat = new StringFormat();
+                using StringFormat stringFormat = new StringFormat();
                 stringFormat.Alignment = StringAlignment.Center;
                 stringFormat.LineAlignment = StringAlignment.Center;
-                graphics.DrawString(msg, font, new SolidBrush(Color.Black), modelRect, stringFormat);
+                graphics.DrawString(msg, font, Brushes.Black, modelRect, stringFormat);
             }
             pictureBox.Image = bitmap;
             pictureBox.Invalidate();
@@ -306,14 +306,14 @@ namespace Measurements
             int channel_count = (end - start) + 1;
             float modelWidth = (float)pictureBox.Width / (float)channel_count;
             float modelHeight = pictureBox.Height;
-            System.Drawing.Brush brushOkBar = new SolidBrush(Color.YellowGreen);
-            System.Drawing.Brush brushNgBar = new SolidBrush(Color.Red);
-            System.Drawing.Brush brushDkBar = new SolidBrush(Color.LightGray);
-            Pen pen = new Pen(Color.Black, 2F);
-            StringFormat stringFormat = new StringFormat();
+            using System.Drawing.Brush brushOkBar = new SolidBrush(Color.YellowGreen);
+            using System.Drawing.Brush brushNgBar = new SolidBrush(Color.Red);
+            using System.Drawing.Brush brushDkBar = new SolidBrush(Color.LightGray);
+            using Pen pen = new Pen(Color.Black, 2F);
+            using StringFormat stringFormat = new StringFormat();
             stringFormat.LineAlignment = StringAlignment.Center;
             stringFormat.Alignment = StringAlignment.Center;
-            Graphics graphics = Graphics.FromImage(bitmap);
+            using Graphics graphics = Graphics.FromImage(bitmap);
 
             bool errChannelFirst = true;
             for (int i = 0; i < channel_count; i++)
@@ -364,14 +364,14 @@ namespace Measurements
             int channel_count = (end - start) + 1;
             float modelWidth = (float)pictureBox.Width / (float)channel_count;
             float modelHeight = pictureBox.Height;
-            System.Drawing.Brush brushOkBar = new SolidBrush(Color.YellowGreen);
-            System.Drawing.Brush brushNgBar = new SolidBrush(Color.Red);
-            System.Drawing.Brush brushDkBar = new SolidBrush(Color.LightGray);
-            Pen pen = new Pen(Color.Black, 2F);
-            StringFormat stringFormat = new StringFormat();
+            using System.Drawing.Brush brushOkBar = new SolidBrush(Color.YellowGreen);
+            using System.Drawing.Brush brushNgBar = new SolidBrush(Color.Red);
+            using System.Drawing.Brush brushDkBar = new SolidBrush(Color.LightGray);
+            using Pen pen = new Pen(Color.Black, 2F);
+            using StringFormat stringFormat = new StringFormat();
             stringFormat.LineAlignment = StringAlignment.Center;
             stringFormat.Alignment = StringAlignment.Center;
-            Graphics graphics = Graphics.FromImage(bitmap);
+            using Graphics graphics = Graphics.FromImage(bitmap);
 
             bool errChannelFirst = true;
             for (int i = 0; i < channel_count; i++)
@@ -421,14 +421,14 @@ namespace Measurements
             int channel_count = (end - start) + 1;
             float modelWidth = (float)pictureBox.Width / (float)channel_count;
             float modelHeight = pictureBox.Height;
-            System.Drawing.Brush brushOkBar = new SolidBrush(Color.YellowGreen);
-            System.Drawing.Brush brushNgBar = new SolidBrush(Color.Red);
-            System.Drawing.Brush brushDkBar = new SolidBrush(Color.LightGray);
-            Pen pen = new Pen(Color.Black, 2F);
-            StringFormat stringFormat = new StringFormat();
+            using System.Drawing.Brush brushOkBar = new SolidBrush(Color.YellowGreen);
+            using System.Drawing.Brush brushNgBar = new SolidBrush(Color.Red);
+            using System.Drawing.Brush brushDkBar = new SolidBrush(Color.LightGray);
+            using Pen pen = new Pen(Color.Black, 2F);
+            using StringFormat stringFormat = new StringFormat();
             stringFormat.LineAlignment = StringAlignment.Center;
             stringFormat.Alignment = StringAlignment.Center;
-            Graphics graphics = Graphics.FromImage(bitmap);
+            using Graphics graphics = Graphics.FromImage(bitmap);
 
             bool errChannelFirst = true;
             for (int i = 0; i < channel_count; i++)
@@ -480,15 +480,15 @@ namespace Measurements
             int channel_count = (end - start) + 1;
             float modelWidth = (float)pictureBox.Width / (float)channel_count;
             float modelHeight = pictureBox.Height;
-            System.Drawing.Brush brushOkBar = new SolidBrush(Color.YellowGreen);
-            System.Drawing.Brush brushNgBar = new SolidBrush(Color.Red);
-            System.Drawing.Brush brushDkBar = new SolidBrush(Color.LightGray);
-            System.Drawing.Brush brushUSBar = new SolidBrush(Color.DarkBlue);
-            Pen pen = new Pen(Color.Black, 2F);
-            StringFormat stringFormat = new StringFormat();
+            using System.Drawing.Brush brushOkBar = new SolidBrush(Color.YellowGreen);
+            using System.Drawing.Brush brushNgBar = new SolidBrush(Color.Red);
+            using System.Drawing.Brush brushDkBar = new SolidBrush(Color.LightGray);
+            using System.Drawing.Brush brushUSBar = new SolidBrush(Color.DarkBlue);
+            using Pen pen = new Pen(Color.Black, 2F);
+            using StringFormat stringFormat = new StringFormat();
             stringFormat.LineAlignment = StringAlignment.Center;
             stringFormat.Alignment = StringAlignment.Center;
-            Graphics graphics = Graphics.FromImage(bitmap);
+            using Graphics graphics = Graphics.FromImage(bitmap);
 
             bool errChannelFirst = true;
             for (int i = 0; i < channel_count; i++)
