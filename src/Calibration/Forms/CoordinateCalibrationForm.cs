@@ -123,9 +123,9 @@ namespace Calibration.Forms
 			// redrawn.
 			if ( this.currentTrajectory.Frames.Count > 0 )
 			{
-				Graphics drawer = this.pictureBoxCanvas.CreateGraphics();
-				SolidBrush FIRST_COLOR = new SolidBrush( Color.Blue );
-				SolidBrush SECOND_COLOR = new SolidBrush( Color.Red );
+				using Graphics drawer = this.pictureBoxCanvas.CreateGraphics();
+				using SolidBrush FIRST_COLOR = new SolidBrush( Color.Blue );
+				using SolidBrush SECOND_COLOR = new SolidBrush( Color.Red );
 				foreach (TouchFrame measurement in this.currentTrajectory.Frames)
 				{
 					// Raw coordinates are scaled by their own maximum, e.g. raw 16384 of max 32768

@@ -59,9 +59,9 @@ namespace Calibration.Forms
 		{
 			if ( this.currentMeasurement.Frames.Count > 0 )
 			{
-				Graphics drawer = this.pictureBoxCanvas.CreateGraphics();
-				SolidBrush FIRST_COLOR = new SolidBrush( Color.Blue );
-				SolidBrush SECOND_COLOR = new SolidBrush( Color.Red );
+				using Graphics drawer = this.pictureBoxCanvas.CreateGraphics();
+				using SolidBrush FIRST_COLOR = new SolidBrush( Color.Blue );
+				using SolidBrush SECOND_COLOR = new SolidBrush( Color.Red );
 				foreach (TouchFrame measurement in this.currentMeasurement.Frames)
 				{
 					// Dots use NormalizedPoint as a fraction of the canvas; the first point per

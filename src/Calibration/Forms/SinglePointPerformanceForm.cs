@@ -126,9 +126,9 @@ namespace Calibration.Forms
 		{
 			if ( this.currentMeasurement.Frames.Count > 0 )
 			{
-				Graphics g = this.pictureBoxCanvas.CreateGraphics();
-				SolidBrush brush = new SolidBrush(Color.Blue);
-				SolidBrush brush2 = new SolidBrush(Color.Red);
+				using Graphics g = this.pictureBoxCanvas.CreateGraphics();
+				using SolidBrush brush = new SolidBrush(Color.Blue);
+				using SolidBrush brush2 = new SolidBrush(Color.Red);
 				foreach (TouchFrame measurement in this.currentMeasurement.Frames)
 				{
 					// NormalizedPoint is used as a 0..1 fraction of the canvas, e.g. 0.25 on 800
