@@ -391,11 +391,18 @@ namespace Calibration.Forms
 			form.A(glDrawWindow);
 			form.FormBorderStyle = FormBorderStyle.None;
 			form.WindowState = FormWindowState.Maximized;
-			form.ShowDialog();
-			AppEvents.avr -= form.A;
-			AppEvents.SensorReport -= form.A;
-			AppEvents.avr += OnPenReport;
-			AppEvents.SensorReport += OnTouchReport;
+			try
+			{
+				form.ShowDialog();
+			}
+			finally
+			{
+				AppEvents.avr -= form.A;
+				AppEvents.SensorReport -= form.A;
+				AppEvents.avr += OnPenReport;
+				AppEvents.SensorReport += OnTouchReport;
+			}
+			form.Dispose();
 		}
 
 		private void ButtonPanelShift_Click(object i, EventArgs j)
@@ -404,6 +411,7 @@ namespace Calibration.Forms
 			// uses afterwards.
 			configDialog = new DeviceConfigDialog(ref connection);
 			configDialog.ShowDialog();
+			configDialog.Dispose();
 		}
 
 		/// <summary>
@@ -670,6 +678,13 @@ namespace Calibration.Forms
 			if (i && components != null)
 			{
 				components.Dispose();
+			}
+			if (i)
+			{
+				AppEvents.SensorReport -= reportForm.A;
+				AppEvents.avr -= reportForm.A;
+				AppEvents.avs -= reportForm.A;
+				reportForm.Dispose();
 			}
 			base.Dispose(i);
 		}
