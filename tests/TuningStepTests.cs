@@ -1,9 +1,15 @@
 using System;
+using System.Collections.Generic;
+using System.ComponentModel;
 using System.Linq;
 using System.Windows.Forms;
 
 using A;
+using ActivePen.CorrectionEditor;
+using App.Calibration;
 using App.Calibration2;
+using App.DeviceTests;
+using Firmware;
 using Measurements;
 using Xunit;
 
@@ -45,6 +51,22 @@ namespace AutoTuningTool.Tests
 			}
 			sink.Close();
 			return sink.GetBuffer().ToString();
+		}
+
+		/// <summary>
+		/// Runs the task on the test thread, a cancel already asked for when cancel is set, and
+		/// returns its result.
+		/// </summary>
+		private static object Work(BackgroundWorkerTask task, bool cancel)
+		{
+			BackgroundWorker worker = new BackgroundWorker { WorkerReportsProgress = true, WorkerSupportsCancellation = true };
+			if (cancel)
+			{
+				worker.CancelAsync();
+			}
+			DoWorkEventArgs e = new DoWorkEventArgs(null);
+			task.DoWork(worker, e);
+			return e.Result;
 		}
 
 		private static string Block(string status, string message)
@@ -96,6 +118,21 @@ namespace AutoTuningTool.Tests
 				Assert.Equal(Block("Abnormal", "User canceled"), Run(dialog, true));
 				Assert.Equal(before, device.Chip.Ram);
 				Assert.Equal(before, device.Parameters.c());
+			}
+		}
+
+		[Fact]
+		public void SampleScanReportsACompletedScanAsSucceededAndACanceledOneAsCanceled()
+		{
+			DeviceConnection device = Open(string.Empty);
+			foreach (bool cancel in new[] { false, true })
+			{
+				ScanSession session = new ReadoutSessionCN(device);
+				session.YPoints.Add(new List<n.RegisterEntry> { new n.RegisterEntry { A = "Controller", a = "AFE", B = "AFE_FREQ_10", b = "20" } });
+				session.YPoints.Add(new List<n.RegisterEntry> { new n.RegisterEntry { A = "Controller", a = "AFE", B = "AFE_FREQ_10", b = "30" } });
+				SampleScanTask.SampleScanResult result = (SampleScanTask.SampleScanResult)Work(new SampleScanTask(device, 16, session, null, string.Empty, string.Empty, string.Empty, 0, 0), cancel);
+				Assert.Equal(new[] { !cancel, cancel }, new[] { result.Succeeded, result.Canceled });
+				Assert.Equal(cancel ? 1 : 2, session.Points.Count);
 			}
 		}
 	}
