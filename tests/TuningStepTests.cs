@@ -122,6 +122,14 @@ namespace AutoTuningTool.Tests
 		}
 
 		[Fact]
+		public void ChannelTuningCanceledInItsWaitPutsTheOutputOrientationBack()
+		{
+			DeviceConnection device = Open("param OUT_SWAP_XY = True");
+			Assert.True(((CalibrationWorker.CalibrationResult)Work(new CalibrationWorker(device), true)).GetCanceled());
+			Assert.Equal(1, device.Chip.Applied("OUT_SWAP_XY"));
+		}
+
+		[Fact]
 		public void SampleScanReportsACompletedScanAsSucceededAndACanceledOneAsCanceled()
 		{
 			DeviceConnection device = Open(string.Empty);
