@@ -534,8 +534,8 @@ namespace Firmware
 			}
 			catch
 			{
-				// A failed read leaves parameter updates enabled.
-				this.SetEnabled(true);
+				// A failed read leaves parameter updates disabled, as a missing key does.
+				this.SetEnabled(false);
 			}
 			#endregion
 
