@@ -234,8 +234,8 @@ namespace Firmware
         }
 
         /// <summary>
-        /// Loads the firmware image that is embedded as a manifest resource. The stream is opened
-        /// twice, once to read the data and once only to get its length.
+        /// Loads the firmware image that is embedded as a manifest resource, reading as many bytes
+        /// as its stream holds.
         /// </summary>
         byte[] getDefaultBin()
         {
@@ -245,7 +245,7 @@ namespace Firmware
 
             using (var reader = new BinaryReader(assembly.GetManifestResourceStream("BriteFen.Resources.FW_CI3.0S_S3.1.00rc210_2018_11_30.bin")))
             {
-                int dataLength = Convert.ToInt32(assembly.GetManifestResourceStream("BriteFen.Resources.FW_CI3.0S_S3.1.00rc210_2018_11_30.bin").Length);
+                int dataLength = Convert.ToInt32(reader.BaseStream.Length);
                 bytesFw = reader.ReadBytes(dataLength);
             }
             return bytesFw;
