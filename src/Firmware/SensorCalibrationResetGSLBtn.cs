@@ -236,7 +236,7 @@ namespace Firmware
             imageData = null;
 
             // Capture is tried at most three times and stops at the first non-null buffer. If all
-            // three attempts fail, the method returns null.
+            // three attempts fail, the method switches capture off and returns null.
             for (int i = 3; null == imageData && i > 0; i--) // 抓圖的次數=3
             {
                 connection.SetCaptureTrigger(true);
@@ -261,6 +261,7 @@ namespace Firmware
                 return frame;
             }
 
+            connection.SetCaptureTrigger(false);
 
             return null;
         }
