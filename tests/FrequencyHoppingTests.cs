@@ -197,6 +197,21 @@ namespace AutoTuningTool.Tests
 		}
 
 		[Fact]
+		public void ClockCodeInHundredthsIsStoredAndDecodedInHundredths()
+		{
+			// 1.15 x 100 is 114.999... in binary.
+			TimingResult result = default(TimingResult);
+			Assert.Equal(0, new TimingConfig(115, 14.0, 3.5).Calculate(CalculationMode.GAIN, 1, ref result, 3.5));
+			Assert.Equal(115u, result.A.A);
+			TimingResult scaled = default(TimingResult);
+			TimingResult explicitly = default(TimingResult);
+			new TimingConfig(640, 0, 0).CalculateExplicitScaled(6.4, 7, 2, 0, 0, ref scaled);
+			new TimingConfig().CalculateExplicit(640, 7, 2, 0, 0, ref explicitly);
+			Assert.Equal(77, scaled.Daq.A);
+			Assert.Equal(explicitly.Daq.A, scaled.Daq.A);
+		}
+
+		[Fact]
 		public void ScaledTimingTakesTheClockInMhzAndTheExplicitFieldsGiveItBack()
 		{
 			for (int preset = 2; preset < IntegrationTimeForm.FastIntegrationTimes.Length; preset++)

@@ -271,8 +271,9 @@ namespace App.Calibration
             if (enhanced)
             {
                 // The gain is stored back in the same scale it was decoded from: hundredths when
-                // enhanced, tenths otherwise.
-                vw.A.A = (uint)(gain * 100);
+                // enhanced, tenths otherwise. Rounded, since a code such as 115 decodes to 1.15,
+                // whose product with 100 falls just below 115.
+                vw.A.A = (uint)Math.Round(gain * 100);
             }
             else
             {
@@ -445,9 +446,16 @@ namespace App.Calibration
             vw.A.B = fst_gain;
             vw.A.a = max_mod_no;
             vw.A.b = down_step;
-            // Always decodes Resolution as tenths, unlike CalculateExplicit, which picks
-            // hundredths above 100.
-            vw.Daq.A = this.ResolveTenths(this.Resolution); //fq_64;
+            // Decodes Resolution as CalculateExplicit decodes its gain: hundredths above 100,
+            // tenths otherwise.
+            if (this.Resolution > 100)
+            {
+                vw.Daq.A = this.ResolveHundredths(this.Resolution); //fq_64;
+            }
+            else
+            {
+                vw.Daq.A = this.ResolveTenths(this.Resolution); //fq_64;
+            }
             vw.Daq.ClockMhz = adjustable_gain;
             vw.Daq.TckUs = min_ratio;
             vw.Daq.BurstUs = max_ratio;
