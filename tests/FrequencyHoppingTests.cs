@@ -211,6 +211,15 @@ namespace AutoTuningTool.Tests
 			Assert.Equal(explicitly.Daq.A, scaled.Daq.A);
 		}
 
+		[Theory]
+		[InlineData(0.5, 13)]
+		[InlineData(0.75, 19)]
+		[InlineData(0.73, 17)]
+		public void ClockBelowOneMhzSnapsToTheNearestOddIndex(double clock, int index)
+		{
+			Assert.Equal(index / 24.0, new TimingConfig().SnapToFrequency(clock));
+		}
+
 		[Fact]
 		public void ScaledTimingTakesTheClockInMhzAndTheExplicitFieldsGiveItBack()
 		{

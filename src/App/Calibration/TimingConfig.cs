@@ -520,6 +520,10 @@ namespace App.Calibration
 
             reference_gain *= 24;
             uint freq_64 = Convert.ToUInt32(Math.Floor(reference_gain + 0.5));
+            // Below 24 the nearest odd index is taken, since an even one would halve below index
+            // 12; for example gain 0.5 gives 13.
+            if (freq_64 < 2 * MinIndex)
+                freq_64 = Convert.ToUInt32(2 * Math.Floor(reference_gain / 2) + 1);
             // Even or too-large values are halved and use ctrl_config0 0 instead; for example gain
             // 4 gives 96, which becomes 48.
             if (freq_64 >= GAIN_UPPERBOUND || freq_64 % 2 == 0)
