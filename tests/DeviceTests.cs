@@ -81,6 +81,8 @@ namespace AutoTuningTool.Tests
 			AsyncInvoker log = message => { };
 			DeviceConnection device = Open("transport = mass-data\nfault.flash = nokeep");
 			Assert.Equal("Occurs exception", Fails(new FlashProgramTest(device, log, false)));
+			// The failed check still pops the device mode the test pushed.
+			Assert.Equal(device.Commands.Normal, device.aE());
 			Assert.Equal("Write Flash Error", Fails(new FlashProgramTest(device, log, true)));
 			Assert.Equal("Read Parameters Error", Fails(new ParameterAccessTest(device, log)));
 			device = Open("memory 0x9F000104 = 00");

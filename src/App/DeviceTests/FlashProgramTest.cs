@@ -101,14 +101,19 @@ namespace App.DeviceTests
                 else
                 {
                     this.invoker.Invoke("$ Push Device Mode" + Environment.NewLine);
-                    // Every push of device mode is paired with the pop below; an exception skips
-                    // the pop here.
+                    // Every push of device mode is paired with the pop below, which also runs when
+                    // WriteAndVerify throws.
                     this.device.ExecuteAndWaitCommand(this.device.Commands.ActiveChipRegAdd, 100, 5);
                     this.invoker.Invoke("$ Write Flash ..." + Environment.NewLine);
-                    this.WriteAndVerify(this.buffer, this.flashAddress);
-                    this.invoker.Invoke("$ Pop Device Mode" + Environment.NewLine);
-                    // Reached only when WriteAndVerify did not throw.
-                    this.device.RestoreAndWait(100, 5);
+                    try
+                    {
+                        this.WriteAndVerify(this.buffer, this.flashAddress);
+                    }
+                    finally
+                    {
+                        this.invoker.Invoke("$ Pop Device Mode" + Environment.NewLine);
+                        this.device.RestoreAndWait(100, 5);
+                    }
                     this.resultCode = 0;
                     this.invoker.Invoke("$ Test done" + Environment.NewLine);
                 }
