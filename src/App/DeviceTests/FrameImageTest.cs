@@ -107,13 +107,14 @@ namespace App.DeviceTests
                     }
                     
                     FrameStatistics std = new FrameStatistics(images_mgr.C());
-                    // Fails when the spread across the two frames is above 10; this path returns
-                    // without resetting the algorithm state.
+                    // Fails when the spread across the two frames is above 10; the algorithm state
+                    // is reset on this path too.
                     if (std.B() > 10)
                     {
                         resultCode = 999;
                         this.resultMessage = @"Std is over limit";
                         this.invoker.Invoke("$ Std is over limit." + Environment.NewLine);
+                        this.ApplyAlgorithmState(false);
                         return;
                     }
 
@@ -127,6 +128,7 @@ namespace App.DeviceTests
                 this.resultCode = 999;
                 this.resultMessage = @"Occurs exception";
                 this.invoker.Invoke("$ Occurs exception" + Environment.NewLine);
+                this.ApplyAlgorithmState(false);
             }
         }
         #endregion
