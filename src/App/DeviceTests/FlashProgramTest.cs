@@ -75,6 +75,7 @@ namespace App.DeviceTests
         public override void Run()
         {
             this.invoker.Invoke("$ Function Test : Program Flash" + Environment.NewLine);
+            this.resultMessage = null;
 
             // A 4096-byte counting pattern (0, 1, ... 255, repeated) fills exactly one erase
             // region.

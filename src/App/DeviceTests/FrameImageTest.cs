@@ -75,6 +75,7 @@ namespace App.DeviceTests
             this.invoker.Invoke("$ Function Test : Get Frame Image" + Environment.NewLine);
             // Settings are reloaded on each run so changes made since construction are used.
             this.LoadOutputSettings();
+            this.resultMessage = null;
             FrameCollection images_mgr = new FrameCollection(2);
             try {
                 this.ApplyAlgorithmState(true);
