@@ -134,6 +134,39 @@ namespace AutoTuningTool.Tests
 		}
 
 		[Fact]
+		public void RawDataAnalysisShowsAFailedCaptureAndRefusesAControllerWithoutFrames()
+		{
+			// The first frame request of fault.frames = 1 returns nothing, which fails group 0's capture.
+			string error = Record.Exception(() => new FrameData(64, 0, 63, 0, 44, null)).Message;
+			foreach (string lines in new[] { "fault.frames = 1", "frames = no" })
+			{
+				using (FrequencyHoppingForm form = new FrequencyHoppingForm(Open(lines)))
+				{
+					form.Show();
+					Generate(form, new double[] { 80, 60, 40, 30 }, new[] { 2.5, 3.5, 5.0, 7.0 });
+					string[] results = null;
+					List<string> messages = null;
+					Answer(() => Find<Button>(form, "button3").PerformClick(), dialog =>
+					{
+						messages = Answer(() => Find<Button>(dialog, "buttonRun").PerformClick());
+						results = new[] { Text(dialog, "label1"), Text(dialog, "label2"), Find<Button>(dialog, "buttonRun").Enabled.ToString() };
+						dialog.Close();
+					});
+					if (lines == "frames = no")
+					{
+						Assert.Equal(new[] { "Capture Image Not Supported." }, messages);
+						Assert.Equal("True", results[2]);
+					}
+					else
+					{
+						Assert.Equal(error, results[0]);
+						Assert.StartsWith(" mean = ", results[1]);
+					}
+				}
+			}
+		}
+
+		[Fact]
 		public void IntegrationTimeApplyWritesTheTimingAndCsaFieldsThatReopenTheSame()
 		{
 			int changes = 0;

@@ -290,25 +290,31 @@ namespace App.Calibration
 
             FrameCollection LL = new FrameCollection(32);
 
-            // Header.SetCaptureTrigger(true) and SetCaptureTrigger(false) bracket the 64 reads, and the collection is prepared
-            // before capture starts.
+            // Header.SetCaptureTrigger(true) and SetCaptureTrigger(false) bracket the 64 reads, also when a
+            // read fails, and the collection is prepared before capture starts.
             LL.Clear();
             Header.SetCaptureTrigger(true);
 
-            for (int k = 0; k < 64; k++)
+            try
             {
-                FrameData MyMatrix;
-                // The read length is BytePerFrame * FrameCount * 2 bytes, two bytes per value. For example, 40 by
-                // 30 gives 2400 bytes.
-                byte[] buffer = Header.RequestImage(Header.BytePerFrame * Header.FrameCount * 2);
-                MyMatrix = new FrameData(Header.BytePerFrame, Header.GetRxStart(), Header.GetRxEnd(), Header.GetTxStart(), Header.GetTxEnd(), buffer);
+                for (int k = 0; k < 64; k++)
+                {
+                    FrameData MyMatrix;
+                    // The read length is BytePerFrame * FrameCount * 2 bytes, two bytes per value. For example, 40 by
+                    // 30 gives 2400 bytes.
+                    byte[] buffer = Header.RequestImage(Header.BytePerFrame * Header.FrameCount * 2);
+                    MyMatrix = new FrameData(Header.BytePerFrame, Header.GetRxStart(), Header.GetRxEnd(), Header.GetTxStart(), Header.GetTxEnd(), buffer);
 
-                LL.Append(MyMatrix);
-                // Each frame reports the group index as the progress value, so the UI handler can
-                // tell which group's bar to advance.
-                backgroundWorker1.ReportProgress(nGroup);
+                    LL.Append(MyMatrix);
+                    // Each frame reports the group index as the progress value, so the UI handler can
+                    // tell which group's bar to advance.
+                    backgroundWorker1.ReportProgress(nGroup);
+                }
             }
-            Header.SetCaptureTrigger(false);
+            finally
+            {
+                Header.SetCaptureTrigger(false);
+            }
 
             RawData[nGroup] = LL.Average();
             FrameStatistics x = new FrameStatistics(RawData[nGroup]);
@@ -332,7 +338,15 @@ namespace App.Calibration
 
         private void iCaptureOnBytton_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
-            hLabelResult[mGroup].Text = mstrResult;
+            // A capture that failed shows its error, not the statistics left by an earlier one.
+            if (e.Error != null)
+            {
+                hLabelResult[mGroup].Text = e.Error.Message;
+            }
+            else
+            {
+                hLabelResult[mGroup].Text = mstrResult;
+            }
             hLabelResult[mGroup].Visible = true;
         }
 
