@@ -129,6 +129,22 @@ namespace AutoTuningTool.Tests
 		}
 
 		[Fact]
+		public void TpCharacteristicShowsAFailedMeasurementAndWritesNoReport()
+		{
+			foreach (string old in Directory.GetFiles(Folder, "ZALNOZA875X_TP_Characteristic_Result_*.csv"))
+			{
+				File.Delete(old);
+			}
+			// The first three frame requests, all of the first integration time's, return nothing.
+			OnMenuWindow<TpCharacteristicForm>("fault.frames = 3", "TP Characteristic", (form, window) =>
+			{
+				Assert.Equal(new[] { "No frame from the device." }, Answer(() => Find<Button>(window, "button_auto").PerformClick()));
+				Assert.Empty(Directory.GetFiles(Folder, "ZALNOZA875X_TP_Characteristic_Result_*.csv"));
+				Assert.True(Find<Button>(window, "button_auto").Enabled);
+			});
+		}
+
+		[Fact]
 		public void ChannelScaleIsValidatedAgainstTheDeviceLimitsSetAndShownAgain()
 		{
 			UseController(string.Empty);

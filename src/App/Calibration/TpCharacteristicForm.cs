@@ -713,10 +713,17 @@ namespace App.Calibration
         }
         /// <summary>
         /// Runs on the UI thread after the measurement. Grid, resize and files depend on complete
-        /// dataset results.
+        /// dataset results, so a failed measurement only shows its error.
         /// </summary>
         private void backgroundWorker_RunMeas_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
+            if (e.Error != null)
+            {
+                MessageBox.Show(e.Error.Message);
+                button_auto.Enabled = true;
+                return;
+            }
+
             //// generate message
             this.FillMessageGrid();
 
