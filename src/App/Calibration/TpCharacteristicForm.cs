@@ -76,8 +76,8 @@ namespace App.Calibration
         }
         /// <summary>
         /// Starts the worker and pumps messages until it finishes, so callers return only after the
-        /// grid and reports are done. The Run button is enabled again in finally, but Auto is only
-        /// enabled again by the completion handler.
+        /// grid and reports are done. The Run button is enabled again in finally, Auto by the
+        /// completion handler or, when a call here throws, by the catch.
         /// </summary>
         private void RunMeasurement()
         {
@@ -113,6 +113,7 @@ namespace App.Calibration
             catch(Exception ex)
             {
                 MessageBox.Show(ex.Message);
+                button_auto.Enabled = true;
             }
 
             finally
