@@ -149,6 +149,39 @@ namespace AutoTuningTool.Tests
 		}
 
 		[Fact]
+		public void RawDataAnalysisShowsAFailedCaptureAndRefusesAControllerWithoutFrames()
+		{
+			// The first frame request of fault.frames = 1 returns nothing, which fails group 0's capture.
+			string error = Record.Exception(() => new FrameData(64, 0, 63, 0, 44, null)).Message;
+			foreach (string lines in new[] { "fault.frames = 1", "frames = no" })
+			{
+				using (FrequencyHoppingForm form = new FrequencyHoppingForm(Open(lines)))
+				{
+					form.Show();
+					Generate(form, new double[] { 80, 60, 40, 30 }, new[] { 2.5, 3.5, 5.0, 7.0 });
+					string[] results = null;
+					List<string> messages = null;
+					Answer(() => Find<Button>(form, "button3").PerformClick(), dialog =>
+					{
+						messages = Answer(() => Find<Button>(dialog, "buttonRun").PerformClick());
+						results = new[] { Text(dialog, "label1"), Text(dialog, "label2"), Find<Button>(dialog, "buttonRun").Enabled.ToString() };
+						dialog.Close();
+					});
+					if (lines == "frames = no")
+					{
+						Assert.Equal(new[] { "Capture Image Not Supported." }, messages);
+						Assert.Equal("True", results[2]);
+					}
+					else
+					{
+						Assert.Equal(error, results[0]);
+						Assert.StartsWith(" mean = ", results[1]);
+					}
+				}
+			}
+		}
+
+		[Fact]
 		public void IntegrationTimeApplyWritesTheTimingAndCsaFieldsThatReopenTheSame()
 		{
 			int changes = 0;
@@ -209,6 +242,30 @@ namespace AutoTuningTool.Tests
 			TimingResult result = default(TimingResult);
 			Assert.Equal(code, new TimingConfig(clockCode, integration, transfer).Calculate(CalculationMode.GAIN, 1, ref result, resetRatio));
 			Assert.Equal(code == 0 ? 0x0827u : 0u, result.timing_setting.daq_config);
+		}
+
+		[Fact]
+		public void ClockCodeInHundredthsIsStoredAndDecodedInHundredths()
+		{
+			// 1.15 x 100 is 114.999... in binary.
+			TimingResult result = default(TimingResult);
+			Assert.Equal(0, new TimingConfig(115, 14.0, 3.5).Calculate(CalculationMode.GAIN, 1, ref result, 3.5));
+			Assert.Equal(115u, result.A.A);
+			TimingResult scaled = default(TimingResult);
+			TimingResult explicitly = default(TimingResult);
+			new TimingConfig(640, 0, 0).CalculateExplicitScaled(6.4, 7, 2, 0, 0, ref scaled);
+			new TimingConfig().CalculateExplicit(640, 7, 2, 0, 0, ref explicitly);
+			Assert.Equal(77, scaled.Daq.A);
+			Assert.Equal(explicitly.Daq.A, scaled.Daq.A);
+		}
+
+		[Theory]
+		[InlineData(0.5, 13)]
+		[InlineData(0.75, 19)]
+		[InlineData(0.73, 17)]
+		public void ClockBelowOneMhzSnapsToTheNearestOddIndex(double clock, int index)
+		{
+			Assert.Equal(index / 24.0, new TimingConfig().SnapToFrequency(clock));
 		}
 
 		[Fact]

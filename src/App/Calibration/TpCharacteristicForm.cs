@@ -76,8 +76,8 @@ namespace App.Calibration
         }
         /// <summary>
         /// Starts the worker and pumps messages until it finishes, so callers return only after the
-        /// grid and reports are done. The Run button is enabled again in finally, but Auto is only
-        /// enabled again by the completion handler.
+        /// grid and reports are done. The Run button is enabled again in finally, Auto by the
+        /// completion handler or, when a call here throws, by the catch.
         /// </summary>
         private void RunMeasurement()
         {
@@ -113,6 +113,7 @@ namespace App.Calibration
             catch(Exception ex)
             {
                 MessageBox.Show(ex.Message);
+                button_auto.Enabled = true;
             }
 
             finally
@@ -713,10 +714,17 @@ namespace App.Calibration
         }
         /// <summary>
         /// Runs on the UI thread after the measurement. Grid, resize and files depend on complete
-        /// dataset results.
+        /// dataset results, so a failed measurement only shows its error.
         /// </summary>
         private void backgroundWorker_RunMeas_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
+            if (e.Error != null)
+            {
+                MessageBox.Show(e.Error.Message);
+                button_auto.Enabled = true;
+                return;
+            }
+
             //// generate message
             this.FillMessageGrid();
 

@@ -75,6 +75,7 @@ namespace App.DeviceTests
             this.invoker.Invoke("$ Function Test : Get Frame Image" + Environment.NewLine);
             // Settings are reloaded on each run so changes made since construction are used.
             this.LoadOutputSettings();
+            this.resultMessage = null;
             FrameCollection images_mgr = new FrameCollection(2);
             try {
                 this.ApplyAlgorithmState(true);
@@ -107,13 +108,14 @@ namespace App.DeviceTests
                     }
                     
                     FrameStatistics std = new FrameStatistics(images_mgr.C());
-                    // Fails when the spread across the two frames is above 10; this path returns
-                    // without resetting the algorithm state.
+                    // Fails when the spread across the two frames is above 10; the algorithm state
+                    // is reset on this path too.
                     if (std.B() > 10)
                     {
                         resultCode = 999;
                         this.resultMessage = @"Std is over limit";
                         this.invoker.Invoke("$ Std is over limit." + Environment.NewLine);
+                        this.ApplyAlgorithmState(false);
                         return;
                     }
 
@@ -127,6 +129,7 @@ namespace App.DeviceTests
                 this.resultCode = 999;
                 this.resultMessage = @"Occurs exception";
                 this.invoker.Invoke("$ Occurs exception" + Environment.NewLine);
+                this.ApplyAlgorithmState(false);
             }
         }
         #endregion
