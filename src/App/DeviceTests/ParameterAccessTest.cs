@@ -57,6 +57,7 @@ namespace App.DeviceTests
             try
             {
                 this.invoker.Invoke("$ Function Test : Access Parameters" + Environment.NewLine);
+                this.resultMessage = null;
                 // Reading is attempted only after a successful write, so a read failure implies
                 // the write had completed.
                 if (this.WriteParameters())

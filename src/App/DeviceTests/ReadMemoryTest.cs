@@ -63,6 +63,7 @@ namespace App.DeviceTests
             try
             {
                 this.invoker.Invoke("$ Function Test : Read Memory" + Environment.NewLine);
+                this.resultMessage = null;
                 byte[] data = new byte[8];
                 // Starts as a failure, so a failed read or any other pattern stays 999.
                 this.resultCode = 999;
