@@ -251,7 +251,20 @@ namespace AutoTuningTool.Tests
 				Assert.Contains("Message :" + Environment.NewLine + "Command tool not exist" + Environment.NewLine, log.Substring(log.LastIndexOf("Status : Main")));
 				Assert.EndsWith("Command tool does not exist" + Environment.NewLine, log);
 
+				// An image the controller refuses (not the flash size) brings no reconnect: the wait
+				// window closes, the tabs come back and the failure is shown.
 				TabControl tabs = Find<TabControl>(form, "tabControlAdvancedSettingMain");
+				path.Text = wif + ".short";
+				File.WriteAllBytes(path.Text, new byte[16]);
+				Assert.Equal(new[] { "Failed to update the WIF file." }, Answer(() =>
+				{
+					Ui.Click(form, "buttonUpdateWifProgram");
+					Pump(() => tabs.TabPages["tabPageDeviceInfo"].Enabled);
+				}));
+				Assert.Empty(Application.OpenForms.OfType<WaitForm>());
+				File.Delete(path.Text);
+
+				path.Text = wif;
 				Ui.Click(form, "buttonUpdateWifProgram");
 				Assert.False(tabs.TabPages["tabPageDeviceInfo"].Enabled);
 				Pump(() => tabs.TabPages["tabPageDeviceInfo"].Enabled);

@@ -1172,12 +1172,21 @@ namespace ActivePen.CorrectionEditor
         /// <param name="objPath">Wif File Path.</param>
         private void RunTool(Object objPath)
         {
-            // Runs on the worker thread. The result flag is filled in by FlashDumpReader but never
-            // read.
+            // Runs on the worker thread. A failed update brings no reconnect, so the window is
+            // released here as a reconnect would release it (wait window closed, tabs enabled), and
+            // the failure is shown.
             Boolean boResult = false;
             string path = (string)objPath;
 
             FlashDumpReader.RunTool(ref boResult, path);
+            if (!boResult && IsHandleCreated)
+            {
+                BeginInvoke(new Action(() =>
+                {
+                    OnDeviceStateChanged(this, new CalibrationEventArgs(device, true));
+                    MessageBox.Show("Failed to update the WIF file.", tabPageUpdateWif.Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                }));
+            }
         }
 
         private Boolean CheckTool()
@@ -1230,9 +1239,9 @@ namespace ActivePen.CorrectionEditor
                         OneShot.Show();
                     }
 
-                    // All tabs stay disabled during the update. They are only enabled again by the
+                    // All tabs stay disabled during the update. They are enabled again by the
                     // device-changed event that reports the controller as connected, which also
-                    // closes the wait window.
+                    // closes the wait window, or by RunTool when the update fails.
                     foreach (TabPage tab in tabControlAdvancedSettingMain.TabPages)
                     {
                         tab.Enabled = false;
