@@ -271,19 +271,19 @@ namespace ActivePneAcquisition
             bool success;
             if (SensorMode == 0)
             {
-                // Each call overwrites success and changed. Only the MEMRECT write decides the
-                // return value, and all four writes are attempted regardless.
+                // Each call overwrites changed. A failed write leaves success false, and all four
+                // writes are attempted regardless.
                 success = Device.Parameters.SetRegister("Touch Sensor", "TS", "TCON_DAQ_SWIN", ((int)swinRegister).ToString("X4"), out changed);
-                success = Device.Parameters.SetRegister("Touch Sensor", "TS", "TCON_DAQ_CKDRESCP", ((int)ckdrescpRegister).ToString("X4"), out changed);
-                success = Device.Parameters.SetRegister("Touch Sensor", "TS", "TCON_DAQ_MEMMIR", ((int)memmirRegister).ToString("X4"), out changed);
-                success = Device.Parameters.SetRegister("Touch Sensor", "TS", "TCON_DAQ_MEMRECT", ((int)memrectRegister).ToString("X4"), out changed);
+                success &= Device.Parameters.SetRegister("Touch Sensor", "TS", "TCON_DAQ_CKDRESCP", ((int)ckdrescpRegister).ToString("X4"), out changed);
+                success &= Device.Parameters.SetRegister("Touch Sensor", "TS", "TCON_DAQ_MEMMIR", ((int)memmirRegister).ToString("X4"), out changed);
+                success &= Device.Parameters.SetRegister("Touch Sensor", "TS", "TCON_DAQ_MEMRECT", ((int)memrectRegister).ToString("X4"), out changed);
             }
             else
             {
                 success = Device.Parameters.SetRegister("Pen Sensor", "PS", "TCON_DAQ_PSISWIN", ((int)swinRegister).ToString("X4"), out changed);
-                success = Device.Parameters.SetRegister("Pen Sensor", "PS", "TCON_DAQ_CKDRESCP", ((int)ckdrescpRegister).ToString("X4"), out changed);
-                success = Device.Parameters.SetRegister("Pen Sensor", "PS", "TCON_DAQ_MEMMIR", ((int)memmirRegister).ToString("X4"), out changed);
-                success = Device.Parameters.SetRegister("Pen Sensor", "PS", "TCON_DAQ_MEMRECT", ((int)memrectRegister).ToString("X4"), out changed);
+                success &= Device.Parameters.SetRegister("Pen Sensor", "PS", "TCON_DAQ_CKDRESCP", ((int)ckdrescpRegister).ToString("X4"), out changed);
+                success &= Device.Parameters.SetRegister("Pen Sensor", "PS", "TCON_DAQ_MEMMIR", ((int)memmirRegister).ToString("X4"), out changed);
+                success &= Device.Parameters.SetRegister("Pen Sensor", "PS", "TCON_DAQ_MEMRECT", ((int)memrectRegister).ToString("X4"), out changed);
             }
 
             // The config-changed event is raised even when a write reported failure.
