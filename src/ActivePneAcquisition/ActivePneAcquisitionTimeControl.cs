@@ -152,6 +152,13 @@ namespace ActivePneAcquisition
                 {
                     double time = (double)step * 0.5;
                     int count = 126 - (int)Math.Round(time * ScaleFactor);
+                    if (count < 0)
+                    {
+                        // The SWIN field holds at most 126 counts; longer candidates only follow,
+                        // so the list ends here.
+                        break;
+                    }
+
                     time = (double)(126 - count) / ScaleFactor;
                     comboBoxSwin.Items.Add(time.ToString("0.00"));
                 }
