@@ -177,10 +177,18 @@ namespace ActivePen.CorrectionEditor
         {
             int group;
             int status = 0;
+            double number;
             // Only the first GroupCount groups are computed. A count of 0 leaves every control
             // unchanged and returns 0.
             for (group = 0; group < GroupCount; group++)
             {
+                // A field this pass reads that holds no number stops the table with a message; the
+                // conversions below would throw.
+                if (!double.TryParse(textBox_Transfer.Text, out number) || !double.TryParse(textBox_ResetTimeMin.Text, out number))
+                {
+                    MessageBox.Show("Please enter a positive number.");
+                    return -1;
+                }
                 double transfer = Convert.ToDouble(textBox_Transfer.Text.ToString());
                 // Math.Round uses round-half-to-even by default. For example, 1234.5 becomes 1234
                 // and 1235.5 becomes 1236.
