@@ -51,10 +51,12 @@ namespace AutoTuningTool.Tests
 			OnMenuWindow<FrequencyHoppingForm>(string.Empty, "Frequency Hopping Table", (main, form) =>
 			{
 				Assert.Equal(new[] { "4", "5", "1 Burst" }, new[] { form.tableCountCombo.Text, form.edgeCountCombo.Text, form.burstTypeCombo.Text });
-				// An emptied transfer field stops Generate Table with a message.
+				// An emptied transfer or group clock field stops Generate Table with a message.
 				Find<TextBox>(form, "TextBox_Transfer").Text = string.Empty;
 				Assert.Equal(new[] { "Please enter a positive number." }, Answer(() => Find<Button>(form, "button_GenerateTable").PerformClick()));
 				Find<TextBox>(form, "TextBox_Transfer").Text = "2.5";
+				form.groups[1].ejb.Text = string.Empty;
+				Assert.Equal(new[] { "Please enter a positive number." }, Answer(() => Find<Button>(form, "button_GenerateTable").PerformClick()));
 				Generate(form, new double[] { 80, 60, 40, 30 }, new[] { 2.5, 3.5, 5.0, 7.0 });
 				for (int group = 0; group < 4; group++)
 				{

@@ -184,7 +184,8 @@ namespace ActivePen.CorrectionEditor
             {
                 // A field this pass reads that holds no number stops the table with a message; the
                 // conversions below would throw.
-                if (!double.TryParse(textBox_Transfer.Text, out number) || !double.TryParse(textBox_ResetTimeMin.Text, out number))
+                if (!double.TryParse(textBox_Transfer.Text, out number) || !double.TryParse(textBox_ResetTimeMin.Text, out number)
+                    || !double.TryParse(groups[group].ejb.Text, out number) || !double.TryParse(groups[group].eja.Text, out number))
                 {
                     MessageBox.Show("Please enter a positive number.");
                     return -1;
