@@ -489,14 +489,18 @@ namespace ActivePen.CorrectionEditor
         }
         private void button_ShowInformation_Click(object sender, EventArgs e)
         {
-            w information = new w(Document, this);
-            information.ShowDialog();
+            using (w information = new w(Document, this))
+            {
+                information.ShowDialog();
+            }
         }
 
         private void button_RawDataAnalysis_Click(object sender, EventArgs e)
         {
-            RawDataAnalysisForm analysis = new RawDataAnalysisForm(Document, this);
-            analysis.ShowDialog();
+            using (RawDataAnalysisForm analysis = new RawDataAnalysisForm(Document, this))
+            {
+                analysis.ShowDialog();
+            }
         }
 
         /// <summary>
