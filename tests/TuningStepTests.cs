@@ -1,8 +1,10 @@
 using System;
+using System.ComponentModel;
 using System.Linq;
 using System.Windows.Forms;
 
 using A;
+using ActivePen.CorrectionEditor;
 using App.Calibration2;
 using Measurements;
 using Xunit;
@@ -72,6 +74,20 @@ namespace AutoTuningTool.Tests
 			// steps below 31 (more than 5 % under the target) and backs off to 30.
 			Assert.Equal(Block("Normal", "VCD_VOLT = 13, AFE_FREQ_10 = 20, TCON_DAQ_CONFIG = 0x0327, TCON_CSA_CTRL0 = 0x1E10"), Run(sink => new TpMeasurementForm(device, sink, true), false));
 			Assert.Equal(new long[] { 13, 1, 20, 0x0327, 0x1E10 }, new[] { "VCD_VOLT", "ENABLE_BOOSTHV", "AFE_FREQ_10", "TCON_DAQ_CONFIG", "TCON_CSA_CTRL0" }.Select(device.Chip.Applied));
+		}
+
+		[Fact]
+		public void TpMeasurementSweepThatFailsRestoresTheRegistersItChanged()
+		{
+			DeviceConnection device = Open("param TCON_CSA_CTRL0 = 0x1E10");
+			string[] names = { "TCON_CSA_CTRL0", "VCD_VOLT", "ENABLE_BOOSTHV" };
+			long[] before = names.Select(device.Chip.Applied).ToArray();
+			SweepRunner runner = new SweepRunner(device, string.Empty);
+			// A worker that reports no progress fails the sweep after its first sample.
+			BackgroundWorker worker = new BackgroundWorker();
+			runner.RunSweep(ref worker);
+			Assert.False(runner.Result.Success);
+			Assert.Equal(before, names.Select(device.Chip.Applied));
 		}
 
 		[Fact]

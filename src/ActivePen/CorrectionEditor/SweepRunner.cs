@@ -203,15 +203,18 @@ namespace ActivePen.CorrectionEditor
         /// </summary>
         public void RunSweep(ref BackgroundWorker worker)
         {
+            CsaTunedVcdCalibration calibration = null;
+            bool saved = false;
             try
             {
-                CsaTunedVcdCalibration calibration = new CsaTunedVcdCalibration(Device);
+                calibration = new CsaTunedVcdCalibration(Device);
                 calibration.TuneVcd();
 
                 // SaveRegisters must run before ApplySweepRegisters, which overwrites
                 // TCON_CSA_CTRL0, TCON_CSA_CTRL1, SYSTEM_REF_MNGT and the forced hopping index.
                 // RestoreRegisters writes back only what was captured here.
                 SaveRegisters();
+                saved = true;
                 ApplySweepRegisters();
                 int index;
                 int peakSignal;
@@ -314,12 +317,18 @@ namespace ActivePen.CorrectionEditor
             }
             catch (Exception exception)
             {
-                // Any exception ends up here as a message instead of propagating, including one
-                // from a register write, RestoreRegisters or calibration. The caller must inspect
-                // Result.
+                // Any exception ends up here as a message, including one from a register write,
+                // RestoreRegisters or calibration. The caller must inspect Result. Once the
+                // registers were saved, they and the VCD are restored as on a cancel; an exception
+                // from that restore propagates.
                 Result = new SweepResult(false,
                           exception.Message,
                           false);
+                if (saved)
+                {
+                    RestoreRegisters();
+                    calibration.RestoreVcd();
+                }
             }
         }
 
