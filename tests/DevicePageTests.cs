@@ -174,6 +174,16 @@ namespace AutoTuningTool.Tests
 		}
 
 		[Fact]
+		public void DumpWindowShownModelesslyStopsListeningWhenItCloses()
+		{
+			DumpSignalForm form = new DumpSignalForm();
+			form.Show();
+			form.Close();
+			Assert.True(form.IsDisposed);
+			Assert.DoesNotContain(AppEvents.SensorReport.GetInvocationList().Concat(AppEvents.avr.GetInvocationList()), handler => handler.Target == form);
+		}
+
+		[Fact]
 		public void FlipsAndRotationsChangeTheOutputRegistersAndRefreshTheRangeBoxes()
 		{
 			UseScript();

@@ -33,8 +33,9 @@ namespace ActivePen.CorrectionEditor
 		}
 
 		/// <summary>
-		/// Hides Form.Dispose so the two static AppEvents subscriptions are removed; without this
-		/// the static events keep the form alive and keep calling into it after it closes.
+		/// Hides Form.Dispose and removes the two static AppEvents subscriptions; Dispose(bool),
+		/// which a modeless form closing goes through, removes them too. Without this the static
+		/// events keep the form alive and keep calling into it after it closes.
 		/// </summary>
 		public new void Dispose()
 		{
@@ -353,6 +354,11 @@ namespace ActivePen.CorrectionEditor
 
 		protected override void Dispose(bool disposing)
 		{
+			if (disposing)
+			{
+				AppEvents.SensorReport -= this.OnTouchReport;
+				AppEvents.avr -= this.OnPenReport;
+			}
 			if (disposing && this.components != null)
 			{
 				this.components.Dispose();
