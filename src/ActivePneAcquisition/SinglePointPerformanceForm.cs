@@ -146,8 +146,9 @@ namespace ActivePneAcquisition
                     stringBuilder.AppendFormat("Mean = ({0}, {1})", Math.Round(mean.X, 3), Math.Round(mean.Y, 3));
                     stringBuilder.AppendLine();
                     stringBuilder.AppendFormat("RMS error = ({0}, {1})", Math.Round(rmsError.X, 3), Math.Round(rmsError.Y, 3));
-                    // No blank separator line follows this result, unlike the arbitrary point
+                    // A blank line separates this result from the next, as in the arbitrary point
                     // test.
+                    stringBuilder.AppendLine();
                     stringBuilder.AppendLine();
 
                     textBoxMessage.AppendText(stringBuilder.ToString());
