@@ -331,6 +331,7 @@ namespace ActivePen.CorrectionEditor
 				int[,] array3 = (i == MeasureCs) ? this.csWindowStart : this.cdWindowStart;
 				int[,] array4 = (i == MeasureCs) ? this.csAccumulation : this.cdAccumulation;
 				array[0] = "[" + text + "] Pen Window Depth = " + this.windowDepth[num, i].ToString();
+				dataTable.Rows.Add(array);
 				for (int j = 0; j < this.windowDepth[num, i]; j++)
 				{
 					string text2 = "Diff1";
