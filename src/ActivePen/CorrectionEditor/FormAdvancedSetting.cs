@@ -92,8 +92,10 @@ namespace ActivePen.CorrectionEditor
                 if (OneShot != null)
                 {
                     // A new connection means the firmware update has finished, so its wait window
-                    // is closed here.
+                    // is closed here. Dispose removes it also where Close leaves a modeless window
+                    // open while a modal one (this window) is active, as under Mono.
                     OneShot.Close();
+                    OneShot.Dispose();
                     OneShot = null;
                 }
             }
