@@ -97,6 +97,20 @@ namespace AutoTuningTool.Tests
 		}
 
 		[Fact]
+		public void TpMeasurementSweepThatFailsRestoresTheRegistersItChanged()
+		{
+			DeviceConnection device = Open("param TCON_CSA_CTRL0 = 0x1E10");
+			string[] names = { "TCON_CSA_CTRL0", "VCD_VOLT", "ENABLE_BOOSTHV" };
+			long[] before = names.Select(device.Chip.Applied).ToArray();
+			SweepRunner runner = new SweepRunner(device, string.Empty);
+			// A worker that reports no progress fails the sweep after its first sample.
+			BackgroundWorker worker = new BackgroundWorker();
+			runner.RunSweep(ref worker);
+			Assert.False(runner.Result.Success);
+			Assert.Equal(before, names.Select(device.Chip.Applied));
+		}
+
+		[Fact]
 		public void NoiseDetectionStopsAtTheFirstClockBelowTheNoiseThresholdAndRestoresTheClock()
 		{
 			DeviceConnection device = Open("param AFE_FREQ_10 = 45\nparam FHopping/FHopping/Noise threshold = 1100");

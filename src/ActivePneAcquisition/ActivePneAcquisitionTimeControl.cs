@@ -152,6 +152,13 @@ namespace ActivePneAcquisition
                 {
                     double time = (double)step * 0.5;
                     int count = 126 - (int)Math.Round(time * ScaleFactor);
+                    if (count < 0)
+                    {
+                        // The SWIN field holds at most 126 counts; longer candidates only follow,
+                        // so the list ends here.
+                        break;
+                    }
+
                     time = (double)(126 - count) / ScaleFactor;
                     comboBoxSwin.Items.Add(time.ToString("0.00"));
                 }
@@ -271,19 +278,19 @@ namespace ActivePneAcquisition
             bool success;
             if (SensorMode == 0)
             {
-                // Each call overwrites success and changed. Only the MEMRECT write decides the
-                // return value, and all four writes are attempted regardless.
+                // Each call overwrites changed. A failed write leaves success false, and all four
+                // writes are attempted regardless.
                 success = Device.Parameters.SetRegister("Touch Sensor", "TS", "TCON_DAQ_SWIN", ((int)swinRegister).ToString("X4"), out changed);
-                success = Device.Parameters.SetRegister("Touch Sensor", "TS", "TCON_DAQ_CKDRESCP", ((int)ckdrescpRegister).ToString("X4"), out changed);
-                success = Device.Parameters.SetRegister("Touch Sensor", "TS", "TCON_DAQ_MEMMIR", ((int)memmirRegister).ToString("X4"), out changed);
-                success = Device.Parameters.SetRegister("Touch Sensor", "TS", "TCON_DAQ_MEMRECT", ((int)memrectRegister).ToString("X4"), out changed);
+                success &= Device.Parameters.SetRegister("Touch Sensor", "TS", "TCON_DAQ_CKDRESCP", ((int)ckdrescpRegister).ToString("X4"), out changed);
+                success &= Device.Parameters.SetRegister("Touch Sensor", "TS", "TCON_DAQ_MEMMIR", ((int)memmirRegister).ToString("X4"), out changed);
+                success &= Device.Parameters.SetRegister("Touch Sensor", "TS", "TCON_DAQ_MEMRECT", ((int)memrectRegister).ToString("X4"), out changed);
             }
             else
             {
                 success = Device.Parameters.SetRegister("Pen Sensor", "PS", "TCON_DAQ_PSISWIN", ((int)swinRegister).ToString("X4"), out changed);
-                success = Device.Parameters.SetRegister("Pen Sensor", "PS", "TCON_DAQ_CKDRESCP", ((int)ckdrescpRegister).ToString("X4"), out changed);
-                success = Device.Parameters.SetRegister("Pen Sensor", "PS", "TCON_DAQ_MEMMIR", ((int)memmirRegister).ToString("X4"), out changed);
-                success = Device.Parameters.SetRegister("Pen Sensor", "PS", "TCON_DAQ_MEMRECT", ((int)memrectRegister).ToString("X4"), out changed);
+                success &= Device.Parameters.SetRegister("Pen Sensor", "PS", "TCON_DAQ_CKDRESCP", ((int)ckdrescpRegister).ToString("X4"), out changed);
+                success &= Device.Parameters.SetRegister("Pen Sensor", "PS", "TCON_DAQ_MEMMIR", ((int)memmirRegister).ToString("X4"), out changed);
+                success &= Device.Parameters.SetRegister("Pen Sensor", "PS", "TCON_DAQ_MEMRECT", ((int)memrectRegister).ToString("X4"), out changed);
             }
 
             // The config-changed event is raised even when a write reported failure.
