@@ -105,19 +105,24 @@ namespace AutoTuningTool.Tests
 				Assert.Contains("Group 3 : AFE_FREQ_10 = 60 TCON_DAQ_CONFIG = 0x0827", information);
 				Assert.Contains("Number of Tables = 4, Number of Edges = 5, Burst type = 4 Burst", information);
 				Assert.Contains("Group 1 : Clock = 6.000 MHz, Integration = 3.500 us, Transfer = 3.000 us", information);
-				// The rows are dot-decimal lines, read the same on a machine whose culture writes a decimal comma.
-				CultureInfo culture = Thread.CurrentThread.CurrentCulture;
-				Thread.CurrentThread.CurrentCulture = new CultureInfo("de-DE");
-				try
+			}
+			// On a machine whose culture writes a decimal comma, the rows (dot-decimal lines) and the
+			// window's own Reset Time Min read the same, and the table is generated.
+			CultureInfo culture = Thread.CurrentThread.CurrentCulture;
+			Thread.CurrentThread.CurrentCulture = new CultureInfo("de-DE");
+			try
+			{
+				using (FrequencyHoppingForm form = new FrequencyHoppingForm(device))
 				{
+					form.Show();
 					double[] row = null;
-					Answer(() => Find<Button>(form, "button2").PerformClick(), dialog => { Find<Button>(dialog, "buttonOk").PerformClick(); row = ((Data2.x)dialog).cwh; });
+					Assert.Empty(Answer(() => Find<Button>(form, "button2").PerformClick(), dialog => { Find<Button>(dialog, "buttonOk").PerformClick(); row = ((Data2.x)dialog).cwh; }));
 					Assert.Equal(new[] { 7.083, 3, 6, 3.5, 5.083, 4, 5.083, 4.6, 5, 4 }, row);
 				}
-				finally
-				{
-					Thread.CurrentThread.CurrentCulture = culture;
-				}
+			}
+			finally
+			{
+				Thread.CurrentThread.CurrentCulture = culture;
 			}
 		}
 

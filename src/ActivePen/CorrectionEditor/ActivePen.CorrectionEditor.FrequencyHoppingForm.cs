@@ -876,7 +876,7 @@ namespace ActivePen.CorrectionEditor
             this.textBox_ResetTimeMin.Name = "textBox_ResetTimeMin";
             this.textBox_ResetTimeMin.Size = new System.Drawing.Size(48, 20);
             this.textBox_ResetTimeMin.TabIndex = 25;
-            this.textBox_ResetTimeMin.Text = "3.5";
+            this.textBox_ResetTimeMin.Text = 3.5.ToString();
             this.textBox_ResetTimeMin.Validating += new System.ComponentModel.CancelEventHandler(this.textBox_ResetTimeMin_Validating);
             // 
             // comboBox_NbOfTables
