@@ -187,7 +187,7 @@ namespace A
 
 		public static DeviceNotice Current()
 		{
-			return new DeviceNotice(DeviceConnection.J().Chip.Flash.Length);
+			return new DeviceNotice(DeviceConnection.Current().Chip.Flash.Length);
 		}
 
 		public int FlashSize()

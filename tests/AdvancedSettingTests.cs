@@ -40,7 +40,7 @@ namespace AutoTuningTool.Tests
 			UseController(string.Empty);
 			InAdvancedSetting((main, form) =>
 			{
-				DeviceConnection device = DeviceConnection.J();
+				DeviceConnection device = DeviceConnection.Current();
 				Assert.Equal("0xF055", Find<Label>(form, "labelDeviceInfoVidValue").Text);
 				Assert.Equal("0x0C71", Find<Label>(form, "labelDeviceInfoPidValue").Text);
 				Assert.Equal("Simulated Controller", Find<Label>(form, "labelDeviceInfoManufacturerValue").Text);

@@ -146,7 +146,7 @@ namespace AutoTuningTool.Tests
 				string log = Run(form, "buttonExportConfigurationFiles", "Output Configuration Files");
 				Assert.Contains("Status : Normal" + NL + "Message :" + NL + output + NL, log);
 			});
-			DeviceConnection device = DeviceConnection.J();
+			DeviceConnection device = DeviceConnection.Current();
 			FrameStatistics frame = new FrameStatistics(new FrameData(device.BytePerFrame, 0, device.BytePerFrame - 1, 0, device.FrameCount - 1, device.RequestImage(device.BytePerFrame * device.FrameCount * 2)));
 			Dictionary<string, string> values = File.ReadAllLines(output).Where(line => line.Contains("=")).GroupBy(line => line.Split('=')[0]).ToDictionary(g => g.Key, g => g.First().Split('=')[1]);
 			Assert.Equal(Convert.ToInt32(frame.Min * 0.8), int.Parse(values["AdcCapVal"]));

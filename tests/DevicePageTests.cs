@@ -55,7 +55,7 @@ namespace AutoTuningTool.Tests
 
 		private static long Applied(string name)
 		{
-			return DeviceConnection.J().Chip.Applied(name);
+			return DeviceConnection.Current().Chip.Applied(name);
 		}
 
 		[Fact]
@@ -138,7 +138,7 @@ namespace AutoTuningTool.Tests
 					{
 						// The controller reboots and, attached again, replays its script into the dump.
 						step = 3;
-						DeviceConnection.J().Reset();
+						DeviceConnection.Current().Reset();
 					}
 					else if (step == 3 && Find<TextBox>(open, "textBoxDumpedSamples").Text == rows.ToString())
 					{

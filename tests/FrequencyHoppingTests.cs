@@ -72,7 +72,7 @@ namespace AutoTuningTool.Tests
 				Find<Button>(form, "button_Set_to_Configuration_Table").PerformClick();
 			});
 			AppEvents.ConfigChanged -= changed;
-			DeviceConnection device = DeviceConnection.J();
+			DeviceConnection device = DeviceConnection.Current();
 			Assert.Equal(1, changes);
 			Assert.Equal("3", device.Parameters.B("Hopping Set Number", false).ToString());
 			Assert.Equal(words.Take(3), Enumerable.Range(0, 3).Select(g => Registers(device, g)));
@@ -211,7 +211,7 @@ namespace AutoTuningTool.Tests
 				Find<Button>(form, "button1").PerformClick();
 			});
 			AppEvents.ConfigChanged -= changed;
-			DeviceConnection device = DeviceConnection.J();
+			DeviceConnection device = DeviceConnection.Current();
 			Assert.Equal(1, changes);
 			Assert.Equal(new[] { "40", "0x0727", "0x0060", "0x0A12", "0x1413" }, new[] { "AFE_FREQ_10", "TCON_DAQ_CONFIG", "TCON_CD_CONFIG1", "TCON_CSA_CTRL0", "TCON_CSA_CTRL1" }.Select(n => device.Parameters.B(n, false).ToString()));
 			using (IntegrationTimeForm form = new IntegrationTimeForm(device))

@@ -40,7 +40,7 @@ namespace AutoTuningTool.Tests
 				else if (open is T view && view.Visible && !replayed)
 				{
 					replayed = true;
-					AppEvents.OnDeviceChanged(null, new CalibrationEventArgs(DeviceConnection.J(), reports > 0));
+					AppEvents.OnDeviceChanged(null, new CalibrationEventArgs(DeviceConnection.Current(), reports > 0));
 				}
 				else if (open is T shown && replayed && strokes(shown).Frames.Count >= reports)
 				{
@@ -111,7 +111,7 @@ namespace AutoTuningTool.Tests
 				}
 
 				// A parameter file (Browse...) drives the measurement: Vcd 8 V halves the levels.
-				DeviceConnection device = DeviceConnection.J();
+				DeviceConnection device = DeviceConnection.Current();
 				string path = Path.Combine(Path.GetTempPath(), "tp-parameters.xml");
 				DeviceParameters parameters = new DeviceParameters(device.Parameters);
 				bool changed;

@@ -39,13 +39,13 @@ namespace AutoTuningTool.Tests
 				Assert.Matches(@"\$ Config size = \d+", log);
 				Assert.Matches(@"\$ PMap checksum = 0x[0-9A-F]{4}", log);
 				Assert.Contains("$\tParameter\t= 0x00050000", log);
-				DeviceConnection.J().Reset();
+				DeviceConnection.Current().Reset();
 				Pump(() => changes.Count > 1);
 				Assert.Equal(new[] { true, true }, changes);
 				form.Close();
 			}
 			// The closed window no longer follows the controller.
-			DeviceConnection.J().Reset();
+			DeviceConnection.Current().Reset();
 		}
 
 		[Fact]

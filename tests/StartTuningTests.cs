@@ -87,7 +87,7 @@ namespace AutoTuningTool.Tests
 			{
 				using (MainForm main = Start(changes))
 				{
-					body(main, DeviceConnection.J(), changes);
+					body(main, DeviceConnection.Current(), changes);
 					main.Close();
 				}
 			}
@@ -225,7 +225,7 @@ namespace AutoTuningTool.Tests
 			UseController(string.Empty);
 			AdvancedSettingTests.InAdvancedSetting((main, form) =>
 			{
-				DeviceConnection device = DeviceConnection.J();
+				DeviceConnection device = DeviceConnection.Current();
 				bool changed;
 				device.Parameters.A("N_TOUCHES", "0x0500", out changed);
 				device.WriteParameters(true, false);

@@ -96,7 +96,7 @@ namespace AutoTuningTool.Tests
 
 		private static long Register(string name)
 		{
-			return DeviceConnection.J().Parameters.FindRegister(name, true).GetValue();
+			return DeviceConnection.Current().Parameters.FindRegister(name, true).GetValue();
 		}
 
 		/// <summary>
@@ -104,7 +104,7 @@ namespace AutoTuningTool.Tests
 		/// </summary>
 		private static void AssertThreshold(int value)
 		{
-			DeviceConnection device = DeviceConnection.J();
+			DeviceConnection device = DeviceConnection.Current();
 			Assert.Equal(value, Register("THRESHOLD"));
 			Assert.Equal(value * 6 / 10, Register("RG_THRESHOLD"));
 			Assert.Equal(value * 3, Register("Noise threshold"));
@@ -139,7 +139,7 @@ namespace AutoTuningTool.Tests
 		public void OneShotFixedSpotsStartsAtOnceAndClosesWhenDone()
 		{
 			Environment.SetEnvironmentVariable("AUTOTUNING_CONTROLLER", Path.Combine(Folder, "touch-spots.txt"));
-			DeviceConnection device = DeviceConnection.J();
+			DeviceConnection device = DeviceConnection.Current();
 			new DeviceOpenWorker(device).DoWork(null, new DoWorkEventArgs(null));
 			AppEvents.OnDeviceChanged(null, new CalibrationEventArgs(device, true));
 			using (FixedSpotsThresholdDialog dialog = new FixedSpotsThresholdDialog(device, null, true, 30, true, 100))
@@ -160,7 +160,7 @@ namespace AutoTuningTool.Tests
 			{
 				Find<RadioButton>(form, "radioButtonPanelWithoutConnectingDisplay").Checked = true;
 				Assert.Equal(new[] { "Done" }, Click(form, "buttonPanelShiftAutoDetect"));
-				Assert.Equal(new long[] { 0, 1, 0 }, new[] { "OUT_SWAP_XY", "OUT_FLIP_X", "OUT_FLIP_Y" }.Select(DeviceConnection.J().Chip.Applied));
+				Assert.Equal(new long[] { 0, 1, 0 }, new[] { "OUT_SWAP_XY", "OUT_FLIP_X", "OUT_FLIP_Y" }.Select(DeviceConnection.Current().Chip.Applied));
 			});
 		}
 
@@ -170,7 +170,7 @@ namespace AutoTuningTool.Tests
 			InTerminalCorrection(Path.Combine(Folder, "touch-targets.txt"), form =>
 			{
 				Assert.Equal(new[] { "OUT_SWAP_XY = True, OUT_FLIP_X = False, OUT_FLIP_Y = False, Shift = -100, 150", "Done" }, Click(form, "buttonPanelShiftAutoDetect"));
-				Assert.Equal(new long[] { 1, 0, 0 }, new[] { "OUT_SWAP_XY", "OUT_FLIP_X", "OUT_FLIP_Y" }.Select(DeviceConnection.J().Chip.Applied));
+				Assert.Equal(new long[] { 1, 0, 0 }, new[] { "OUT_SWAP_XY", "OUT_FLIP_X", "OUT_FLIP_Y" }.Select(DeviceConnection.Current().Chip.Applied));
 			});
 		}
 
@@ -189,7 +189,7 @@ namespace AutoTuningTool.Tests
 				Find<ComboBox>(form, "comboBoxModeSelection").SelectedIndex = 2;
 				Assert.Equal(new[] { "Done" }, Click(form, "buttonModeSelectionSet"));
 				// Mode 3 is stored as 3 beside the other bits, and applied at once.
-				Assert.Equal(0x7000, DeviceConnection.J().Chip.Applied("DBG_CFG"));
+				Assert.Equal(0x7000, DeviceConnection.Current().Chip.Applied("DBG_CFG"));
 				Find<TextBox>(form, "ntb2ReportRateValue").Text = "130";
 				Find<RadioButton>(form, "radioButtonStandardAlgorithm").Checked = true;
 				Find<TrackBar>(form, "trackBarAlgorithmAdjustment").Value = 4;
@@ -198,7 +198,7 @@ namespace AutoTuningTool.Tests
 					Assert.Equal(new[] { "Done" }, Click(form, set));
 				}
 				// Left, right, top, bottom at 3, 7, 1, 5.
-				Assert.Equal(new long[] { 0x5050, 0x5010, 0x5070, 0x5030 }, new[] { "EDGE_PARAM_X0", "EDGE_PARAM_X1", "EDGE_PARAM_Y0", "EDGE_PARAM_Y1" }.Select(DeviceConnection.J().Chip.Applied));
+				Assert.Equal(new long[] { 0x5050, 0x5010, 0x5070, 0x5030 }, new[] { "EDGE_PARAM_X0", "EDGE_PARAM_X1", "EDGE_PARAM_Y0", "EDGE_PARAM_Y1" }.Select(DeviceConnection.Current().Chip.Applied));
 				Assert.Equal(new[] { "Done" }, Click(form, "buttonStoreParameter"));
 				Pump(() => form.Controls.Find("tabPageThresholdAdjustment", true)[0].Enabled);
 			}, form =>
@@ -209,7 +209,7 @@ namespace AutoTuningTool.Tests
 				Assert.Equal("130", Find<TextBox>(form, "ntb2ReportRateValue").Text);
 				Assert.True(Find<RadioButton>(form, "radioButtonStandardAlgorithm").Checked);
 				Assert.Equal(4, Find<TrackBar>(form, "trackBarAlgorithmAdjustment").Value);
-				Assert.Equal(150, DeviceConnection.J().Chip.Applied("THRESHOLD"));
+				Assert.Equal(150, DeviceConnection.Current().Chip.Applied("THRESHOLD"));
 			});
 		}
 

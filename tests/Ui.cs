@@ -47,9 +47,9 @@ namespace AutoTuningTool.Tests
 		{
 			UseController(lines);
 			DoWorkEventArgs e = new DoWorkEventArgs(null);
-			new DeviceOpenWorker(DeviceConnection.J()).DoWork(null, e);
+			new DeviceOpenWorker(DeviceConnection.Current()).DoWork(null, e);
 			Assert.True(((DeviceOpenWorker.DeviceOpenResult)e.Result).GetSucceeded());
-			return DeviceConnection.J();
+			return DeviceConnection.Current();
 		}
 
 		internal static void Pump(Func<bool> done)

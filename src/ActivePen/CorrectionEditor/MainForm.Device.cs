@@ -17,7 +17,7 @@ namespace ActivePen.CorrectionEditor
 	/// </summary>
 	internal partial class MainForm
 	{
-		private DeviceConnection device = DeviceConnection.J();
+		private DeviceConnection device = DeviceConnection.Current();
 
 		/// <summary>
 		/// The controller while the last open succeeded, else null (the main buttons' windows and runs).

@@ -47,9 +47,9 @@ namespace App.Calibration2
 							global::BriteFen.Program.OutputMessage("$ I2C address = 0x" + i2cDevice.G().ToString("X2") + global::System.Environment.NewLine);
 						}
 						global::BriteFen.Program.OutputMessage("$ Firmware version = 0x" + this.device.GetFirmwareId().ToString("X8") + global::System.Environment.NewLine);
-						global::BriteFen.Program.OutputMessage("$ Firmware revision = " + this.device.m().ToString() + global::System.Environment.NewLine);
-						global::BriteFen.Program.OutputMessage("$ Config size = " + this.device.L().ToString() + global::System.Environment.NewLine);
-						global::BriteFen.Program.OutputMessage("$ PMap checksum = 0x" + this.device.l().ToString("X4") + global::System.Environment.NewLine);
+						global::BriteFen.Program.OutputMessage("$ Firmware revision = " + this.device.GetFirmwareRevision().ToString() + global::System.Environment.NewLine);
+						global::BriteFen.Program.OutputMessage("$ Config size = " + this.device.GetConfigSize().ToString() + global::System.Environment.NewLine);
+						global::BriteFen.Program.OutputMessage("$ PMap checksum = 0x" + this.device.GetPMapChecksum().ToString("X4") + global::System.Environment.NewLine);
 					}
 				}
 				catch (global::System.Exception ex)
@@ -117,7 +117,7 @@ namespace App.Calibration2
 			}
 			// All ten attempts failed. The result carries the connection from DeviceConnection.J()
 			// instead of the one that was passed in.
-			e.Result = new DeviceOpenResult(global::A.DeviceConnection.J(), false, "Open Device Fail", false);
+			e.Result = new DeviceOpenResult(global::A.DeviceConnection.Current(), false, "Open Device Fail", false);
 		}
 
 		/// <summary>

@@ -13,7 +13,7 @@ namespace App.DeviceTests
         #region Public variable
         private AsyncInvoker invoker;
         private PanelMode imageMode;
-        DeviceConnection device = DeviceConnection.J();
+        DeviceConnection device = DeviceConnection.Current();
 
         #region Implements abstract methods
 

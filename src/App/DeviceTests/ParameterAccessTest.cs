@@ -10,7 +10,7 @@ namespace App.DeviceTests
         #region Public variable
 
         private AsyncInvoker invoker;
-        DeviceConnection device = DeviceConnection.J();
+        DeviceConnection device = DeviceConnection.Current();
 
         #region Implements abstract methods
 

@@ -87,7 +87,7 @@ namespace Calibration.Forms
 			viewMode = mode;
 		}
 
-		private DeviceConnection connection = DeviceConnection.J();
+		private DeviceConnection connection = DeviceConnection.Current();
 
 		/// <summary>
 		/// These calls run after InitializeComponent, so they override the designer's settings for
