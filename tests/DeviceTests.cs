@@ -82,7 +82,7 @@ namespace AutoTuningTool.Tests
 			DeviceConnection device = Open("transport = mass-data\nfault.flash = nokeep");
 			Assert.Equal("Occurs exception", Fails(new FlashProgramTest(device, log, false)));
 			// The failed check still pops the device mode the test pushed.
-			Assert.Equal(device.Commands.Normal, device.aE());
+			Assert.Equal(device.Commands.Normal, device.GetMode());
 			Assert.Equal("Write Flash Error", Fails(new FlashProgramTest(device, log, true)));
 			Assert.Equal("Read Parameters Error", Fails(new ParameterAccessTest(device, log)));
 			device = Open("memory 0x9F000104 = 00");

@@ -22,7 +22,7 @@ namespace App.Calibration2
 				{
 					if (this.device.ChipProperty.a())
 					{
-						global::A.DeviceHandle handle = this.device.aE();
+						global::A.DeviceHandle handle = this.device.GetMode();
 						// A handle that matches any of these three means the device must be
 						// rebooted. The method stops at once and reports failure with the reboot
 						// flag set.
@@ -32,10 +32,10 @@ namespace App.Calibration2
 							return;
 						}
 					}
-					this.device.aa();
+					this.device.Open();
 					if (this.device.ChipProperty.A() == global::A.DeviceState.B || this.device.ChipProperty.A() == global::A.DeviceState.b)
 					{
-						this.device.aB();
+						this.device.ReadIdentity();
 						if (this.device is global::c.UsbDevice)
 						{
 							global::c.UsbDevice usbDevice = this.device as global::c.UsbDevice;
@@ -65,7 +65,7 @@ namespace App.Calibration2
 						// Waits for boot. If the handle does not match or boot fails, the attempt
 						// is retried after 100 ms.
 						global::A.DeviceHandle bootHandle = this.device.ExecuteAndWaitCommand(this.device.Commands.ActiveChipRegAdd, 100, 5);
-						if (this.device.aE() != this.device.Commands.ActiveChipRegAdd || bootHandle == null)
+						if (this.device.GetMode() != this.device.Commands.ActiveChipRegAdd || bootHandle == null)
 						{
 							if (bootHandle != null)
 							{
@@ -75,7 +75,7 @@ namespace App.Calibration2
 							continue;
 						}
 					}
-					this.device.ab();
+					this.device.ReadSections();
 					global::BriteFen.Program.OutputMessageInternal("$ Top-level sections:" + global::System.Environment.NewLine);
 					global::BriteFen.Program.OutputMessageInternal("$\tFastboot\t= 0x" + this.device.HalFwInfo.akr.ToString("X8") + global::System.Environment.NewLine);
 					global::BriteFen.Program.OutputMessageInternal("$\tLibrary \t= 0x" + this.device.HalFwInfo.a.ToString("X8") + global::System.Environment.NewLine);
@@ -88,8 +88,8 @@ namespace App.Calibration2
 					global::BriteFen.Program.OutputMessageInternal(global::System.Environment.NewLine);
 					if (this.device.ChipProperty.A() == global::A.DeviceState.B && this.device.ChipProperty.E())
 					{
-						this.device.aC();
-						this.device.aD();
+						this.device.ReadParameterMap();
+						this.device.ReadParameters();
 					}
 					// Errors from earlier attempts are still printed even when the open succeeds.
 					if (string.Compare(stringBuilder.ToString(), string.Empty) != 0)

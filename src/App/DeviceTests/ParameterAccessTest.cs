@@ -142,7 +142,7 @@ namespace App.DeviceTests
                 // still in RAM.
                 this.device.ChipProperty.e();
                 this.invoker.Invoke("$ Read Parameters From RAM" + Environment.NewLine);
-                this.device.aD();
+                this.device.ReadParameters();
                 result = true;
             }
             catch
