@@ -33,8 +33,8 @@ namespace A
 	/// </summary>
 	public enum ReadCommand
 	{
-		a,
-		A,
+		Horizontal,
+		Vertical,
 	}
 
 	/// <summary>
@@ -42,8 +42,8 @@ namespace A
 	/// </summary>
 	public enum WriteCommand
 	{
-		A,
-		a,
+		Right,
+		Left,
 	}
 
 	/// <summary>

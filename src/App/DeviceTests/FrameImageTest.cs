@@ -80,7 +80,7 @@ namespace App.DeviceTests
             try {
                 this.ApplyAlgorithmState(true);
                 // When this check is false no frames are taken and the test still passes.
-                if (this.device.b() == true)
+                if (this.device.CanCaptureFrames() == true)
                 {
                     for (int img = 0; img < 2; img++)
                     {
@@ -136,7 +136,7 @@ namespace App.DeviceTests
 
         private void ApplyAlgorithmState(bool enabled)
         {
-            if (this.device.b() && this.device.IsDataProcessing())
+            if (this.device.CanCaptureFrames() && this.device.IsDataProcessing())
             {
                 this.device.SetCaptureTrigger(enabled);
                 this.device.SelectFrameType((ScanMode)this.imageMode);

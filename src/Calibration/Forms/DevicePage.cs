@@ -246,7 +246,7 @@ namespace Calibration.Forms
 			}
 			try
 			{
-				connection.A(ReadCommand.a);
+				connection.Flip(ReadCommand.Horizontal);
 				connection.WriteParameters(false, false);
 			}
 			catch
@@ -264,7 +264,7 @@ namespace Calibration.Forms
 			}
 			try
 			{
-				connection.A(ReadCommand.A);
+				connection.Flip(ReadCommand.Vertical);
 				connection.WriteParameters(false, false);
 			}
 			catch
@@ -282,7 +282,7 @@ namespace Calibration.Forms
 			}
 			try
 			{
-				connection.A(WriteCommand.A);
+				connection.Rotate(WriteCommand.Right);
 				connection.WriteParameters(false, false);
 			}
 			catch
@@ -300,7 +300,7 @@ namespace Calibration.Forms
 			}
 			try
 			{
-				connection.A(WriteCommand.a);
+				connection.Rotate(WriteCommand.Left);
 				connection.WriteParameters(false, false);
 			}
 			catch
