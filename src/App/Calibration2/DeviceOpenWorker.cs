@@ -44,7 +44,7 @@ namespace App.Calibration2
 						else if (this.device is global::c.I2cDevice)
 						{
 							global::c.I2cDevice i2cDevice = this.device as global::c.I2cDevice;
-							global::BriteFen.Program.OutputMessage("$ I2C address = 0x" + i2cDevice.G().ToString("X2") + global::System.Environment.NewLine);
+							global::BriteFen.Program.OutputMessage("$ I2C address = 0x" + i2cDevice.GetI2cAddress().ToString("X2") + global::System.Environment.NewLine);
 						}
 						global::BriteFen.Program.OutputMessage("$ Firmware version = 0x" + this.device.GetFirmwareId().ToString("X8") + global::System.Environment.NewLine);
 						global::BriteFen.Program.OutputMessage("$ Firmware revision = " + this.device.GetFirmwareRevision().ToString() + global::System.Environment.NewLine);

@@ -89,7 +89,7 @@ namespace App.DeviceTests
                     MassDataDevice massDevice = this.device as MassDataDevice;
                     string file_name = "FLH_" + this.flashAddress.ToString("X5");
                     this.invoker.Invoke("$ Write Flash use Mass Data" + Environment.NewLine);
-                    if (massDevice.A(file_name, this.buffer, this.buffer.Length))
+                    if (massDevice.WriteMassData(file_name, this.buffer, this.buffer.Length))
                         this.resultCode = 0;
                     else
                     {

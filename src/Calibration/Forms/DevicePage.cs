@@ -160,7 +160,7 @@ namespace Calibration.Forms
 					groupBoxTPAdjustment.Enabled = false;
 					groupBoxXY.Enabled = false;
 				}
-				if (connection is x)
+				if (connection is LimitedDevice)
 				{
 					groupBoxSignalReport.Enabled = false;
 					groupBoxTouchWindow.Enabled = false;
