@@ -9,8 +9,8 @@ namespace A
 	/// </summary>
 	public enum DeviceState
 	{
-		B,
-		b,
+		Normal,
+		Boot,
 	}
 
 	/// <summary>
@@ -226,7 +226,7 @@ namespace A
 		/// </summary>
 		public bool E()
 		{
-			return this.chip.Open && this.chip.State == DeviceState.B;
+			return this.chip.Open && this.chip.State == DeviceState.Normal;
 		}
 
 		/// <summary>

@@ -61,7 +61,7 @@ namespace A
 			this.Transport = this.Get("transport", "none");
 			this.Columns = (int)this.Number("columns", 64);
 			this.Rows = (int)this.Number("rows", 45);
-			this.State = this.Get("state", "normal") == "boot" ? DeviceState.b : DeviceState.B;
+			this.State = this.Get("state", "normal") == "boot" ? DeviceState.Boot : DeviceState.Normal;
 			this.Flash = new byte[this.Number("flash_size", 0x80000)];
 			for (int i = 0; i < this.Flash.Length; i++)
 			{

@@ -33,7 +33,7 @@ namespace App.Calibration2
 						}
 					}
 					this.device.Open();
-					if (this.device.ChipProperty.A() == global::A.DeviceState.B || this.device.ChipProperty.A() == global::A.DeviceState.b)
+					if (this.device.ChipProperty.A() == global::A.DeviceState.Normal || this.device.ChipProperty.A() == global::A.DeviceState.Boot)
 					{
 						this.device.ReadIdentity();
 						if (this.device is global::c.UsbDevice)
@@ -86,7 +86,7 @@ namespace App.Calibration2
 					global::BriteFen.Program.OutputMessageInternal("$\tFw\t= 0x" + this.device.HalFwInfo.E.ToString("X8") + global::System.Environment.NewLine);
 					global::BriteFen.Program.OutputMessageInternal("$\tPMap\t= 0x" + this.device.HalFwInfo.F.ToString("X8") + global::System.Environment.NewLine);
 					global::BriteFen.Program.OutputMessageInternal(global::System.Environment.NewLine);
-					if (this.device.ChipProperty.A() == global::A.DeviceState.B && this.device.ChipProperty.E())
+					if (this.device.ChipProperty.A() == global::A.DeviceState.Normal && this.device.ChipProperty.E())
 					{
 						this.device.ReadParameterMap();
 						this.device.ReadParameters();

@@ -132,7 +132,7 @@ namespace Calibration.Forms
 			Enabled = j.IsConnected();
 			if (j.IsConnected())
 			{
-				if (connection.ChipProperty.E() && connection.ChipProperty.A() == DeviceState.B)
+				if (connection.ChipProperty.E() && connection.ChipProperty.A() == DeviceState.Normal)
 				{
 					// Without parameters the range and tip-on reads below cannot run, so the page
 					// is locked and returns before reaching them.
