@@ -94,17 +94,17 @@ namespace A
 		/// <summary>
 		/// Test modes: a chip left in one must be rebooted.
 		/// </summary>
-		public DeviceHandle C()
+		public DeviceHandle TestMode1()
 		{
 			return this.test1;
 		}
 
-		public DeviceHandle D()
+		public DeviceHandle TestMode2()
 		{
 			return this.test2;
 		}
 
-		public DeviceHandle d()
+		public DeviceHandle TestMode3()
 		{
 			return this.test3;
 		}

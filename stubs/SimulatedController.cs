@@ -124,7 +124,7 @@ namespace A
 			this.Commands = new CommandTable();
 			if (this.Get("mode", "normal") == "test")
 			{
-				this.Modes.Add(this.Commands.C());
+				this.Modes.Add(this.Commands.TestMode1());
 			}
 		}
 

@@ -88,7 +88,7 @@ namespace App.Calibration
  
                 // Device setup runs before the worker starts, so a failure here skips the
                 // measurement and goes to the catch.
-                this.GetDevice().ExecuteAndWaitCommand(this.GetDevice().Commands.C(), 100, 5);
+                this.GetDevice().ExecuteAndWaitCommand(this.GetDevice().Commands.TestMode1(), 100, 5);
 
                 // Result buffers and grid rows are cleared so a rerun does not append to the last
                 // run's data.

@@ -26,7 +26,7 @@ namespace App.Calibration2
 						// A handle that matches any of these three means the device must be
 						// rebooted. The method stops at once and reports failure with the reboot
 						// flag set.
-						if (handle == this.device.Commands.C() || handle == this.device.Commands.D() || handle == this.device.Commands.d())
+						if (handle == this.device.Commands.TestMode1() || handle == this.device.Commands.TestMode2() || handle == this.device.Commands.TestMode3())
 						{
 							e.Result = new DeviceOpenResult(this.device, false, "Reboot from test mode", true);
 							return;
