@@ -116,32 +116,32 @@ namespace A
 	public class FlashLayout
 	{
 		/// <summary>Fastboot</summary>
-		public uint akr;
+		public uint FastbootAddr;
 
 		/// <summary>Library</summary>
-		public uint a;
+		public uint LibraryAddr;
 
 		/// <summary>Firmware</summary>
-		public uint B;
+		public uint FirmwareAddr;
 
 		/// <summary>Parameter</summary>
-		public uint b;
+		public uint ParameterAddr;
 
 		/// <summary>ATE firmware</summary>
-		public uint C;
+		public uint AteFwAddr;
 
 		/// <summary>Fw (firmware section)</summary>
-		public uint E;
+		public uint FwAddr;
 
 		/// <summary>PMap (firmware section)</summary>
-		public uint F;
+		public uint PMapAddr;
 
 		/// <summary>
 		/// Where new firmware is written.
 		/// </summary>
 		public int BlockAddr
 		{
-			get { return (int)this.B; }
+			get { return (int)this.FirmwareAddr; }
 		}
 
 		/// <summary>
@@ -149,7 +149,7 @@ namespace A
 		/// </summary>
 		public int EepromAddr
 		{
-			get { return (int)this.b; }
+			get { return (int)this.ParameterAddr; }
 		}
 	}
 

@@ -77,14 +77,14 @@ namespace App.Calibration2
 					}
 					this.device.ReadSections();
 					global::BriteFen.Program.OutputMessageInternal("$ Top-level sections:" + global::System.Environment.NewLine);
-					global::BriteFen.Program.OutputMessageInternal("$\tFastboot\t= 0x" + this.device.HalFwInfo.akr.ToString("X8") + global::System.Environment.NewLine);
-					global::BriteFen.Program.OutputMessageInternal("$\tLibrary \t= 0x" + this.device.HalFwInfo.a.ToString("X8") + global::System.Environment.NewLine);
-					global::BriteFen.Program.OutputMessageInternal("$\tFirmware\t= 0x" + this.device.HalFwInfo.B.ToString("X8") + global::System.Environment.NewLine);
-					global::BriteFen.Program.OutputMessageInternal("$\tParameter\t= 0x" + this.device.HalFwInfo.b.ToString("X8") + global::System.Environment.NewLine);
-					global::BriteFen.Program.OutputMessageInternal("$\tATE FW\t\t= 0x" + this.device.HalFwInfo.C.ToString("X8") + global::System.Environment.NewLine);
+					global::BriteFen.Program.OutputMessageInternal("$\tFastboot\t= 0x" + this.device.HalFwInfo.FastbootAddr.ToString("X8") + global::System.Environment.NewLine);
+					global::BriteFen.Program.OutputMessageInternal("$\tLibrary \t= 0x" + this.device.HalFwInfo.LibraryAddr.ToString("X8") + global::System.Environment.NewLine);
+					global::BriteFen.Program.OutputMessageInternal("$\tFirmware\t= 0x" + this.device.HalFwInfo.FirmwareAddr.ToString("X8") + global::System.Environment.NewLine);
+					global::BriteFen.Program.OutputMessageInternal("$\tParameter\t= 0x" + this.device.HalFwInfo.ParameterAddr.ToString("X8") + global::System.Environment.NewLine);
+					global::BriteFen.Program.OutputMessageInternal("$\tATE FW\t\t= 0x" + this.device.HalFwInfo.AteFwAddr.ToString("X8") + global::System.Environment.NewLine);
 					global::BriteFen.Program.OutputMessageInternal("$ Firmware sections:" + global::System.Environment.NewLine);
-					global::BriteFen.Program.OutputMessageInternal("$\tFw\t= 0x" + this.device.HalFwInfo.E.ToString("X8") + global::System.Environment.NewLine);
-					global::BriteFen.Program.OutputMessageInternal("$\tPMap\t= 0x" + this.device.HalFwInfo.F.ToString("X8") + global::System.Environment.NewLine);
+					global::BriteFen.Program.OutputMessageInternal("$\tFw\t= 0x" + this.device.HalFwInfo.FwAddr.ToString("X8") + global::System.Environment.NewLine);
+					global::BriteFen.Program.OutputMessageInternal("$\tPMap\t= 0x" + this.device.HalFwInfo.PMapAddr.ToString("X8") + global::System.Environment.NewLine);
 					global::BriteFen.Program.OutputMessageInternal(global::System.Environment.NewLine);
 					if (this.device.ChipProperty.A() == global::A.DeviceState.Normal && this.device.ChipProperty.E())
 					{
