@@ -211,12 +211,12 @@ namespace A
 		/// <summary>
 		/// A chip is attached (asked before and after the connection is opened).
 		/// </summary>
-		public bool a()
+		public bool IsAttached()
 		{
 			return this.chip.Attached;
 		}
 
-		public DeviceState A()
+		public DeviceState GetState()
 		{
 			return this.chip.State;
 		}
@@ -224,7 +224,7 @@ namespace A
 		/// <summary>
 		/// Live: open and the firmware running with its parameters.
 		/// </summary>
-		public bool E()
+		public bool IsLive()
 		{
 			return this.chip.Open && this.chip.State == DeviceState.Normal;
 		}
@@ -232,7 +232,7 @@ namespace A
 		/// <summary>
 		/// Writes a parameter image to the chip's parameter RAM.
 		/// </summary>
-		public void A(byte[] image)
+		public void WriteParametersToRam(byte[] image)
 		{
 			lock (this.chip)
 			{
@@ -244,7 +244,7 @@ namespace A
 		/// <summary>
 		/// Reconfigures the chip from its parameter RAM.
 		/// </summary>
-		public void f()
+		public void Reconfigure()
 		{
 			lock (this.chip)
 			{
@@ -256,7 +256,7 @@ namespace A
 		/// <summary>
 		/// Saves the parameter RAM to flash.
 		/// </summary>
-		public void F()
+		public void SaveParametersToFlash()
 		{
 			lock (this.chip)
 			{
@@ -268,7 +268,7 @@ namespace A
 		/// <summary>
 		/// Loads the parameter RAM from flash.
 		/// </summary>
-		public void e()
+		public void LoadParametersFromFlash()
 		{
 			lock (this.chip)
 			{
@@ -283,7 +283,7 @@ namespace A
 		/// <summary>
 		/// Reads chip memory.
 		/// </summary>
-		public bool A(uint address, byte[] buffer, int offset, int length)
+		public bool ReadMemory(uint address, byte[] buffer, int offset, int length)
 		{
 			if (!this.chip.Open)
 			{
@@ -299,12 +299,12 @@ namespace A
 		/// <summary>
 		/// Starts one acquisition.
 		/// </summary>
-		public void j()
+		public void StartAcquisition()
 		{
 			this.chip.StartAcquisition();
 		}
 
-		public void B(out bool ready)
+		public void GetAcquisitionReady(out bool ready)
 		{
 			ready = this.chip.Open && this.chip.AcquisitionReady;
 		}
@@ -312,9 +312,9 @@ namespace A
 		/// <summary>
 		/// Re-baselines: the chip reloads its applied configuration.
 		/// </summary>
-		public void G()
+		public void Rebaseline()
 		{
-			this.f();
+			this.Reconfigure();
 		}
 
 		public void StartCapture()

@@ -124,10 +124,10 @@ namespace CalibrationModes
 			int i = 0;
 			for (i = 0; i < 3; i++)
 			{
-				this.device.ChipProperty.j();
+				this.device.ChipProperty.StartAcquisition();
 				global::System.Threading.Thread.Sleep(20);
 				bool ready;
-				this.device.ChipProperty.B(out ready);
+				this.device.ChipProperty.GetAcquisitionReady(out ready);
 				if (!ready)
 				{
 					global::System.Threading.Thread.Sleep(20);

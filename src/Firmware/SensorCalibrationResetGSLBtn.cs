@@ -66,7 +66,7 @@ namespace Firmware
                     worker.ReportProgress(30);
 
                     this.device.WriteParameters(false, false);
-                    this.device.ChipProperty.G();
+                    this.device.ChipProperty.Rebaseline();
 
                     worker.ReportProgress(40);
 

@@ -249,8 +249,8 @@ namespace ActivePen.CorrectionEditor
                 // Same order in all three apply methods: set every field, then take c(), pass it
                 // to ChipProperty.A(), call f(), and block the caller for 25 ms.
                 byte[] array = this.Session.Parameters.c();
-                this.Session.ChipProperty.A(array);
-                this.Session.ChipProperty.f();
+                this.Session.ChipProperty.WriteParametersToRam(array);
+                this.Session.ChipProperty.Reconfigure();
                 Thread.Sleep(25);
             }
             catch
@@ -284,8 +284,8 @@ namespace ActivePen.CorrectionEditor
                 this.Session.Parameters.SetRegister("Touch Sensor", "TS", "TCON_CD_CONFIG1", Convert.ToString((long)((ulong)this.CdConfig1), 16), out flag);
                 this.Session.Parameters.SetRegister("FHopping", "FHopping", "force hopping index", this.HoppingIndex.ToString(), out flag);
                 byte[] array = this.Session.Parameters.c();
-                this.Session.ChipProperty.A(array);
-                this.Session.ChipProperty.f();
+                this.Session.ChipProperty.WriteParametersToRam(array);
+                this.Session.ChipProperty.Reconfigure();
                 Thread.Sleep(25);
             }
             catch
@@ -318,8 +318,8 @@ namespace ActivePen.CorrectionEditor
                 this.Session.Parameters.SetRegister("Touch Sensor", "TS", "TCON_DAQ_CONFIG", Convert.ToString((int)point.a, 16), out flag);
                 this.Session.Parameters.SetRegister("Touch Sensor", "TS", "TCON_CD_CONFIG1", Convert.ToString((int)point.B, 16), out flag);
                 byte[] array = this.Session.Parameters.c();
-                this.Session.ChipProperty.A(array);
-                this.Session.ChipProperty.f();
+                this.Session.ChipProperty.WriteParametersToRam(array);
+                this.Session.ChipProperty.Reconfigure();
                 Thread.Sleep(25);
             }
             catch

@@ -424,8 +424,8 @@ namespace ActivePen.CorrectionEditor
 
                 byte[] db2;
                 db2 = Device.Parameters.c();
-                Device.ChipProperty.A(db2);
-                Device.ChipProperty.f();
+                Device.ChipProperty.WriteParametersToRam(db2);
+                Device.ChipProperty.Reconfigure();
                 Thread.Sleep(5);
             }
             catch
@@ -508,8 +508,8 @@ namespace ActivePen.CorrectionEditor
 
                 byte[] db2;
                 db2 = Device.Parameters.c();
-                Device.ChipProperty.A(db2);
-                Device.ChipProperty.f();
+                Device.ChipProperty.WriteParametersToRam(db2);
+                Device.ChipProperty.Reconfigure();
                 Thread.Sleep(5);
             }
             catch
@@ -573,8 +573,8 @@ namespace ActivePen.CorrectionEditor
 
                 byte[] db2;
                 db2 = Device.Parameters.c();
-                Device.ChipProperty.A(db2);
-                Device.ChipProperty.f();
+                Device.ChipProperty.WriteParametersToRam(db2);
+                Device.ChipProperty.Reconfigure();
                 Thread.Sleep(5);
             }
             catch

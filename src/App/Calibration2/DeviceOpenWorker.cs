@@ -20,7 +20,7 @@ namespace App.Calibration2
 			{
 				try
 				{
-					if (this.device.ChipProperty.a())
+					if (this.device.ChipProperty.IsAttached())
 					{
 						global::A.DeviceHandle handle = this.device.GetMode();
 						// A handle that matches any of these three means the device must be
@@ -33,7 +33,7 @@ namespace App.Calibration2
 						}
 					}
 					this.device.Open();
-					if (this.device.ChipProperty.A() == global::A.DeviceState.Normal || this.device.ChipProperty.A() == global::A.DeviceState.Boot)
+					if (this.device.ChipProperty.GetState() == global::A.DeviceState.Normal || this.device.ChipProperty.GetState() == global::A.DeviceState.Boot)
 					{
 						this.device.ReadIdentity();
 						if (this.device is global::c.UsbDevice)
@@ -60,7 +60,7 @@ namespace App.Calibration2
 				}
 				try
 				{
-					if (this.device.ChipProperty.a())
+					if (this.device.ChipProperty.IsAttached())
 					{
 						// Waits for boot. If the handle does not match or boot fails, the attempt
 						// is retried after 100 ms.
@@ -86,7 +86,7 @@ namespace App.Calibration2
 					global::BriteFen.Program.OutputMessageInternal("$\tFw\t= 0x" + this.device.HalFwInfo.FwAddr.ToString("X8") + global::System.Environment.NewLine);
 					global::BriteFen.Program.OutputMessageInternal("$\tPMap\t= 0x" + this.device.HalFwInfo.PMapAddr.ToString("X8") + global::System.Environment.NewLine);
 					global::BriteFen.Program.OutputMessageInternal(global::System.Environment.NewLine);
-					if (this.device.ChipProperty.A() == global::A.DeviceState.Normal && this.device.ChipProperty.E())
+					if (this.device.ChipProperty.GetState() == global::A.DeviceState.Normal && this.device.ChipProperty.IsLive())
 					{
 						this.device.ReadParameterMap();
 						this.device.ReadParameters();

@@ -106,13 +106,13 @@ namespace App.DeviceTests
                 // RAM.
                 byte[] parameter_i = this.device.Parameters.c();
                 this.invoker.Invoke("$ Write Parameters to RAM" + Environment.NewLine);
-                this.device.ChipProperty.A(parameter_i);
+                this.device.ChipProperty.WriteParametersToRam(parameter_i);
                 this.invoker.Invoke("$ Reconfig" + Environment.NewLine);
-                this.device.ChipProperty.f();
+                this.device.ChipProperty.Reconfigure();
                 // Short pause after the reconfig before saving to flash.
                 Thread.Sleep(5);
                 this.invoker.Invoke("$ Save Parameters to Flash" + Environment.NewLine);
-                this.device.ChipProperty.F();
+                this.device.ChipProperty.SaveParametersToFlash();
                 result = true;
             }
             catch
@@ -140,7 +140,7 @@ namespace App.DeviceTests
                 this.invoker.Invoke("$ Load Parameters From Flash" + Environment.NewLine);
                 // Reloads from flash first, so the read reflects what the save stored, not what is
                 // still in RAM.
-                this.device.ChipProperty.e();
+                this.device.ChipProperty.LoadParametersFromFlash();
                 this.invoker.Invoke("$ Read Parameters From RAM" + Environment.NewLine);
                 this.device.ReadParameters();
                 result = true;

@@ -86,7 +86,7 @@ namespace App.DeviceTests
         #endregion Implements abstract methods
         private bool ReadMemory(uint address, byte[] buffer, int offset, int length)
         {
-            return this.device.ChipProperty.A(address, buffer, offset, length);
+            return this.device.ChipProperty.ReadMemory(address, buffer, offset, length);
         }
         #region Implements abstract methods
         public override int ResultCode()

@@ -132,7 +132,7 @@ namespace Calibration.Forms
 			Enabled = j.IsConnected();
 			if (j.IsConnected())
 			{
-				if (connection.ChipProperty.E() && connection.ChipProperty.A() == DeviceState.Normal)
+				if (connection.ChipProperty.IsLive() && connection.ChipProperty.GetState() == DeviceState.Normal)
 				{
 					// Without parameters the range and tip-on reads below cannot run, so the page
 					// is locked and returns before reaching them.
@@ -240,7 +240,7 @@ namespace Calibration.Forms
 		/// </summary>
 		private void ButtonFlipHorizontal_Click(object i, EventArgs j)
 		{
-			if (!connection.ChipProperty.E())
+			if (!connection.ChipProperty.IsLive())
 			{
 				return;
 			}
@@ -258,7 +258,7 @@ namespace Calibration.Forms
 
 		private void ButtonFlipVertical_Click(object i, EventArgs j)
 		{
-			if (!connection.ChipProperty.E())
+			if (!connection.ChipProperty.IsLive())
 			{
 				return;
 			}
@@ -276,7 +276,7 @@ namespace Calibration.Forms
 
 		private void ButtonRotateRight_Click(object i, EventArgs j)
 		{
-			if (!connection.ChipProperty.E())
+			if (!connection.ChipProperty.IsLive())
 			{
 				return;
 			}
@@ -294,7 +294,7 @@ namespace Calibration.Forms
 
 		private void ButtonRotateLeft_Click(object i, EventArgs j)
 		{
-			if (!connection.ChipProperty.E())
+			if (!connection.ChipProperty.IsLive())
 			{
 				return;
 			}
@@ -347,7 +347,7 @@ namespace Calibration.Forms
 		/// </summary>
 		private void ButtonSetTipOn_Click(object i, EventArgs j)
 		{
-			if (!connection.ChipProperty.E())
+			if (!connection.ChipProperty.IsLive())
 			{
 				return;
 			}
@@ -536,7 +536,7 @@ namespace Calibration.Forms
 		/// </summary>
 		private void NumericTextBoxY1_KeyDown(object i, KeyEventArgs j)
 		{
-			if (!connection.ChipProperty.E() || j.KeyCode != Keys.Return)
+			if (!connection.ChipProperty.IsLive() || j.KeyCode != Keys.Return)
 			{
 				return;
 			}
@@ -562,7 +562,7 @@ namespace Calibration.Forms
 
 		private void NumericTextBoxYN_KeyDown(object i, KeyEventArgs j)
 		{
-			if (!connection.ChipProperty.E() || j.KeyCode != Keys.Return)
+			if (!connection.ChipProperty.IsLive() || j.KeyCode != Keys.Return)
 			{
 				return;
 			}
@@ -586,7 +586,7 @@ namespace Calibration.Forms
 
 		private void NumericTextBoxX1_KeyDown(object i, KeyEventArgs j)
 		{
-			if (!connection.ChipProperty.E() || j.KeyCode != Keys.Return)
+			if (!connection.ChipProperty.IsLive() || j.KeyCode != Keys.Return)
 			{
 				return;
 			}
@@ -610,7 +610,7 @@ namespace Calibration.Forms
 
 		private void NumericTextBoxXN_KeyDown(object i, KeyEventArgs j)
 		{
-			if (!connection.ChipProperty.E() || j.KeyCode != Keys.Return)
+			if (!connection.ChipProperty.IsLive() || j.KeyCode != Keys.Return)
 			{
 				return;
 			}
@@ -656,7 +656,7 @@ namespace Calibration.Forms
 
 		public void UpdateTipOnState()
 		{
-			if (!connection.ChipProperty.E())
+			if (!connection.ChipProperty.IsLive())
 			{
 				return;
 			}
