@@ -96,15 +96,15 @@ namespace CalibrationModes
 				bool flag;
 				if (this.device.Parameters.E())
 				{
-					this.device.Parameters.SetRegister("Controller", "AFE", "AFE_FREQ_100", (settings.awq * 10).ToString(), out flag);
-					this.device.Parameters.SetRegister("Controller", "AFE", "AFE_FREQ_10", settings.awq.ToString(), out flag);
+					this.device.Parameters.SetRegister("Controller", "AFE", "AFE_FREQ_100", (settings.AfeFrequency * 10).ToString(), out flag);
+					this.device.Parameters.SetRegister("Controller", "AFE", "AFE_FREQ_10", settings.AfeFrequency.ToString(), out flag);
 				}
 				else
 				{
-					this.device.Parameters.SetRegister("Controller", "AFE", "AFE_FREQ_10", settings.awq.ToString(), out flag);
+					this.device.Parameters.SetRegister("Controller", "AFE", "AFE_FREQ_10", settings.AfeFrequency.ToString(), out flag);
 				}
-				this.device.Parameters.SetRegister("Touch Sensor", "TS", "TCON_DAQ_CONFIG", "0x" + settings.a.ToString("X4"), out flag);
-				this.device.Parameters.SetRegister("Touch Sensor", "TS", "TCON_CD_CONFIG1", "0x" + settings.B.ToString("X4"), out flag);
+				this.device.Parameters.SetRegister("Touch Sensor", "TS", "TCON_DAQ_CONFIG", "0x" + settings.DaqConfig.ToString("X4"), out flag);
+				this.device.Parameters.SetRegister("Touch Sensor", "TS", "TCON_CD_CONFIG1", "0x" + settings.CdConfig1.ToString("X4"), out flag);
 				this.device.WriteParameters(false, true);
 				global::System.Threading.Thread.Sleep(25);
 			}

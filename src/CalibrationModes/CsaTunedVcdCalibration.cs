@@ -79,15 +79,15 @@ namespace CalibrationModes
 				{
 					// When Parameters.E() is true, AFE_FREQ_100 gets ten times the awq value, for example
 					// 200 becomes 2000.
-					this.device.Parameters.SetRegister("Controller", "AFE", "AFE_FREQ_100", (settings.awq * 10).ToString(), out flag);
-					this.device.Parameters.SetRegister("Controller", "AFE", "AFE_FREQ_10", settings.awq.ToString(), out flag);
+					this.device.Parameters.SetRegister("Controller", "AFE", "AFE_FREQ_100", (settings.AfeFrequency * 10).ToString(), out flag);
+					this.device.Parameters.SetRegister("Controller", "AFE", "AFE_FREQ_10", settings.AfeFrequency.ToString(), out flag);
 				}
 				else
 				{
-					this.device.Parameters.SetRegister("Controller", "AFE", "AFE_FREQ_10", settings.awq.ToString(), out flag);
+					this.device.Parameters.SetRegister("Controller", "AFE", "AFE_FREQ_10", settings.AfeFrequency.ToString(), out flag);
 				}
-				this.device.Parameters.SetRegister("Touch Sensor", "TS", "TCON_DAQ_CONFIG", "0x" + settings.a.ToString("X4"), out flag);
-				this.device.Parameters.SetRegister("Touch Sensor", "TS", "TCON_CD_CONFIG1", "0x" + settings.B.ToString("X4"), out flag);
+				this.device.Parameters.SetRegister("Touch Sensor", "TS", "TCON_DAQ_CONFIG", "0x" + settings.DaqConfig.ToString("X4"), out flag);
+				this.device.Parameters.SetRegister("Touch Sensor", "TS", "TCON_CD_CONFIG1", "0x" + settings.CdConfig1.ToString("X4"), out flag);
 				this.device.WriteParameters(false, false);
 				global::System.Threading.Thread.Sleep(200);
 			}

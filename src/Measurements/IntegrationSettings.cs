@@ -8,21 +8,21 @@ namespace Measurements
 		/// <summary>
 		/// Integration time, µs.
 		/// </summary>
-		public double A;
+		public double IntegrationTime;
 
 		/// <summary>
 		/// AFE clock in tenths of a MHz (AFE_FREQ_10; ten times that for AFE_FREQ_100).
 		/// </summary>
-		public int awq;
+		public int AfeFrequency;
 
 		/// <summary>
 		/// TCON_DAQ_CONFIG word.
 		/// </summary>
-		public uint a;
+		public uint DaqConfig;
 
 		/// <summary>
 		/// TCON_CD_CONFIG1 word.
 		/// </summary>
-		public uint B;
+		public uint CdConfig1;
 	}
 }

@@ -58,140 +58,140 @@ namespace ActivePen.CorrectionEditor
             // Reusing one variable is correct only because IntegrationSettings is a value type.
             // Each Add stores a copy, and all four fields are reassigned before every Add.
             sample = default(IntegrationSettings);
-            sample.A = 1d;
-            sample.awq = 80;
-            sample.a = 3191;
-            sample.B = 100;
+            sample.IntegrationTime = 1d;
+            sample.AfeFrequency = 80;
+            sample.DaqConfig = 3191;
+            sample.CdConfig1 = 100;
             this.Samples.Add(sample);
-            sample.A = 1.5;
-            sample.awq = 80;
-            sample.a = 3191;
-            sample.B = 96;
+            sample.IntegrationTime = 1.5;
+            sample.AfeFrequency = 80;
+            sample.DaqConfig = 3191;
+            sample.CdConfig1 = 96;
             this.Samples.Add(sample);
-            sample.A = 2d;
-            sample.awq = 80;
-            sample.a = 3127;
-            sample.B = 96;
+            sample.IntegrationTime = 2d;
+            sample.AfeFrequency = 80;
+            sample.DaqConfig = 3127;
+            sample.CdConfig1 = 96;
             this.Samples.Add(sample);
-            sample.A = 2.5;
-            sample.awq = 80;
-            sample.a = 2343;
-            sample.B = 96;
+            sample.IntegrationTime = 2.5;
+            sample.AfeFrequency = 80;
+            sample.DaqConfig = 2343;
+            sample.CdConfig1 = 96;
             this.Samples.Add(sample);
-            sample.A = 3d;
-            sample.awq = 70;
-            sample.a = 2087;
-            sample.B = 96;
+            sample.IntegrationTime = 3d;
+            sample.AfeFrequency = 70;
+            sample.DaqConfig = 2087;
+            sample.CdConfig1 = 96;
             this.Samples.Add(sample);
-            sample.A = 3.5;
-            sample.awq = 60;
-            sample.a = 2087;
-            sample.B = 96;
+            sample.IntegrationTime = 3.5;
+            sample.AfeFrequency = 60;
+            sample.DaqConfig = 2087;
+            sample.CdConfig1 = 96;
             this.Samples.Add(sample);
-            sample.A = 4d;
-            sample.awq = 50;
-            sample.a = 2103;
-            sample.B = 96;
+            sample.IntegrationTime = 4d;
+            sample.AfeFrequency = 50;
+            sample.DaqConfig = 2103;
+            sample.CdConfig1 = 96;
             this.Samples.Add(sample);
-            sample.A = 4.6;
-            sample.awq = 50;
-            sample.a = 1575;
-            sample.B = 96;
+            sample.IntegrationTime = 4.6;
+            sample.AfeFrequency = 50;
+            sample.DaqConfig = 1575;
+            sample.CdConfig1 = 96;
             this.Samples.Add(sample);
-            sample.A = 5d;
-            sample.awq = 40;
-            sample.a = 2343;
-            sample.B = 96;
+            sample.IntegrationTime = 5d;
+            sample.AfeFrequency = 40;
+            sample.DaqConfig = 2343;
+            sample.CdConfig1 = 96;
             this.Samples.Add(sample);
-            sample.A = 5.5;
-            sample.awq = 40;
-            sample.a = 1831;
-            sample.B = 96;
+            sample.IntegrationTime = 5.5;
+            sample.AfeFrequency = 40;
+            sample.DaqConfig = 1831;
+            sample.CdConfig1 = 96;
             this.Samples.Add(sample);
-            sample.A = 6d;
-            sample.awq = 40;
-            sample.a = 1559;
-            sample.B = 96;
+            sample.IntegrationTime = 6d;
+            sample.AfeFrequency = 40;
+            sample.DaqConfig = 1559;
+            sample.CdConfig1 = 96;
             this.Samples.Add(sample);
-            sample.A = 6.5;
-            sample.awq = 40;
-            sample.a = 1047;
-            sample.B = 96;
+            sample.IntegrationTime = 6.5;
+            sample.AfeFrequency = 40;
+            sample.DaqConfig = 1047;
+            sample.CdConfig1 = 96;
             this.Samples.Add(sample);
-            sample.A = 7d;
-            sample.awq = 30;
-            sample.a = 2087;
-            sample.B = 96;
+            sample.IntegrationTime = 7d;
+            sample.AfeFrequency = 30;
+            sample.DaqConfig = 2087;
+            sample.CdConfig1 = 96;
             this.Samples.Add(sample);
-            sample.A = 7.667;
-            sample.awq = 30;
-            sample.a = 1575;
-            sample.B = 96;
+            sample.IntegrationTime = 7.667;
+            sample.AfeFrequency = 30;
+            sample.DaqConfig = 1575;
+            sample.CdConfig1 = 96;
             this.Samples.Add(sample);
-            sample.A = 8d;
-            sample.awq = 30;
-            sample.a = 1559;
-            sample.B = 96;
+            sample.IntegrationTime = 8d;
+            sample.AfeFrequency = 30;
+            sample.DaqConfig = 1559;
+            sample.CdConfig1 = 96;
             this.Samples.Add(sample);
-            sample.A = 8.667;
-            sample.awq = 30;
-            sample.a = 1047;
-            sample.B = 96;
+            sample.IntegrationTime = 8.667;
+            sample.AfeFrequency = 30;
+            sample.DaqConfig = 1047;
+            sample.CdConfig1 = 96;
             this.Samples.Add(sample);
-            sample.A = 9d;
-            sample.awq = 30;
-            sample.a = 791;
-            sample.B = 96;
+            sample.IntegrationTime = 9d;
+            sample.AfeFrequency = 30;
+            sample.DaqConfig = 791;
+            sample.CdConfig1 = 96;
             this.Samples.Add(sample);
-            sample.A = 9.5;
-            sample.awq = 20;
-            sample.a = 2359;
-            sample.B = 96;
+            sample.IntegrationTime = 9.5;
+            sample.AfeFrequency = 20;
+            sample.DaqConfig = 2359;
+            sample.CdConfig1 = 96;
             this.Samples.Add(sample);
-            sample.A = 10d;
-            sample.awq = 20;
-            sample.a = 2343;
-            sample.B = 96;
+            sample.IntegrationTime = 10d;
+            sample.AfeFrequency = 20;
+            sample.DaqConfig = 2343;
+            sample.CdConfig1 = 96;
             this.Samples.Add(sample);
-            sample.A = 10.5;
-            sample.awq = 20;
-            sample.a = 2087;
-            sample.B = 96;
+            sample.IntegrationTime = 10.5;
+            sample.AfeFrequency = 20;
+            sample.DaqConfig = 2087;
+            sample.CdConfig1 = 96;
             this.Samples.Add(sample);
-            sample.A = 11d;
-            sample.awq = 20;
-            sample.a = 1831;
-            sample.B = 96;
+            sample.IntegrationTime = 11d;
+            sample.AfeFrequency = 20;
+            sample.DaqConfig = 1831;
+            sample.CdConfig1 = 96;
             this.Samples.Add(sample);
-            sample.A = 11.5;
-            sample.awq = 20;
-            sample.a = 1575;
-            sample.B = 96;
+            sample.IntegrationTime = 11.5;
+            sample.AfeFrequency = 20;
+            sample.DaqConfig = 1575;
+            sample.CdConfig1 = 96;
             this.Samples.Add(sample);
-            sample.A = 12d;
-            sample.awq = 20;
-            sample.a = 1319;
-            sample.B = 96;
+            sample.IntegrationTime = 12d;
+            sample.AfeFrequency = 20;
+            sample.DaqConfig = 1319;
+            sample.CdConfig1 = 96;
             this.Samples.Add(sample);
-            sample.A = 12.5;
-            sample.awq = 20;
-            sample.a = 1303;
-            sample.B = 96;
+            sample.IntegrationTime = 12.5;
+            sample.AfeFrequency = 20;
+            sample.DaqConfig = 1303;
+            sample.CdConfig1 = 96;
             this.Samples.Add(sample);
-            sample.A = 13d;
-            sample.awq = 20;
-            sample.a = 807;
-            sample.B = 96;
+            sample.IntegrationTime = 13d;
+            sample.AfeFrequency = 20;
+            sample.DaqConfig = 807;
+            sample.CdConfig1 = 96;
             this.Samples.Add(sample);
-            sample.A = 13.5;
-            sample.awq = 20;
-            sample.a = 551;
-            sample.B = 96;
+            sample.IntegrationTime = 13.5;
+            sample.AfeFrequency = 20;
+            sample.DaqConfig = 551;
+            sample.CdConfig1 = 96;
             this.Samples.Add(sample);
-            sample.A = 14d;
-            sample.awq = 20;
-            sample.a = 535;
-            sample.B = 96;
+            sample.IntegrationTime = 14d;
+            sample.AfeFrequency = 20;
+            sample.DaqConfig = 535;
+            sample.CdConfig1 = 96;
             this.Samples.Add(sample);
         }
 
@@ -543,12 +543,12 @@ namespace ActivePen.CorrectionEditor
                     Device.Parameters.SetRegister("Controller",
                                                "AFE",
                                                "AFE_FREQ_100",
-                                               (sample.awq * 10).ToString(),
+                                               (sample.AfeFrequency * 10).ToString(),
                                                out flag);
                     Device.Parameters.SetRegister("Controller",
                                                "AFE",
                                                "AFE_FREQ_10",
-                                               sample.awq.ToString(),
+                                               sample.AfeFrequency.ToString(),
                                                out flag);
                 }
                 else
@@ -556,18 +556,18 @@ namespace ActivePen.CorrectionEditor
                     Device.Parameters.SetRegister("Controller",
                                                "AFE",
                                                "AFE_FREQ_10",
-                                               sample.awq.ToString(),
+                                               sample.AfeFrequency.ToString(),
                                                out flag);
                 }
                 Device.Parameters.SetRegister("Touch Sensor",
                                            "TS",
                                            "TCON_DAQ_CONFIG",
-                                           Convert.ToString(sample.a, 16),
+                                           Convert.ToString(sample.DaqConfig, 16),
                                            out flag);
                 Device.Parameters.SetRegister("Touch Sensor",
                                            "TS",
                                            "TCON_CD_CONFIG1",
-                                           Convert.ToString(sample.B, 16),
+                                           Convert.ToString(sample.CdConfig1, 16),
                                            out flag);
 
 

@@ -204,13 +204,13 @@ namespace App.Calibration
 		private double TimeToReach(int j, double level)
 		{
 			int i = this.IndexReaching(j, level);
-			double time = i > 0 ? this.drn[i - 1].A : 0;
+			double time = i > 0 ? this.drn[i - 1].IntegrationTime : 0;
 			double before = i > 0 ? this.drv[i - 1][j] : 0;
 			if (this.drv[i][j] <= before)
 			{
-				return this.drn[i].A;
+				return this.drn[i].IntegrationTime;
 			}
-			return time + (this.drn[i].A - time) * (level - before) / (this.drv[i][j] - before);
+			return time + (this.drn[i].IntegrationTime - time) * (level - before) / (this.drv[i][j] - before);
 		}
 
 		/// <summary>

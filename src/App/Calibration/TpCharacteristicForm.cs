@@ -266,7 +266,7 @@ namespace App.Calibration
                 object[] rowA = new object[myDataset.dro.Count + 1];
 
                 // Column 0 holds the integration time, so channel i goes to column i+1.
-                rowA[j++] = myDataset.drn[tmpIdx2].A.ToString();
+                rowA[j++] = myDataset.drn[tmpIdx2].IntegrationTime.ToString();
 
                 for (i = 0; i < myDataset.dro.Count; i++)
                 {
@@ -363,7 +363,7 @@ namespace App.Calibration
 
             for (tmpIdx1 = 0; tmpIdx1 < myDataset.drn.Count; tmpIdx1++)
             {
-                double tmpVal = myDataset.drn[tmpIdx1].A;
+                double tmpVal = myDataset.drn[tmpIdx1].IntegrationTime;
 
                 if (Math.Abs(RCMax - tmpVal) < diff)
                 {
@@ -442,7 +442,7 @@ namespace App.Calibration
                 }
 
                 CSV_strout = string.Empty;
-                CSV_strout += myDataset.drn[i].A.ToString("F2", System.Globalization.CultureInfo.InvariantCulture) + ",";
+                CSV_strout += myDataset.drn[i].IntegrationTime.ToString("F2", System.Globalization.CultureInfo.InvariantCulture) + ",";
                 CSV_strout += (lstCp.Average() * 100).ToString("F2", System.Globalization.CultureInfo.InvariantCulture) + ",";
                 CSV_strout += (StandardDeviation(lstCp) * 100).ToString("F2", System.Globalization.CultureInfo.InvariantCulture) + ",";
                 CSV_strout += (lstCp.Max() * 100).ToString("F2", System.Globalization.CultureInfo.InvariantCulture) + ",";
@@ -597,7 +597,7 @@ namespace App.Calibration
             for (i = 0; i < myDataset.drn.Count; i++)
             {
                 CSV_strout = string.Empty;
-                CSV_strout = "# Image charged for " + myDataset.drn[i].A.ToString(System.Globalization.CultureInfo.InvariantCulture) + " usec";
+                CSV_strout = "# Image charged for " + myDataset.drn[i].IntegrationTime.ToString(System.Globalization.CultureInfo.InvariantCulture) + " usec";
                 writer.WriteLine(CSV_strout);
 
                 CSV_strout = string.Empty;
@@ -663,7 +663,7 @@ namespace App.Calibration
                 double SumA = 0;
                 double Ave = 0;
 
-                CSV_strout = myDataset.drn[i].A.ToString(System.Globalization.CultureInfo.InvariantCulture) + ",";
+                CSV_strout = myDataset.drn[i].IntegrationTime.ToString(System.Globalization.CultureInfo.InvariantCulture) + ",";
                 for (j = 0; j < myDataset.dro.Count; j++)
                 {
                     int x = myDataset.dro[j].A;

@@ -25,17 +25,17 @@ namespace App.Calibration2
 			this.device = device;
 			this.SetVcdVolt(16);
 			this.integrationSettings = default(global::Measurements.IntegrationSettings);
-			this.integrationSettings.A = 14.0;
+			this.integrationSettings.IntegrationTime = 14.0;
 			if (device.Parameters.E())
 			{
-				this.integrationSettings.awq = 200;
+				this.integrationSettings.AfeFrequency = 200;
 			}
 			else
 			{
-				this.integrationSettings.awq = 20;
+				this.integrationSettings.AfeFrequency = 20;
 			}
-			this.integrationSettings.a = 535;
-			this.integrationSettings.B = 96;
+			this.integrationSettings.DaqConfig = 535;
+			this.integrationSettings.CdConfig1 = 96;
 		}
 
 		public void SubscribeCalibrationEvents()
