@@ -95,7 +95,7 @@ namespace A
 				if (key[0] == "param")
 				{
 					string[] parts = key[1].Split('/');
-					ParameterItem item = parts.Length == 3 ? this.map.GetRegister(parts[0], parts[1], parts[2], false) : this.map.B(key[1], false);
+					ParameterItem item = parts.Length == 3 ? this.map.GetRegister(parts[0], parts[1], parts[2], false) : this.map.Find(key[1], false);
 					this.Parse(item, entry.Value);
 				}
 				else if (key[0] == "flash" || key[0] == "memory")
@@ -118,7 +118,7 @@ namespace A
 					}
 				}
 			}
-			this.ram = this.map.c();
+			this.ram = this.map.GetImage();
 			this.StoreParameters(true);
 			this.applied = new DeviceParameters(this.map);
 			this.Commands = new CommandTable();
@@ -298,7 +298,7 @@ namespace A
 			this.Open = false;
 			if (!this.LoadParameters())
 			{
-				this.ram = this.map.c();
+				this.ram = this.map.GetImage();
 			}
 			this.Apply();
 		}

@@ -74,11 +74,11 @@ namespace AutoTuningTool.Tests
 			AppEvents.ConfigChanged -= changed;
 			DeviceConnection device = DeviceConnection.Current();
 			Assert.Equal(1, changes);
-			Assert.Equal("3", device.Parameters.B("Hopping Set Number", false).ToString());
+			Assert.Equal("3", device.Parameters.Find("Hopping Set Number", false).ToString());
 			Assert.Equal(words.Take(3), Enumerable.Range(0, 3).Select(g => Registers(device, g)));
 			Assert.Equal(new[] { "60", "0x0827", "0x0060", "0x1F10" }, Registers(device, 3));
 			// "Set Default Frequency Hopping Parameter" makes group 0 the scan's own registers too.
-			Assert.Equal(words[0].Take(3), new[] { "AFE_FREQ_10", "TCON_DAQ_CONFIG", "TCON_CD_CONFIG1" }.Select(n => device.Parameters.B(n, false).ToString()));
+			Assert.Equal(words[0].Take(3), new[] { "AFE_FREQ_10", "TCON_DAQ_CONFIG", "TCON_CD_CONFIG1" }.Select(n => device.Parameters.Find(n, false).ToString()));
 			using (FrequencyHoppingForm form = new FrequencyHoppingForm(device))
 			{
 				Assert.Equal("3", form.tableCountCombo.Text);
@@ -213,7 +213,7 @@ namespace AutoTuningTool.Tests
 			AppEvents.ConfigChanged -= changed;
 			DeviceConnection device = DeviceConnection.Current();
 			Assert.Equal(1, changes);
-			Assert.Equal(new[] { "40", "0x0727", "0x0060", "0x0A12", "0x1413" }, new[] { "AFE_FREQ_10", "TCON_DAQ_CONFIG", "TCON_CD_CONFIG1", "TCON_CSA_CTRL0", "TCON_CSA_CTRL1" }.Select(n => device.Parameters.B(n, false).ToString()));
+			Assert.Equal(new[] { "40", "0x0727", "0x0060", "0x0A12", "0x1413" }, new[] { "AFE_FREQ_10", "TCON_DAQ_CONFIG", "TCON_CD_CONFIG1", "TCON_CSA_CTRL0", "TCON_CSA_CTRL1" }.Select(n => device.Parameters.Find(n, false).ToString()));
 			using (IntegrationTimeForm form = new IntegrationTimeForm(device))
 			{
 				form.Show();
@@ -237,7 +237,7 @@ namespace AutoTuningTool.Tests
 				transfer.SelectedIndex = transfer.Items.IndexOf("3.500 us");
 				Assert.Equal(new[] { "Transfer time can't be greater than integration time" }, Answer(() => Find<Button>(form, "button1").PerformClick()));
 			}
-			Assert.Equal("0x0827", device.Parameters.B("TCON_DAQ_CONFIG", false).ToString());
+			Assert.Equal("0x0827", device.Parameters.Find("TCON_DAQ_CONFIG", false).ToString());
 		}
 
 		[Theory]

@@ -20,17 +20,17 @@ namespace AutoTuningTool.Tests
 			DeviceParameters parameters = Read();
 			bool changed;
 			parameters.SetRegister("Controller", "Region", "RG_WATER_THRESHOLD", "-80", out changed);
-			parameters.A("OUT_SWAP_XY", "True", out changed);
-			parameters.B("THQA_BLOB", false).A(new byte[128]);
+			parameters.SetRegister("OUT_SWAP_XY", "True", out changed);
+			parameters.Find("THQA_BLOB", false).SetBytes(new byte[128]);
 			string path = Path.GetTempFileName();
 			parameters.SaveFile(path, false);
 			DeviceParameters loaded = DeviceParameters.LoadFile(path, true);
-			Assert.Equal(parameters.c(), loaded.c());
+			Assert.Equal(parameters.GetImage(), loaded.GetImage());
 			Assert.Equal(parameters.GetParameterId(), loaded.GetParameterId());
 			Assert.Equal(-80L, loaded.FindRegister("RG_WATER_THRESHOLD", true).GetValue());
 
 			DeviceParameters copy = new DeviceParameters(Read());
-			copy.A("VCD_VOLT", "12", out changed);
+			copy.SetRegister("VCD_VOLT", "12", out changed);
 			DeviceParameters partial = new DeviceParameters(0);
 			partial.Add(loaded.GetRegister("Controller", "Output", "OUT_SWAP_XY", false));
 			copy.Update(partial);

@@ -227,7 +227,7 @@ namespace AutoTuningTool.Tests
 			{
 				DeviceConnection device = DeviceConnection.Current();
 				bool changed;
-				device.Parameters.A("N_TOUCHES", "0x0500", out changed);
+				device.Parameters.SetRegister("N_TOUCHES", "0x0500", out changed);
 				device.WriteParameters(true, false);
 				Assert.NotEqual(File.ReadAllBytes(wif), device.Chip.Flash);
 				TextBox path = Find<TextBox>(form, "textBoxUpdateWifFilePath");

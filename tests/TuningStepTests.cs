@@ -131,7 +131,7 @@ namespace AutoTuningTool.Tests
 			{
 				Assert.Equal(Block("Abnormal", "User canceled"), Run(dialog, true));
 				Assert.Equal(before, device.Chip.Ram);
-				Assert.Equal(before, device.Parameters.c());
+				Assert.Equal(before, device.Parameters.GetImage());
 			}
 		}
 

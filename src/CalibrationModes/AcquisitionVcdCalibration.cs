@@ -94,7 +94,7 @@ namespace CalibrationModes
 			try
 			{
 				bool flag;
-				if (this.device.Parameters.E())
+				if (this.device.Parameters.HasAfeFreq100())
 				{
 					this.device.Parameters.SetRegister("Controller", "AFE", "AFE_FREQ_100", (settings.AfeFrequency * 10).ToString(), out flag);
 					this.device.Parameters.SetRegister("Controller", "AFE", "AFE_FREQ_10", settings.AfeFrequency.ToString(), out flag);

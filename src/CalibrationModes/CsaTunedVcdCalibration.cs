@@ -75,7 +75,7 @@ namespace CalibrationModes
 			try
 			{
 				bool flag;
-				if (this.device.Parameters.E())
+				if (this.device.Parameters.HasAfeFreq100())
 				{
 					// When Parameters.E() is true, AFE_FREQ_100 gets ten times the awq value, for example
 					// 200 becomes 2000.

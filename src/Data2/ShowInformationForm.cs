@@ -19,7 +19,7 @@ namespace Data2
 		public w(DeviceConnection device, FrequencyHoppingForm hopping)
 		{
 			StringBuilder text = new StringBuilder();
-			string setNumber = device.Parameters.B("Hopping Set Number", false).ToString();
+			string setNumber = device.Parameters.Find("Hopping Set Number", false).ToString();
 			text.AppendLine("Configuration table : Hopping Set Number = " + setNumber);
 			for (int group = 0; group < Convert.ToInt32(setNumber); group++)
 			{

@@ -512,7 +512,7 @@ namespace Firmware
                 // The register suffix is the index in uppercase hexadecimal, for example 10
                 // becomes "A".
                 String registerName = prefix + index.ToString("X");
-                int registerValue = Convert.ToInt32(((RegisterValue)device.Parameters.B(registerName, false)).GetValue());
+                int registerValue = Convert.ToInt32(((RegisterValue)device.Parameters.Find(registerName, false)).GetValue());
 
                 for (int shift = 0; shift < 16 && false == found; shift += 2)
                 {

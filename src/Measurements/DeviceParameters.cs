@@ -17,12 +17,12 @@ namespace Measurements
 		/// <summary>
 		/// Size of the parameter in bytes.
 		/// </summary>
-		int anb();
+		int GetSize();
 
 		/// <summary>
 		/// Stores the bytes; false when they do not fit the parameter.
 		/// </summary>
-		bool A(byte[] data);
+		bool SetBytes(byte[] data);
 	}
 
 	/// <summary>
@@ -65,9 +65,9 @@ namespace Measurements
 		/// </summary>
 		internal abstract string Kind { get; }
 
-		public abstract int anb();
+		public abstract int GetSize();
 
-		public abstract bool A(byte[] data);
+		public abstract bool SetBytes(byte[] data);
 
 		internal abstract byte[] GetBytes();
 
@@ -81,7 +81,7 @@ namespace Measurements
 		internal ParameterItem Clone()
 		{
 			ParameterItem item = Create(this.group, this.subGroup, this.name, this.Kind);
-			item.A(this.GetBytes());
+			item.SetBytes(this.GetBytes());
 			return item;
 		}
 
@@ -142,12 +142,12 @@ namespace Measurements
 			get { return "text:" + this.data.Length; }
 		}
 
-		public override int anb()
+		public override int GetSize()
 		{
 			return this.data.Length;
 		}
 
-		public override bool A(byte[] data)
+		public override bool SetBytes(byte[] data)
 		{
 			if (data.Length != this.data.Length)
 			{
@@ -191,7 +191,7 @@ namespace Measurements
 
 		internal override string Kind
 		{
-			get { return "blob:" + this.anb(); }
+			get { return "blob:" + this.GetSize(); }
 		}
 
 		internal override bool Parse(string text)
@@ -199,7 +199,7 @@ namespace Measurements
 			try
 			{
 				// An empty text clears the block.
-				return this.A(text.Length == 0 ? new byte[this.anb()] : Convert.FromBase64String(text));
+				return this.SetBytes(text.Length == 0 ? new byte[this.GetSize()] : Convert.FromBase64String(text));
 			}
 			catch (FormatException)
 			{
@@ -269,7 +269,7 @@ namespace Measurements
 		/// <summary>
 		/// The first item of that name, or null.
 		/// </summary>
-		public ParameterItem B(string name, bool flag)
+		public ParameterItem Find(string name, bool flag)
 		{
 			return this.items.Find(item => item.Name == name);
 		}
@@ -277,10 +277,10 @@ namespace Measurements
 		/// <summary>
 		/// The first numeric item of that name; throws when there is none and flag is set.
 		/// </summary>
-		public RegisterValue FindRegister(string name, bool flag)
+		public RegisterValue FindRegister(string name, bool throwIfMissing)
 		{
-			RegisterValue register = this.B(name, flag) as RegisterValue;
-			if (register == null && flag)
+			RegisterValue register = this.Find(name, throwIfMissing) as RegisterValue;
+			if (register == null && throwIfMissing)
 			{
 				throw new KeyNotFoundException("No parameter " + name);
 			}
@@ -290,9 +290,9 @@ namespace Measurements
 		/// <summary>
 		/// Stages a value of the first item of that name.
 		/// </summary>
-		public bool A(string name, string value, out bool changed)
+		public bool SetRegister(string name, string value, out bool changed)
 		{
-			return Set(this.B(name, false), value, out changed);
+			return Set(this.Find(name, false), value, out changed);
 		}
 
 		private static bool Set(ParameterItem item, string value, out bool changed)
@@ -314,7 +314,7 @@ namespace Measurements
 		/// <summary>
 		/// True when the parameters hold the 0.01 MHz clock register AFE_FREQ_100.
 		/// </summary>
-		public bool E()
+		public bool HasAfeFreq100()
 		{
 			return this.GetRegister("Controller", "AFE", "AFE_FREQ_100", false) != null;
 		}
@@ -322,7 +322,7 @@ namespace Measurements
 		/// <summary>
 		/// The parameter image: the bytes of every item in map order.
 		/// </summary>
-		public byte[] c()
+		public byte[] GetImage()
 		{
 			List<byte> image = new List<byte>();
 			foreach (ParameterItem item in this.items)
@@ -340,7 +340,7 @@ namespace Measurements
 			int offset = 0;
 			foreach (ParameterItem item in this.items)
 			{
-				offset += item.anb();
+				offset += item.GetSize();
 			}
 			if (offset != image.Length)
 			{
@@ -349,9 +349,9 @@ namespace Measurements
 			offset = 0;
 			foreach (ParameterItem item in this.items)
 			{
-				byte[] bytes = new byte[item.anb()];
+				byte[] bytes = new byte[item.GetSize()];
 				Array.Copy(image, offset, bytes, 0, bytes.Length);
-				item.A(bytes);
+				item.SetBytes(bytes);
 				offset += bytes.Length;
 			}
 		}
@@ -369,7 +369,7 @@ namespace Measurements
 				Parameter row = new Parameter { Situation = taken ? ParameterKind.mergeOnlyImport : ParameterKind.mergeParam, OriginalParam = own.Clone(), ImportParam = item, NewParam = own };
 				if (taken)
 				{
-					own.A(item.GetBytes());
+					own.SetBytes(item.GetBytes());
 				}
 				merge.Parameters.Add(row);
 			}

@@ -31,12 +31,12 @@ namespace c
 			get { return this.hex ? "hex" : this.signed ? "sdec" : "dec"; }
 		}
 
-		public override int anb()
+		public override int GetSize()
 		{
 			return 2;
 		}
 
-		public override bool A(byte[] data)
+		public override bool SetBytes(byte[] data)
 		{
 			if (data.Length != 2)
 			{

@@ -96,7 +96,7 @@ namespace ActivePen.CorrectionEditor
             Icon = IconProvider.E();
             // The table count is read from the configuration, and that same number is used as the
             // combo index, because the items run "0" to "6".
-            GroupCount = Convert.ToUInt32((Document.Parameters.B("Hopping Set Number", false) as global::c.RegisterValue).GetValue());        // Read how many tables are needed in this project from configuration table
+            GroupCount = Convert.ToUInt32((Document.Parameters.Find("Hopping Set Number", false) as global::c.RegisterValue).GetValue());        // Read how many tables are needed in this project from configuration table
             // This fires tableCountCombo_SelectedIndexChanged before the groups list exists. The
             // edge combo is still at -1 here, so the handler skips UpdateGroupTabs, which would
             // need groups.

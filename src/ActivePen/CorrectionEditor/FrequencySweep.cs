@@ -220,7 +220,7 @@ namespace ActivePen.CorrectionEditor
             this.SystemRefMngt = (uint)(this.Session.Parameters.GetRegister("Touch Sensor", "TS", "SYSTEM_REF_MNGT", false) as RegisterField).GetValue();
             // E() chooses between AFE_FREQ_100 and AFE_FREQ_10. The apply methods use the same
             // test, so a value read here goes back to the same register.
-            if (this.Session.Parameters.E())
+            if (this.Session.Parameters.HasAfeFreq100())
             {
                 this.AfeFrequency = (uint)(this.Session.Parameters.GetRegister("Controller", "AFE", "AFE_FREQ_100", false) as RegisterField).GetValue();
             }
@@ -248,7 +248,7 @@ namespace ActivePen.CorrectionEditor
                 this.Session.Parameters.SetRegister("FHopping", "FHopping", "force hopping index", "0", out flag);
                 // Same order in all three apply methods: set every field, then take c(), pass it
                 // to ChipProperty.A(), call f(), and block the caller for 25 ms.
-                byte[] array = this.Session.Parameters.c();
+                byte[] array = this.Session.Parameters.GetImage();
                 this.Session.ChipProperty.WriteParametersToRam(array);
                 this.Session.ChipProperty.Reconfigure();
                 Thread.Sleep(25);
@@ -270,7 +270,7 @@ namespace ActivePen.CorrectionEditor
                 this.Session.Parameters.SetRegister("Touch Sensor", "TS", "TCON_CSA_CTRL0", Convert.ToString((long)((ulong)this.CsaCtrl0), 16), out flag);
                 this.Session.Parameters.SetRegister("Touch Sensor", "TS", "TCON_CSA_CTRL1", Convert.ToString((long)((ulong)this.CsaCtrl1), 16), out flag);
                 this.Session.Parameters.SetRegister("Touch Sensor", "TS", "SYSTEM_REF_MNGT", Convert.ToString((long)((ulong)this.SystemRefMngt), 16), out flag);
-                if (this.Session.Parameters.E())
+                if (this.Session.Parameters.HasAfeFreq100())
                 {
                     // AfeFrequency and HoppingIndex go out in decimal, unlike the hex registers
                     // around them.
@@ -283,7 +283,7 @@ namespace ActivePen.CorrectionEditor
                 this.Session.Parameters.SetRegister("Touch Sensor", "TS", "TCON_DAQ_CONFIG", Convert.ToString((long)((ulong)this.DaqConfig), 16), out flag);
                 this.Session.Parameters.SetRegister("Touch Sensor", "TS", "TCON_CD_CONFIG1", Convert.ToString((long)((ulong)this.CdConfig1), 16), out flag);
                 this.Session.Parameters.SetRegister("FHopping", "FHopping", "force hopping index", this.HoppingIndex.ToString(), out flag);
-                byte[] array = this.Session.Parameters.c();
+                byte[] array = this.Session.Parameters.GetImage();
                 this.Session.ChipProperty.WriteParametersToRam(array);
                 this.Session.ChipProperty.Reconfigure();
                 Thread.Sleep(25);
@@ -303,7 +303,7 @@ namespace ActivePen.CorrectionEditor
             try
             {
                 bool flag;
-                if (this.Session.Parameters.E())
+                if (this.Session.Parameters.HasAfeFreq100())
                 {
                     // The 100 register takes ten times awq: awq 80 is written as "800", while the
                     // 10 register below gets "80".
@@ -317,7 +317,7 @@ namespace ActivePen.CorrectionEditor
                 // "60".
                 this.Session.Parameters.SetRegister("Touch Sensor", "TS", "TCON_DAQ_CONFIG", Convert.ToString((int)point.DaqConfig, 16), out flag);
                 this.Session.Parameters.SetRegister("Touch Sensor", "TS", "TCON_CD_CONFIG1", Convert.ToString((int)point.CdConfig1, 16), out flag);
-                byte[] array = this.Session.Parameters.c();
+                byte[] array = this.Session.Parameters.GetImage();
                 this.Session.ChipProperty.WriteParametersToRam(array);
                 this.Session.ChipProperty.Reconfigure();
                 Thread.Sleep(25);

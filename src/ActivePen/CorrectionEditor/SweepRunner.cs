@@ -357,7 +357,7 @@ namespace ActivePen.CorrectionEditor
             // Only one AFE frequency register is saved. It is chosen by the same Device.Parameters.E()
             // test RestoreRegisters uses, so both must pick the same name, since AfeFreq holds
             // only one value.
-            if (Device.Parameters.E())
+            if (Device.Parameters.HasAfeFreq100())
             {
                 AfeFreq = (uint)(Device.Parameters.GetRegister("Controller",
                                       "AFE",
@@ -423,7 +423,7 @@ namespace ActivePen.CorrectionEditor
 
 
                 byte[] db2;
-                db2 = Device.Parameters.c();
+                db2 = Device.Parameters.GetImage();
                 Device.ChipProperty.WriteParametersToRam(db2);
                 Device.ChipProperty.Reconfigure();
                 Thread.Sleep(5);
@@ -473,7 +473,7 @@ namespace ActivePen.CorrectionEditor
                                            Convert.ToString(RefMngt,
                                                             16),
                                            out flag);
-                if (Device.Parameters.E())
+                if (Device.Parameters.HasAfeFreq100())
                 {
                     Device.Parameters.SetRegister("Controller",
                                                "AFE",
@@ -507,7 +507,7 @@ namespace ActivePen.CorrectionEditor
 
 
                 byte[] db2;
-                db2 = Device.Parameters.c();
+                db2 = Device.Parameters.GetImage();
                 Device.ChipProperty.WriteParametersToRam(db2);
                 Device.ChipProperty.Reconfigure();
                 Thread.Sleep(5);
@@ -538,7 +538,7 @@ namespace ActivePen.CorrectionEditor
                 bool flag;
 
 
-                if (Device.Parameters.E())
+                if (Device.Parameters.HasAfeFreq100())
                 {
                     Device.Parameters.SetRegister("Controller",
                                                "AFE",
@@ -572,7 +572,7 @@ namespace ActivePen.CorrectionEditor
 
 
                 byte[] db2;
-                db2 = Device.Parameters.c();
+                db2 = Device.Parameters.GetImage();
                 Device.ChipProperty.WriteParametersToRam(db2);
                 Device.ChipProperty.Reconfigure();
                 Thread.Sleep(5);

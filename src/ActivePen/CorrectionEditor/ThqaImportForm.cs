@@ -71,7 +71,7 @@ namespace ActivePen.CorrectionEditor
 				if (DialogResult.OK == openFileDialog.ShowDialog())
 				{
 					Settings.Default.ThqaBlobPathName = openFileDialog.FileName;
-					ICorrectionTableWriter blob = this.deviceParameters.B("THQA_BLOB", false);
+					ICorrectionTableWriter blob = this.deviceParameters.Find("THQA_BLOB", false);
 					if (blob == null)
 					{
 						MessageBox.Show("No THQA_BLOB parameter in this device.");
@@ -80,13 +80,13 @@ namespace ActivePen.CorrectionEditor
 					FileInfo fileInfo = new FileInfo(openFileDialog.FileName);
 					// The file must be exactly the size reported by the device parameter; it is
 					// checked before reading so an oversized file is never loaded.
-					if (fileInfo.Length != (long)blob.anb())
+					if (fileInfo.Length != (long)blob.GetSize())
 					{
 						MessageBox.Show("Bin file size mismatch.");
 						return;
 					}
 					byte[] data = File.ReadAllBytes(openFileDialog.FileName);
-					if (blob.A(data))
+					if (blob.SetBytes(data))
 					{
 						MessageBox.Show("THQA BLOB imported.");
 						return;
@@ -107,7 +107,7 @@ namespace ActivePen.CorrectionEditor
 				{
 					text += "=";
 				}
-				ICorrectionTableWriter blob = this.deviceParameters.B("THQA_BLOB", false);
+				ICorrectionTableWriter blob = this.deviceParameters.Find("THQA_BLOB", false);
 				if (blob == null)
 				{
 					MessageBox.Show("No THQA_BLOB parameter in this device.");
@@ -117,11 +117,11 @@ namespace ActivePen.CorrectionEditor
 					// A malformed string throws here and is reported by the catch below as a
 					// decode error, as are other exceptions raised inside this try.
 					byte[] array = Convert.FromBase64String(text);
-					if (array.Length != blob.anb())
+					if (array.Length != blob.GetSize())
 					{
 						MessageBox.Show("Bin file size mismatch.");
 					}
-					else if (blob.A(array))
+					else if (blob.SetBytes(array))
 					{
 						MessageBox.Show("THQA BLOB imported.");
 					}

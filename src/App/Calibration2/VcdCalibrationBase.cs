@@ -26,7 +26,7 @@ namespace App.Calibration2
 			this.SetVcdVolt(16);
 			this.integrationSettings = default(global::Measurements.IntegrationSettings);
 			this.integrationSettings.IntegrationTime = 14.0;
-			if (device.Parameters.E())
+			if (device.Parameters.HasAfeFreq100())
 			{
 				this.integrationSettings.AfeFrequency = 200;
 			}

@@ -104,7 +104,7 @@ namespace App.DeviceTests
                 this.device.ExecuteAndWaitCommand(this.device.Commands.ActiveChipRegAdd, 100, 5);
                 // Takes the parameter image already held by the connection and writes it to device
                 // RAM.
-                byte[] parameter_i = this.device.Parameters.c();
+                byte[] parameter_i = this.device.Parameters.GetImage();
                 this.invoker.Invoke("$ Write Parameters to RAM" + Environment.NewLine);
                 this.device.ChipProperty.WriteParametersToRam(parameter_i);
                 this.invoker.Invoke("$ Reconfig" + Environment.NewLine);

@@ -49,9 +49,9 @@ namespace Calibration.Forms
 					return;
 				}
 				bool changed;
-				this.connection.Parameters.A("OUT_SWAP_XY", form.SwapDiagonal().ToString(), out changed);
-				this.connection.Parameters.A("OUT_FLIP_X", form.FlipHorizontal().ToString(), out changed);
-				this.connection.Parameters.A("OUT_FLIP_Y", form.FlipVertical().ToString(), out changed);
+				this.connection.Parameters.SetRegister("OUT_SWAP_XY", form.SwapDiagonal().ToString(), out changed);
+				this.connection.Parameters.SetRegister("OUT_FLIP_X", form.FlipHorizontal().ToString(), out changed);
+				this.connection.Parameters.SetRegister("OUT_FLIP_Y", form.FlipVertical().ToString(), out changed);
 			}
 			this.connection.WriteParameters(false, false);
 			AppEvents.ConfigChanged(this, new ConfigChangedArgs(this.connection));

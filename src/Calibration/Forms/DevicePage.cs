@@ -357,11 +357,11 @@ namespace Calibration.Forms
 				bool e = false;
 				if (tipOnEnabled)
 				{
-					connection.Parameters.A("DBG_CFG", (registerValue.GetValue() & ~0x20L).ToString("X"), out e);
+					connection.Parameters.SetRegister("DBG_CFG", (registerValue.GetValue() & ~0x20L).ToString("X"), out e);
 				}
 				else
 				{
-					connection.Parameters.A("DBG_CFG", (registerValue.GetValue() | 0x20).ToString("X"), out e);
+					connection.Parameters.SetRegister("DBG_CFG", (registerValue.GetValue() | 0x20).ToString("X"), out e);
 				}
 				connection.WriteParameters(false, false);
 				AppEvents.ConfigChanged(this, new ConfigChangedArgs(connection));
@@ -445,7 +445,7 @@ namespace Calibration.Forms
 		{
 			try
 			{
-				IntSetting setting = connection.Parameters.B("LOG_Y1", false) as IntSetting;
+				IntSetting setting = connection.Parameters.Find("LOG_Y1", false) as IntSetting;
 				string e = numericTextBoxY1.Text.ToString();
 				if (!string.IsNullOrEmpty(setting.a(e)) || numericTextBoxY1.Text.ToString() == "")
 				{
@@ -469,7 +469,7 @@ namespace Calibration.Forms
 		{
 			try
 			{
-				IntSetting setting = connection.Parameters.B("LOG_YN", false) as IntSetting;
+				IntSetting setting = connection.Parameters.Find("LOG_YN", false) as IntSetting;
 				string e = numericTextBoxYN.Text.ToString();
 				if (!string.IsNullOrEmpty(setting.a(e)) || numericTextBoxYN.Text.ToString() == "")
 				{
@@ -489,7 +489,7 @@ namespace Calibration.Forms
 		{
 			try
 			{
-				IntSetting setting = connection.Parameters.B("LOG_X1", false) as IntSetting;
+				IntSetting setting = connection.Parameters.Find("LOG_X1", false) as IntSetting;
 				string e = numericTextBoxX1.Text.ToString();
 				if (!string.IsNullOrEmpty(setting.a(e)) || numericTextBoxX1.Text.ToString() == "")
 				{
@@ -513,7 +513,7 @@ namespace Calibration.Forms
 		{
 			try
 			{
-				IntSetting setting = connection.Parameters.B("LOG_XN", false) as IntSetting;
+				IntSetting setting = connection.Parameters.Find("LOG_XN", false) as IntSetting;
 				string e = numericTextBoxXN.Text.ToString();
 				if (!string.IsNullOrEmpty(setting.a(e)) || numericTextBoxXN.Text.ToString() == "")
 				{
@@ -550,7 +550,7 @@ namespace Calibration.Forms
 			{
 				// The change event is raised before connection.WriteParameters(false, false), so its listeners
 				// run before that call.
-				connection.Parameters.A("LOG_Y1", numericTextBoxY1.Text.ToString(), out var _);
+				connection.Parameters.SetRegister("LOG_Y1", numericTextBoxY1.Text.ToString(), out var _);
 				AppEvents.ConfigChanged(this, new ConfigChangedArgs(connection));
 				connection.WriteParameters(false, false);
 			}
@@ -574,7 +574,7 @@ namespace Calibration.Forms
 			}
 			try
 			{
-				connection.Parameters.A("LOG_YN", numericTextBoxYN.Text.ToString(), out var _);
+				connection.Parameters.SetRegister("LOG_YN", numericTextBoxYN.Text.ToString(), out var _);
 				AppEvents.ConfigChanged(this, new ConfigChangedArgs(connection));
 				connection.WriteParameters(false, false);
 			}
@@ -598,7 +598,7 @@ namespace Calibration.Forms
 			}
 			try
 			{
-				connection.Parameters.A("LOG_X1", numericTextBoxX1.Text.ToString(), out var _);
+				connection.Parameters.SetRegister("LOG_X1", numericTextBoxX1.Text.ToString(), out var _);
 				AppEvents.ConfigChanged(this, new ConfigChangedArgs(connection));
 				connection.WriteParameters(false, false);
 			}
@@ -622,7 +622,7 @@ namespace Calibration.Forms
 			}
 			try
 			{
-				connection.Parameters.A("LOG_XN", numericTextBoxXN.Text.ToString(), out var _);
+				connection.Parameters.SetRegister("LOG_XN", numericTextBoxXN.Text.ToString(), out var _);
 				AppEvents.ConfigChanged(this, new ConfigChangedArgs(connection));
 				connection.WriteParameters(false, false);
 			}
