@@ -98,7 +98,7 @@ namespace Measurements
 				case "sdec": return new RegisterValue(group, subGroup, name, false, true);
 				case "field": return new RegisterField(group, subGroup, name, true);
 				case "fdec": return new RegisterField(group, subGroup, name, false);
-				case "bool": return new t(group, subGroup, name);
+				case "bool": return new BoolSetting(group, subGroup, name);
 				case "int": return new IntSetting(group, subGroup, name, int.Parse(parts[1]), int.Parse(parts[2]));
 				case "text": return new TextSetting(group, subGroup, name, int.Parse(parts[1]));
 				case "blob": return new BlobSetting(group, subGroup, name, int.Parse(parts[1]));

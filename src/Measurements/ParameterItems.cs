@@ -95,9 +95,9 @@ namespace F
 	/// <summary>
 	/// An on/off parameter, 1 or 0; its text is True or False.
 	/// </summary>
-	public class t : global::c.RegisterValue
+	public class BoolSetting : global::c.RegisterValue
 	{
-		public t(string group, string subGroup, string name) : base(group, subGroup, name, false, false)
+		public BoolSetting(string group, string subGroup, string name) : base(group, subGroup, name, false, false)
 		{
 		}
 
@@ -106,7 +106,7 @@ namespace F
 			get { return "bool"; }
 		}
 
-		public bool a()
+		public bool IsOn()
 		{
 			return this.value != 0;
 		}
@@ -124,7 +124,7 @@ namespace F
 
 		public override string ToString()
 		{
-			return this.a().ToString();
+			return this.IsOn().ToString();
 		}
 	}
 
@@ -153,12 +153,12 @@ namespace F
 			return (int)this.value;
 		}
 
-		public int b()
+		public int GetMin()
 		{
 			return this.min;
 		}
 
-		public int C()
+		public int GetMax()
 		{
 			return this.max;
 		}
@@ -166,7 +166,7 @@ namespace F
 		/// <summary>
 		/// Empty when the text is an integer in range, else why it is rejected.
 		/// </summary>
-		public string a(string text)
+		public string Validate(string text)
 		{
 			int parsed;
 			if (int.TryParse(text, out parsed) && parsed >= this.min && parsed <= this.max)
@@ -178,7 +178,7 @@ namespace F
 
 		internal override bool Parse(string text)
 		{
-			return this.a((text ?? string.Empty).Trim()).Length == 0 && base.Parse(text);
+			return this.Validate((text ?? string.Empty).Trim()).Length == 0 && base.Parse(text);
 		}
 	}
 }

@@ -761,7 +761,7 @@ namespace App.Calibration
         {
             try
             {
-                return (this.GetDevice().Parameters.GetRegister("Boost HV", "Boost HV", "ENABLE_BOOSTHV", false) as global::F.t).a();
+                return (this.GetDevice().Parameters.GetRegister("Boost HV", "Boost HV", "ENABLE_BOOSTHV", false) as global::F.BoolSetting).IsOn();
             }
             catch
             {

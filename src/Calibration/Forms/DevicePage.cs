@@ -447,10 +447,10 @@ namespace Calibration.Forms
 			{
 				IntSetting setting = connection.Parameters.Find("LOG_Y1", false) as IntSetting;
 				string e = numericTextBoxY1.Text.ToString();
-				if (!string.IsNullOrEmpty(setting.a(e)) || numericTextBoxY1.Text.ToString() == "")
+				if (!string.IsNullOrEmpty(setting.Validate(e)) || numericTextBoxY1.Text.ToString() == "")
 				{
 					j.Cancel = true;
-					MessageBox.Show("Please enter an integer between " + setting.b() + " and " + setting.C() + ".");
+					MessageBox.Show("Please enter an integer between " + setting.GetMin() + " and " + setting.GetMax() + ".");
 					numericTextBoxY1.Text = "0";
 					numericTextBoxY1.SelectAll();
 				}
@@ -471,10 +471,10 @@ namespace Calibration.Forms
 			{
 				IntSetting setting = connection.Parameters.Find("LOG_YN", false) as IntSetting;
 				string e = numericTextBoxYN.Text.ToString();
-				if (!string.IsNullOrEmpty(setting.a(e)) || numericTextBoxYN.Text.ToString() == "")
+				if (!string.IsNullOrEmpty(setting.Validate(e)) || numericTextBoxYN.Text.ToString() == "")
 				{
 					j.Cancel = true;
-					MessageBox.Show("Please enter an integer between " + setting.b() + " and " + setting.C() + ".");
+					MessageBox.Show("Please enter an integer between " + setting.GetMin() + " and " + setting.GetMax() + ".");
 					numericTextBoxYN.Text = "0";
 					numericTextBoxYN.SelectAll();
 				}
@@ -491,10 +491,10 @@ namespace Calibration.Forms
 			{
 				IntSetting setting = connection.Parameters.Find("LOG_X1", false) as IntSetting;
 				string e = numericTextBoxX1.Text.ToString();
-				if (!string.IsNullOrEmpty(setting.a(e)) || numericTextBoxX1.Text.ToString() == "")
+				if (!string.IsNullOrEmpty(setting.Validate(e)) || numericTextBoxX1.Text.ToString() == "")
 				{
 					j.Cancel = true;
-					MessageBox.Show("Please enter an integer between " + setting.b() + " and " + setting.C() + ".");
+					MessageBox.Show("Please enter an integer between " + setting.GetMin() + " and " + setting.GetMax() + ".");
 					numericTextBoxX1.Text = "0";
 					numericTextBoxX1.SelectAll();
 				}
@@ -515,10 +515,10 @@ namespace Calibration.Forms
 			{
 				IntSetting setting = connection.Parameters.Find("LOG_XN", false) as IntSetting;
 				string e = numericTextBoxXN.Text.ToString();
-				if (!string.IsNullOrEmpty(setting.a(e)) || numericTextBoxXN.Text.ToString() == "")
+				if (!string.IsNullOrEmpty(setting.Validate(e)) || numericTextBoxXN.Text.ToString() == "")
 				{
 					j.Cancel = true;
-					MessageBox.Show("Please enter an integer between " + setting.b() + " and " + setting.C() + ".");
+					MessageBox.Show("Please enter an integer between " + setting.GetMin() + " and " + setting.GetMax() + ".");
 					numericTextBoxXN.Text = "0";
 					numericTextBoxXN.SelectAll();
 				}
