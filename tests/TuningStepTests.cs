@@ -150,8 +150,8 @@ namespace AutoTuningTool.Tests
 			foreach (bool cancel in new[] { false, true })
 			{
 				ScanSession session = new ReadoutSessionCN(device);
-				session.YPoints.Add(new List<n.RegisterEntry> { new n.RegisterEntry { A = "Controller", a = "AFE", B = "AFE_FREQ_10", b = "20" } });
-				session.YPoints.Add(new List<n.RegisterEntry> { new n.RegisterEntry { A = "Controller", a = "AFE", B = "AFE_FREQ_10", b = "30" } });
+				session.YPoints.Add(new List<n.RegisterEntry> { new n.RegisterEntry { Section = "Controller", Group = "AFE", Name = "AFE_FREQ_10", Value = "20" } });
+				session.YPoints.Add(new List<n.RegisterEntry> { new n.RegisterEntry { Section = "Controller", Group = "AFE", Name = "AFE_FREQ_10", Value = "30" } });
 				SampleScanTask.SampleScanResult result = (SampleScanTask.SampleScanResult)Work(new SampleScanTask(device, 16, session, null, string.Empty, string.Empty, string.Empty, 0, 0), cancel);
 				Assert.Equal(new[] { !cancel, cancel }, new[] { result.Succeeded, result.Canceled });
 				Assert.Equal(cancel ? 1 : 2, session.Points.Count);

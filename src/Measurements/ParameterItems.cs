@@ -190,12 +190,12 @@ namespace n
 	/// </summary>
 	public class RegisterEntry
 	{
-		public string A;
+		public string Section;
 
-		public string a;
+		public string Group;
 
-		public string B;
+		public string Name;
 
-		public string b;
+		public string Value;
 	}
 }

@@ -224,36 +224,36 @@ namespace App.Calibration
 
                 //AFE_FREQ_10
                 xx = new n.RegisterEntry();
-                xx.A = "Controller";
-                xx.a = "AFE";
-                xx.B = "AFE_FREQ_10";
-                xx.b = cFormParameter.groups[iGroup].ejb.Text;
+                xx.Section = "Controller";
+                xx.Group = "AFE";
+                xx.Name = "AFE_FREQ_10";
+                xx.Value = cFormParameter.groups[iGroup].ejb.Text;
                 RegisterSetting.Add(xx);
 
                 //TCON_DAQ_CONFIG
                 xx = new n.RegisterEntry();
-                xx.A = "Touch Sensor";
-                xx.a = "TS";
-                xx.B = "TCON_DAQ_CONFIG";
-                xx.b = cFormParameter.groups[iGroup].ejw.Text;
+                xx.Section = "Touch Sensor";
+                xx.Group = "TS";
+                xx.Name = "TCON_DAQ_CONFIG";
+                xx.Value = cFormParameter.groups[iGroup].ejw.Text;
                 RegisterSetting.Add(xx);
 
                 //TCON_CD_CONFIG1
                 xx = new n.RegisterEntry();
-                xx.A = "Touch Sensor";
-                xx.a = "TS";
-                xx.B = "TCON_CD_CONFIG1";
-                xx.b = cFormParameter.groups[iGroup].ejv.Text;
+                xx.Section = "Touch Sensor";
+                xx.Group = "TS";
+                xx.Name = "TCON_CD_CONFIG1";
+                xx.Value = cFormParameter.groups[iGroup].ejv.Text;
                 RegisterSetting.Add(xx);
 
                 //TCON_CSA_CTRL0
                 if (cFormParameter.groups[iGroup].ekc.Enabled == true)
                 {
                     xx = new n.RegisterEntry();
-                    xx.A = "Touch Sensor";
-                    xx.a = "TS";
-                    xx.B = "TCON_CSA_CTRL0";
-                    xx.b = cFormParameter.groups[iGroup].ekd.Text;
+                    xx.Section = "Touch Sensor";
+                    xx.Group = "TS";
+                    xx.Name = "TCON_CSA_CTRL0";
+                    xx.Value = cFormParameter.groups[iGroup].ekd.Text;
                     RegisterSetting.Add(xx);
                 }
 

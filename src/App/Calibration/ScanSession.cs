@@ -41,9 +41,9 @@ namespace App.Calibration
 			{
 				foreach (n.RegisterEntry entry in point)
 				{
-					if (!this.original.Exists(saved => saved.A == entry.A && saved.a == entry.a && saved.B == entry.B))
+					if (!this.original.Exists(saved => saved.Section == entry.Section && saved.Group == entry.Group && saved.Name == entry.Name))
 					{
-						this.original.Add(new n.RegisterEntry { A = entry.A, a = entry.a, B = entry.B, b = this.device.Parameters.GetRegister(entry.A, entry.a, entry.B, false).ToString() });
+						this.original.Add(new n.RegisterEntry { Section = entry.Section, Group = entry.Group, Name = entry.Name, Value = this.device.Parameters.GetRegister(entry.Section, entry.Group, entry.Name, false).ToString() });
 					}
 				}
 			}
@@ -81,7 +81,7 @@ namespace App.Calibration
 			bool changed;
 			foreach (n.RegisterEntry entry in entries)
 			{
-				this.device.Parameters.SetRegister(entry.A, entry.a, entry.B, entry.b, out changed);
+				this.device.Parameters.SetRegister(entry.Section, entry.Group, entry.Name, entry.Value, out changed);
 			}
 			this.device.WriteParameters(false, false);
 		}

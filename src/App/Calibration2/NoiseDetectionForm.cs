@@ -29,7 +29,7 @@ namespace App.Calibration2
 			this.session = new ReadoutSessionCN(this.device);
 			for (int clock = 20; clock <= 80; clock += 10)
 			{
-				this.session.YPoints.Add(new List<n.RegisterEntry> { new n.RegisterEntry { A = "Controller", a = "AFE", B = "AFE_FREQ_10", b = clock.ToString() } });
+				this.session.YPoints.Add(new List<n.RegisterEntry> { new n.RegisterEntry { Section = "Controller", Group = "AFE", Name = "AFE_FREQ_10", Value = clock.ToString() } });
 			}
 			int threshold = (int)((c.RegisterValue)this.device.Parameters.GetRegister("FHopping", "FHopping", "Noise threshold", false)).GetValue();
 			new ScanProgressTask(this.device, 16, this.session, string.Empty, threshold).DoWork(worker, e);
@@ -45,7 +45,7 @@ namespace App.Calibration2
 				for (int i = 0; i < this.session.Points.Count; i++)
 				{
 					ScanSession.ScanPoint point = this.session.Points[i];
-					text.AppendLine("AFE_FREQ_10 = " + this.session.YPoints[i][0].b + " : Signal = " + point.Y + ", Noise = " + point.X.ToString("0.0") + (point.IsMinimum ? " (minimum)" : string.Empty));
+					text.AppendLine("AFE_FREQ_10 = " + this.session.YPoints[i][0].Value + " : Signal = " + point.Y + ", Noise = " + point.X.ToString("0.0") + (point.IsMinimum ? " (minimum)" : string.Empty));
 				}
 				text.Append("Minimum signal = " + scan.BestValue);
 				message = text.ToString();
