@@ -84,7 +84,7 @@ namespace AutoTuningTool.Tests
 			ShortChannel[] channels = new ShortChannel[count];
 			for (int i = 0; i < count; i++)
 			{
-				channels[i] = new ShortChannel { A = true, atm = (ushort)(i < values.Length ? values[i] : 0) };
+				channels[i] = new ShortChannel { Tested = true, Value = (ushort)(i < values.Length ? values[i] : 0) };
 			}
 			return channels;
 		}
@@ -94,7 +94,7 @@ namespace AutoTuningTool.Tests
 			OpenChannel[] channels = new OpenChannel[count];
 			for (int i = 0; i < count; i++)
 			{
-				channels[i] = new OpenChannel { A = i != untested, a = i != failing && i != untested };
+				channels[i] = new OpenChannel { Tested = i != untested, Passed = i != failing && i != untested };
 			}
 			return channels;
 		}

@@ -93,7 +93,7 @@ namespace Measurements
                     CdOpenTestItem test = testItem as CdOpenTestItem;
                     // GetTxStart() and GetTxEnd() are passed as the inclusive start and end channel
                     // indices for the CD bar. GetRxStart() and GetRxEnd() play that role for CS.
-                    this.Draw(ref test_result, err, pictureBoxCdOpen, bitmapCdOpen, test.B(), test.a().GetTxStart(), test.a().GetTxEnd());
+                    this.Draw(ref test_result, err, pictureBoxCdOpen, bitmapCdOpen, test.GetChannels(), test.GetDevice().GetTxStart(), test.GetDevice().GetTxEnd());
                     if (test_result == true)
                         errMsg.Append("OK" + Environment.NewLine);
                     else
@@ -108,7 +108,7 @@ namespace Measurements
 
                     errMsg.Append("CS open test :" + Environment.NewLine);
                     CsOpenTestItem test = testItem as CsOpenTestItem;
-                    this.Draw(ref test_result, err, pictureBoxCsOpen, bitmapCsOpen, test.B(), test.a().GetRxStart(), test.a().GetRxEnd());
+                    this.Draw(ref test_result, err, pictureBoxCsOpen, bitmapCsOpen, test.GetChannels(), test.GetDevice().GetRxStart(), test.GetDevice().GetRxEnd());
                     if (test_result == true)
                         errMsg.Append("OK" + Environment.NewLine);
                     else
@@ -123,7 +123,7 @@ namespace Measurements
 
                     errMsg.Append("HW CD short test :" + Environment.NewLine);
                     HwCdShortTestItem test = testItem as HwCdShortTestItem;
-                    this.DrawShort(ref test_result, err, pictureBoxHwCdShort, bitmapHwCdShort, test.B(), test.a().GetTxStart(), test.a().GetTxEnd());
+                    this.DrawShort(ref test_result, err, pictureBoxHwCdShort, bitmapHwCdShort, test.GetChannels(), test.GetDevice().GetTxStart(), test.GetDevice().GetTxEnd());
                     if (test_result == true)
                         errMsg.Append("OK" + Environment.NewLine);
                     else
@@ -148,7 +148,7 @@ namespace Measurements
 
                     errMsg.Append("HW CS short test :" + Environment.NewLine);
                     HwCsShortTestItem test = testItem as HwCsShortTestItem;
-                    this.DrawShort(ref test_result, err, pictureBoxHwCsShort, bitmapHwCsShort, test.B(), test.a().GetRxStart(), test.a().GetRxEnd());
+                    this.DrawShort(ref test_result, err, pictureBoxHwCsShort, bitmapHwCsShort, test.GetChannels(), test.GetDevice().GetRxStart(), test.GetDevice().GetRxEnd());
                     if (test_result == true)
                         errMsg.Append("OK" + Environment.NewLine);
                     else
@@ -169,7 +169,7 @@ namespace Measurements
 
                     errMsg.Append("SW CD short test :" + Environment.NewLine);
                     SwCdShortTestItem test = testItem as SwCdShortTestItem;
-                    this.Draw(ref test_result, err, pictureBoxSwCdShort, bitmapSwCdShort, test.B(), test.a().GetTxStart(), test.a().GetTxEnd());
+                    this.Draw(ref test_result, err, pictureBoxSwCdShort, bitmapSwCdShort, test.GetChannels(), test.GetDevice().GetTxStart(), test.GetDevice().GetTxEnd());
                     if (test_result == true)
                         errMsg.Append("OK" + Environment.NewLine);
                     else
@@ -184,7 +184,7 @@ namespace Measurements
 
                     errMsg.Append("SW CS short test :" + Environment.NewLine);
                     SwCsShortTestItem test = testItem as SwCsShortTestItem;
-                    this.DrawShort(ref test_result, err, pictureBoxSwCsShort, bitmapSwCsShort, test.B(), test.a().GetRxStart(), test.a().GetRxEnd());
+                    this.DrawShort(ref test_result, err, pictureBoxSwCsShort, bitmapSwCsShort, test.GetChannels(), test.GetDevice().GetRxStart(), test.GetDevice().GetRxEnd());
                     if (test_result == true)
                         errMsg.Append("OK" + Environment.NewLine);
                     else
@@ -321,9 +321,9 @@ namespace Measurements
                 float xLocation = (i) * modelWidth;
                 float yLocation = 0;
                 RectangleF modelRect = new RectangleF(xLocation, yLocation, modelWidth, modelHeight);
-                if (result[i + start].A == true)
+                if (result[i + start].Tested == true)
                 {
-                    if (result[i + start].a == true)
+                    if (result[i + start].Passed == true)
                     {
                         this.DrawModel(graphics, modelRect, i + start, brushOkBar, pen, stringFormat);
                     }
@@ -379,9 +379,9 @@ namespace Measurements
                 float xLocation = (i) * modelWidth;
                 float yLocation = 0;
                 RectangleF modelRect = new RectangleF(xLocation, yLocation, modelWidth, modelHeight);
-                if (result[i + start].A == true)
+                if (result[i + start].Tested == true)
                 {
-                    if (result[i + start].a == true)
+                    if (result[i + start].Passed == true)
                     {
                         this.DrawModel(graphics, modelRect, i + start, brushOkBar, pen, stringFormat);
                     }
@@ -436,15 +436,15 @@ namespace Measurements
                 float xLocation = (i) * modelWidth;
                 float yLocation = 0;
                 RectangleF modelRect = new RectangleF(xLocation, yLocation, modelWidth, modelHeight);
-                if (result[i + start].A == true)
+                if (result[i + start].Tested == true)
                 {
                     // 65535 is the largest ushort value. It is singled out here and treated as not
                     // failing.
-                    if (result[i + start].atm == 0)
+                    if (result[i + start].Value == 0)
                     {
                         this.DrawModel(graphics, modelRect, i + start, brushOkBar, pen, stringFormat);
                     }
-                    else if (result[i + start].atm == 65535)
+                    else if (result[i + start].Value == 65535)
                     {
                         this.DrawModel(graphics, modelRect, i + start, brushDkBar, pen, stringFormat);
                     }
@@ -496,13 +496,13 @@ namespace Measurements
                 float xLocation = (i) * modelWidth;
                 float yLocation = 0;
                 RectangleF modelRect = new RectangleF(xLocation, yLocation, modelWidth, modelHeight);
-                if (result[i + start].A == true)
+                if (result[i + start].Tested == true)
                 {
-                    if (result[i + start].atm == 0)
+                    if (result[i + start].Value == 0)
                     {
                         this.DrawModel(graphics, modelRect, i + start, brushDkBar, pen, stringFormat);
                     }
-                    else if (result[i + start].atm == 65535)
+                    else if (result[i + start].Value == 65535)
                     {
                         this.DrawModel(graphics, modelRect, i + start, brushUSBar, pen, stringFormat);
                     }
@@ -510,7 +510,7 @@ namespace Measurements
                     {
                         System.Drawing.Brush brush;
                         // The limit is strict, so exactly 150 fails.
-                        if (Convert.ToInt32(result[i + start].atm) < Convert.ToInt32(150)) { brush = brushOkBar; }
+                        if (Convert.ToInt32(result[i + start].Value) < Convert.ToInt32(150)) { brush = brushOkBar; }
                         else
                         {
                             brush = brushNgBar;

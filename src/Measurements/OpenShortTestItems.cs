@@ -14,9 +14,9 @@ namespace Measurements
 	/// </summary>
 	public struct OpenChannel
 	{
-		public bool A;
+		public bool Tested;
 
-		public bool a;
+		public bool Passed;
 	}
 
 	/// <summary>
@@ -25,9 +25,9 @@ namespace Measurements
 	/// </summary>
 	public struct ShortChannel
 	{
-		public bool A;
+		public bool Tested;
 
-		public ushort atm;
+		public ushort Value;
 	}
 
 	/// <summary>
@@ -39,12 +39,12 @@ namespace Measurements
 
 		internal T[] Channels;
 
-		public DeviceConnection a()
+		public DeviceConnection GetDevice()
 		{
 			return this.Device;
 		}
 
-		public T[] B()
+		public T[] GetChannels()
 		{
 			return this.Channels;
 		}

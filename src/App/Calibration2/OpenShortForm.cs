@@ -69,9 +69,9 @@ namespace App.Calibration2
 				double level = Enumerable.Range(0, length).Average(i => cell(line, i));
 				bool same = new[] { line - 1, line + 1 }.Any(other => other >= 0 && other < lines && Enumerable.Range(0, length).All(i => cell(line, i) == cell(other, i)));
 				ushort excess = (ushort)Math.Max(1, Math.Min(65534, Math.Round(level - mean)));
-				open[start + line] = new OpenChannel { A = true, a = level >= mean / 2 };
-				hw[start + line] = new ShortChannel { A = true, atm = excess };
-				sw[start + line] = new ShortChannel { A = true, atm = same ? excess : (ushort)0 };
+				open[start + line] = new OpenChannel { Tested = true, Passed = level >= mean / 2 };
+				hw[start + line] = new ShortChannel { Tested = true, Value = excess };
+				sw[start + line] = new ShortChannel { Tested = true, Value = same ? excess : (ushort)0 };
 			}
 		}
 	}
