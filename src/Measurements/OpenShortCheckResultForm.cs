@@ -23,7 +23,7 @@ namespace Measurements
         private Label labelCsOpenCheckResult;
         private Label labelHwCdShortCheckResult;
         private Label labelSwCsShortCheckResult;
-        private Label textBoxSwCdShortCheckResult;
+        private Label labelSwCdShortCheckResult;
         private PictureBox pictureBoxSwCdShort;
         private Label labelHwCsShortCheckResult;
         private PictureBox pictureBoxSwCsShort;
@@ -65,7 +65,7 @@ namespace Measurements
             bitmapHwCsShort = new Bitmap(pictureBoxHwCsShort.Width, pictureBoxHwCsShort.Height);
         }
 
-        private void FormCdOpenTest_Load(object sender, EventArgs e)
+        private void OpenShortCheckResultForm_Shown(object sender, EventArgs e)
         {
             this.Initial();
             this.JudgeProcess();
@@ -540,7 +540,7 @@ namespace Measurements
         /// obtained in the constructor. Each field is checked for null because Load may not have
         /// created them.
         /// </summary>
-        private void FormCdOpenTest_FormClosed(object sender, FormClosedEventArgs e)
+        private void OpenShortCheckResultForm_FormClosed(object sender, FormClosedEventArgs e)
         {
             if (bitmapCdOpen != null) bitmapCdOpen.Dispose();
             if (bitmapHwCdShort != null) bitmapHwCdShort.Dispose();
@@ -568,7 +568,7 @@ namespace Measurements
             labelCsOpenCheckResult = new Label();
             labelHwCdShortCheckResult = new Label();
             labelSwCsShortCheckResult = new Label();
-            textBoxSwCdShortCheckResult = new Label();
+            labelSwCdShortCheckResult = new Label();
             pictureBoxSwCdShort = new PictureBox();
             labelHwCsShortCheckResult = new Label();
             pictureBoxHwCsShort = new PictureBox();
@@ -678,14 +678,14 @@ namespace Measurements
             // 
             // textBoxSwCdShortCheckResult
             // 
-            textBoxSwCdShortCheckResult.Anchor = ((AnchorStyles)(((AnchorStyles.Bottom | AnchorStyles.Left) | AnchorStyles.Right)));
-            textBoxSwCdShortCheckResult.AutoSize = true;
-            textBoxSwCdShortCheckResult.Font = new System.Drawing.Font("Tahoma", 20.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-            textBoxSwCdShortCheckResult.Location = new System.Drawing.Point(31, 453);
-            textBoxSwCdShortCheckResult.Name = "labelSwCdShortCheckResult";
-            textBoxSwCdShortCheckResult.Size = new System.Drawing.Size(331, 33);
-            textBoxSwCdShortCheckResult.TabIndex = 21;
-            textBoxSwCdShortCheckResult.Text = "SW CD short check result :";
+            labelSwCdShortCheckResult.Anchor = ((AnchorStyles)(((AnchorStyles.Bottom | AnchorStyles.Left) | AnchorStyles.Right)));
+            labelSwCdShortCheckResult.AutoSize = true;
+            labelSwCdShortCheckResult.Font = new System.Drawing.Font("Tahoma", 20.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            labelSwCdShortCheckResult.Location = new System.Drawing.Point(31, 453);
+            labelSwCdShortCheckResult.Name = "labelSwCdShortCheckResult";
+            labelSwCdShortCheckResult.Size = new System.Drawing.Size(331, 33);
+            labelSwCdShortCheckResult.TabIndex = 21;
+            labelSwCdShortCheckResult.Text = "SW CD short check result :";
             // 
             // pictureBoxSwCdShort
             // 
@@ -726,7 +726,7 @@ namespace Measurements
             ClientSize = new System.Drawing.Size(883, 768);
             this.Controls.Add(labelHwCsShortCheckResult);
             this.Controls.Add(pictureBoxHwCsShort);
-            this.Controls.Add(textBoxSwCdShortCheckResult);
+            this.Controls.Add(labelSwCdShortCheckResult);
             this.Controls.Add(pictureBoxSwCdShort);
             this.Controls.Add(labelSwCsShortCheckResult);
             this.Controls.Add(labelHwCdShortCheckResult);
@@ -740,8 +740,8 @@ namespace Measurements
             FormBorderStyle = FormBorderStyle.None;
             Name = "FormStateOpenShortCheckResult";
             WindowState = FormWindowState.Maximized;
-            FormClosed += new FormClosedEventHandler(this.FormCdOpenTest_FormClosed);
-            Shown += new EventHandler(this.FormCdOpenTest_Load);
+            FormClosed += new FormClosedEventHandler(this.OpenShortCheckResultForm_FormClosed);
+            Shown += new EventHandler(this.OpenShortCheckResultForm_Shown);
             ((System.ComponentModel.ISupportInitialize)(pictureBoxSwCsShort)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(pictureBoxHwCdShort)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(pictureBoxCsOpen)).EndInit();
