@@ -450,7 +450,7 @@ namespace A
 				frames.Append(new FrameData(this.Columns, 0, this.Columns - 1, 0, this.Rows - 1, this.FrameBytes()));
 			}
 			this.captureLevel = new FrameStatistics(frames.Minimum()).AvgMin;
-			this.captureSpread = new FrameStatistics(frames.C()).AvgMin;
+			this.captureSpread = new FrameStatistics(frames.Deviation()).AvgMin;
 		}
 
 		public void CaptureResult(out double spread, out double level)

@@ -159,9 +159,9 @@ namespace CalibrationModes
 				global::System.Threading.Thread.Sleep(20);
 				global::A.FrameStatistics statistics = new global::A.FrameStatistics(this.AcquireFrame());
 				int volt = this.GetVcdVolt();
-				if (statistics.B() >= 4080)
+				if (statistics.GetMax() >= 4080)
 				{
-					while (statistics.B() >= 4080 && volt > 10)
+					while (statistics.GetMax() >= 4080 && volt > 10)
 					{
 						volt -= 2;
 						bool flag;
@@ -203,7 +203,7 @@ namespace CalibrationModes
 				global::System.Threading.Thread.Sleep(20);
 				global::A.FrameStatistics statistics = new global::A.FrameStatistics(this.AcquireFrame());
 				int volt = this.GetVcdVolt();
-				volt = volt * 3200 / statistics.B();
+				volt = volt * 3200 / statistics.GetMax();
 				volt = global::System.Math.Max(volt, 10);
 				volt = global::System.Math.Min(volt, 32);
 				bool flag;

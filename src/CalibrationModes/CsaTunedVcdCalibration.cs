@@ -139,9 +139,9 @@ namespace CalibrationModes
 				global::System.Threading.Thread.Sleep(20);
 				global::A.FrameStatistics statistics = new global::A.FrameStatistics(this.AcquireFrame());
 				int volt = this.GetVcdVolt();
-				if (statistics.B() >= 4080)
+				if (statistics.GetMax() >= 4080)
 				{
-					while (statistics.B() >= 4080 && volt > 10)
+					while (statistics.GetMax() >= 4080 && volt > 10)
 					{
 						volt -= 2;
 						bool flag;
@@ -189,7 +189,7 @@ namespace CalibrationModes
 				int volt = this.GetVcdVolt();
 				// For example, volt 16 with a peak of 4000 gives 14, and an average of 2000 gives
 				// 25, so 14 is chosen.
-				int voltByPeak = volt * 3600 / statistics.B();
+				int voltByPeak = volt * 3600 / statistics.GetMax();
 				int voltByAverage = volt * 3200 / statistics.AvgMin;
 				if (voltByPeak > voltByAverage)
 				{

@@ -300,21 +300,21 @@ namespace Firmware
         {
             // Index A() is used as the column count and a() as the row count, consistent with wz
             // being indexed as [row, column].
-            double[] columnAverages = new double[frame.A()];
+            double[] columnAverages = new double[frame.GetColumnCount()];
 
             //把 ByteStream 變灰階再得平均後刪選
 
-            for (int column = 0; column < frame.A(); column++)
+            for (int column = 0; column < frame.GetColumnCount(); column++)
             {
                 double sum = 0;
-                for (int row = 0; row < frame.a(); row++)
+                for (int row = 0; row < frame.GetRowCount(); row++)
                 {
-                    sum += frame.wz[row, column];
+                    sum += frame.Cells[row, column];
                 }
-                columnAverages[column] = sum / frame.a();
+                columnAverages[column] = sum / frame.GetRowCount();
             }
             //由左至右做判斷
-            for (int column = 0; column < frame.A(); column++)
+            for (int column = 0; column < frame.GetColumnCount(); column++)
             {
                 if (columnAverages[column] > 100)
                 {
@@ -323,7 +323,7 @@ namespace Firmware
                 }
             }
             //由右至左做判斷
-            for (int column = frame.A() - 1; column >= 0; column--)
+            for (int column = frame.GetColumnCount() - 1; column >= 0; column--)
             {
                 if (columnAverages[column] > 100)
                 {
@@ -346,7 +346,7 @@ namespace Firmware
             {
                 for (int column = xFrom; column <= xTo; column++)
                 {
-                    total += frame.wz[row, column];
+                    total += frame.Cells[row, column];
                 }
             }
             // The threshold is two thirds of the mean over the whole window, so it follows the
@@ -362,7 +362,7 @@ namespace Firmware
                 double sum = 0;
                 for (int row = yFrom; row <= yTo; row++)
                 {
-                    sum += frame.wz[row, column];
+                    sum += frame.Cells[row, column];
                 }
                 // Averages are stored relative to xFrom, so slot 0 holds column xFrom.
                 columnAverages[column - xFrom] = sum / rowCount;
@@ -393,21 +393,21 @@ namespace Firmware
         private void FindRowRange(FrameData frame, ref int top, ref int bottom)
         {
 
-            double[] rowAverages = new double[frame.a()];
+            double[] rowAverages = new double[frame.GetRowCount()];
 
             //把 ByteStream 變灰階再得平均後刪選
 
-            for (int row = 0; row < frame.a(); row++)
+            for (int row = 0; row < frame.GetRowCount(); row++)
             {
                 double sum = 0;
-                for (int column = 0; column < frame.A(); column++)
+                for (int column = 0; column < frame.GetColumnCount(); column++)
                 {
-                    sum += frame.wz[row, column];
+                    sum += frame.Cells[row, column];
                 }
-                rowAverages[row] = sum / frame.A();
+                rowAverages[row] = sum / frame.GetColumnCount();
             }
             //由左至右做判斷
-            for (int row = 0; row < frame.a(); row++)
+            for (int row = 0; row < frame.GetRowCount(); row++)
             {
                 if (rowAverages[row] > 100)
                 {
@@ -416,7 +416,7 @@ namespace Firmware
                 }
             }
             //由右至左做判斷
-            for (int row = frame.a() - 1; row >= 0; row--)
+            for (int row = frame.GetRowCount() - 1; row >= 0; row--)
             {
                 if (rowAverages[row] > 100)
                 {
@@ -440,7 +440,7 @@ namespace Firmware
             {
                 for (int column = xFrom; column <= xTo; column++)
                 {
-                    total += frame.wz[row, column];
+                    total += frame.Cells[row, column];
                 }
             }
             // The threshold is two thirds of the mean over the window given by xFrom..xTo and
@@ -457,7 +457,7 @@ namespace Firmware
 
                 for (int column = xFrom; column <= xTo; column++)
                 {
-                    sum += frame.wz[row, column];
+                    sum += frame.Cells[row, column];
                 }
 
                 // Averages are stored relative to yFrom, so slot 0 holds row yFrom.
@@ -701,7 +701,7 @@ namespace Firmware
             {
                 FrameStatistics statistics = new FrameStatistics(frame);
 
-                this.SetLeft(statistics.B()); // Left
+                this.SetLeft(statistics.GetMax()); // Left
                 this.SetTop(statistics.Min); // Top
                 this.SetRight(statistics.AvgMin); // Right
                 this.SetBottom(statistics.StdMin); // Bottom

@@ -13,63 +13,63 @@ namespace A
 		/// <summary>
 		/// Cell values of the window, [row, column].
 		/// </summary>
-		public int[,] wz;
+		public int[,] Cells;
 
 		public FrameData(int stride, int xStart, int xEnd, int yStart, int yEnd, byte[] data)
 		{
-			this.wz = new int[yEnd - yStart + 1, xEnd - xStart + 1];
+			this.Cells = new int[yEnd - yStart + 1, xEnd - xStart + 1];
 			for (int y = yStart; y <= yEnd; y++)
 			{
 				for (int x = xStart; x <= xEnd; x++)
 				{
-					this.wz[y - yStart, x - xStart] = BitConverter.ToUInt16(data, (y * stride + x) * 2);
+					this.Cells[y - yStart, x - xStart] = BitConverter.ToUInt16(data, (y * stride + x) * 2);
 				}
 			}
 		}
 
 		private FrameData(int[,] cells)
 		{
-			this.wz = cells;
+			this.Cells = cells;
 		}
 
 		/// <summary>
 		/// Number of columns.
 		/// </summary>
-		public int A()
+		public int GetColumnCount()
 		{
-			return this.wz.GetLength(1);
+			return this.Cells.GetLength(1);
 		}
 
 		/// <summary>
 		/// Number of rows.
 		/// </summary>
-		public int a()
+		public int GetRowCount()
 		{
-			return this.wz.GetLength(0);
+			return this.Cells.GetLength(0);
 		}
 
 		/// <summary>
 		/// Mirrors the columns.
 		/// </summary>
-		public void b()
+		public void FlipX()
 		{
-			this.Map((row, column) => this.wz[row, this.A() - 1 - column], this.a(), this.A());
+			this.Map((row, column) => this.Cells[row, this.GetColumnCount() - 1 - column], this.GetRowCount(), this.GetColumnCount());
 		}
 
 		/// <summary>
 		/// Mirrors the rows.
 		/// </summary>
-		public void B()
+		public void FlipY()
 		{
-			this.Map((row, column) => this.wz[this.a() - 1 - row, column], this.a(), this.A());
+			this.Map((row, column) => this.Cells[this.GetRowCount() - 1 - row, column], this.GetRowCount(), this.GetColumnCount());
 		}
 
 		/// <summary>
 		/// Swaps rows and columns.
 		/// </summary>
-		public void C()
+		public void SwapXY()
 		{
-			this.Map((row, column) => this.wz[column, row], this.A(), this.a());
+			this.Map((row, column) => this.Cells[column, row], this.GetColumnCount(), this.GetRowCount());
 		}
 
 		private void Map(Func<int, int, int> source, int rows, int columns)
@@ -82,7 +82,7 @@ namespace A
 					cells[row, column] = source(row, column);
 				}
 			}
-			this.wz = cells;
+			this.Cells = cells;
 		}
 
 		/// <summary>
@@ -91,12 +91,12 @@ namespace A
 		internal static FrameData Combine(List<FrameData> frames, Func<IEnumerable<int>, double> cell)
 		{
 			FrameData first = frames[0];
-			int[,] cells = new int[first.a(), first.A()];
-			for (int row = 0; row < first.a(); row++)
+			int[,] cells = new int[first.GetRowCount(), first.GetColumnCount()];
+			for (int row = 0; row < first.GetRowCount(); row++)
 			{
-				for (int column = 0; column < first.A(); column++)
+				for (int column = 0; column < first.GetColumnCount(); column++)
 				{
-					cells[row, column] = (int)Math.Round(cell(frames.ConvertAll(frame => frame.wz[row, column])));
+					cells[row, column] = (int)Math.Round(cell(frames.ConvertAll(frame => frame.Cells[row, column])));
 				}
 			}
 			return new FrameData(cells);
@@ -141,7 +141,7 @@ namespace A
 		/// <summary>
 		/// Per-cell standard deviation across the frames.
 		/// </summary>
-		public FrameData C()
+		public FrameData Deviation()
 		{
 			return FrameData.Combine(this.frames, values => FrameStatistics.Deviation(values));
 		}
@@ -157,7 +157,7 @@ namespace A
 		public FrameStatistics(FrameData frame)
 		{
 			List<int> cells = new List<int>();
-			foreach (int value in frame.wz)
+			foreach (int value in frame.Cells)
 			{
 				cells.Add(value);
 			}
@@ -176,7 +176,7 @@ namespace A
 		/// <summary>
 		/// Maximum.
 		/// </summary>
-		public int B()
+		public int GetMax()
 		{
 			return this.max;
 		}

@@ -262,7 +262,7 @@ namespace ActivePen.CorrectionEditor
 
                             frames.Append(frame);
                         }
-                        sampleStats = new FrameStatistics(frames.C());
+                        sampleStats = new FrameStatistics(frames.Deviation());
                         signalStats = new FrameStatistics(frames.Average());
                         if (peakSignal < signalStats.AvgMin)
                         {
@@ -278,7 +278,7 @@ namespace ActivePen.CorrectionEditor
                             worker.ReportProgress(Samples.Count - 1);
                             break;
                         }
-                        SweepPoint item = new SweepPoint(sampleStats.B(),
+                        SweepPoint item = new SweepPoint(sampleStats.GetMax(),
                                           Samples[index]);
                         Points.Add(item);
                         // Progress counts completed samples from 0. The first pass (index 26)

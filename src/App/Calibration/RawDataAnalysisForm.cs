@@ -318,7 +318,7 @@ namespace App.Calibration
 
             RawData[nGroup] = LL.Average();
             FrameStatistics x = new FrameStatistics(RawData[nGroup]);
-            mstrResult = " mean = " + x.AvgMin.ToString() + ", min = " + x.Min.ToString() + ", max = " + x.B().ToString() + ", std = " + x.StdMin.ToString();
+            mstrResult = " mean = " + x.AvgMin.ToString() + ", min = " + x.Min.ToString() + ", max = " + x.GetMax().ToString() + ", std = " + x.StdMin.ToString();
         }
 
         private void iCaptureOnBytton_DoWork(object sender, DoWorkEventArgs e)

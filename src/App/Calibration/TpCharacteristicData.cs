@@ -160,7 +160,7 @@ namespace App.Calibration
 				{
 					this.sweep.ApplySweepPoint(this.drn[i]);
 					byte[] frame = this.RequestFrame();
-					int[] cells = new FrameData(this.device.BytePerFrame, x1, xn, y1, yn, frame).wz.Cast<int>().ToArray();
+					int[] cells = new FrameData(this.device.BytePerFrame, x1, xn, y1, yn, frame).Cells.Cast<int>().ToArray();
 					this.drr.Add(frame);
 					this.drv.Add(Array.ConvertAll(cells, cell => (double)cell));
 					this.drp.Add(FrameStatistics.Mean(cells));

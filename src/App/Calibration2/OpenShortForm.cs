@@ -46,11 +46,11 @@ namespace App.Calibration2
 		/// </summary>
 		internal static List<ITestItem> Measure(DeviceConnection device, FrameData average)
 		{
-			double mean = average.wz.Cast<int>().Average();
+			double mean = average.Cells.Cast<int>().Average();
 			OpenChannel[] cdOpen, csOpen;
 			ShortChannel[] hwCd, hwCs, swCd, swCs;
-			Measure((line, i) => average.wz[line, i], average.a(), average.A(), device.GetTxStart(), mean, out cdOpen, out hwCd, out swCd);
-			Measure((line, i) => average.wz[i, line], average.A(), average.a(), device.GetRxStart(), mean, out csOpen, out hwCs, out swCs);
+			Measure((line, i) => average.Cells[line, i], average.GetRowCount(), average.GetColumnCount(), device.GetTxStart(), mean, out cdOpen, out hwCd, out swCd);
+			Measure((line, i) => average.Cells[i, line], average.GetColumnCount(), average.GetRowCount(), device.GetRxStart(), mean, out csOpen, out hwCs, out swCs);
 			return new List<ITestItem>
 			{
 				new CdOpenTestItem { Device = device, Channels = cdOpen }, new CsOpenTestItem { Device = device, Channels = csOpen },

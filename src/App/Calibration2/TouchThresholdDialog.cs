@@ -97,7 +97,7 @@ namespace App.Calibration2
 				return;
 			}
 			int width = this.xn - this.x1 + 1;
-			int[,] cells = new FrameData(this.device.BytePerFrame, this.x1, this.xn, this.y1, this.yn, frame).wz;
+			int[,] cells = new FrameData(this.device.BytePerFrame, this.x1, this.xn, this.y1, this.yn, frame).Cells;
 			if (this.baselineCount < BaselineFrames)
 			{
 				// A touch during the baseline starts it again.

@@ -100,17 +100,17 @@ namespace App.DeviceTests
                             return;
                         }
                         FrameData image = new FrameData(this.frameWidth, xStart, xEnd, yStart, yEnd, data);
-                        if (flipX) image.b();
-                        if (flipY) image.B();
-                        if (swapXY) image.C();
+                        if (flipX) image.FlipX();
+                        if (flipY) image.FlipY();
+                        if (swapXY) image.SwapXY();
                         images_mgr.Append(image);
                         System.Threading.Thread.Sleep(80);
                     }
                     
-                    FrameStatistics std = new FrameStatistics(images_mgr.C());
+                    FrameStatistics std = new FrameStatistics(images_mgr.Deviation());
                     // Fails when the spread across the two frames is above 10; the algorithm state
                     // is reset on this path too.
-                    if (std.B() > 10)
+                    if (std.GetMax() > 10)
                     {
                         resultCode = 999;
                         this.resultMessage = @"Std is over limit";
