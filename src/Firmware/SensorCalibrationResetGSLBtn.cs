@@ -201,7 +201,7 @@ namespace Firmware
         {
             ImageScan scan = new ImageScan(connection, GetPanelSide(), 0, 63, 0, 44);
             scan.Scan();
-            scan.F();
+            scan.SetRegisters();
         }
         private void SaveFlipSettings(DeviceConnection connection)
         {
@@ -495,7 +495,7 @@ namespace Firmware
         {
             ImageScan scan = new ImageScan(connection, GetPanelSide(), xStart, xEnd, yStart, yEnd);
             scan.Scan();
-            scan.F();
+            scan.SetRegisters();
         }
 
         /// <summary>
@@ -528,13 +528,13 @@ namespace Firmware
                             break;
                         case 0x2: // 單純左右翻轉
                             {
-                                this.SetPanelSide(PanelSide.a);
+                                this.SetPanelSide(PanelSide.LeftRight);
                                 found = true;
                             }
                             break;
                         case 0x3: // 單純上下翻轉
                             {
-                                this.SetPanelSide(PanelSide.B);
+                                this.SetPanelSide(PanelSide.UpDown);
                                 found = true;
                             }
                             break;

@@ -8,8 +8,8 @@ namespace Measurements
 	public enum PanelSide
 	{
 		Both = 0,
-		a = 1,
-		B = 2
+		LeftRight = 1,
+		UpDown = 2
 	}
 
 	/// <summary>
@@ -59,7 +59,7 @@ namespace Measurements
 		/// <summary>
 		/// Stages the enable words and the logical channel window in the device's parameters.
 		/// </summary>
-		public void F()
+		public void SetRegisters()
 		{
 			bool changed;
 			DeviceParameters parameters = this.device.Parameters;

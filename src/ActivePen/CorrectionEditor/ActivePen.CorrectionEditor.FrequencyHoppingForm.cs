@@ -296,7 +296,7 @@ namespace ActivePen.CorrectionEditor
 
                     ImageScan scan = new ImageScan(Document, (PanelSide)burstTypeCombo.SelectedIndex, logX1, logXN, logY1, logYN);
                     scan.Scan();
-                    scan.F();
+                    scan.SetRegisters();
                 }
 
                 // Listeners are told of the change only after all writes above are done.
