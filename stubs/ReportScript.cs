@@ -118,13 +118,13 @@ namespace A
 				{
 					this.next++;
 					PenReport report = new PenReport();
-					this.Map(int.Parse(line[2]), int.Parse(line[3]), out report.alg, out report.alh);
-					report.B = int.Parse(line[4]);
-					report.ali = Array.IndexOf(line, "tip") > 4;
-					report.alj = Array.IndexOf(line, "range") > 4;
-					report.C = Array.IndexOf(line, "barrel") > 4;
-					report.b = Array.IndexOf(line, "invert") > 4;
-					report.alk = Array.IndexOf(line, "eraser") > 4;
+					this.Map(int.Parse(line[2]), int.Parse(line[3]), out report.X, out report.Y);
+					report.Pressure = int.Parse(line[4]);
+					report.Tip = Array.IndexOf(line, "tip") > 4;
+					report.InRange = Array.IndexOf(line, "range") > 4;
+					report.Barrel = Array.IndexOf(line, "barrel") > 4;
+					report.Invert = Array.IndexOf(line, "invert") > 4;
+					report.Eraser = Array.IndexOf(line, "eraser") > 4;
 					AppEvents.avr(this.device, new PenEventArgs(report));
 					continue;
 				}

@@ -12,7 +12,7 @@ namespace Measurements
 		/// <summary>
 		/// Contact id, 1-based.
 		/// </summary>
-		public int als;
+		public int ContactId;
 
 		public int RawXCoordinate;
 
@@ -21,7 +21,7 @@ namespace Measurements
 		/// <summary>
 		/// Tip state: 0 when the contact is lifted.
 		/// </summary>
-		public int alv;
+		public int Tip;
 
 		public int MaxRawXCoordinate;
 
@@ -29,10 +29,10 @@ namespace Measurements
 
 		public TouchPoint(int id, int x, int y, int tip, int maxX, int maxY)
 		{
-			this.als = id;
+			this.ContactId = id;
 			this.RawXCoordinate = x;
 			this.RawYCoordinate = y;
-			this.alv = tip;
+			this.Tip = tip;
 			this.MaxRawXCoordinate = maxX;
 			this.MaxRawYCoordinate = maxY;
 		}
@@ -59,13 +59,13 @@ namespace Measurements
 		/// <summary>
 		/// Timestamp of the report, in units of 100 µs.
 		/// </summary>
-		public int amc;
+		public int Timestamp;
 
 		private List<TouchPoint> points;
 
 		public TouchFrame(int timestamp, TouchPoint[] points)
 		{
-			this.amc = timestamp;
+			this.Timestamp = timestamp;
 			this.points = new List<TouchPoint>(points);
 		}
 
@@ -82,11 +82,11 @@ namespace Measurements
 		/// <summary>
 		/// The contact with the given id, or null.
 		/// </summary>
-		public TouchPoint? a(int contactId)
+		public TouchPoint? FindContact(int contactId)
 		{
 			foreach (TouchPoint point in this.points)
 			{
-				if (point.als == contactId)
+				if (point.ContactId == contactId)
 				{
 					return point;
 				}
@@ -116,28 +116,28 @@ namespace Measurements
 	public class PenReport
 	{
 		/// <summary>X</summary>
-		public int alg;
+		public int X;
 
 		/// <summary>Y</summary>
-		public int alh;
+		public int Y;
 
 		/// <summary>Tip</summary>
-		public bool ali;
+		public bool Tip;
 
 		/// <summary>InRange</summary>
-		public bool alj;
+		public bool InRange;
 
 		/// <summary>Pressure</summary>
-		public int B;
+		public int Pressure;
 
 		/// <summary>Barrel</summary>
-		public bool C;
+		public bool Barrel;
 
 		/// <summary>Invert</summary>
-		public bool b;
+		public bool Invert;
 
 		/// <summary>Eraser</summary>
-		public bool alk;
+		public bool Eraser;
 	}
 
 	public class PenEventArgs : EventArgs
@@ -149,7 +149,7 @@ namespace Measurements
 			this.report = report;
 		}
 
-		public PenReport A()
+		public PenReport GetReport()
 		{
 			return this.report;
 		}

@@ -95,7 +95,7 @@ namespace Measurements
 				PointF position = ToMillimetres(points[i].Point, mmSize, maxXY);
 				double distance = DistanceFromLine(position, start, end);
 				distances.Add(distance);
-				output(string.Format("{0,8:F1}, {1,5}, {2,5}, {3,8:F3}, {4,8:F3}, {5,8:F3}", (this.frames[i].amc - this.frames[0].amc) / 10.0,
+				output(string.Format("{0,8:F1}, {1,5}, {2,5}, {3,8:F3}, {4,8:F3}, {5,8:F3}", (this.frames[i].Timestamp - this.frames[0].Timestamp) / 10.0,
 					points[i].RawXCoordinate, points[i].RawYCoordinate, position.X, position.Y, distance));
 			}
 			output(string.Format("Max distance = {0}mm", Math.Round(distances.Max(), 3)));
@@ -110,7 +110,7 @@ namespace Measurements
 		{
 			List<TouchPoint> points = this.Points();
 			SpeedReport report = new SpeedReport();
-			report.Duration = (this.frames[this.frames.Count - 1].amc - this.frames[0].amc) / 10000.0;
+			report.Duration = (this.frames[this.frames.Count - 1].Timestamp - this.frames[0].Timestamp) / 10000.0;
 			if (report.Duration <= 0)
 			{
 				throw new InvalidOperationException("The touch reports span no time.");
@@ -119,7 +119,7 @@ namespace Measurements
 			for (int i = 1; i < points.Count; i++)
 			{
 				double step = PointMapper.Distance(ToMillimetres(points[i - 1].Point, mmSize, maxXY), ToMillimetres(points[i].Point, mmSize, maxXY));
-				double time = (this.frames[i].amc - this.frames[i - 1].amc) / 10000.0;
+				double time = (this.frames[i].Timestamp - this.frames[i - 1].Timestamp) / 10000.0;
 				length += step;
 				if (time > 0)
 				{

@@ -58,7 +58,7 @@ namespace ActivePen.CorrectionEditor
 		{
 			if (this.timerDump.Enabled)
 			{
-				this.penReports.Add(e.A());
+				this.penReports.Add(e.GetReport());
 			}
 		}
 
@@ -87,7 +87,7 @@ namespace ActivePen.CorrectionEditor
 			{
 				this.writer.Write("{0}, ", this.touchSampleCount);
 				this.writer.Write("{0:F6}, ", (double)this.stopwatch.ElapsedTicks / (double)Stopwatch.Frequency);
-				this.writer.Write("{0}, ", frame.amc);
+				this.writer.Write("{0}, ", frame.Timestamp);
 				// Each row always has maxContacts column triples, one per contact id
 				// 1..maxContacts; this must match the 10 header triples written in StartTouchDump.
 				for (int i = 0; i < this.maxContacts; i++)
@@ -97,9 +97,9 @@ namespace ActivePen.CorrectionEditor
 					{
 						// Contact ids are 1-based, so slot i holds the contact whose id is i + 1;
 						// a missing id writes -1 placeholders to keep the columns aligned.
-						if (frame.Points[j].als == i + 1)
+						if (frame.Points[j].ContactId == i + 1)
 						{
-							this.writer.Write("{0}, {1}, {2}, ", frame.Points[j].RawXCoordinate, frame.Points[j].RawYCoordinate, frame.Points[j].alv);
+							this.writer.Write("{0}, {1}, {2}, ", frame.Points[j].RawXCoordinate, frame.Points[j].RawYCoordinate, frame.Points[j].Tip);
 							found = true;
 							break;
 						}
@@ -127,14 +127,14 @@ namespace ActivePen.CorrectionEditor
 				// StartPenDump.
 				this.writer.Write("{0}, {1}, {2}, {3}, {4}, {5}, {6}, {7}", new object[]
 				{
-					report.alg,
-					report.alh,
-					report.ali,
-					report.alj,
-					report.B,
-					report.C,
-					report.b,
-					report.alk
+					report.X,
+					report.Y,
+					report.Tip,
+					report.InRange,
+					report.Pressure,
+					report.Barrel,
+					report.Invert,
+					report.Eraser
 				});
 				this.writer.WriteLine();
 				this.penSampleCount++;

@@ -218,7 +218,7 @@ namespace App.Calibration2
             {
                 // Each step keeps overwriting its corner while the finger moves. OnRefreshTick
                 // reads the same fields on the UI timer.
-                Nullable<TouchPoint> ac = aa.Trajectory.a(1);
+                Nullable<TouchPoint> ac = aa.Trajectory.FindContact(1);
                 if (ac.HasValue)
                 {
                     if (!touching)
@@ -233,7 +233,7 @@ namespace App.Calibration2
 
                 // A step ends only on a frame whose alv is 0 after a touch was recorded. The last
                 // reported position of that touch becomes the corner.
-                if (ac.HasValue && touching && ac.Value.alv == 0)
+                if (ac.HasValue && touching && ac.Value.Tip == 0)
                 {
                     touching = false;
                     step++;
@@ -244,7 +244,7 @@ namespace App.Calibration2
             }
             else if (step == 2)
             {
-                Nullable<TouchPoint> ad = aa.Trajectory.a(1);
+                Nullable<TouchPoint> ad = aa.Trajectory.FindContact(1);
                 if (ad.HasValue)
                 {
                     if (!touching)
@@ -257,7 +257,7 @@ namespace App.Calibration2
                     hasNewPoint = true;
                 }
 
-                if (ad.HasValue && touching && ad.Value.alv == 0)
+                if (ad.HasValue && touching && ad.Value.Tip == 0)
                 {
                     touching = false;
                     step++;
@@ -268,7 +268,7 @@ namespace App.Calibration2
             }
             else if (step == 3)
             {
-                Nullable<TouchPoint> ae = aa.Trajectory.a(1);
+                Nullable<TouchPoint> ae = aa.Trajectory.FindContact(1);
                 if (ae.HasValue)
                 {
                     if (!touching)
@@ -281,7 +281,7 @@ namespace App.Calibration2
                     hasNewPoint = true;
                 }
 
-                if (ae.HasValue && touching && ae.Value.alv == 0)
+                if (ae.HasValue && touching && ae.Value.Tip == 0)
                 {
                     touching = false;
                     step++;

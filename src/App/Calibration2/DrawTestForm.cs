@@ -123,28 +123,28 @@ namespace App.Calibration2
 			foreach (TouchPoint point in frame.Points)
 			{
 				List<PointF> stroke;
-				if (point.alv == 0)
+				if (point.Tip == 0)
 				{
-					this.open.Remove(point.als);
+					this.open.Remove(point.ContactId);
 				}
-				else if (this.open.TryGetValue(point.als, out stroke))
+				else if (this.open.TryGetValue(point.ContactId, out stroke))
 				{
 					stroke.Add(point.NormalizedPoint);
 				}
 				else
 				{
-					this.open[point.als] = new List<PointF> { point.NormalizedPoint };
-					this.strokes.Add(this.open[point.als]);
+					this.open[point.ContactId] = new List<PointF> { point.NormalizedPoint };
+					this.strokes.Add(this.open[point.ContactId]);
 				}
 			}
 			if (this.reports++ == 0)
 			{
-				this.firstStamp = frame.amc;
+				this.firstStamp = frame.Timestamp;
 			}
-			else if (frame.amc > this.firstStamp)
+			else if (frame.Timestamp > this.firstStamp)
 			{
 				// Timestamps count 100 µs.
-				this.ShowReportRate((this.reports - 1) * 10000 / (frame.amc - this.firstStamp) + " Hz");
+				this.ShowReportRate((this.reports - 1) * 10000 / (frame.Timestamp - this.firstStamp) + " Hz");
 			}
 			this.secondsLeft = TimeoutSeconds;
 			this.ShowTimeout();

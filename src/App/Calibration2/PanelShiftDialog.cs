@@ -136,7 +136,7 @@ namespace App.Calibration2
 		/// </summary>
 		private void OnTouch(object sender, TouchFrameEventArgs e)
 		{
-			if (this.calibration != null && e.Trajectory.Points.Any(point => point.alv == 0))
+			if (this.calibration != null && e.Trajectory.Points.Any(point => point.Tip == 0))
 			{
 				this.BeginInvoke(new Action(() =>
 				{

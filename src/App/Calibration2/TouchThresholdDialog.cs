@@ -86,7 +86,7 @@ namespace App.Calibration2
 
 		private void OnTouch(object sender, TouchFrameEventArgs e)
 		{
-			this.touching = e.Trajectory.Points.Any(point => point.alv != 0);
+			this.touching = e.Trajectory.Points.Any(point => point.Tip != 0);
 		}
 
 		private void OnTick(object sender, EventArgs e)

@@ -201,7 +201,7 @@ namespace App.DeviceTests
             {
                 // Every frame with a point overwrites the corner, so the last touch before Next is
                 // the one used. A frame without a point leaves the stored value unchanged.
-                TouchPoint? k = j.Trajectory.a(1);
+                TouchPoint? k = j.Trajectory.FindContact(1);
                 if (k != null)
                 {
                     this.mTopLeftPoint.X = k.Value.RawXCoordinate;
@@ -212,7 +212,7 @@ namespace App.DeviceTests
             }
             else if (this.mCurrentStep == 2)
             {
-                TouchPoint? l = j.Trajectory.a(1);
+                TouchPoint? l = j.Trajectory.FindContact(1);
                 if (l != null)
                 {
                     this.mTopRightPoint.X = l.Value.RawXCoordinate;
@@ -223,7 +223,7 @@ namespace App.DeviceTests
             }
             else if (this.mCurrentStep == 3)
             {
-                TouchPoint? o = j.Trajectory.a(1);
+                TouchPoint? o = j.Trajectory.FindContact(1);
                 if (o != null)
                 {
                     this.mBottomLeftPoint.X = o.Value.RawXCoordinate;

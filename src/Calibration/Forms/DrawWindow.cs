@@ -48,15 +48,15 @@ namespace Calibration.Forms
 		{
 			foreach (TouchPoint point in e.Trajectory.Points)
 			{
-				this.Track(point.als, point.alv != 0, new Point(point.RawXCoordinate, point.RawYCoordinate));
+				this.Track(point.ContactId, point.Tip != 0, new Point(point.RawXCoordinate, point.RawYCoordinate));
 			}
 			this.Invalidate();
 		}
 
 		public void A(object sender, PenEventArgs e)
 		{
-			PenReport report = e.A();
-			this.Track(PenId, report.ali, new Point(report.alg, report.alh));
+			PenReport report = e.GetReport();
+			this.Track(PenId, report.Tip, new Point(report.X, report.Y));
 			this.Invalidate();
 		}
 

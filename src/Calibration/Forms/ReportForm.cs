@@ -41,19 +41,19 @@ namespace Calibration.Forms
 		public void A(object sender, TouchFrameEventArgs e)
 		{
 			TouchFrame frame = e.Trajectory;
-			this.labelTimestamp.Text = "Timestamp: " + frame.amc;
+			this.labelTimestamp.Text = "Timestamp: " + frame.Timestamp;
 			for (int i = 0; i < this.maxContacts; i++)
 			{
-				TouchPoint? point = frame.a(i + 1);
-				this.ShowRow(i, point.HasValue, point.GetValueOrDefault().RawXCoordinate, point.GetValueOrDefault().RawYCoordinate, point.GetValueOrDefault().alv, "", "");
+				TouchPoint? point = frame.FindContact(i + 1);
+				this.ShowRow(i, point.HasValue, point.GetValueOrDefault().RawXCoordinate, point.GetValueOrDefault().RawYCoordinate, point.GetValueOrDefault().Tip, "", "");
 			}
 		}
 
 		public void A(object sender, PenEventArgs e)
 		{
-			PenReport report = e.A();
-			string flags = (report.alj ? "InRange " : "") + (report.C ? "Barrel " : "") + (report.b ? "Invert " : "") + (report.alk ? "Eraser" : "");
-			this.ShowRow(this.maxContacts, true, report.alg, report.alh, report.ali ? 1 : 0, report.B.ToString(), flags.Trim());
+			PenReport report = e.GetReport();
+			string flags = (report.InRange ? "InRange " : "") + (report.Barrel ? "Barrel " : "") + (report.Invert ? "Invert " : "") + (report.Eraser ? "Eraser" : "");
+			this.ShowRow(this.maxContacts, true, report.X, report.Y, report.Tip ? 1 : 0, report.Pressure.ToString(), flags.Trim());
 		}
 
 		/// <summary>
