@@ -125,7 +125,7 @@ namespace A
 					report.Barrel = Array.IndexOf(line, "barrel") > 4;
 					report.Invert = Array.IndexOf(line, "invert") > 4;
 					report.Eraser = Array.IndexOf(line, "eraser") > 4;
-					AppEvents.avr(this.device, new PenEventArgs(report));
+					AppEvents.PenSensorReport(this.device, new PenEventArgs(report));
 					continue;
 				}
 				if (line[0] == "region")
@@ -136,7 +136,7 @@ namespace A
 					{
 						regions.Add(new o(int.Parse(line[i]), int.Parse(line[i + 1])));
 					}
-					AppEvents.avs(this.device, new RegionEventArgs(regions));
+					AppEvents.RegionSensorReport(this.device, new RegionEventArgs(regions));
 					continue;
 				}
 				List<TouchPoint> points = new List<TouchPoint>();

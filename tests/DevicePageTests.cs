@@ -88,8 +88,8 @@ namespace AutoTuningTool.Tests
 				}
 				// Closing only hides these windows; later tests need the main window first among the open forms.
 				AppEvents.SensorReport -= reports.A;
-				AppEvents.avr -= reports.A;
-				AppEvents.avs -= reports.A;
+				AppEvents.PenSensorReport -= reports.A;
+				AppEvents.RegionSensorReport -= reports.A;
 				Application.OpenForms.Cast<Form>().Where(open => open != form).ToList().ForEach(open => open.Dispose());
 			}
 		}
@@ -108,7 +108,7 @@ namespace AutoTuningTool.Tests
 			EventHandler<TouchFrameEventArgs> touch = (s, e) => reports++;
 			EventHandler<PenEventArgs> pen = (s, e) => reports++;
 			AppEvents.SensorReport += touch;
-			AppEvents.avr += pen;
+			AppEvents.PenSensorReport += pen;
 			Control page;
 			using (MainForm form = Start(out page))
 			{
@@ -149,7 +149,7 @@ namespace AutoTuningTool.Tests
 				}, () => Find<Button>(page, "buttonDumpReportToFile").PerformClick());
 			}
 			AppEvents.SensorReport -= touch;
-			AppEvents.avr -= pen;
+			AppEvents.PenSensorReport -= pen;
 			return File.ReadAllLines(Directory.GetFiles(folder, "*.csv").Single());
 		}
 
@@ -180,7 +180,7 @@ namespace AutoTuningTool.Tests
 			form.Show();
 			form.Close();
 			Assert.True(form.IsDisposed);
-			Assert.DoesNotContain(AppEvents.SensorReport.GetInvocationList().Concat(AppEvents.avr.GetInvocationList()), handler => handler.Target == form);
+			Assert.DoesNotContain(AppEvents.SensorReport.GetInvocationList().Concat(AppEvents.PenSensorReport.GetInvocationList()), handler => handler.Target == form);
 		}
 
 		[Fact]

@@ -18,7 +18,7 @@ namespace Measurements
 		/// <summary>
 		/// Locks or unlocks the device page.
 		/// </summary>
-		public static EventHandler<EnabledChangedEventArgs> avo = delegate { };
+		public static EventHandler<EnabledChangedEventArgs> EnabledChanged = delegate { };
 
 		/// <summary>
 		/// Parameters were written to the controller.
@@ -33,12 +33,12 @@ namespace Measurements
 		/// <summary>
 		/// A pen report arrived from the controller.
 		/// </summary>
-		public static EventHandler<PenEventArgs> avr = delegate { };
+		public static EventHandler<PenEventArgs> PenSensorReport = delegate { };
 
 		/// <summary>
 		/// A region report (the third report kind) arrived from the controller.
 		/// </summary>
-		public static EventHandler<global::App.Calibration.RegionEventArgs> avs = delegate { };
+		public static EventHandler<global::App.Calibration.RegionEventArgs> RegionSensorReport = delegate { };
 	}
 
 	public class CalibrationEventArgs : EventArgs
@@ -86,7 +86,7 @@ namespace Measurements
 		/// <summary>
 		/// True while the device page must be locked.
 		/// </summary>
-		public bool a()
+		public bool IsLocked()
 		{
 			return this.locked;
 		}

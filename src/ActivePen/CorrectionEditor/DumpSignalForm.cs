@@ -28,7 +28,7 @@ namespace ActivePen.CorrectionEditor
 			this.penReports = new List<PenReport>(100);
 			this.stopwatch = new Stopwatch();
 			AppEvents.SensorReport += this.OnTouchReport;
-			AppEvents.avr += this.OnPenReport;
+			AppEvents.PenSensorReport += this.OnPenReport;
 			this.activeSignal = Convert.ToInt32(DumpSignalForm.SignalType.Touch);
 		}
 
@@ -40,7 +40,7 @@ namespace ActivePen.CorrectionEditor
 		public new void Dispose()
 		{
 			AppEvents.SensorReport -= this.OnTouchReport;
-			AppEvents.avr -= this.OnPenReport;
+			AppEvents.PenSensorReport -= this.OnPenReport;
 			base.Dispose();
 		}
 
@@ -357,7 +357,7 @@ namespace ActivePen.CorrectionEditor
 			if (disposing)
 			{
 				AppEvents.SensorReport -= this.OnTouchReport;
-				AppEvents.avr -= this.OnPenReport;
+				AppEvents.PenSensorReport -= this.OnPenReport;
 			}
 			if (disposing && this.components != null)
 			{

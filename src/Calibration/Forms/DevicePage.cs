@@ -116,8 +116,8 @@ namespace Calibration.Forms
 			// to SubscribeEvents, so it keeps receiving reports while its window is hidden.
 			reportForm = new ReportForm(10);
 			AppEvents.SensorReport += reportForm.A;
-			AppEvents.avr += reportForm.A;
-			AppEvents.avs += reportForm.A;
+			AppEvents.PenSensorReport += reportForm.A;
+			AppEvents.RegionSensorReport += reportForm.A;
 			SetViewMode(0);
 		}
 
@@ -175,7 +175,7 @@ namespace Calibration.Forms
 		/// </summary>
 		private void OnEnabledChanged(object i, EnabledChangedEventArgs j)
 		{
-			Enabled = !j.a();
+			Enabled = !j.IsLocked();
 		}
 
 		private void OnConfigChanged(object i, ConfigChangedArgs j)
@@ -201,19 +201,19 @@ namespace Calibration.Forms
 		public void SubscribeEvents()
 		{
 			AppEvents.OnDeviceChanged += OnDeviceStateChanged;
-			AppEvents.avo += OnEnabledChanged;
+			AppEvents.EnabledChanged += OnEnabledChanged;
 			AppEvents.ConfigChanged += OnConfigChanged;
 			AppEvents.SensorReport += OnTouchReport;
-			AppEvents.avr += OnPenReport;
+			AppEvents.PenSensorReport += OnPenReport;
 		}
 
 		public void UnsubscribeEvents()
 		{
 			AppEvents.OnDeviceChanged -= OnDeviceStateChanged;
-			AppEvents.avo -= OnEnabledChanged;
+			AppEvents.EnabledChanged -= OnEnabledChanged;
 			AppEvents.ConfigChanged -= OnConfigChanged;
 			AppEvents.SensorReport -= OnTouchReport;
-			AppEvents.avr -= OnPenReport;
+			AppEvents.PenSensorReport -= OnPenReport;
 		}
 
 		/// <summary>
@@ -385,9 +385,9 @@ namespace Calibration.Forms
 			glDrawWindow.E();
 			FullScreenDrawForm form = new FullScreenDrawForm();
 			AppEvents.SensorReport -= OnTouchReport;
-			AppEvents.avr -= OnPenReport;
+			AppEvents.PenSensorReport -= OnPenReport;
 			AppEvents.SensorReport += form.A;
-			AppEvents.avr += form.A;
+			AppEvents.PenSensorReport += form.A;
 			form.A(glDrawWindow);
 			form.FormBorderStyle = FormBorderStyle.None;
 			form.WindowState = FormWindowState.Maximized;
@@ -397,9 +397,9 @@ namespace Calibration.Forms
 			}
 			finally
 			{
-				AppEvents.avr -= form.A;
+				AppEvents.PenSensorReport -= form.A;
 				AppEvents.SensorReport -= form.A;
-				AppEvents.avr += OnPenReport;
+				AppEvents.PenSensorReport += OnPenReport;
 				AppEvents.SensorReport += OnTouchReport;
 			}
 			form.Dispose();
@@ -682,8 +682,8 @@ namespace Calibration.Forms
 			if (i)
 			{
 				AppEvents.SensorReport -= reportForm.A;
-				AppEvents.avr -= reportForm.A;
-				AppEvents.avs -= reportForm.A;
+				AppEvents.PenSensorReport -= reportForm.A;
+				AppEvents.RegionSensorReport -= reportForm.A;
 				reportForm.Dispose();
 			}
 			base.Dispose(i);
