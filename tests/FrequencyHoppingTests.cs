@@ -116,7 +116,7 @@ namespace AutoTuningTool.Tests
 				{
 					form.Show();
 					double[] row = null;
-					Assert.Empty(Answer(() => Find<Button>(form, "button2").PerformClick(), dialog => { Find<Button>(dialog, "buttonOk").PerformClick(); row = ((Data2.x)dialog).cwh; }));
+					Assert.Empty(Answer(() => Find<Button>(form, "button2").PerformClick(), dialog => { Find<Button>(dialog, "buttonOk").PerformClick(); row = ((Data2.TableLookupForm)dialog).selectedValues; }));
 					Assert.Equal(new[] { 7.083, 3, 6, 3.5, 5.083, 4, 5.083, 4.6, 5, 4 }, row);
 				}
 			}

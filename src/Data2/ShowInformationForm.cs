@@ -12,11 +12,11 @@ namespace Data2
 	/// The Show Information window of the frequency hopping window: the hopping set number and the
 	/// groups' registers in the controller's configuration table, and the groups the window holds.
 	/// </summary>
-	internal class w : Form
+	internal class ShowInformationForm : Form
 	{
 		private TextBox textBoxInformation;
 
-		public w(DeviceConnection device, FrequencyHoppingForm hopping)
+		public ShowInformationForm(DeviceConnection device, FrequencyHoppingForm hopping)
 		{
 			StringBuilder text = new StringBuilder();
 			string setNumber = device.Parameters.Find("Hopping Set Number", false).ToString();

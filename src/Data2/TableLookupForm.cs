@@ -18,11 +18,11 @@ namespace Data2
 	/// clock and integration time is selected first. cwi tells that a row was taken; cwh then holds
 	/// its eight values, the edge count (5) and the burst count (4).
 	/// </summary>
-	internal class x : Form
+	internal class TableLookupForm : Form
 	{
-		public bool cwi;
+		public bool accepted;
 
-		public double[] cwh = new double[10];
+		public double[] selectedValues = new double[10];
 
 		private List<ValueRow> rows = new List<ValueRow>();
 
@@ -32,7 +32,7 @@ namespace Data2
 
 		private Button buttonCancel;
 
-		public x(DeviceConnection device)
+		public TableLookupForm(DeviceConnection device)
 		{
 			this.InitializeComponent();
 			for (int first = 0; first + 4 <= IntegrationTimeForm.FastIntegrationTimes.Length; first += 4)
@@ -96,8 +96,8 @@ namespace Data2
 		{
 			if (this.listViewRows.SelectedIndices.Count > 0)
 			{
-				this.cwh = Values(this.rows[this.listViewRows.SelectedIndices[0]]);
-				this.cwi = true;
+				this.selectedValues = Values(this.rows[this.listViewRows.SelectedIndices[0]]);
+				this.accepted = true;
 			}
 			this.Close();
 		}

@@ -419,11 +419,11 @@ namespace ActivePen.CorrectionEditor
 
         private void button_TableLookup_Click(object sender, EventArgs e)
         {
-            using (x lookup = new x(Document))
+            using (TableLookupForm lookup = new TableLookupForm(Document))
             {
                 lookup.ShowDialog();
 
-                if (lookup.cwi == true)
+                if (lookup.accepted == true)
                 {
                     // This is the start value for the minimum. If every looked-up integration time
                     // is 100 or more, the transfer field ends up as 100.
@@ -437,26 +437,26 @@ namespace ActivePen.CorrectionEditor
                         // cwh holds a frequency and integration pair for each of the four groups
                         // at indexes 0 to 7. The frequency is stored scaled by ten, so a stored 25
                         // shows as 250.
-                        groups[group].ejb.Text = (lookup.cwh[group * 2] * 10).ToString();
-                        groups[group].eja.Text = (lookup.cwh[group * 2 + 1]).ToString();
-                        if (lookup.cwh[group * 2 + 1] < minIntegration)
+                        groups[group].ejb.Text = (lookup.selectedValues[group * 2] * 10).ToString();
+                        groups[group].eja.Text = (lookup.selectedValues[group * 2 + 1]).ToString();
+                        if (lookup.selectedValues[group * 2 + 1] < minIntegration)
                         {
-                            minIntegration = lookup.cwh[group * 2 + 1];
+                            minIntegration = lookup.selectedValues[group * 2 + 1];
                         }
                     }
 
                     // cwh[8] equal to 5 selects index 1 (five edges), and any other value selects
                     // four edges.
-                    edgeCountCombo.SelectedIndex = Convert.ToInt32(lookup.cwh[8] == 5);
+                    edgeCountCombo.SelectedIndex = Convert.ToInt32(lookup.selectedValues[8] == 5);
                     textBox_Transfer.Text = minIntegration.ToString();
 
                     // cwh[9] equal to 2 picks "2 Burst" and 4 picks "4 Burst". Any other value
                     // leaves the burst combo as it was.
-                    if (lookup.cwh[9] == 2)
+                    if (lookup.selectedValues[9] == 2)
                     {
                         burstTypeCombo.SelectedIndex = 1;
                     }
-                    else if (lookup.cwh[9] == 4)
+                    else if (lookup.selectedValues[9] == 4)
                     {
                         burstTypeCombo.SelectedIndex = 2;
                     }
@@ -489,7 +489,7 @@ namespace ActivePen.CorrectionEditor
         }
         private void button_ShowInformation_Click(object sender, EventArgs e)
         {
-            using (w information = new w(Document, this))
+            using (ShowInformationForm information = new ShowInformationForm(Document, this))
             {
                 information.ShowDialog();
             }
