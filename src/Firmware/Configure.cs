@@ -96,7 +96,7 @@ namespace Firmware
 			{
 				// DefaultPalmMin is both the INI fallback for a missing key and, in the catch, the
 				// value used when the read or the int cast fails.
-				this.SetPalmMin((int)SettingsFactory.A("PalmRejection", "PalmMin", DefaultPalmMin, this.axc));
+				this.SetPalmMin((int)SettingsFactory.A("PalmRejection", "PalmMin", DefaultPalmMin, this.confPath));
 			}
 			catch
 			{
@@ -105,7 +105,7 @@ namespace Firmware
 
 			try
 			{
-				this.SetPalmMax((int)SettingsFactory.A("PalmRejection", "PalmMax", DefaultPalmMax, this.axc));
+				this.SetPalmMax((int)SettingsFactory.A("PalmRejection", "PalmMax", DefaultPalmMax, this.confPath));
 			}
 			catch
 			{
