@@ -159,7 +159,7 @@ namespace Firmware
 			// value must be a PanelSession; any other type leaves setValue null and the next line
 			// throws.
 			PanelSession setValue = value as PanelSession;
-			this.SetEnabled(setValue.A());
+			this.SetEnabled(setValue.GetEnabled());
 
 			// Written as the exact text "True" or "False" so the case-insensitive Contains check
 			// in Execute reads it back unchanged.
@@ -248,7 +248,7 @@ namespace Firmware
 		/// <param name="isGetBestDac">是否要取得kalibration參數</param>
 		public FirmwareSettingsData(bool enabled, string fwFile, bool isGetBestDac)
 		{
-			this.A(enabled);
+			this.SetEnabled(enabled);
 			this.SetFileName(fwFile);
 			this.SetKeepParameters(isGetBestDac);
 		}
@@ -337,7 +337,7 @@ namespace Firmware
 			// value must be a FirmwareSettingsData; any other type leaves setValue null and the
 			// next line throws.
 			FirmwareSettingsData setValue = value as FirmwareSettingsData;
-			this.SetEnabled(setValue.A());
+			this.SetEnabled(setValue.GetEnabled());
 			this.SetFileName(setValue.GetFileName());
 			this.SetKeepParameters(setValue.GetKeepParameters());
 
@@ -438,7 +438,7 @@ namespace Firmware
 		/// <param name="xmlFile">設定檔檔案路徑</param>
 		public ParameterSettingsMessage(bool enabled, string xmlFile)
 		{
-			this.A(enabled);
+			this.SetEnabled(enabled);
 			this.SetFileName(xmlFile);
 		}
 		#endregion
@@ -514,7 +514,7 @@ namespace Firmware
 			// value must be a ParameterSettingsMessage; any other type leaves setValue null and
 			// the next line throws.
 			ParameterSettingsMessage setValue = value as ParameterSettingsMessage;
-			this.SetEnabled(setValue.A());
+			this.SetEnabled(setValue.GetEnabled());
 			this.SetFileName(setValue.GetFileName());
 
 			SettingsFactory.A("UpdateParameters", "Enable", (true == this.GetEnabled()) ? "True" : "False", SettingsFactory.LoadTmpFilePath());

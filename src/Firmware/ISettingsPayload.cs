@@ -7,7 +7,7 @@ namespace Firmware
 	{
 		private bool enabled;
 
-		protected void A(bool enabled)
+		protected void SetEnabled(bool enabled)
 		{
 			this.enabled = enabled;
 		}
@@ -15,7 +15,7 @@ namespace Firmware
 		/// <summary>
 		/// Whether the step is enabled.
 		/// </summary>
-		public bool A()
+		public bool GetEnabled()
 		{
 			return this.enabled;
 		}

@@ -4,7 +4,7 @@ namespace Firmware
     {
         public PanelSession(bool value)
         {
-             A(value);
+             SetEnabled(value);
         }
     }
 }

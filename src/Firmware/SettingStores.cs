@@ -22,7 +22,7 @@ namespace Firmware
 
 		public override void Apply(ISettingsPayload value)
 		{
-			this.enabled = value.A();
+			this.enabled = value.GetEnabled();
 			this.Write(this.section, "Enable", this.enabled);
 		}
 
@@ -52,7 +52,7 @@ namespace Firmware
 	{
 		public ChannelTuningData(bool enabled)
 		{
-			this.A(enabled);
+			this.SetEnabled(enabled);
 		}
 	}
 
@@ -76,7 +76,7 @@ namespace Firmware
 	{
 		public DrawingData(bool enabled)
 		{
-			this.A(enabled);
+			this.SetEnabled(enabled);
 		}
 	}
 
@@ -139,7 +139,7 @@ namespace Firmware
 
 		public ReportRateSettings(bool enabled, int rate)
 		{
-			this.A(enabled);
+			this.SetEnabled(enabled);
 			this.rate = rate;
 		}
 
@@ -213,7 +213,7 @@ namespace Firmware
 
 		public TriggerSettings(bool enabled, bool processedDataMode, int value)
 		{
-			this.A(enabled);
+			this.SetEnabled(enabled);
 			this.processedData = processedDataMode;
 			this.limit = value;
 		}
@@ -278,7 +278,7 @@ namespace Firmware
 
 		public ThresholdAdjustmentData(bool enabled, bool alongTheBorder, int signalPercentage)
 		{
-			this.A(enabled);
+			this.SetEnabled(enabled);
 			this.alongTheBorder = alongTheBorder;
 			this.signalPercentage = signalPercentage;
 		}
@@ -332,7 +332,7 @@ namespace Firmware
 
 		public PanelShiftData(bool enabled, bool withDisplay)
 		{
-			this.A(enabled);
+			this.SetEnabled(enabled);
 			this.withDisplay = withDisplay;
 		}
 
