@@ -689,7 +689,7 @@ class TerminalCorrectionForm:Form, DeviceCommandBase
   {
     if (this.thresholdInterval != null)
     {
-      String interval = this.thresholdInterval.B().ToString()+" ~ "+this.thresholdInterval.a().ToString();
+      String interval = this.thresholdInterval.GetLower().ToString()+" ~ "+this.thresholdInterval.GetUpper().ToString();
       this.labelThresholdAdjustmentSuggestedIntervalValue.Text = interval;
     }
     else
@@ -724,7 +724,7 @@ class TerminalCorrectionForm:Form, DeviceCommandBase
       
       // Values outside the suggested interval are still written, but only after the user answers
       // Yes.
-      if (this.thresholdInterval.C(value) == false)
+      if (this.thresholdInterval.Contains(value) == false)
       {
         String warning;
         String warningTitle;

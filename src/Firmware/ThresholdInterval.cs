@@ -19,17 +19,17 @@ namespace Firmware
 			this.upper = 200;
 		}
 
-		public int B()
+		public int GetLower()
 		{
 			return this.lower;
 		}
 
-		public int a()
+		public int GetUpper()
 		{
 			return this.upper;
 		}
 
-		public bool C(int value)
+		public bool Contains(int value)
 		{
 			return value >= this.lower && value <= this.upper;
 		}
