@@ -50,14 +50,14 @@ namespace AutoTuningTool.Tests
 				File.WriteAllLines(path, new[] { "; MP tool", "[reportrate]", "enable = False", "Other=1", "", "[Drawing]", "Enable=False" });
 				ReportRateStore store = new ReportRateStore(path);
 				store.Execute();
-				Assert.False(store.a());
-				Assert.Equal(120, store.B());
+				Assert.False(store.IsReportRateEnable());
+				Assert.Equal(120, store.GetReportRate());
 
 				store.Apply(new ReportRateSettings(true, 130));
 				ReportRateStore reread = new ReportRateStore(path);
 				reread.Execute();
-				Assert.True(reread.a());
-				Assert.Equal(130, reread.B());
+				Assert.True(reread.IsReportRateEnable());
+				Assert.Equal(130, reread.GetReportRate());
 				Assert.Equal(new[] { "; MP tool", "[reportrate]", "Enable=True", "Other=1", "ReportRate=130", "", "[Drawing]", "Enable=False" }, File.ReadAllLines(path));
 			}
 			finally

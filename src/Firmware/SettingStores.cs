@@ -106,7 +106,7 @@ namespace Firmware
 		/// <summary>
 		/// Enabled.
 		/// </summary>
-		public bool a()
+		public bool IsReportRateEnable()
 		{
 			return this.GetEnabled();
 		}
@@ -114,7 +114,7 @@ namespace Firmware
 		/// <summary>
 		/// Report rate in Hz.
 		/// </summary>
-		public int B()
+		public int GetReportRate()
 		{
 			return this.rate;
 		}
@@ -167,7 +167,7 @@ namespace Firmware
 		/// <summary>
 		/// Enabled.
 		/// </summary>
-		public bool a()
+		public bool IsTriggerThresholdEnable()
 		{
 			return this.GetEnabled();
 		}
@@ -175,7 +175,7 @@ namespace Firmware
 		/// <summary>
 		/// Processed-data mode.
 		/// </summary>
-		public bool B()
+		public bool IsProcessedData()
 		{
 			return this.processedData;
 		}
@@ -183,7 +183,7 @@ namespace Firmware
 		/// <summary>
 		/// Processed-data limit.
 		/// </summary>
-		public int b()
+		public int GetProcessedDataValue()
 		{
 			return this.limit;
 		}

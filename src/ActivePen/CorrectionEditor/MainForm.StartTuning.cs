@@ -179,8 +179,8 @@ namespace ActivePen.CorrectionEditor
 			add(threshold.GetEnabled(), "Threshold Adjustment", sink =>
 			{
 				using (Form form = threshold.IsAlongTheBorder()
-					? (Form)new AlongBorderThresholdDialog(device, sink, true, threshold.GetSignalPercentage(), trigger.B(), trigger.b())
-					: new FixedSpotsThresholdDialog(device, sink, true, threshold.GetSignalPercentage(), trigger.B(), trigger.b()))
+					? (Form)new AlongBorderThresholdDialog(device, sink, true, threshold.GetSignalPercentage(), trigger.IsProcessedData(), trigger.GetProcessedDataValue())
+					: new FixedSpotsThresholdDialog(device, sink, true, threshold.GetSignalPercentage(), trigger.IsProcessedData(), trigger.GetProcessedDataValue()))
 				{
 					form.ShowDialog(this);
 				}
@@ -203,10 +203,10 @@ namespace ActivePen.CorrectionEditor
 					form.Unsubscribe();
 				}
 			});
-			add(reportRate.a(), "Report Rate", sink =>
+			add(reportRate.IsReportRateEnable(), "Report Rate", sink =>
 			{
-				RunWaiting("msgUpdateReportRateWarning", (s, a) => TerminalCorrectionForm.WriteReportRate(device, reportRate.B().ToString()));
-				StepDialog.WriteStatus(sink, true, "SENSE_SCAN_RATE_HI_HZ = " + reportRate.B());
+				RunWaiting("msgUpdateReportRateWarning", (s, a) => TerminalCorrectionForm.WriteReportRate(device, reportRate.GetReportRate().ToString()));
+				StepDialog.WriteStatus(sink, true, "SENSE_SCAN_RATE_HI_HZ = " + reportRate.GetReportRate());
 			});
 			add(drawing.IsDrawingEnable(), "Draw Test", sink =>
 			{

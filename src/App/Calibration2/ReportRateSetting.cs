@@ -43,8 +43,8 @@ namespace App.Calibration2
         public void LoadSettings()
         {
             store.Execute();
-            enableCheckBox.Checked = store.a();
-            ntbReportRateValue.Text = store.B().ToString();
+            enableCheckBox.Checked = store.IsReportRateEnable();
+            ntbReportRateValue.Text = store.GetReportRate().ToString();
         }
 
         private void ApplyLocalizedText()

@@ -43,8 +43,8 @@ namespace App.Calibration2
         public void LoadSettings()
         {
             store.Execute();
-            enableLabel.Enabled = store.a();
-            if (store.B())
+            enableLabel.Enabled = store.IsTriggerThresholdEnable();
+            if (store.IsProcessedData())
             {
                 numericUpDownProcessedData.Enabled = true;
                 // Both radio buttons share tableLayoutPanelOption, so checking one unchecks the
@@ -56,7 +56,7 @@ namespace App.Calibration2
                 radioButtonThreePercentOfRawData.Checked = true;
             }
             // NumericUpDown throws ArgumentOutOfRangeException for a stored value outside 30–120.
-            numericUpDownProcessedData.Value = (decimal)store.b();
+            numericUpDownProcessedData.Value = (decimal)store.GetProcessedDataValue();
         }
 
         private void ApplyLocalizedText()
