@@ -95,12 +95,12 @@ namespace Firmware
             }
         }
         /// <summary>
-        /// Each Analysis step fills one section of params1 in turn. The file is written only after
+        /// Each Analysis step fills one section of config in turn. The file is written only after
         /// every section is set.
         /// </summary>
         private void WriteXmlFile(BackgroundWorker worker)
         {
-            CaptureConfig params1 = new CaptureConfig();
+            CaptureConfig config = new CaptureConfig();
             FrameStatistics imgObject = null;
 
             try
@@ -121,36 +121,36 @@ namespace Firmware
                 try
                 {
 
-                    GainAnalysis(params1, imgObject);
+                    GainAnalysis(config, imgObject);
                     worker.ReportProgress(50);
                     Thread.Sleep(100);
 
-                    ChargeConfigAnalysis(params1);
+                    ChargeConfigAnalysis(config);
                     worker.ReportProgress(60);
                     Thread.Sleep(100);
 
-                    FreqHoppingAnalysis(params1);
+                    FreqHoppingAnalysis(config);
                     worker.ReportProgress(70);
                     Thread.Sleep(100);
 
-                    MpConfigAnalysis(params1, imgObject);
+                    MpConfigAnalysis(config, imgObject);
                     worker.ReportProgress(75);
                     Thread.Sleep(100);
 
-                    ParseImageAnalysis(params1);
+                    ParseImageAnalysis(config);
                     worker.ReportProgress(80);
                     Thread.Sleep(100);
 
-                    JitterAnalysis(params1);
+                    JitterAnalysis(config);
                     worker.ReportProgress(90);
                     Thread.Sleep(100);
 
-                    FrameAnalysis(params1);
+                    FrameAnalysis(config);
                     worker.ReportProgress(95);
                     Thread.Sleep(100);
 
-                    ResultWriter op = new ResultWriter(SettingsFactory.ApplicationPath);
-                    op.Write(params1);
+                    ResultWriter writer = new ResultWriter(SettingsFactory.ApplicationPath);
+                    writer.Write(config);
 
                     SettingsFactory.ExportMpTool(SettingsFactory.ApplicationPath, _OutputConfig.ApplicationOutputPath());
                 }
