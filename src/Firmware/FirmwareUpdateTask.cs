@@ -76,7 +76,7 @@ namespace Firmware
             {
                 // Any old backup is deleted first, so a failed read never leaves a previous dump
                 // at OutputPath that could be mistaken for a new one.
-                sessionDelete(OutputPath);
+                DeleteIfExists(OutputPath);
 
                 // The chip is switched into register-access mode before the flash is read. The
                 // finally block restores it even if the read throws.
@@ -103,7 +103,7 @@ namespace Firmware
             {
                 try
                 {
-                    sessionDelete(ParameterPaths.DefaultFile);
+                    DeleteIfExists(ParameterPaths.DefaultFile);
                     _hal.Parameters.SaveFile(ParameterPaths.DefaultFile, false);
                     MyWorker.ReportProgress(30);
                 }
@@ -209,17 +209,17 @@ namespace Firmware
                 MyWorker.ReportProgress(80);
                 // Both checksums cover exactly fwBytes.Length bytes starting at addr, so the
                 // written image is compared byte range for byte range.
-                uint checksum1 = DeviceConnection.GetChecksum(0, fwBytes, 0, fwBytes.Length);
-                uint checksum2 = _hal.GetFlashChecksum((uint)addr, fwBytes.Length);
+                uint originalChecksum = DeviceConnection.GetChecksum(0, fwBytes, 0, fwBytes.Length);
+                uint flashChecksum = _hal.GetFlashChecksum((uint)addr, fwBytes.Length);
                 MyWorker.ReportProgress(90);
-                if (checksum1 != checksum2)
+                if (originalChecksum != flashChecksum)
                 {
-                    e.Result = new FirmwareUpdateResult(false, false, "Checksum mismatch : Original=" + checksum1.ToString("X4") + ", Flash checksum=" + checksum2.ToString("X4"));
+                    e.Result = new FirmwareUpdateResult(false, false, "Checksum mismatch : Original=" + originalChecksum.ToString("X4") + ", Flash checksum=" + flashChecksum.ToString("X4"));
                     throw new Exception("Checksum fails!");
                 }
                 else
                 {
-                    e.Result = new FirmwareUpdateResult(true, true, "Checksum OK. (0x" + checksum2.ToString("X4") + ")");
+                    e.Result = new FirmwareUpdateResult(true, true, "Checksum OK. (0x" + flashChecksum.ToString("X4") + ")");
                 }
             }
             catch
@@ -251,7 +251,7 @@ namespace Firmware
             return bytesFw;
         }
 
-        void sessionDelete(string path)
+        void DeleteIfExists(string path)
         {
             if (File.Exists(path))
             {
