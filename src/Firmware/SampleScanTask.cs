@@ -122,8 +122,8 @@ namespace Firmware
 
                             double mpRxOff, cdc;
                             _hal.ChipProperty.ReadRxMp(out mpRxOff, out cdc);
-                            ScanSession.ScanPoint sub = new ScanSession.ScanPoint() { Y = (float)cdc, X = (float)mpRxOff };
-                            _Session.Points.Add(sub);
+                            ScanSession.ScanPoint point = new ScanSession.ScanPoint() { Y = (float)cdc, X = (float)mpRxOff };
+                            _Session.Points.Add(point);
                             // cdc is compared as a double but stored as a float. The exact float
                             // equality test below still matches because Y is stored with the same
                             // cast.
@@ -151,11 +151,11 @@ namespace Firmware
                     _Session.SetOriginal();//Set original params
 
                     //Refresh points & Set result
-                    foreach (ScanSession.ScanPoint op in _Session.Points)
+                    foreach (ScanSession.ScanPoint point in _Session.Points)
                     {
                         // Exact equality marks every point whose Y equals the minimum, so ties
                         // mark more than one point.
-                        op.IsMinimum = (op.Y == finalCdc);
+                        point.IsMinimum = (point.Y == finalCdc);
                     }
                     e.Result = new SampleScanResult(_hal, true, string.Empty, finalCdc, false);
                 }

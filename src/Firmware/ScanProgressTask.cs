@@ -94,8 +94,8 @@ namespace Firmware
 
                             double mpRxOff, cdc;
                             _hal.ChipProperty.ReadRxMp(out mpRxOff, out cdc);
-                            ScanSession.ScanPoint sub = new ScanSession.ScanPoint() { Y = (float)cdc, X = (float)mpRxOff };
-                            _Session.Points.Add(sub);
+                            ScanSession.ScanPoint point = new ScanSession.ScanPoint() { Y = (float)cdc, X = (float)mpRxOff };
+                            _Session.Points.Add(point);
                             if (finalCdc > cdc)
                                 finalCdc = (float)cdc;
                             if (cdc < _ExpectMinValue)
@@ -120,11 +120,11 @@ namespace Firmware
                     _Session.SetOriginal();//Set original params
 
                     //Refresh points & Set result
-                    foreach (ScanSession.ScanPoint op in _Session.Points)
+                    foreach (ScanSession.ScanPoint point in _Session.Points)
                     {
                         // Exact float equality holds because the stored Y values and finalCdc come
                         // from the same float values. Ties mark several points.
-                        op.IsMinimum = (op.Y == finalCdc);
+                        point.IsMinimum = (point.Y == finalCdc);
                     }
 
                     e.Result = new ScanProgressResult(_hal, true, string.Empty, finalCdc, false);
