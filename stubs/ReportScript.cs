@@ -131,10 +131,10 @@ namespace A
 				if (line[0] == "region")
 				{
 					this.next++;
-					List<o> regions = new List<o>();
+					List<RegionEntry> regions = new List<RegionEntry>();
 					for (int i = 2; i + 1 < line.Length; i += 2)
 					{
-						regions.Add(new o(int.Parse(line[i]), int.Parse(line[i + 1])));
+						regions.Add(new RegionEntry(int.Parse(line[i]), int.Parse(line[i + 1])));
 					}
 					AppEvents.RegionSensorReport(this.device, new RegionEventArgs(regions));
 					continue;

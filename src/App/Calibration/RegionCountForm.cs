@@ -72,7 +72,7 @@ namespace App.Calibration
         /// Each region's A is expected to be 1 to 32. Regions missing from the list show blank
         /// cells, because every cell is cleared first.
         /// </summary>
-        public void UpdateCounts(List<o> regions)
+        public void UpdateCounts(List<RegionEntry> regions)
         {
             this.ClearCells();
             // More than 32 entries shows an error and leaves every grid empty.
@@ -87,13 +87,13 @@ namespace App.Calibration
                 {
                     // Example: A = 23 gives page 2, row 2 (third row of tab "21 - 30"); A = 31
                     // gives page 3, row 0.
-                    int page = (data.A - 1) / 10;
-                    int row = (data.A - 1) % 10;
+                    int page = (data.Id - 1) / 10;
+                    int row = (data.Id - 1) % 10;
                     DataGridViewCell celA = this.gridViews[page].Rows[row].Cells[0];
-                    var val = data.A;
+                    var val = data.Id;
                     celA.Value = val.ToString();
                     DataGridViewCell celB = this.gridViews[page].Rows[row].Cells[1];
-                    val = data.a;
+                    val = data.Count;
                     celB.Value = val.ToString();
                 }
             }

@@ -6,16 +6,16 @@ namespace App.Calibration
 	/// <summary>
 	/// One region of a region report: its id (1 to 32) and its count.
 	/// </summary>
-	public class o
+	public class RegionEntry
 	{
-		public int A;
+		public int Id;
 
-		public int a;
+		public int Count;
 
-		public o(int id, int count)
+		public RegionEntry(int id, int count)
 		{
-			this.A = id;
-			this.a = count;
+			this.Id = id;
+			this.Count = count;
 		}
 	}
 
@@ -24,14 +24,14 @@ namespace App.Calibration
 	/// </summary>
 	public class RegionEventArgs : EventArgs
 	{
-		private List<o> regions;
+		private List<RegionEntry> regions;
 
-		public RegionEventArgs(List<o> regions)
+		public RegionEventArgs(List<RegionEntry> regions)
 		{
 			this.regions = regions;
 		}
 
-		public List<o> Regions
+		public List<RegionEntry> Regions
 		{
 			get { return this.regions; }
 		}

@@ -71,9 +71,9 @@ namespace Calibration.Forms
 			}
 			this.regionCountForm.UpdateCounts(e.Regions);
 			StringBuilder message = new StringBuilder("Regions (id = count):");
-			foreach (o region in e.Regions)
+			foreach (RegionEntry region in e.Regions)
 			{
-				message.Append(" " + region.A + " = " + region.a + ";");
+				message.Append(" " + region.Id + " = " + region.Count + ";");
 			}
 			this.regionMessageForm.AppendMessage(message.AppendLine().ToString());
 		}
