@@ -65,7 +65,7 @@ namespace AutoTuningTool.Tests
 					TimingResult timing = default(TimingResult);
 					Assert.Equal(0, new TimingConfig(new uint[] { 80, 60, 40, 30 }[group], new[] { 2.5, 3.5, 5.0, 7.0 }[group], 2.5).Calculate(CalculationMode.GAIN, 1, ref timing, 3.5));
 					FrequencyHoppingInfoControl info = form.groups[group];
-					Assert.Equal(new[] { timing.A.A.ToString(), "0x" + timing.timing_setting.daq_config.ToString("X4"), "0x" + timing.timing_setting.cd_config1.ToString("X4") }, new[] { info.eji.Text, info.ejw.Text, info.ejv.Text });
+					Assert.Equal(new[] { timing.Fields.ClockCode.ToString(), "0x" + timing.timing_setting.daq_config.ToString("X4"), "0x" + timing.timing_setting.cd_config1.ToString("X4") }, new[] { info.eji.Text, info.ejw.Text, info.ejv.Text });
 					words.Add(new[] { info.eji.Text, info.ejw.Text, info.ejv.Text, info.ekd.Text });
 				}
 				form.tableCountCombo.SelectedIndex = 3;
@@ -261,13 +261,13 @@ namespace AutoTuningTool.Tests
 			// 1.15 x 100 is 114.999... in binary.
 			TimingResult result = default(TimingResult);
 			Assert.Equal(0, new TimingConfig(115, 14.0, 3.5).Calculate(CalculationMode.GAIN, 1, ref result, 3.5));
-			Assert.Equal(115u, result.A.A);
+			Assert.Equal(115u, result.Fields.ClockCode);
 			TimingResult scaled = default(TimingResult);
 			TimingResult explicitly = default(TimingResult);
 			new TimingConfig(640, 0, 0).CalculateExplicitScaled(6.4, 7, 2, 0, 0, ref scaled);
 			new TimingConfig().CalculateExplicit(640, 7, 2, 0, 0, ref explicitly);
-			Assert.Equal(77, scaled.Daq.A);
-			Assert.Equal(explicitly.Daq.A, scaled.Daq.A);
+			Assert.Equal(77, scaled.Daq.FrequencyIndex);
+			Assert.Equal(explicitly.Daq.FrequencyIndex, scaled.Daq.FrequencyIndex);
 		}
 
 		[Theory]
@@ -290,7 +290,7 @@ namespace AutoTuningTool.Tests
 				Assert.Equal(new TimingConfig().SnapToFrequency(clock), scaled.Daq.ClockMhz);
 				Assert.InRange(scaled.internal_time_setting.integration_time, IntegrationTimeForm.FastIntegrationTimes[preset] - 0.1, IntegrationTimeForm.FastIntegrationTimes[preset] + 0.1);
 				TimingResult explicitly = default(TimingResult);
-				new TimingConfig().CalculateExplicit(scaled.A.A, scaled.A.a, scaled.A.B, scaled.A.b, 0, ref explicitly);
+				new TimingConfig().CalculateExplicit(scaled.Fields.ClockCode, scaled.Fields.Trcsa, scaled.Fields.Tdinit, scaled.Fields.Txoe, 0, ref explicitly);
 				Assert.Equal(scaled.timing_setting.daq_config, explicitly.timing_setting.daq_config);
 				Assert.Equal(scaled.timing_setting.cd_config1, explicitly.timing_setting.cd_config1);
 				// The same clock counts, at the clock the code names.

@@ -167,10 +167,10 @@ namespace ActivePen.CorrectionEditor
 		public TimingResult c()
 		{
 			TimingResult timing = default(TimingResult);
-			timing.A.A = Convert.ToUInt32(this.eji.Text);
-			timing.A.a = Convert.ToUInt32(this.ejh.Text);
-			timing.A.B = Convert.ToUInt32(this.ejg.Text);
-			timing.A.b = Convert.ToUInt32(this.ejf.Text);
+			timing.Fields.ClockCode = Convert.ToUInt32(this.eji.Text);
+			timing.Fields.Trcsa = Convert.ToUInt32(this.ejh.Text);
+			timing.Fields.Tdinit = Convert.ToUInt32(this.ejg.Text);
+			timing.Fields.Txoe = Convert.ToUInt32(this.ejf.Text);
 			return timing;
 		}
 
@@ -181,7 +181,7 @@ namespace ActivePen.CorrectionEditor
 		public void B(TimingResult timing)
 		{
 			new TimingConfig().Calculate(CalculationMode.FREQ, this.edgeMode, ref timing);
-			this.ejb.Text = timing.A.A.ToString();
+			this.ejb.Text = timing.Fields.ClockCode.ToString();
 			this.ShowTiming(timing);
 		}
 
@@ -190,11 +190,11 @@ namespace ActivePen.CorrectionEditor
 		/// </summary>
 		public void ShowTiming(TimingResult timing)
 		{
-			this.eji.Text = timing.A.A.ToString();
-			this.ejh.Text = timing.A.a.ToString();
-			this.ejg.Text = timing.A.B.ToString();
-			this.ejf.Text = timing.A.b.ToString();
-			this.ejt.Text = timing.Daq.A.ToString();
+			this.eji.Text = timing.Fields.ClockCode.ToString();
+			this.ejh.Text = timing.Fields.Trcsa.ToString();
+			this.ejg.Text = timing.Fields.Tdinit.ToString();
+			this.ejf.Text = timing.Fields.Txoe.ToString();
+			this.ejt.Text = timing.Daq.FrequencyIndex.ToString();
 			this.ejs.Text = timing.Daq.ClockMhz.ToString("F3");
 			this.ejr.Text = timing.Daq.TckUs.ToString("F3");
 			this.ejq.Text = timing.Daq.BurstUs.ToString("F3");
@@ -219,10 +219,10 @@ namespace ActivePen.CorrectionEditor
 				values[register] = (uint)(this.device.Parameters.GetRegister(section ?? DefaultRegisters[register][0], group ?? DefaultRegisters[register][1], RegisterNames[register], false) as global::c.RegisterValue).GetValue();
 			}
 			TimingResult timing = default(TimingResult);
-			timing.A.A = values[0];
-			timing.A.a = (values[1] >> 8) & 0x1F;
-			timing.A.B = (values[1] >> 4) & 0x07;
-			timing.A.b = values[2] & 0x0F;
+			timing.Fields.ClockCode = values[0];
+			timing.Fields.Trcsa = (values[1] >> 8) & 0x1F;
+			timing.Fields.Tdinit = (values[1] >> 4) & 0x07;
+			timing.Fields.Txoe = values[2] & 0x0F;
 			this.B(timing);
 			this.eja.Text = this.ejy.Text;
 			this.csaControl = values[3];

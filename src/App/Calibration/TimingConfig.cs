@@ -206,7 +206,7 @@ namespace App.Calibration
                 default:
                     // The FREQ path reads its inputs from vw.A, which CalculateCore also writes,
                     // so a result can be fed back in.
-                    return this.CalculateExplicit(vw.A.A, vw.A.a, vw.A.B, vw.A.b, panel_config, ref vw);
+                    return this.CalculateExplicit(vw.Fields.ClockCode, vw.Fields.Trcsa, vw.Fields.Tdinit, vw.Fields.Txoe, panel_config, ref vw);
             }
         }
 
@@ -273,11 +273,11 @@ namespace App.Calibration
                 // The gain is stored back in the same scale it was decoded from: hundredths when
                 // enhanced, tenths otherwise. Rounded, since a code such as 115 decodes to 1.15,
                 // whose product with 100 falls just below 115.
-                vw.A.A = (uint)Math.Round(gain * 100);
+                vw.Fields.ClockCode = (uint)Math.Round(gain * 100);
             }
             else
             {
-                vw.A.A = (uint)(gain * 10);
+                vw.Fields.ClockCode = (uint)(gain * 10);
             }
             vw.internal_time_setting.reset_time = check_mod_len / gain;
             vw.internal_time_setting.initial_time = dv_mod_len / gain;
@@ -287,16 +287,16 @@ namespace App.Calibration
             // panel_config.
             vw.timing_setting.daq_config = Convert.ToUInt32((check_fst_adjust << 8) + (check_no_adjust << 4) + 2 + 5 * panel_config);
             vw.timing_setting.cd_config1 = Convert.ToUInt32(0x40 + (panel_config << 5) + dv_freq_adjuster);
-            vw.A.B = Convert.ToUInt32(check_no_adjust);
-            vw.A.a = Convert.ToUInt32(check_fst_adjust);
-            vw.A.b = Convert.ToUInt32(dv_freq_adjuster);
+            vw.Fields.Tdinit = Convert.ToUInt32(check_no_adjust);
+            vw.Fields.Trcsa = Convert.ToUInt32(check_fst_adjust);
+            vw.Fields.Txoe = Convert.ToUInt32(dv_freq_adjuster);
             if (enhanced)
             {
-                vw.Daq.A = this.ResolveHundredths(vw.A.A); //fq_64;
+                vw.Daq.FrequencyIndex = this.ResolveHundredths(vw.Fields.ClockCode); //fq_64;
             }
             else
             {
-                vw.Daq.A = this.ResolveTenths(vw.A.A); //fq_64;
+                vw.Daq.FrequencyIndex = this.ResolveTenths(vw.Fields.ClockCode); //fq_64;
             }
             vw.Daq.ClockMhz = gain;
             vw.Daq.TckUs = min_ratio;
@@ -400,23 +400,23 @@ namespace App.Calibration
             double real_freq_hopping = Convert.ToDouble((max_mod_no + 1) * 4 - 1) / adjustable_gain;
             double real_freq_original = (32 - Convert.ToDouble(real_up_amt) / 4) / adjustable_gain;
             double customized_freq_original = (32 - Convert.ToDouble(real_up_amt) / 4 - down_step) / adjustable_gain;
-            vw.A.A = gain;
+            vw.Fields.ClockCode = gain;
             vw.internal_time_setting.reset_time = real_freq_hopping;
             vw.internal_time_setting.initial_time = real_freq_ub;
             vw.internal_time_setting.transfer_time = customized_freq_original;
             vw.internal_time_setting.integration_time = real_freq_original;
             vw.timing_setting.daq_config = (max_mod_no << 8) + (fst_gain << 4) + 2 + Convert.ToUInt32(5 * panel_config);
             vw.timing_setting.cd_config1 = Convert.ToUInt32(0x40 + (panel_config << 5)) + down_step;
-            vw.A.B = fst_gain;
-            vw.A.a = max_mod_no;
-            vw.A.b = down_step;
+            vw.Fields.Tdinit = fst_gain;
+            vw.Fields.Trcsa = max_mod_no;
+            vw.Fields.Txoe = down_step;
             if (gain > 100)
             {
-                vw.Daq.A = this.ResolveHundredths(gain); //fq_64;
+                vw.Daq.FrequencyIndex = this.ResolveHundredths(gain); //fq_64;
             }
             else
             {
-                vw.Daq.A = this.ResolveTenths(gain); //fq_64;
+                vw.Daq.FrequencyIndex = this.ResolveTenths(gain); //fq_64;
             }
             vw.Daq.ClockMhz = adjustable_gain;
             vw.Daq.TckUs = min_ratio;
@@ -436,25 +436,25 @@ namespace App.Calibration
             double real_freq_hopping = Convert.ToDouble((max_mod_no + 1) * 4 - 1) / adjustable_gain;
             double real_freq_original = (32 - Convert.ToDouble(real_up_amt) / 4) / adjustable_gain;
             double customized_freq_original = (32 - Convert.ToDouble(real_up_amt) / 4 - down_step) / adjustable_gain;
-            vw.A.A = this.Resolution;
+            vw.Fields.ClockCode = this.Resolution;
             vw.internal_time_setting.reset_time = real_freq_hopping;
             vw.internal_time_setting.initial_time = real_freq_ub;
             vw.internal_time_setting.transfer_time = customized_freq_original;
             vw.internal_time_setting.integration_time = real_freq_original;
             vw.timing_setting.daq_config = (max_mod_no << 8) + (fst_gain << 4) + 2 + Convert.ToUInt32(5 * panel_config);
             vw.timing_setting.cd_config1 = Convert.ToUInt32(0x40 + (panel_config << 5)) + down_step;
-            vw.A.B = fst_gain;
-            vw.A.a = max_mod_no;
-            vw.A.b = down_step;
+            vw.Fields.Tdinit = fst_gain;
+            vw.Fields.Trcsa = max_mod_no;
+            vw.Fields.Txoe = down_step;
             // Decodes Resolution as CalculateExplicit decodes its gain: hundredths above 100,
             // tenths otherwise.
             if (this.Resolution > 100)
             {
-                vw.Daq.A = this.ResolveHundredths(this.Resolution); //fq_64;
+                vw.Daq.FrequencyIndex = this.ResolveHundredths(this.Resolution); //fq_64;
             }
             else
             {
-                vw.Daq.A = this.ResolveTenths(this.Resolution); //fq_64;
+                vw.Daq.FrequencyIndex = this.ResolveTenths(this.Resolution); //fq_64;
             }
             vw.Daq.ClockMhz = adjustable_gain;
             vw.Daq.TckUs = min_ratio;

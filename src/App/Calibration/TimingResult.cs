@@ -7,7 +7,7 @@ namespace App.Calibration
 	/// </summary>
 	public struct TimingResult
 	{
-		public TimingFields A;
+		public TimingFields Fields;
 
 		public DaqTiming Daq;
 
@@ -21,13 +21,13 @@ namespace App.Calibration
 	/// </summary>
 	public struct TimingFields
 	{
-		public uint A;
+		public uint ClockCode;
 
-		public uint a;
+		public uint Trcsa;
 
-		public uint B;
+		public uint Tdinit;
 
-		public uint b;
+		public uint Txoe;
 	}
 
 	/// <summary>
@@ -35,7 +35,7 @@ namespace App.Calibration
 	/// </summary>
 	public struct DaqTiming
 	{
-		public int A;
+		public int FrequencyIndex;
 
 		public double ClockMhz;
 
