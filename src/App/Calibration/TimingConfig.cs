@@ -44,9 +44,9 @@ namespace App.Calibration
         #region Blackbox get/set
 
         public DeviceConnection Device { get { return _device; } set { _device = value; } }
-        public uint Resolution { get { return _gain; } set { _gain = value; } }
-        public double Scale { get { return _hopping_freq; } set { _hopping_freq = value; } }
-        public double Offset { get { return _original_freq; } set { _original_freq = value; } }
+        public uint ClockCode { get { return _gain; } set { _gain = value; } }
+        public double IntegrationTime { get { return _hopping_freq; } set { _hopping_freq = value; } }
+        public double TransferTime { get { return _original_freq; } set { _original_freq = value; } }
         public uint Divider { get { return _mod_no; } set { _mod_no = value; } }
         public uint Phase { get { return _mod_cut; } set { _mod_cut = value; } }
         public uint Index { get { return dv_cut_ref_mod; } set { dv_cut_ref_mod = value; } }
@@ -79,11 +79,11 @@ namespace App.Calibration
             // Gain smoothing
             for (int index = Convert.ToInt32(GAIN_UPPERBOUND); index >= Convert.ToInt32(MinIndex); index--)
             {
-                TimingConfig lab_values = new TimingConfig();
+                TimingConfig config = new TimingConfig();
 
                 // With ctrl_config0 6, ComputeFrequency accepts only odd indexes up to 96, so
                 // 2*index+1 gives zero for every index above 47 and those values are skipped.
-                double tmp = lab_values.ComputeFrequency(Convert.ToUInt32(index * 2 + 1), 6);
+                double tmp = config.ComputeFrequency(Convert.ToUInt32(index * 2 + 1), 6);
 
                 // Zero marks an index out of range and is never stored; duplicates are dropped so
                 // each frequency appears once, in first-seen order.
@@ -92,7 +92,7 @@ namespace App.Calibration
                     lstAdjust.Add(tmp);
                 }
 
-                tmp = lab_values.ComputeFrequency(Convert.ToUInt32(index), 0);
+                tmp = config.ComputeFrequency(Convert.ToUInt32(index), 0);
 
                 if (tmp != 0 && !lstAdjust.Contains(tmp))
                 {
@@ -121,11 +121,11 @@ namespace App.Calibration
         /// <summary>
         /// Initializes a new instance of TimingConfig.
         /// </summary>
-        public TimingConfig(uint header, double ratio, double fstep)
+        public TimingConfig(uint clock_code, double integration_time, double transfer_time)
         {
-            this.Resolution = header;
-            this.Scale = ratio;
-            this.Offset = fstep;
+            this.ClockCode = clock_code;
+            this.IntegrationTime = integration_time;
+            this.TransferTime = transfer_time;
         }
         #endregion
 
@@ -148,22 +148,22 @@ namespace App.Calibration
         /// <summary>
         /// Determines which mid_gb does user define
         /// </summary>
-        /// <param name="vw">Interface object</param>
+        /// <param name="device">Interface object</param>
         /// <returns></returns>
-        public BurstType ComputeTouchLevel(DeviceConnection vw)
+        public BurstType ComputeTouchLevel(DeviceConnection device)
         {
             // The channel range read here indexes tcon_cd_ins by i / 8, so channels beyond 47
             // would run past the six registers.
-            int start_ch = (vw.Parameters.GetRegister("SelsaTia System", "Touch Panel", "LOG_Y1", false) as IntSetting).GetValue();
-            int end_ch = (vw.Parameters.GetRegister("SelsaTia System", "Touch Panel", "LOG_YN", false) as IntSetting).GetValue();
+            int start_ch = (device.Parameters.GetRegister("SelsaTia System", "Touch Panel", "LOG_Y1", false) as IntSetting).GetValue();
+            int end_ch = (device.Parameters.GetRegister("SelsaTia System", "Touch Panel", "LOG_YN", false) as IntSetting).GetValue();
 
             ushort[] tcon_cd_ins = new ushort[6];
-            tcon_cd_ins[0] = (vw.Parameters.GetRegister("Touch Sensor", "TS", "TCON_CD_ENABLE_0", false) as RegisterField).GetValue();
-            tcon_cd_ins[1] = (vw.Parameters.GetRegister("Touch Sensor", "TS", "TCON_CD_ENABLE_1", false) as RegisterField).GetValue();
-            tcon_cd_ins[2] = (vw.Parameters.GetRegister("Touch Sensor", "TS", "TCON_CD_ENABLE_2", false) as RegisterField).GetValue();
-            tcon_cd_ins[3] = (vw.Parameters.GetRegister("Touch Sensor", "TS", "TCON_CD_ENABLE_3", false) as RegisterField).GetValue();
-            tcon_cd_ins[4] = (vw.Parameters.GetRegister("Touch Sensor", "TS", "TCON_CD_ENABLE_4", false) as RegisterField).GetValue();
-            tcon_cd_ins[5] = (vw.Parameters.GetRegister("Touch Sensor", "TS", "TCON_CD_ENABLE_5", false) as RegisterField).GetValue();
+            tcon_cd_ins[0] = (device.Parameters.GetRegister("Touch Sensor", "TS", "TCON_CD_ENABLE_0", false) as RegisterField).GetValue();
+            tcon_cd_ins[1] = (device.Parameters.GetRegister("Touch Sensor", "TS", "TCON_CD_ENABLE_1", false) as RegisterField).GetValue();
+            tcon_cd_ins[2] = (device.Parameters.GetRegister("Touch Sensor", "TS", "TCON_CD_ENABLE_2", false) as RegisterField).GetValue();
+            tcon_cd_ins[3] = (device.Parameters.GetRegister("Touch Sensor", "TS", "TCON_CD_ENABLE_3", false) as RegisterField).GetValue();
+            tcon_cd_ins[4] = (device.Parameters.GetRegister("Touch Sensor", "TS", "TCON_CD_ENABLE_4", false) as RegisterField).GetValue();
+            tcon_cd_ins[5] = (device.Parameters.GetRegister("Touch Sensor", "TS", "TCON_CD_ENABLE_5", false) as RegisterField).GetValue();
             BurstType result = BurstType.DONTCARE;
             for (int i = start_ch; i <= end_ch; ++i)
             {
@@ -182,9 +182,9 @@ namespace App.Calibration
             }
             return result;
         }
-        public void LoadTouchMode(DeviceConnection vw)
+        public void LoadTouchMode(DeviceConnection device)
         {
-            ushort TCON_DAQ_CONFIG = (vw.Parameters.GetRegister("Touch Sensor", "TS", "TCON_DAQ_CONFIG", false) as RegisterField).GetValue();
+            ushort TCON_DAQ_CONFIG = (device.Parameters.GetRegister("Touch Sensor", "TS", "TCON_DAQ_CONFIG", false) as RegisterField).GetValue();
             this.TouchMode = PanelMode.SEL;
             // FIX only when the low three bits are all set; any other value leaves SEL.
             if ((TCON_DAQ_CONFIG & 7) == 7)
@@ -196,17 +196,17 @@ namespace App.Calibration
         /// <param name="adjust_type">gain/frequenc/cut</param>
         /// <param name="panel_config">panel mode</param>
         /// <returns></returns>
-        public int Calculate(CalculationMode adjust_type, int panel_config, ref TimingResult vw, double mod_no_ratio = 3.5)
+        public int Calculate(CalculationMode adjust_type, int panel_config, ref TimingResult timing, double mod_no_ratio = 3.5)
         {
             switch (adjust_type)
             {
                 case CalculationMode.GAIN:
-                    return this.CalculateFromCode(this.Resolution, this.Scale, this.Offset, panel_config, mod_no_ratio, ref vw);
+                    return this.CalculateFromCode(this.ClockCode, this.IntegrationTime, this.TransferTime, panel_config, mod_no_ratio, ref timing);
                 case CalculationMode.FREQ:
                 default:
                     // The FREQ path reads its inputs from vw.A, which CalculateCore also writes,
                     // so a result can be fed back in.
-                    return this.CalculateExplicit(vw.Fields.ClockCode, vw.Fields.Trcsa, vw.Fields.Tdinit, vw.Fields.Txoe, panel_config, ref vw);
+                    return this.CalculateExplicit(timing.Fields.ClockCode, timing.Fields.Trcsa, timing.Fields.Tdinit, timing.Fields.Txoe, panel_config, ref timing);
             }
         }
 
@@ -214,7 +214,7 @@ namespace App.Calibration
         /// Returns 0 on success or -1 to -7 naming the check that failed; vw is written only after
         /// every check passes.
         /// </summary>
-        private int CalculateCore(double gain, double hopping_frequency, double original_frequency, int panel_config, double mod_no_ratio, ref TimingResult vw, bool enhanced = false)
+        private int CalculateCore(double gain, double hopping_frequency, double original_frequency, int panel_config, double mod_no_ratio, ref TimingResult timing, bool enhanced = false)
         {
             double max_ratio = Convert.ToDouble(128) / gain;
             double min_ratio = Convert.ToDouble(1) / gain;
@@ -273,34 +273,34 @@ namespace App.Calibration
                 // The gain is stored back in the same scale it was decoded from: hundredths when
                 // enhanced, tenths otherwise. Rounded, since a code such as 115 decodes to 1.15,
                 // whose product with 100 falls just below 115.
-                vw.Fields.ClockCode = (uint)Math.Round(gain * 100);
+                timing.Fields.ClockCode = (uint)Math.Round(gain * 100);
             }
             else
             {
-                vw.Fields.ClockCode = (uint)(gain * 10);
+                timing.Fields.ClockCode = (uint)(gain * 10);
             }
-            vw.internal_time_setting.reset_time = check_mod_len / gain;
-            vw.internal_time_setting.initial_time = dv_mod_len / gain;
-            vw.internal_time_setting.transfer_time = (up_amt - dv_freq_adjuster) / gain;
-            vw.internal_time_setting.integration_time = up_amt / gain;
+            timing.internal_time_setting.reset_time = check_mod_len / gain;
+            timing.internal_time_setting.initial_time = dv_mod_len / gain;
+            timing.internal_time_setting.transfer_time = (up_amt - dv_freq_adjuster) / gain;
+            timing.internal_time_setting.integration_time = up_amt / gain;
             // Packs check_fst_adjust from bit 8, check_no_adjust from bit 4, plus 2 and 5 times
             // panel_config.
-            vw.timing_setting.daq_config = Convert.ToUInt32((check_fst_adjust << 8) + (check_no_adjust << 4) + 2 + 5 * panel_config);
-            vw.timing_setting.cd_config1 = Convert.ToUInt32(0x40 + (panel_config << 5) + dv_freq_adjuster);
-            vw.Fields.Tdinit = Convert.ToUInt32(check_no_adjust);
-            vw.Fields.Trcsa = Convert.ToUInt32(check_fst_adjust);
-            vw.Fields.Txoe = Convert.ToUInt32(dv_freq_adjuster);
+            timing.timing_setting.daq_config = Convert.ToUInt32((check_fst_adjust << 8) + (check_no_adjust << 4) + 2 + 5 * panel_config);
+            timing.timing_setting.cd_config1 = Convert.ToUInt32(0x40 + (panel_config << 5) + dv_freq_adjuster);
+            timing.Fields.Tdinit = Convert.ToUInt32(check_no_adjust);
+            timing.Fields.Trcsa = Convert.ToUInt32(check_fst_adjust);
+            timing.Fields.Txoe = Convert.ToUInt32(dv_freq_adjuster);
             if (enhanced)
             {
-                vw.Daq.FrequencyIndex = this.ResolveHundredths(vw.Fields.ClockCode); //fq_64;
+                timing.Daq.FrequencyIndex = this.ResolveHundredths(timing.Fields.ClockCode); //fq_64;
             }
             else
             {
-                vw.Daq.FrequencyIndex = this.ResolveTenths(vw.Fields.ClockCode); //fq_64;
+                timing.Daq.FrequencyIndex = this.ResolveTenths(timing.Fields.ClockCode); //fq_64;
             }
-            vw.Daq.ClockMhz = gain;
-            vw.Daq.TckUs = min_ratio;
-            vw.Daq.BurstUs = max_ratio;
+            timing.Daq.ClockMhz = gain;
+            timing.Daq.TckUs = min_ratio;
+            timing.Daq.BurstUs = max_ratio;
 
             return 0;
         }
@@ -310,12 +310,12 @@ namespace App.Calibration
         /// </summary>
         /// <param name="gain">gain</param>
         /// <param name="panel_config">panel mode</param>
-        /// <param name="vw">bit wise struct</param>
+        /// <param name="timing">bit wise struct</param>
         /// <param name="hopping_frequency">hopping freq.(MHz)</param>
         /// <param name="original_frequency">original freq.(MHz)</param>
         /// <param name="mod_no_ratio">frame rate ratio</param>
         /// <returns></returns>
-        public int CalculateFromCode(uint gain, double hopping_frequency, double original_frequency, int panel_config, double mod_no_ratio, ref TimingResult vw)
+        public int CalculateFromCode(uint gain, double hopping_frequency, double original_frequency, int panel_config, double mod_no_ratio, ref TimingResult timing)
         {
             double adjustable_gain = 0;
             bool enhanced = false;
@@ -328,10 +328,10 @@ namespace App.Calibration
             }
             else
                 adjustable_gain = (double)(gain) / 10.0;
-            return this.CalculateCore(adjustable_gain, hopping_frequency, original_frequency, panel_config, mod_no_ratio, ref vw, enhanced);
+            return this.CalculateCore(adjustable_gain, hopping_frequency, original_frequency, panel_config, mod_no_ratio, ref timing, enhanced);
         }
 
-        public int CalculateFromScaled(double gain, double hopping_frequency, double original_frequency, int panel_config, double mod_no_ratio, ref TimingResult vw)
+        public int CalculateFromScaled(double gain, double hopping_frequency, double original_frequency, int panel_config, double mod_no_ratio, ref TimingResult timing)
         {
             bool enhanced = false;
 
@@ -343,7 +343,7 @@ namespace App.Calibration
             // Unlike CalculateFromCode, the gain is a clock in MHz, not a register code; it is
             // first snapped to the nearest frequency the index table can express.
             gain = this.SnapToFrequency(gain);
-            return this.CalculateCore(gain, hopping_frequency, original_frequency, panel_config, mod_no_ratio, ref vw, enhanced);
+            return this.CalculateCore(gain, hopping_frequency, original_frequency, panel_config, mod_no_ratio, ref timing, enhanced);
         }
 
         public double SnapToFrequency(double gain)
@@ -357,17 +357,17 @@ namespace App.Calibration
         /// Sets or clears, as a pair, the bits CalculateCore adds for panel_config 1 (the 5 in
         /// daq_config and 0x20 in cd_config1).
         /// </summary>
-        public void ApplyEnable(int panel_config, ref TimingResult vw)
+        public void ApplyEnable(int panel_config, ref TimingResult timing)
         {
             if (1 == panel_config)
             {
-                vw.timing_setting.daq_config = vw.timing_setting.daq_config | 5;
-                vw.timing_setting.cd_config1 = vw.timing_setting.cd_config1 | 0x20;
+                timing.timing_setting.daq_config = timing.timing_setting.daq_config | 5;
+                timing.timing_setting.cd_config1 = timing.timing_setting.cd_config1 | 0x20;
             }
             else
             {
-                vw.timing_setting.daq_config &= ~5u;
-                vw.timing_setting.cd_config1 &= ~0x20u;
+                timing.timing_setting.daq_config &= ~5u;
+                timing.timing_setting.cd_config1 &= ~0x20u;
             }
         }
 
@@ -379,9 +379,9 @@ namespace App.Calibration
         /// <param name="fst_gain">first gain</param>
         /// <param name="down_step">down step</param>
         /// <param name="panel_config">panel mode</param>
-        /// <param name="vw">bit wise struct</param>
+        /// <param name="timing">bit wise struct</param>
         /// <returns></returns>
-        public int CalculateExplicit(uint gain, uint max_mod_no, uint fst_gain, uint down_step, int panel_config, ref TimingResult vw)
+        public int CalculateExplicit(uint gain, uint max_mod_no, uint fst_gain, uint down_step, int panel_config, ref TimingResult timing)
         {
             double adjustable_gain = 0;
 
@@ -400,32 +400,32 @@ namespace App.Calibration
             double real_freq_hopping = Convert.ToDouble((max_mod_no + 1) * 4 - 1) / adjustable_gain;
             double real_freq_original = (32 - Convert.ToDouble(real_up_amt) / 4) / adjustable_gain;
             double customized_freq_original = (32 - Convert.ToDouble(real_up_amt) / 4 - down_step) / adjustable_gain;
-            vw.Fields.ClockCode = gain;
-            vw.internal_time_setting.reset_time = real_freq_hopping;
-            vw.internal_time_setting.initial_time = real_freq_ub;
-            vw.internal_time_setting.transfer_time = customized_freq_original;
-            vw.internal_time_setting.integration_time = real_freq_original;
-            vw.timing_setting.daq_config = (max_mod_no << 8) + (fst_gain << 4) + 2 + Convert.ToUInt32(5 * panel_config);
-            vw.timing_setting.cd_config1 = Convert.ToUInt32(0x40 + (panel_config << 5)) + down_step;
-            vw.Fields.Tdinit = fst_gain;
-            vw.Fields.Trcsa = max_mod_no;
-            vw.Fields.Txoe = down_step;
+            timing.Fields.ClockCode = gain;
+            timing.internal_time_setting.reset_time = real_freq_hopping;
+            timing.internal_time_setting.initial_time = real_freq_ub;
+            timing.internal_time_setting.transfer_time = customized_freq_original;
+            timing.internal_time_setting.integration_time = real_freq_original;
+            timing.timing_setting.daq_config = (max_mod_no << 8) + (fst_gain << 4) + 2 + Convert.ToUInt32(5 * panel_config);
+            timing.timing_setting.cd_config1 = Convert.ToUInt32(0x40 + (panel_config << 5)) + down_step;
+            timing.Fields.Tdinit = fst_gain;
+            timing.Fields.Trcsa = max_mod_no;
+            timing.Fields.Txoe = down_step;
             if (gain > 100)
             {
-                vw.Daq.FrequencyIndex = this.ResolveHundredths(gain); //fq_64;
+                timing.Daq.FrequencyIndex = this.ResolveHundredths(gain); //fq_64;
             }
             else
             {
-                vw.Daq.FrequencyIndex = this.ResolveTenths(gain); //fq_64;
+                timing.Daq.FrequencyIndex = this.ResolveTenths(gain); //fq_64;
             }
-            vw.Daq.ClockMhz = adjustable_gain;
-            vw.Daq.TckUs = min_ratio;
-            vw.Daq.BurstUs = max_ratio;
+            timing.Daq.ClockMhz = adjustable_gain;
+            timing.Daq.TckUs = min_ratio;
+            timing.Daq.BurstUs = max_ratio;
 
             return 0;
         }
 
-        public int CalculateExplicitScaled(double gain, uint max_mod_no, uint fst_gain, uint down_step, int panel_config, ref TimingResult vw)
+        public int CalculateExplicitScaled(double gain, uint max_mod_no, uint fst_gain, uint down_step, int panel_config, ref TimingResult timing)
         {
             double adjustable_gain = this.SnapToFrequency(gain);
             double max_ratio = Convert.ToDouble(128) / adjustable_gain;
@@ -436,29 +436,29 @@ namespace App.Calibration
             double real_freq_hopping = Convert.ToDouble((max_mod_no + 1) * 4 - 1) / adjustable_gain;
             double real_freq_original = (32 - Convert.ToDouble(real_up_amt) / 4) / adjustable_gain;
             double customized_freq_original = (32 - Convert.ToDouble(real_up_amt) / 4 - down_step) / adjustable_gain;
-            vw.Fields.ClockCode = this.Resolution;
-            vw.internal_time_setting.reset_time = real_freq_hopping;
-            vw.internal_time_setting.initial_time = real_freq_ub;
-            vw.internal_time_setting.transfer_time = customized_freq_original;
-            vw.internal_time_setting.integration_time = real_freq_original;
-            vw.timing_setting.daq_config = (max_mod_no << 8) + (fst_gain << 4) + 2 + Convert.ToUInt32(5 * panel_config);
-            vw.timing_setting.cd_config1 = Convert.ToUInt32(0x40 + (panel_config << 5)) + down_step;
-            vw.Fields.Tdinit = fst_gain;
-            vw.Fields.Trcsa = max_mod_no;
-            vw.Fields.Txoe = down_step;
+            timing.Fields.ClockCode = this.ClockCode;
+            timing.internal_time_setting.reset_time = real_freq_hopping;
+            timing.internal_time_setting.initial_time = real_freq_ub;
+            timing.internal_time_setting.transfer_time = customized_freq_original;
+            timing.internal_time_setting.integration_time = real_freq_original;
+            timing.timing_setting.daq_config = (max_mod_no << 8) + (fst_gain << 4) + 2 + Convert.ToUInt32(5 * panel_config);
+            timing.timing_setting.cd_config1 = Convert.ToUInt32(0x40 + (panel_config << 5)) + down_step;
+            timing.Fields.Tdinit = fst_gain;
+            timing.Fields.Trcsa = max_mod_no;
+            timing.Fields.Txoe = down_step;
             // Decodes Resolution as CalculateExplicit decodes its gain: hundredths above 100,
             // tenths otherwise.
-            if (this.Resolution > 100)
+            if (this.ClockCode > 100)
             {
-                vw.Daq.FrequencyIndex = this.ResolveHundredths(this.Resolution); //fq_64;
+                timing.Daq.FrequencyIndex = this.ResolveHundredths(this.ClockCode); //fq_64;
             }
             else
             {
-                vw.Daq.FrequencyIndex = this.ResolveTenths(this.Resolution); //fq_64;
+                timing.Daq.FrequencyIndex = this.ResolveTenths(this.ClockCode); //fq_64;
             }
-            vw.Daq.ClockMhz = adjustable_gain;
-            vw.Daq.TckUs = min_ratio;
-            vw.Daq.BurstUs = max_ratio;
+            timing.Daq.ClockMhz = adjustable_gain;
+            timing.Daq.TckUs = min_ratio;
+            timing.Daq.BurstUs = max_ratio;
 
             return 0;
         }
@@ -484,9 +484,9 @@ namespace App.Calibration
         /// Returns zero for an index outside 12 to 96, an unknown ctrl_config0, or an even index
         /// with ctrl_config0 6.
         /// </summary>
-        public double ComputeFrequency(uint freq_66, int ctrl_config0)
+        public double ComputeFrequency(uint freq_index, int ctrl_config0)
         {
-            uint f = freq_66;
+            uint f = freq_index;
             double freq = f;
 
             if (f > GAIN_UPPERBOUND || f < MinIndex)
@@ -519,20 +519,20 @@ namespace App.Calibration
                 return (uint)0;
 
             reference_gain *= 24;
-            uint freq_64 = Convert.ToUInt32(Math.Floor(reference_gain + 0.5));
+            uint freq_index = Convert.ToUInt32(Math.Floor(reference_gain + 0.5));
             // Below 24 the nearest odd index is taken, since an even one would halve below index
             // 12; for example gain 0.5 gives 13.
-            if (freq_64 < 2 * MinIndex)
-                freq_64 = Convert.ToUInt32(2 * Math.Floor(reference_gain / 2) + 1);
+            if (freq_index < 2 * MinIndex)
+                freq_index = Convert.ToUInt32(2 * Math.Floor(reference_gain / 2) + 1);
             // Even or too-large values are halved and use ctrl_config0 0 instead; for example gain
             // 4 gives 96, which becomes 48.
-            if (freq_64 >= GAIN_UPPERBOUND || freq_64 % 2 == 0)
+            if (freq_index >= GAIN_UPPERBOUND || freq_index % 2 == 0)
             {
-                freq_64 >>= 1;
+                freq_index >>= 1;
                 ctrl_config0 = 0;
             }
 
-            return freq_64;
+            return freq_index;
         }
 
         private void ComputeAdjustments(double gain, double mod_no_ratio, out int fst_gain, out int mod_no_gain)
