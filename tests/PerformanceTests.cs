@@ -117,14 +117,14 @@ namespace AutoTuningTool.Tests
 				bool changed;
 				parameters.SetRegister("Boost HV", "Boost HV", "VCD_VOLT", "8", out changed);
 				parameters.SaveFile(path, false);
-				p dataset = new p(device, p.nh.A, path);
+				TpCharacteristicData dataset = new TpCharacteristicData(device, TpCharacteristicData.ParameterSource.XmlFile, path);
 				BackgroundWorker worker = new BackgroundWorker();
 				worker.WorkerReportsProgress = true;
-				dataset.A(ref worker);
-				Assert.Equal(8, dataset.dry);
-				Assert.Equal(900, dataset.drw[0]);
+				dataset.Measure(ref worker);
+				Assert.Equal(8, dataset.VcdVoltage);
+				Assert.Equal(900, dataset.FullChargeLevels[0]);
 				File.WriteAllText(path, "<Other/>");
-				Assert.ThrowsAny<Exception>(() => new p(device, p.nh.A, path));
+				Assert.ThrowsAny<Exception>(() => new TpCharacteristicData(device, TpCharacteristicData.ParameterSource.XmlFile, path));
 			});
 		}
 

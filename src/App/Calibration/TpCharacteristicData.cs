@@ -18,15 +18,15 @@ namespace App.Calibration
 	/// 14 µs), and per channel of the panel window the charge levels, the full-charge level (at
 	/// 14 µs), the RC time constant and the mutual capacitance Cm.
 	/// </summary>
-	internal class p
+	internal class TpCharacteristicData
 	{
 		/// <summary>
 		/// Where the parameters come from: A an .xml parameter file, a the device.
 		/// </summary>
-		public enum nh
+		public enum ParameterSource
 		{
-			A,
-			a
+			XmlFile,
+			Device
 		}
 
 		/// <summary>
@@ -34,14 +34,14 @@ namespace App.Calibration
 		/// </summary>
 		public struct Channel
 		{
-			public int A;
+			public int X;
 
-			public int a;
+			public int Y;
 
 			public Channel(int x, int y)
 			{
-				this.A = x;
-				this.a = y;
+				this.X = x;
+				this.Y = y;
 			}
 		}
 
@@ -59,66 +59,66 @@ namespace App.Calibration
 		/// <summary>
 		/// Integration times, ascending; the last is the full charge.
 		/// </summary>
-		public List<IntegrationSettings> drn;
+		public List<IntegrationSettings> IntegrationTimes;
 
 		/// <summary>
 		/// Channels listed in the grid and the simplified report: the corners and the centre of the frame.
 		/// </summary>
-		public List<Channel> dro = new List<Channel>();
+		public List<Channel> Channels = new List<Channel>();
 
 		/// <summary>
 		/// Mean and standard deviation of the window level, per integration time.
 		/// </summary>
-		public List<double> drp = new List<double>();
+		public List<double> LevelMeans = new List<double>();
 
-		public List<double> drq = new List<double>();
+		public List<double> LevelDeviations = new List<double>();
 
 		/// <summary>
 		/// The raw frame of each integration time.
 		/// </summary>
-		public List<byte[]> drr = new List<byte[]>();
+		public List<byte[]> Frames = new List<byte[]>();
 
 		/// <summary>
 		/// Per window channel (row-major): RC time constant (µs), the time index where the level
 		/// first reaches 1 - 1/e and 95 % of the full charge, full-charge level, Cm (pF).
 		/// </summary>
-		public List<double> drs = new List<double>();
+		public List<double> TimeConstants = new List<double>();
 
-		public List<int> drt = new List<int>();
+		public List<int> TimeConstantIndexes = new List<int>();
 
-		public List<int> dru = new List<int>();
+		public List<int> SettledIndexes = new List<int>();
 
-		public List<double> drw = new List<double>();
+		public List<double> FullChargeLevels = new List<double>();
 
-		public List<double> drx = new List<double>();
+		public List<double> MutualCapacitances = new List<double>();
 
 		/// <summary>
 		/// Per integration time, the level of every window channel (row-major).
 		/// </summary>
-		public List<double[]> drv = new List<double[]>();
+		public List<double[]> Levels = new List<double[]>();
 
 		/// <summary>
 		/// VCD voltage.
 		/// </summary>
-		public double dry;
+		public double VcdVoltage;
 
 		/// <summary>
 		/// CfbSel and ShGain: TCON_CSA_CTRL0 bits 8-12 and 0-1 during the measurement.
 		/// </summary>
-		public int dsa;
+		public int CfbSel;
 
-		public int dsd;
+		public int ShGain;
 
 		/// <summary>
 		/// Source A loads the parameter file (throws on a bad one) into the device's parameters.
 		/// </summary>
-		public p(DeviceConnection device, nh source, string xmlPath)
+		public TpCharacteristicData(DeviceConnection device, ParameterSource source, string xmlPath)
 		{
 			if (device == null || !device.IsConnected() || device.Parameters == null)
 			{
 				throw new InvalidOperationException("Device is not connected.");
 			}
-			if (source == nh.A)
+			if (source == ParameterSource.XmlFile)
 			{
 				DeviceParameters parameters = new DeviceParameters(device.Parameters);
 				parameters.Update(DeviceParameters.LoadFile(xmlPath, true));
@@ -126,21 +126,21 @@ namespace App.Calibration
 			}
 			this.device = device;
 			this.sweep = new FrequencySweep(device, xmlPath);
-			this.drn = this.sweep.SweepPoints;
+			this.IntegrationTimes = this.sweep.SweepPoints;
 			int columns = device.BytePerFrame;
 			int rows = device.FrameCount;
-			this.dro.Add(new Channel(0, 0));
-			this.dro.Add(new Channel(columns - 1, 0));
-			this.dro.Add(new Channel(columns / 2, rows / 2));
-			this.dro.Add(new Channel(0, rows - 1));
-			this.dro.Add(new Channel(columns - 1, rows - 1));
+			this.Channels.Add(new Channel(0, 0));
+			this.Channels.Add(new Channel(columns - 1, 0));
+			this.Channels.Add(new Channel(columns / 2, rows / 2));
+			this.Channels.Add(new Channel(0, rows - 1));
+			this.Channels.Add(new Channel(columns - 1, rows - 1));
 		}
 
 		/// <summary>
 		/// Runs the measurement, reporting the index of each integration time done, and restores
 		/// the swept registers at the end.
 		/// </summary>
-		public void A(ref BackgroundWorker worker)
+		public void Measure(ref BackgroundWorker worker)
 		{
 			int x1 = this.device.GetRxStart();
 			int xn = this.device.GetRxEnd();
@@ -150,21 +150,21 @@ namespace App.Calibration
 			this.sweep.ApplyDefaults();
 			try
 			{
-				this.dry = (this.device.Parameters.GetRegister("Boost HV", "Boost HV", "VCD_VOLT", false) as RegisterValue).GetValue();
+				this.VcdVoltage = (this.device.Parameters.GetRegister("Boost HV", "Boost HV", "VCD_VOLT", false) as RegisterValue).GetValue();
 				long control = (this.device.Parameters.GetRegister("Touch Sensor", "TS", "TCON_CSA_CTRL0", false) as RegisterValue).GetValue();
-				this.dsa = (int)(control >> 8) & 0x1F;
-				this.dsd = (int)control & 3;
+				this.CfbSel = (int)(control >> 8) & 0x1F;
+				this.ShGain = (int)control & 3;
 				this.device.SelectFrameType((ScanMode)this.device.FrameTypes.CDC.Value);
 				this.device.SetCaptureTrigger(true);
-				for (int i = 0; i < this.drn.Count; i++)
+				for (int i = 0; i < this.IntegrationTimes.Count; i++)
 				{
-					this.sweep.ApplySweepPoint(this.drn[i]);
+					this.sweep.ApplySweepPoint(this.IntegrationTimes[i]);
 					byte[] frame = this.RequestFrame();
 					int[] cells = new FrameData(this.device.BytePerFrame, x1, xn, y1, yn, frame).Cells.Cast<int>().ToArray();
-					this.drr.Add(frame);
-					this.drv.Add(Array.ConvertAll(cells, cell => (double)cell));
-					this.drp.Add(FrameStatistics.Mean(cells));
-					this.drq.Add(FrameStatistics.Deviation(cells));
+					this.Frames.Add(frame);
+					this.Levels.Add(Array.ConvertAll(cells, cell => (double)cell));
+					this.LevelMeans.Add(FrameStatistics.Mean(cells));
+					this.LevelDeviations.Add(FrameStatistics.Deviation(cells));
 					worker.ReportProgress(i);
 				}
 			}
@@ -173,14 +173,14 @@ namespace App.Calibration
 				this.device.SetCaptureTrigger(false);
 				this.sweep.ApplyCurrentValues();
 			}
-			for (int j = 0; j < this.drv[0].Length; j++)
+			for (int j = 0; j < this.Levels[0].Length; j++)
 			{
-				double full = this.drv[this.drn.Count - 1][j];
-				this.drw.Add(full);
-				this.drs.Add(this.TimeToReach(j, full * (1 - 1 / Math.E)));
-				this.drt.Add(this.IndexReaching(j, full * (1 - 1 / Math.E)));
-				this.dru.Add(this.IndexReaching(j, full * 0.95));
-				this.drx.Add(full / 4096 * AdcVolts * (this.dsa + 1) * CfbStepPf / this.dry);
+				double full = this.Levels[this.IntegrationTimes.Count - 1][j];
+				this.FullChargeLevels.Add(full);
+				this.TimeConstants.Add(this.TimeToReach(j, full * (1 - 1 / Math.E)));
+				this.TimeConstantIndexes.Add(this.IndexReaching(j, full * (1 - 1 / Math.E)));
+				this.SettledIndexes.Add(this.IndexReaching(j, full * 0.95));
+				this.MutualCapacitances.Add(full / 4096 * AdcVolts * (this.CfbSel + 1) * CfbStepPf / this.VcdVoltage);
 			}
 		}
 
@@ -190,7 +190,7 @@ namespace App.Calibration
 		private int IndexReaching(int j, double level)
 		{
 			int i = 0;
-			while (i < this.drn.Count - 1 && this.drv[i][j] < level)
+			while (i < this.IntegrationTimes.Count - 1 && this.Levels[i][j] < level)
 			{
 				i++;
 			}
@@ -204,13 +204,13 @@ namespace App.Calibration
 		private double TimeToReach(int j, double level)
 		{
 			int i = this.IndexReaching(j, level);
-			double time = i > 0 ? this.drn[i - 1].IntegrationTime : 0;
-			double before = i > 0 ? this.drv[i - 1][j] : 0;
-			if (this.drv[i][j] <= before)
+			double time = i > 0 ? this.IntegrationTimes[i - 1].IntegrationTime : 0;
+			double before = i > 0 ? this.Levels[i - 1][j] : 0;
+			if (this.Levels[i][j] <= before)
 			{
-				return this.drn[i].IntegrationTime;
+				return this.IntegrationTimes[i].IntegrationTime;
 			}
-			return time + (this.drn[i].IntegrationTime - time) * (level - before) / (this.drv[i][j] - before);
+			return time + (this.IntegrationTimes[i].IntegrationTime - time) * (level - before) / (this.Levels[i][j] - before);
 		}
 
 		/// <summary>

@@ -19,7 +19,7 @@ namespace App.Calibration
         /// form goes through it.
         /// </summary>
         global::A.DeviceConnection mydevice;
-        p myDataset;
+        TpCharacteristicData myDataset;
         /// <summary>
         /// Set by SetIsBusy and read by GetIsBusy; nothing in this form sets it to true.
         /// </summary>
@@ -92,8 +92,8 @@ namespace App.Calibration
 
                 // Result buffers and grid rows are cleared so a rerun does not append to the last
                 // run's data.
-                myDataset.drp.Clear();
-                myDataset.drq.Clear();
+                myDataset.LevelMeans.Clear();
+                myDataset.LevelDeviations.Clear();
 
                 dataGridView_Message.Rows.Clear();
 
@@ -101,7 +101,7 @@ namespace App.Calibration
                 // The bar is set up after RunWorkerAsync. Its maximum is the number of integration
                 // times, and ProgressChanged adds one to each reported value.
                 progressBar1.Minimum = 0;
-                progressBar1.Maximum = myDataset.drn.Count;
+                progressBar1.Maximum = myDataset.IntegrationTimes.Count;
                 progressBar1.Value = 0;
                 // DoEvents keeps the UI painting and lets ProgressChanged and RunWorkerCompleted
                 // run on this thread while waiting.
@@ -159,7 +159,7 @@ namespace App.Calibration
                 {
                     try
                     {
-                        myDataset = new p(this.GetDevice(), p.nh.A, openFileDialog1.FileName);
+                        myDataset = new TpCharacteristicData(this.GetDevice(), TpCharacteristicData.ParameterSource.XmlFile, openFileDialog1.FileName);
                         this.RunMeasurement();
                     }
                     catch
@@ -243,18 +243,18 @@ namespace App.Calibration
         {
             List<int> lstColorGray = new List<int>();  //record which cell or filed that should be set Gray color
 
-            dataGridView_Message.ColumnCount = myDataset.dro.Count + 1/*for column x*/;
+            dataGridView_Message.ColumnCount = myDataset.Channels.Count + 1/*for column x*/;
             dataGridView_Message.Columns[0].Name = "IntegTime";
 
-            for (int i = 0; i < myDataset.dro.Count; i++)
+            for (int i = 0; i < myDataset.Channels.Count; i++)
             {
-                int x = myDataset.dro[i].A;
-                int y = myDataset.dro[i].a;
+                int x = myDataset.Channels[i].X;
+                int y = myDataset.Channels[i].Y;
                 dataGridView_Message.Columns[i + 1].Name = "x=" + x.ToString() + ",y=" + y.ToString();
             }
 
             /// For each integ time
-            for (int tmpIdx2 = 0; tmpIdx2 < myDataset.drn.Count; tmpIdx2++)
+            for (int tmpIdx2 = 0; tmpIdx2 < myDataset.IntegrationTimes.Count; tmpIdx2++)
             {
                 int i;//each channel charge level
                 int j = 0;//channel number
@@ -263,15 +263,15 @@ namespace App.Calibration
 
                 lstColorGray.Clear();
 
-                object[] rowA = new object[myDataset.dro.Count + 1];
+                object[] rowA = new object[myDataset.Channels.Count + 1];
 
                 // Column 0 holds the integration time, so channel i goes to column i+1.
-                rowA[j++] = myDataset.drn[tmpIdx2].IntegrationTime.ToString();
+                rowA[j++] = myDataset.IntegrationTimes[tmpIdx2].IntegrationTime.ToString();
 
-                for (i = 0; i < myDataset.dro.Count; i++)
+                for (i = 0; i < myDataset.Channels.Count; i++)
                 {
-                    int x = myDataset.dro[i].A;
-                    int y = myDataset.dro[i].a;
+                    int x = myDataset.Channels[i].X;
+                    int y = myDataset.Channels[i].Y;
 
                     // The channel lies outside the device's selected x range GetRxStart()..GetRxEnd() or y range GetTxStart()..GetTxEnd().
                     if (x < this.GetDevice().GetRxStart() ||
@@ -286,15 +286,15 @@ namespace App.Calibration
                     {
                         // Raw frame of 16-bit values, row stride BytePerFrame. For example, with BytePerFrame=20,
                         // x=3 and y=2 the byte offset is (2*20+3)*2=86.
-                        rowA[j] = BitConverter.ToUInt16(myDataset.drr[tmpIdx2], (y * this.GetDevice().BytePerFrame + x) * 2);
+                        rowA[j] = BitConverter.ToUInt16(myDataset.Frames[tmpIdx2], (y * this.GetDevice().BytePerFrame + x) * 2);
 
                         // The index is local to the selected window, row-major with width GetRxEnd()-GetRxStart()+1.
                         // Red is applied after blue, so red wins when both mark the same row.
-                        if (tmpIdx2 == myDataset.drt[(y - this.GetDevice().GetTxStart()) * (this.GetDevice().GetRxEnd() - this.GetDevice().GetRxStart() + 1) + (x - this.GetDevice().GetRxStart())])
+                        if (tmpIdx2 == myDataset.TimeConstantIndexes[(y - this.GetDevice().GetTxStart()) * (this.GetDevice().GetRxEnd() - this.GetDevice().GetRxStart() + 1) + (x - this.GetDevice().GetRxStart())])
                         {
                             lstColorBlue.Add(j);
                         }
-                        if (tmpIdx2 == myDataset.dru[(y - this.GetDevice().GetTxStart()) * (this.GetDevice().GetRxEnd() - this.GetDevice().GetRxStart() + 1) + x - this.GetDevice().GetRxStart()])
+                        if (tmpIdx2 == myDataset.SettledIndexes[(y - this.GetDevice().GetTxStart()) * (this.GetDevice().GetRxEnd() - this.GetDevice().GetRxStart() + 1) + x - this.GetDevice().GetRxStart()])
                         {
                             lstColorRed.Add(j);
                         }
@@ -323,7 +323,7 @@ namespace App.Calibration
             }
 
             //// for RC row
-            object[] rowB = new object[myDataset.dro.Count + 1];
+            object[] rowB = new object[myDataset.Channels.Count + 1];
             rowB[0] = "RC";
             // Number of selected columns, the row width of the drs, drx and drw grids.
             int CD_Num = this.GetDevice().GetRxEnd() - this.GetDevice().GetRxStart() + 1;
@@ -331,19 +331,19 @@ namespace App.Calibration
             double RCMax = 0;
             int tmpIdx1 = 0;
 
-            for (tmpIdx1 = 0; tmpIdx1 < myDataset.dro.Count; tmpIdx1++)
+            for (tmpIdx1 = 0; tmpIdx1 < myDataset.Channels.Count; tmpIdx1++)
             {
-                if (myDataset.dro[tmpIdx1].A < this.GetDevice().GetRxStart() ||
-                    myDataset.dro[tmpIdx1].A > this.GetDevice().GetRxEnd() ||
-                    myDataset.dro[tmpIdx1].a < this.GetDevice().GetTxStart() ||
-                    myDataset.dro[tmpIdx1].a > this.GetDevice().GetTxEnd())
+                if (myDataset.Channels[tmpIdx1].X < this.GetDevice().GetRxStart() ||
+                    myDataset.Channels[tmpIdx1].X > this.GetDevice().GetRxEnd() ||
+                    myDataset.Channels[tmpIdx1].Y < this.GetDevice().GetTxStart() ||
+                    myDataset.Channels[tmpIdx1].Y > this.GetDevice().GetTxEnd())
                 {
                     rowB[tmpIdx1 + 1] = "N/A";
                     lstColorGray.Add(tmpIdx1 + 1);
                 }
                 else
                 {
-                    double tmpVal = myDataset.drs[(myDataset.dro[tmpIdx1].a - this.GetDevice().GetTxStart()) * CD_Num + (myDataset.dro[tmpIdx1].A - this.GetDevice().GetRxStart())];
+                    double tmpVal = myDataset.TimeConstants[(myDataset.Channels[tmpIdx1].Y - this.GetDevice().GetTxStart()) * CD_Num + (myDataset.Channels[tmpIdx1].X - this.GetDevice().GetRxStart())];
                     rowB[tmpIdx1 + 1] = tmpVal.ToString("F3");
                     // NaN values are skipped so they cannot become the maximum.
                     if (!(double.IsNaN(tmpVal)) && tmpVal > RCMax)
@@ -361,9 +361,9 @@ namespace App.Calibration
             double diff = 1000;
             int mIdx = -1;
 
-            for (tmpIdx1 = 0; tmpIdx1 < myDataset.drn.Count; tmpIdx1++)
+            for (tmpIdx1 = 0; tmpIdx1 < myDataset.IntegrationTimes.Count; tmpIdx1++)
             {
-                double tmpVal = myDataset.drn[tmpIdx1].IntegrationTime;
+                double tmpVal = myDataset.IntegrationTimes[tmpIdx1].IntegrationTime;
 
                 if (Math.Abs(RCMax - tmpVal) < diff)
                 {
@@ -379,7 +379,7 @@ namespace App.Calibration
             foreach (int tmpIdx in lstColorGray)
             {
                 // The RC row sits after all drn rows, so its index is drn.Count.
-                dataGridView_Message.Rows[myDataset.drn.Count].Cells[tmpIdx].Style.BackColor = Color.LightGray;
+                dataGridView_Message.Rows[myDataset.IntegrationTimes.Count].Cells[tmpIdx].Style.BackColor = Color.LightGray;
             }
 
         }
@@ -410,7 +410,7 @@ namespace App.Calibration
             string CSV_strout = string.Empty;
 
             //// Check if over 4000
-            if (myDataset.drw.Max() > 4000)
+            if (myDataset.FullChargeLevels.Max() > 4000)
             {
                 writer.WriteLine("!!warning!!ADC level exceeds upper bound(=4000). Decrease VCD voltage or check the stack of TP");
                 writer.WriteLine("The data might be distorted if you see the warning message.");
@@ -418,9 +418,9 @@ namespace App.Calibration
 
             writer.WriteLine("# ZALNOZA8752/8755 Touch Panel Measurement");
             writer.WriteLine("# " + DateTime.Now.ToString());
-            writer.WriteLine("# Vcd(V) = " + myDataset.dry.ToString());
-            writer.WriteLine("# CfbSel = " + myDataset.dsa.ToString(System.Globalization.CultureInfo.InvariantCulture));
-            writer.WriteLine("# ShGain = " + myDataset.dsd.ToString(System.Globalization.CultureInfo.InvariantCulture));
+            writer.WriteLine("# Vcd(V) = " + myDataset.VcdVoltage.ToString());
+            writer.WriteLine("# CfbSel = " + myDataset.CfbSel.ToString(System.Globalization.CultureInfo.InvariantCulture));
+            writer.WriteLine("# ShGain = " + myDataset.ShGain.ToString(System.Globalization.CultureInfo.InvariantCulture));
             writer.WriteLine("# Bursts = 4");
             writer.WriteLine("# Edges = 5");
             writer.WriteLine("# CS channels = " + this.GetDevice().GetRxStart().ToString() + " -> " + this.GetDevice().GetRxEnd().ToString() + " ( " + x.ToString() + " channels)");
@@ -430,7 +430,7 @@ namespace App.Calibration
             //// Charge Percentage
             writer.WriteLine("# Charge percentage");
             writer.WriteLine("Time(uS),Mean(%),Std(%),Max(%),Min(%)");
-            for (i = 0; i < myDataset.drn.Count; i++)
+            for (i = 0; i < myDataset.IntegrationTimes.Count; i++)
             {
                 List<double> lstCp = new List<double>();
 
@@ -438,11 +438,11 @@ namespace App.Calibration
                 {
                     // Charge fraction is the level at time i divided by the full-charge level of
                     // the same channel. A zero in drw gives infinity or NaN.
-                    lstCp.Add((double)(myDataset.drv[i][j]) / myDataset.drw[j]);
+                    lstCp.Add((double)(myDataset.Levels[i][j]) / myDataset.FullChargeLevels[j]);
                 }
 
                 CSV_strout = string.Empty;
-                CSV_strout += myDataset.drn[i].IntegrationTime.ToString("F2", System.Globalization.CultureInfo.InvariantCulture) + ",";
+                CSV_strout += myDataset.IntegrationTimes[i].IntegrationTime.ToString("F2", System.Globalization.CultureInfo.InvariantCulture) + ",";
                 CSV_strout += (lstCp.Average() * 100).ToString("F2", System.Globalization.CultureInfo.InvariantCulture) + ",";
                 CSV_strout += (StandardDeviation(lstCp) * 100).ToString("F2", System.Globalization.CultureInfo.InvariantCulture) + ",";
                 CSV_strout += (lstCp.Max() * 100).ToString("F2", System.Globalization.CultureInfo.InvariantCulture) + ",";
@@ -456,13 +456,13 @@ namespace App.Calibration
             //// RC Time Constant
             writer.WriteLine("# RC time constant");
             writer.WriteLine("## Average");
-            writer.WriteLine(myDataset.drs.Average().ToString("F3", System.Globalization.CultureInfo.InvariantCulture));
+            writer.WriteLine(myDataset.TimeConstants.Average().ToString("F3", System.Globalization.CultureInfo.InvariantCulture));
             writer.WriteLine("## Standard deviation");
-            writer.WriteLine(StandardDeviation(myDataset.drs).ToString("F3", System.Globalization.CultureInfo.InvariantCulture));
+            writer.WriteLine(StandardDeviation(myDataset.TimeConstants).ToString("F3", System.Globalization.CultureInfo.InvariantCulture));
             writer.WriteLine("## Max");
-            writer.WriteLine(myDataset.drs.Max().ToString("F3", System.Globalization.CultureInfo.InvariantCulture));
+            writer.WriteLine(myDataset.TimeConstants.Max().ToString("F3", System.Globalization.CultureInfo.InvariantCulture));
             writer.WriteLine("## Min");
-            writer.WriteLine(myDataset.drs.Min().ToString("F3", System.Globalization.CultureInfo.InvariantCulture));
+            writer.WriteLine(myDataset.TimeConstants.Min().ToString("F3", System.Globalization.CultureInfo.InvariantCulture));
             writer.WriteLine("");
 
             //// RC Time Constant Image
@@ -488,7 +488,7 @@ namespace App.Calibration
                 for (i = 0; i < x; i++)
                 {
                     // Images are row-major in window coordinates, index j*x+i.
-                    CSV_strout += myDataset.drs[j * x + i].ToString("F3", System.Globalization.CultureInfo.InvariantCulture);
+                    CSV_strout += myDataset.TimeConstants[j * x + i].ToString("F3", System.Globalization.CultureInfo.InvariantCulture);
                     if (i + 1 < x)
                     {
                         CSV_strout += ",";
@@ -504,13 +504,13 @@ namespace App.Calibration
             //// Cm
             writer.WriteLine("#Cm");
             writer.WriteLine("## Average");
-            writer.WriteLine(myDataset.drx.Average().ToString("F3", System.Globalization.CultureInfo.InvariantCulture));
+            writer.WriteLine(myDataset.MutualCapacitances.Average().ToString("F3", System.Globalization.CultureInfo.InvariantCulture));
             writer.WriteLine("## Standard deviation");
-            writer.WriteLine(StandardDeviation(myDataset.drx).ToString("F3", System.Globalization.CultureInfo.InvariantCulture));
+            writer.WriteLine(StandardDeviation(myDataset.MutualCapacitances).ToString("F3", System.Globalization.CultureInfo.InvariantCulture));
             writer.WriteLine("## Max");
-            writer.WriteLine(myDataset.drx.Max().ToString("F3", System.Globalization.CultureInfo.InvariantCulture));
+            writer.WriteLine(myDataset.MutualCapacitances.Max().ToString("F3", System.Globalization.CultureInfo.InvariantCulture));
             writer.WriteLine("## Min");
-            writer.WriteLine(myDataset.drx.Min().ToString("F3", System.Globalization.CultureInfo.InvariantCulture));
+            writer.WriteLine(myDataset.MutualCapacitances.Min().ToString("F3", System.Globalization.CultureInfo.InvariantCulture));
             writer.WriteLine("");
             //// Cm Image
             writer.WriteLine("# Cm image");
@@ -534,7 +534,7 @@ namespace App.Calibration
                 CSV_strout += "y = " + (j + this.GetDevice().GetTxStart()).ToString() + ",";
                 for (i = 0; i < x; i++)
                 {
-                    CSV_strout += myDataset.drx[j * x + i].ToString("F3", System.Globalization.CultureInfo.InvariantCulture);
+                    CSV_strout += myDataset.MutualCapacitances[j * x + i].ToString("F3", System.Globalization.CultureInfo.InvariantCulture);
                     if (i + 1 < x)
                     {
                         CSV_strout += ",";
@@ -550,13 +550,13 @@ namespace App.Calibration
             //// Full charged - 14us
             writer.WriteLine("# Full charged image (Charged for 14usec)");
             writer.WriteLine("## Average");
-            writer.WriteLine(myDataset.drw.Average().ToString("F3", System.Globalization.CultureInfo.InvariantCulture));
+            writer.WriteLine(myDataset.FullChargeLevels.Average().ToString("F3", System.Globalization.CultureInfo.InvariantCulture));
             writer.WriteLine("## Standard deviation");
-            writer.WriteLine(StandardDeviation(myDataset.drw).ToString("F3", System.Globalization.CultureInfo.InvariantCulture));
+            writer.WriteLine(StandardDeviation(myDataset.FullChargeLevels).ToString("F3", System.Globalization.CultureInfo.InvariantCulture));
             writer.WriteLine("## Max");
-            writer.WriteLine(myDataset.drw.Max().ToString("F3", System.Globalization.CultureInfo.InvariantCulture));
+            writer.WriteLine(myDataset.FullChargeLevels.Max().ToString("F3", System.Globalization.CultureInfo.InvariantCulture));
             writer.WriteLine("## Min");
-            writer.WriteLine(myDataset.drw.Min().ToString("F3", System.Globalization.CultureInfo.InvariantCulture));
+            writer.WriteLine(myDataset.FullChargeLevels.Min().ToString("F3", System.Globalization.CultureInfo.InvariantCulture));
             writer.WriteLine("");
 
             //// Full charged image
@@ -579,7 +579,7 @@ namespace App.Calibration
                 CSV_strout += "y = " + (j + this.GetDevice().GetTxStart()).ToString() + ",";
                 for (i = 0; i < x; i++)
                 {
-                    CSV_strout += myDataset.drw[j * x + i].ToString(System.Globalization.CultureInfo.InvariantCulture);
+                    CSV_strout += myDataset.FullChargeLevels[j * x + i].ToString(System.Globalization.CultureInfo.InvariantCulture);
                     if (i + 1 < x)
                     {
                         CSV_strout += ",";
@@ -594,10 +594,10 @@ namespace App.Calibration
 
 
             //// Other time charged level
-            for (i = 0; i < myDataset.drn.Count; i++)
+            for (i = 0; i < myDataset.IntegrationTimes.Count; i++)
             {
                 CSV_strout = string.Empty;
-                CSV_strout = "# Image charged for " + myDataset.drn[i].IntegrationTime.ToString(System.Globalization.CultureInfo.InvariantCulture) + " usec";
+                CSV_strout = "# Image charged for " + myDataset.IntegrationTimes[i].IntegrationTime.ToString(System.Globalization.CultureInfo.InvariantCulture) + " usec";
                 writer.WriteLine(CSV_strout);
 
                 CSV_strout = string.Empty;
@@ -623,7 +623,7 @@ namespace App.Calibration
                     {
                         // Raw frames use absolute device coordinates with stride BytePerFrame, unlike the
                         // window-indexed images above.
-                        CSV_strout += BitConverter.ToUInt16(myDataset.drr[i], (y * this.GetDevice().BytePerFrame + x) * 2).ToString();
+                        CSV_strout += BitConverter.ToUInt16(myDataset.Frames[i], (y * this.GetDevice().BytePerFrame + x) * 2).ToString();
                         if (x + 1 <= this.GetDevice().GetRxEnd())
                         {
                             CSV_strout += ",";
@@ -647,9 +647,9 @@ namespace App.Calibration
 
             //// Add head
             CSV_strout = "IngTime,";
-            for (i = 0; i < myDataset.dro.Count; i++)
+            for (i = 0; i < myDataset.Channels.Count; i++)
             {
-                CSV_strout += "x=" + myDataset.dro[i].A.ToString() + " y=" + myDataset.dro[i].a.ToString();
+                CSV_strout += "x=" + myDataset.Channels[i].X.ToString() + " y=" + myDataset.Channels[i].Y.ToString();
                 CSV_strout += ",";
             }
             CSV_strout += "Average";
@@ -657,23 +657,23 @@ namespace App.Calibration
 
             CSV_strout = string.Empty;
             //// Add data
-            for (i = 0; i < myDataset.drn.Count; i++)
+            for (i = 0; i < myDataset.IntegrationTimes.Count; i++)
             {
                 int j;
                 double SumA = 0;
                 double Ave = 0;
 
-                CSV_strout = myDataset.drn[i].IntegrationTime.ToString(System.Globalization.CultureInfo.InvariantCulture) + ",";
-                for (j = 0; j < myDataset.dro.Count; j++)
+                CSV_strout = myDataset.IntegrationTimes[i].IntegrationTime.ToString(System.Globalization.CultureInfo.InvariantCulture) + ",";
+                for (j = 0; j < myDataset.Channels.Count; j++)
                 {
-                    int x = myDataset.dro[j].A;
-                    int y = myDataset.dro[j].a;
-                    double tmp = BitConverter.ToUInt16(myDataset.drr[i], (y * this.GetDevice().BytePerFrame + x) * 2);
+                    int x = myDataset.Channels[j].X;
+                    int y = myDataset.Channels[j].Y;
+                    double tmp = BitConverter.ToUInt16(myDataset.Frames[i], (y * this.GetDevice().BytePerFrame + x) * 2);
                     CSV_strout = CSV_strout + tmp.ToString() + ",";
                     SumA += tmp;
                 }
                 // An empty channel list gives 0/0, so the average is NaN.
-                Ave = SumA / myDataset.dro.Count;
+                Ave = SumA / myDataset.Channels.Count;
                 CSV_strout += Ave.ToString("F2", System.Globalization.CultureInfo.InvariantCulture);
                 writer.WriteLine(CSV_strout);
             }
@@ -689,7 +689,7 @@ namespace App.Calibration
             //// load from device
             try
             {
-                myDataset = new p(this.GetDevice(), p.nh.a, "");
+                myDataset = new TpCharacteristicData(this.GetDevice(), TpCharacteristicData.ParameterSource.Device, "");
                 this.RunMeasurement();
             }
             catch (Exception ex)
@@ -704,7 +704,7 @@ namespace App.Calibration
         /// </summary>
         private void backgroundWorker_RunMeas_DoWork(object sender, DoWorkEventArgs e)
         {
-            myDataset.A(ref backgroundWorker_RunMeas);
+            myDataset.Measure(ref backgroundWorker_RunMeas);
         }
         private void backgroundWorker_RunMeas_ProgressChanged(object sender, ProgressChangedEventArgs e)
         {
