@@ -23,7 +23,7 @@ namespace App.Calibration
         /// <summary>
         /// Set by SetIsBusy and read by GetIsBusy; nothing in this form sets it to true.
         /// </summary>
-        bool mConnected;
+        bool mIsBusy;
         #endregion
 
         #region Accessors and mutators
@@ -37,11 +37,11 @@ namespace App.Calibration
         }
         public bool GetIsBusy()
         {
-            return mConnected;
+            return mIsBusy;
         }
         public void SetIsBusy(bool busy)
         {
-            mConnected = busy;
+            mIsBusy = busy;
         }
         #endregion
 
@@ -326,7 +326,7 @@ namespace App.Calibration
             object[] rowB = new object[myDataset.Channels.Count + 1];
             rowB[0] = "RC";
             // Number of selected columns, the row width of the drs, drx and drw grids.
-            int CD_Num = this.GetDevice().GetRxEnd() - this.GetDevice().GetRxStart() + 1;
+            int CS_Num = this.GetDevice().GetRxEnd() - this.GetDevice().GetRxStart() + 1;
             lstColorGray.Clear();
             double RCMax = 0;
             int tmpIdx1 = 0;
@@ -343,7 +343,7 @@ namespace App.Calibration
                 }
                 else
                 {
-                    double tmpVal = myDataset.TimeConstants[(myDataset.Channels[tmpIdx1].Y - this.GetDevice().GetTxStart()) * CD_Num + (myDataset.Channels[tmpIdx1].X - this.GetDevice().GetRxStart())];
+                    double tmpVal = myDataset.TimeConstants[(myDataset.Channels[tmpIdx1].Y - this.GetDevice().GetTxStart()) * CS_Num + (myDataset.Channels[tmpIdx1].X - this.GetDevice().GetRxStart())];
                     rowB[tmpIdx1 + 1] = tmpVal.ToString("F3");
                     // NaN values are skipped so they cannot become the maximum.
                     if (!(double.IsNaN(tmpVal)) && tmpVal > RCMax)
