@@ -12,7 +12,7 @@ namespace App.Calibration
         /// <summary>
         /// Backing field for Parameters. It is read only when the grid is rebuilt.
         /// </summary>
-        private ParameterSet idl_win;
+        private ParameterSet parameters;
 
         private System.ComponentModel.IContainer components = null;
 
@@ -32,8 +32,8 @@ namespace App.Calibration
         /// </summary>
         public ParameterSet Parameters
         {
-            set { this.idl_win = value; this.Generate_DataGridView(); }
-            private get { return this.idl_win; }
+            set { this.parameters = value; this.Generate_DataGridView(); }
+            private get { return this.parameters; }
         }
 
         #endregion
