@@ -24,7 +24,7 @@ namespace App.Calibration
         /// the values restored by "Set To Default". Must be non-null before any box is validated or
         /// Set is clicked.
         /// </summary>
-        private DeviceConnection settings;
+        private DeviceConnection device;
 
         #endregion
 
@@ -41,10 +41,10 @@ namespace App.Calibration
 
         public int CdMax { get; set; }
 
-        public DeviceConnection Settings
+        public DeviceConnection Device
         {
-            get { return this.settings; }
-            set { this.settings = value; }
+            get { return this.device; }
+            set { this.device = value; }
         }
 
         /// <summary>
@@ -67,12 +67,12 @@ namespace App.Calibration
 
         #region Constructor / Destructor
 
-        public ScaleSettingForm(DeviceConnection cs)
+        public ScaleSettingForm(DeviceConnection device)
         {
             this.InitializeComponent();
             this.Icon = IconProvider.Icon32;
 
-            this.Settings = cs;
+            this.Device = device;
         }
 
         #endregion
@@ -118,11 +118,11 @@ namespace App.Calibration
             // min/max swap.
             if (this.checkBox_Set_To_Default.Checked == true)
             {
-                int csmin_defualt = this.Settings.CsMin;
-                int csmax_defulat = this.Settings.CsMax;
+                int csmin_defualt = this.Device.CsMin;
+                int csmax_defulat = this.Device.CsMax;
 
-                int cdmin_defualt = this.Settings.CdMin;
-                int cdmax_defulat = this.Settings.CdMax;
+                int cdmin_defualt = this.Device.CdMin;
+                int cdmax_defulat = this.Device.CdMax;
 
                 this.textBox_Scale_Cs_Min.Text = csmin_defualt.ToString();
                 this.textBox_Scale_Cs_Max.Text = csmax_defulat.ToString();
@@ -183,22 +183,22 @@ namespace App.Calibration
         private void textBox_Scale_Cs_Min_Validating(object sender, System.ComponentModel.CancelEventArgs e)
         {
             // Note the argument order: the device max comes before the device min.
-            this.ValidateInput(this.textBox_Scale_Cs_Min, this.CsMin, this.Settings.CsMax, this.Settings.CsMin);
+            this.ValidateInput(this.textBox_Scale_Cs_Min, this.CsMin, this.Device.CsMax, this.Device.CsMin);
         }
 
         private void textBox_Scale_Cs_Max_Validating(object sender, System.ComponentModel.CancelEventArgs e)
         {
-            this.ValidateInput(this.textBox_Scale_Cs_Max, this.CsMax, this.Settings.CsMax, this.Settings.CsMin);
+            this.ValidateInput(this.textBox_Scale_Cs_Max, this.CsMax, this.Device.CsMax, this.Device.CsMin);
         }
 
         private void textBox_Scale_Cd_Min_Validating(object sender, System.ComponentModel.CancelEventArgs e)
         {
-            this.ValidateInput(this.textBox_Scale_Cd_Min, this.CdMin, this.Settings.CdMax, this.Settings.CdMin);
+            this.ValidateInput(this.textBox_Scale_Cd_Min, this.CdMin, this.Device.CdMax, this.Device.CdMin);
         }
 
         private void textBox_Scale_Cd_Max_Validating(object sender, System.ComponentModel.CancelEventArgs e)
         {
-            this.ValidateInput(this.textBox_Scale_Cd_Max, this.CdMax, this.Settings.CdMax, this.Settings.CdMin);
+            this.ValidateInput(this.textBox_Scale_Cd_Max, this.CdMax, this.Device.CdMax, this.Device.CdMin);
         }
 
         /// <summary>
