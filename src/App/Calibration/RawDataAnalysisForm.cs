@@ -16,7 +16,7 @@ namespace App.Calibration
     /// </summary>
     internal class RawDataAnalysisForm : Form
     {
-        private DeviceConnection Header;
+        private DeviceConnection device;
         private FrequencyHoppingForm cFormParameter;
         private List<ProgressBar> hProgressBar;
         private List<Label> hLabelResult;
@@ -37,17 +37,17 @@ namespace App.Calibration
 
         public DeviceConnection Device
         {
-            get { return Header; }
-            set { Header = value; }
+            get { return device; }
+            set { device = value; }
         }
 
-        public RawDataAnalysisForm(DeviceConnection Header, FrequencyHoppingForm Param)
+        public RawDataAnalysisForm(DeviceConnection device, FrequencyHoppingForm formParameter)
         {
             InitializeComponent();
 
             this.Icon = IconProvider.E();
-            this.Device = Header;
-            cFormParameter = Param;
+            this.Device = device;
+            cFormParameter = formParameter;
         }
 
         /// <summary>
@@ -179,19 +179,19 @@ namespace App.Calibration
             }
         }
 
-        private void p_Load(object sender, EventArgs e)
+        private void FormRawDataAnalysis_Load(object sender, EventArgs e)
         {
             InitializeGroups();
         }
 
-        private void iRunBytton_Click(object sender, EventArgs e)
+        private void buttonRun_Click(object sender, EventArgs e)
         {
             buttonRun.Enabled = false;
             // Resets every group's panel and transfer counter before capturing, so earlier results
             // and +/- offsets do not carry over.
             InitializeGroups();
 
-            if (Header.IsDataProcessing() != true)
+            if (device.IsDataProcessing() != true)
             {
                 MessageBox.Show("Capture Image Not Supported.");
                 buttonRun.Enabled = true;
@@ -203,7 +203,7 @@ namespace App.Calibration
                 ReadoutSession ClassRegAccess;
                 try
                 {
-                    ClassRegAccess = new ReadoutSession(Header);
+                    ClassRegAccess = new ReadoutSession(device);
                 }
                 catch (Exception ErrorAssign)
                 {
@@ -220,41 +220,41 @@ namespace App.Calibration
                 cFormParameter.groups[iGroup].B(cFormParameter.groups[iGroup].c());
 
                 List<n.RegisterEntry> RegisterSetting = new List<n.RegisterEntry>();
-                n.RegisterEntry xx;
+                n.RegisterEntry entry;
 
                 //AFE_FREQ_10
-                xx = new n.RegisterEntry();
-                xx.Section = "Controller";
-                xx.Group = "AFE";
-                xx.Name = "AFE_FREQ_10";
-                xx.Value = cFormParameter.groups[iGroup].ejb.Text;
-                RegisterSetting.Add(xx);
+                entry = new n.RegisterEntry();
+                entry.Section = "Controller";
+                entry.Group = "AFE";
+                entry.Name = "AFE_FREQ_10";
+                entry.Value = cFormParameter.groups[iGroup].ejb.Text;
+                RegisterSetting.Add(entry);
 
                 //TCON_DAQ_CONFIG
-                xx = new n.RegisterEntry();
-                xx.Section = "Touch Sensor";
-                xx.Group = "TS";
-                xx.Name = "TCON_DAQ_CONFIG";
-                xx.Value = cFormParameter.groups[iGroup].ejw.Text;
-                RegisterSetting.Add(xx);
+                entry = new n.RegisterEntry();
+                entry.Section = "Touch Sensor";
+                entry.Group = "TS";
+                entry.Name = "TCON_DAQ_CONFIG";
+                entry.Value = cFormParameter.groups[iGroup].ejw.Text;
+                RegisterSetting.Add(entry);
 
                 //TCON_CD_CONFIG1
-                xx = new n.RegisterEntry();
-                xx.Section = "Touch Sensor";
-                xx.Group = "TS";
-                xx.Name = "TCON_CD_CONFIG1";
-                xx.Value = cFormParameter.groups[iGroup].ejv.Text;
-                RegisterSetting.Add(xx);
+                entry = new n.RegisterEntry();
+                entry.Section = "Touch Sensor";
+                entry.Group = "TS";
+                entry.Name = "TCON_CD_CONFIG1";
+                entry.Value = cFormParameter.groups[iGroup].ejv.Text;
+                RegisterSetting.Add(entry);
 
                 //TCON_CSA_CTRL0
                 if (cFormParameter.groups[iGroup].ekc.Enabled == true)
                 {
-                    xx = new n.RegisterEntry();
-                    xx.Section = "Touch Sensor";
-                    xx.Group = "TS";
-                    xx.Name = "TCON_CSA_CTRL0";
-                    xx.Value = cFormParameter.groups[iGroup].ekd.Text;
-                    RegisterSetting.Add(xx);
+                    entry = new n.RegisterEntry();
+                    entry.Section = "Touch Sensor";
+                    entry.Group = "TS";
+                    entry.Name = "TCON_CSA_CTRL0";
+                    entry.Value = cFormParameter.groups[iGroup].ekd.Text;
+                    RegisterSetting.Add(entry);
                 }
 
                 ClassRegAccess.YPoints.Add(RegisterSetting);
@@ -284,16 +284,16 @@ namespace App.Calibration
         /// combined result in RawData[nGroup] and leaves the statistics text in mstrResult for the
         /// completion handler to show.
         /// </summary>
-        private void jRawdataCatooure(int nGroup)
+        private void CaptureRawData(int nGroup)
         {
-            Header.SelectFrameType((ScanMode)Header.FrameTypes.CDC.Value);
+            device.SelectFrameType((ScanMode)device.FrameTypes.CDC.Value);
 
-            FrameCollection LL = new FrameCollection(32);
+            FrameCollection frames = new FrameCollection(32);
 
             // Header.SetCaptureTrigger(true) and SetCaptureTrigger(false) bracket the 64 reads, also when a
             // read fails, and the collection is prepared before capture starts.
-            LL.Clear();
-            Header.SetCaptureTrigger(true);
+            frames.Clear();
+            device.SetCaptureTrigger(true);
 
             try
             {
@@ -302,10 +302,10 @@ namespace App.Calibration
                     FrameData MyMatrix;
                     // The read length is BytePerFrame * FrameCount * 2 bytes, two bytes per value. For example, 40 by
                     // 30 gives 2400 bytes.
-                    byte[] buffer = Header.RequestImage(Header.BytePerFrame * Header.FrameCount * 2);
-                    MyMatrix = new FrameData(Header.BytePerFrame, Header.GetRxStart(), Header.GetRxEnd(), Header.GetTxStart(), Header.GetTxEnd(), buffer);
+                    byte[] buffer = device.RequestImage(device.BytePerFrame * device.FrameCount * 2);
+                    MyMatrix = new FrameData(device.BytePerFrame, device.GetRxStart(), device.GetRxEnd(), device.GetTxStart(), device.GetTxEnd(), buffer);
 
-                    LL.Append(MyMatrix);
+                    frames.Append(MyMatrix);
                     // Each frame reports the group index as the progress value, so the UI handler can
                     // tell which group's bar to advance.
                     backgroundWorker1.ReportProgress(nGroup);
@@ -313,30 +313,30 @@ namespace App.Calibration
             }
             finally
             {
-                Header.SetCaptureTrigger(false);
+                device.SetCaptureTrigger(false);
             }
 
-            RawData[nGroup] = LL.Average();
-            FrameStatistics x = new FrameStatistics(RawData[nGroup]);
-            mstrResult = " mean = " + x.AvgMin.ToString() + ", min = " + x.Min.ToString() + ", max = " + x.GetMax().ToString() + ", std = " + x.StdMin.ToString();
+            RawData[nGroup] = frames.Average();
+            FrameStatistics statistics = new FrameStatistics(RawData[nGroup]);
+            mstrResult = " mean = " + statistics.AvgMin.ToString() + ", min = " + statistics.Min.ToString() + ", max = " + statistics.GetMax().ToString() + ", std = " + statistics.StdMin.ToString();
         }
 
-        private void iCaptureOnBytton_DoWork(object sender, DoWorkEventArgs e)
+        private void backgroundWorker1_DoWork(object sender, DoWorkEventArgs e)
         {
             // mGroup is saved here and read later in RunWorkerCompleted. Only one worker run is
             // active at a time, so each completion shows the group that started it.
             mGroup = (int)e.Argument;
-            jRawdataCatooure((int)e.Argument);
+            CaptureRawData((int)e.Argument);
         }
 
-        private void iCaptureOnBytton_ProgressChanged(object sender, ProgressChangedEventArgs e)
+        private void backgroundWorker1_ProgressChanged(object sender, ProgressChangedEventArgs e)
         {
             // ProgressPercentage holds a group index here, not a percentage. Each step adds 1 and
             // PerformStep stops at Maximum, so the bar fills up partway through the 64 frames.
             hProgressBar[e.ProgressPercentage].PerformStep();
         }
 
-        private void iCaptureOnBytton_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
+        private void backgroundWorker1_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
             // A capture that failed shows its error, not the statistics left by an earlier one.
             if (e.Error != null)
@@ -360,19 +360,19 @@ namespace App.Calibration
         /// to the transfer counter, so "+" lowers eji by one and raises nTransfer by one. Any other
         /// value changes neither and only refreshes the button states and the display.
         /// </summary>
-        private void jReadFrames(int nGroup, int nIncreaseDecrease)
+        private void StepTransfer(int nGroup, int nIncreaseDecrease)
         {
             // Convert.ToInt32 throws if the text is not a whole number.
-            int nSwitchIndex = Convert.ToInt32(cFormParameter.groups[nGroup].eji.Text);
+            int nClockCode = Convert.ToInt32(cFormParameter.groups[nGroup].eji.Text);
 
             if (nIncreaseDecrease == 0)
             {
-                nSwitchIndex++;
+                nClockCode++;
                 nTransfer[nGroup]--;
             }
             else if (nIncreaseDecrease == 1)
             {
-                nSwitchIndex--;
+                nClockCode--;
                 nTransfer[nGroup]++;
             }
 
@@ -400,69 +400,69 @@ namespace App.Calibration
             // The new index is written back to the parameter form and applied there before the
             // display is refreshed. The label then shows the clock and transfer that result from
             // it.
-            cFormParameter.groups[nGroup].eji.Text = nSwitchIndex.ToString();
+            cFormParameter.groups[nGroup].eji.Text = nClockCode.ToString();
             cFormParameter.groups[nGroup].B(cFormParameter.groups[nGroup].c());
             doChangeClockDisplay(nGroup);
         }
 
-        private void iIncreaseOnButton_Click(object sender, EventArgs e)
+        private void buttonGroup0IncreaseTransfer_Click(object sender, EventArgs e)
         {
-            jReadFrames(0, 1);
+            StepTransfer(0, 1);
         }
 
-        private void iDecreaseOnButton_Click(object sender, EventArgs e)
+        private void buttonGroup0DecreaseTransfer_Click(object sender, EventArgs e)
         {
-            jReadFrames(0, 0);
+            StepTransfer(0, 0);
         }
 
-        private void iButtonGroup1IncreaseTransfer_Click(object sender, EventArgs e)
+        private void buttonGroup1IncreaseTransfer_Click(object sender, EventArgs e)
         {
-            jReadFrames(1, 1);
+            StepTransfer(1, 1);
         }
 
-        private void iButtonGroup2IncreaseTransfer_Click(object sender, EventArgs e)
+        private void buttonGroup2IncreaseTransfer_Click(object sender, EventArgs e)
         {
-            jReadFrames(2, 1);
+            StepTransfer(2, 1);
         }
 
-        private void iButtonGroup3IncreaseTransfer_Click(object sender, EventArgs e)
+        private void buttonGroup3IncreaseTransfer_Click(object sender, EventArgs e)
         {
-            jReadFrames(3, 1);
+            StepTransfer(3, 1);
         }
 
-        private void iButtonGroup4IncreaseTransfer_Click(object sender, EventArgs e)
+        private void buttonGroup4IncreaseTransfer_Click(object sender, EventArgs e)
         {
-            jReadFrames(4, 1);
+            StepTransfer(4, 1);
         }
 
-        private void iButtonGroup5IncreaseTransfer_Click(object sender, EventArgs e)
+        private void buttonGroup5IncreaseTransfer_Click(object sender, EventArgs e)
         {
-            jReadFrames(5, 1);
+            StepTransfer(5, 1);
         }
 
-        private void iButtonGroup1DecreaseTransfer_Click(object sender, EventArgs e)
+        private void buttonGroup1DecreaseTransfer_Click(object sender, EventArgs e)
         {
-            jReadFrames(1, 0);
+            StepTransfer(1, 0);
         }
 
-        private void iButtonGroup2DecreaseTransfer_Click(object sender, EventArgs e)
+        private void buttonGroup2DecreaseTransfer_Click(object sender, EventArgs e)
         {
-            jReadFrames(2, 0);
+            StepTransfer(2, 0);
         }
 
-        private void iButtonGroup3DecreaseTransfer_Click(object sender, EventArgs e)
+        private void buttonGroup3DecreaseTransfer_Click(object sender, EventArgs e)
         {
-            jReadFrames(3, 0);
+            StepTransfer(3, 0);
         }
 
-        private void iButtonGroup4DecreaseTransfer_Click(object sender, EventArgs e)
+        private void buttonGroup4DecreaseTransfer_Click(object sender, EventArgs e)
         {
-            jReadFrames(4, 0);
+            StepTransfer(4, 0);
         }
 
-        private void iButtonGroup5DecreaseTransfer_Click(object sender, EventArgs e)
+        private void buttonGroup5DecreaseTransfer_Click(object sender, EventArgs e)
         {
-            jReadFrames(5, 0);
+            StepTransfer(5, 0);
         }
 
         protected override void Dispose(bool disposing)
@@ -603,15 +603,15 @@ namespace App.Calibration
             this.buttonRun.TabIndex = 8;
             this.buttonRun.Text = "Run";
             this.buttonRun.UseVisualStyleBackColor = true;
-            this.buttonRun.Click += new System.EventHandler(this.iRunBytton_Click);
+            this.buttonRun.Click += new System.EventHandler(this.buttonRun_Click);
             // 
             // backgroundWorker1
             // 
             this.backgroundWorker1.WorkerReportsProgress = true;
             this.backgroundWorker1.WorkerSupportsCancellation = true;
-            this.backgroundWorker1.DoWork += new System.ComponentModel.DoWorkEventHandler(this.iCaptureOnBytton_DoWork);
-            this.backgroundWorker1.ProgressChanged += new System.ComponentModel.ProgressChangedEventHandler(this.iCaptureOnBytton_ProgressChanged);
-            this.backgroundWorker1.RunWorkerCompleted += new System.ComponentModel.RunWorkerCompletedEventHandler(this.iCaptureOnBytton_RunWorkerCompleted);
+            this.backgroundWorker1.DoWork += new System.ComponentModel.DoWorkEventHandler(this.backgroundWorker1_DoWork);
+            this.backgroundWorker1.ProgressChanged += new System.ComponentModel.ProgressChangedEventHandler(this.backgroundWorker1_ProgressChanged);
+            this.backgroundWorker1.RunWorkerCompleted += new System.ComponentModel.RunWorkerCompletedEventHandler(this.backgroundWorker1_RunWorkerCompleted);
             // 
             // groupBoxGroup0
             // 
@@ -790,7 +790,7 @@ namespace App.Calibration
             this.buttonGroup0IncreaseTransfer.TabIndex = 15;
             this.buttonGroup0IncreaseTransfer.Text = "+";
             this.buttonGroup0IncreaseTransfer.UseVisualStyleBackColor = true;
-            this.buttonGroup0IncreaseTransfer.Click += new System.EventHandler(this.iIncreaseOnButton_Click);
+            this.buttonGroup0IncreaseTransfer.Click += new System.EventHandler(this.buttonGroup0IncreaseTransfer_Click);
             // 
             // buttonGroup1IncreaseTransfer
             // 
@@ -801,7 +801,7 @@ namespace App.Calibration
             this.buttonGroup1IncreaseTransfer.TabIndex = 16;
             this.buttonGroup1IncreaseTransfer.Text = "+";
             this.buttonGroup1IncreaseTransfer.UseVisualStyleBackColor = true;
-            this.buttonGroup1IncreaseTransfer.Click += new System.EventHandler(this.iButtonGroup1IncreaseTransfer_Click);
+            this.buttonGroup1IncreaseTransfer.Click += new System.EventHandler(this.buttonGroup1IncreaseTransfer_Click);
             // 
             // buttonGroup2IncreaseTransfer
             // 
@@ -812,7 +812,7 @@ namespace App.Calibration
             this.buttonGroup2IncreaseTransfer.TabIndex = 17;
             this.buttonGroup2IncreaseTransfer.Text = "+";
             this.buttonGroup2IncreaseTransfer.UseVisualStyleBackColor = true;
-            this.buttonGroup2IncreaseTransfer.Click += new System.EventHandler(this.iButtonGroup2IncreaseTransfer_Click);
+            this.buttonGroup2IncreaseTransfer.Click += new System.EventHandler(this.buttonGroup2IncreaseTransfer_Click);
             // 
             // buttonGroup3IncreaseTransfer
             // 
@@ -823,7 +823,7 @@ namespace App.Calibration
             this.buttonGroup3IncreaseTransfer.TabIndex = 18;
             this.buttonGroup3IncreaseTransfer.Text = "+";
             this.buttonGroup3IncreaseTransfer.UseVisualStyleBackColor = true;
-            this.buttonGroup3IncreaseTransfer.Click += new System.EventHandler(this.iButtonGroup3IncreaseTransfer_Click);
+            this.buttonGroup3IncreaseTransfer.Click += new System.EventHandler(this.buttonGroup3IncreaseTransfer_Click);
             // 
             // buttonGroup4IncreaseTransfer
             // 
@@ -834,7 +834,7 @@ namespace App.Calibration
             this.buttonGroup4IncreaseTransfer.TabIndex = 19;
             this.buttonGroup4IncreaseTransfer.Text = "+";
             this.buttonGroup4IncreaseTransfer.UseVisualStyleBackColor = true;
-            this.buttonGroup4IncreaseTransfer.Click += new System.EventHandler(this.iButtonGroup4IncreaseTransfer_Click);
+            this.buttonGroup4IncreaseTransfer.Click += new System.EventHandler(this.buttonGroup4IncreaseTransfer_Click);
             // 
             // buttonGroup5IncreaseTransfer
             // 
@@ -845,7 +845,7 @@ namespace App.Calibration
             this.buttonGroup5IncreaseTransfer.TabIndex = 20;
             this.buttonGroup5IncreaseTransfer.Text = "+";
             this.buttonGroup5IncreaseTransfer.UseVisualStyleBackColor = true;
-            this.buttonGroup5IncreaseTransfer.Click += new System.EventHandler(this.iButtonGroup5IncreaseTransfer_Click);
+            this.buttonGroup5IncreaseTransfer.Click += new System.EventHandler(this.buttonGroup5IncreaseTransfer_Click);
             // 
             // buttonGroup0DecreaseTransfer
             // 
@@ -856,7 +856,7 @@ namespace App.Calibration
             this.buttonGroup0DecreaseTransfer.TabIndex = 21;
             this.buttonGroup0DecreaseTransfer.Text = "-";
             this.buttonGroup0DecreaseTransfer.UseVisualStyleBackColor = true;
-            this.buttonGroup0DecreaseTransfer.Click += new System.EventHandler(this.iDecreaseOnButton_Click);
+            this.buttonGroup0DecreaseTransfer.Click += new System.EventHandler(this.buttonGroup0DecreaseTransfer_Click);
             // 
             // buttonGroup1DecreaseTransfer
             // 
@@ -867,7 +867,7 @@ namespace App.Calibration
             this.buttonGroup1DecreaseTransfer.TabIndex = 22;
             this.buttonGroup1DecreaseTransfer.Text = "-";
             this.buttonGroup1DecreaseTransfer.UseVisualStyleBackColor = true;
-            this.buttonGroup1DecreaseTransfer.Click += new System.EventHandler(this.iButtonGroup1DecreaseTransfer_Click);
+            this.buttonGroup1DecreaseTransfer.Click += new System.EventHandler(this.buttonGroup1DecreaseTransfer_Click);
             // 
             // buttonGroup2DecreaseTransfer
             // 
@@ -878,7 +878,7 @@ namespace App.Calibration
             this.buttonGroup2DecreaseTransfer.TabIndex = 23;
             this.buttonGroup2DecreaseTransfer.Text = "-";
             this.buttonGroup2DecreaseTransfer.UseVisualStyleBackColor = true;
-            this.buttonGroup2DecreaseTransfer.Click += new System.EventHandler(this.iButtonGroup2DecreaseTransfer_Click);
+            this.buttonGroup2DecreaseTransfer.Click += new System.EventHandler(this.buttonGroup2DecreaseTransfer_Click);
             // 
             // buttonGroup3DecreaseTransfer
             // 
@@ -889,7 +889,7 @@ namespace App.Calibration
             this.buttonGroup3DecreaseTransfer.TabIndex = 24;
             this.buttonGroup3DecreaseTransfer.Text = "-";
             this.buttonGroup3DecreaseTransfer.UseVisualStyleBackColor = true;
-            this.buttonGroup3DecreaseTransfer.Click += new System.EventHandler(this.iButtonGroup3DecreaseTransfer_Click);
+            this.buttonGroup3DecreaseTransfer.Click += new System.EventHandler(this.buttonGroup3DecreaseTransfer_Click);
             // 
             // buttonGroup4DecreaseTransfer
             // 
@@ -900,7 +900,7 @@ namespace App.Calibration
             this.buttonGroup4DecreaseTransfer.TabIndex = 25;
             this.buttonGroup4DecreaseTransfer.Text = "-";
             this.buttonGroup4DecreaseTransfer.UseVisualStyleBackColor = true;
-            this.buttonGroup4DecreaseTransfer.Click += new System.EventHandler(this.iButtonGroup4DecreaseTransfer_Click);
+            this.buttonGroup4DecreaseTransfer.Click += new System.EventHandler(this.buttonGroup4DecreaseTransfer_Click);
             // 
             // buttonGroup5DecreaseTransfer
             // 
@@ -911,7 +911,7 @@ namespace App.Calibration
             this.buttonGroup5DecreaseTransfer.TabIndex = 26;
             this.buttonGroup5DecreaseTransfer.Text = "-";
             this.buttonGroup5DecreaseTransfer.UseVisualStyleBackColor = true;
-            this.buttonGroup5DecreaseTransfer.Click += new System.EventHandler(this.iButtonGroup5DecreaseTransfer_Click);
+            this.buttonGroup5DecreaseTransfer.Click += new System.EventHandler(this.buttonGroup5DecreaseTransfer_Click);
             // 
             // RawDataAnalysisForm
             // 
@@ -939,7 +939,7 @@ namespace App.Calibration
             this.Controls.Add(this.buttonRun);
             this.Name = "FormRawDataAnalysis";
             this.Text = "Raw Data Statistic Analysis";
-            this.Load += new System.EventHandler(this.p_Load);
+            this.Load += new System.EventHandler(this.FormRawDataAnalysis_Load);
             this.groupBoxGroup0.ResumeLayout(false);
             this.groupBoxGroup0.PerformLayout();
             this.groupBoxGroup1.ResumeLayout(false);
