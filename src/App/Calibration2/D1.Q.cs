@@ -35,51 +35,51 @@ namespace App.Calibration2
         {
             return swapXY;
         }
-        private void SetSwapXY(bool o)
+        private void SetSwapXY(bool value)
         {
-            swapXY = o;
+            swapXY = value;
         }
         public bool IsFlipX()
         {
             return flipX;
         }
-        private void SetFlipX(bool o)
+        private void SetFlipX(bool value)
         {
-            flipX = o;
+            flipX = value;
         }
         public bool IsFlipY()
         {
             return flipY;
         }
-        private void SetFlipY(bool o)
+        private void SetFlipY(bool value)
         {
-            flipY = o;
+            flipY = value;
         }
         public bool IsCancelled()
         {
             return cancelled;
         }
-        private void SetCancelled(bool o)
+        private void SetCancelled(bool value)
         {
-            cancelled = o;
+            cancelled = value;
         }
         public bool IsSucceeded()
         {
             return succeeded;
         }
-        private void SetSucceeded(bool o)
+        private void SetSucceeded(bool value)
         {
-            succeeded = o;
+            succeeded = value;
         }
 
         DeviceConnection connection;
         IResultSink resultSink;
-        public OrientationForm(DeviceConnection o, IResultSink aa)
+        public OrientationForm(DeviceConnection connection, IResultSink resultSink)
         {
             InitializeComponent();
             this.Icon = IconProvider.GetIcon();
-            this.connection = o;
-            this.resultSink = aa;
+            this.connection = connection;
+            this.resultSink = resultSink;
 
             labelTopLeft.ForeColor = Color.Red;
             labelTopRight.ForeColor = Color.LightGray;
@@ -100,13 +100,13 @@ namespace App.Calibration2
             AppEvents.SensorReport -= new EventHandler<TouchFrameEventArgs>(this.OnTouchFrame);
         }
 
-        void LoadOrientation(DeviceConnection o)
+        void LoadOrientation(DeviceConnection device)
         {
             try
             {
-                SetFlipX(o.Parameters.FindRegister("OUT_FLIP_X", true).GetValue() != 0L);
-                SetFlipY(o.Parameters.FindRegister("OUT_FLIP_Y", true).GetValue() != 0L);
-                SetSwapXY(o.Parameters.FindRegister("OUT_SWAP_XY", true).GetValue() != 0L);
+                SetFlipX(device.Parameters.FindRegister("OUT_FLIP_X", true).GetValue() != 0L);
+                SetFlipY(device.Parameters.FindRegister("OUT_FLIP_Y", true).GetValue() != 0L);
+                SetSwapXY(device.Parameters.FindRegister("OUT_SWAP_XY", true).GetValue() != 0L);
             }
             catch
             {
@@ -118,17 +118,17 @@ namespace App.Calibration2
                 SetSwapXY(ad);
             }
         }
-        static bool IsValidPoint(Point o)
+        static bool IsValidPoint(Point point)
         {
-            return o.X >= 0 && o.X <= 32767 && o.Y >= 0 && o.Y <= 32767;
+            return point.X >= 0 && point.X <= 32767 && point.Y >= 0 && point.Y <= 32767;
         }
-        static int GetQuadrant(Point o)
+        static int GetQuadrant(Point point)
         {
             // 16384 is half of the 0..32767 range checked in IsValidPoint, so each axis splits
             // into a low and a high half.
-            int ae = o.X < 16384 ? 0x00 : 0x01;
-            int ad = o.Y < 16384 ? 0x00 : 0x01;
-            return ae | (ad << 1);
+            int xHalf = point.X < 16384 ? 0x00 : 0x01;
+            int yHalf = point.Y < 16384 ? 0x00 : 0x01;
+            return xHalf | (yHalf << 1);
         }
 
 
@@ -151,16 +151,16 @@ namespace App.Calibration2
 
             // Listed in the order bottom-left, top-left, top-right. The formulas below index into
             // this order.
-            int[] ad = new int[3];
-            ad[0] = GetQuadrant(bottomLeft);
-            ad[1] = GetQuadrant(topLeft);
-            ad[2] = GetQuadrant(topRight);
+            int[] quadrants = new int[3];
+            quadrants[0] = GetQuadrant(bottomLeft);
+            quadrants[1] = GetQuadrant(topLeft);
+            quadrants[2] = GetQuadrant(topRight);
 
             // Bottom-left and top-right must be diagonally opposite (0 and 3, or 1 and 2, summing
             // to 3), and top-left must be one of the other two corners. Anything else cannot come
             // from swaps and mirrors alone.
-            if (ad[0] + ad[2] != 3 ||
-                ad[1] == ad[0] || ad[1] == ad[2])
+            if (quadrants[0] + quadrants[2] != 3 ||
+                quadrants[1] == quadrants[0] || quadrants[1] == quadrants[2])
             {
                 statusMessage = "Invalid data points";
                 return false;
@@ -171,28 +171,28 @@ namespace App.Calibration2
             // changes the result whenever a swap is combined with a flip.
             if (IsFlipX())
             {
-                for (int ae = 0; ae < ad.Length; ++ae)
+                for (int i = 0; i < quadrants.Length; ++i)
                 {
-                    ad[ae] ^= 1;
+                    quadrants[i] ^= 1;
                 }
             }
 
             if (IsFlipY())
             {
-                for (int ae = 0; ae < ad.Length; ++ae)
+                for (int i = 0; i < quadrants.Length; ++i)
                 {
-                    ad[ae] ^= 2;
+                    quadrants[i] ^= 2;
                 }
             }
 
             if (IsSwapXY())
             {
-                for (int ae = 0; ae < ad.Length; ++ae)
+                for (int i = 0; i < quadrants.Length; ++i)
                 {
-                    if (ad[ae] == 1)
-                        ad[ae] = 2;
-                    else if (ad[ae] == 2)
-                        ad[ae] = 1;
+                    if (quadrants[i] == 1)
+                        quadrants[i] = 2;
+                    else if (quadrants[i] == 2)
+                        quadrants[i] = 1;
                 }
             }
 
@@ -200,40 +200,40 @@ namespace App.Calibration2
             // settings an ideal panel gives bottom-left 2, top-left 0, top-right 1. Odd
             // ad[0]+ad[1] means top-left and bottom-left differ in X rather than Y, which is a
             // swap. Example: 2+0 is even, so no swap.
-            SetSwapXY((ad[0] + ad[1]) % 2 != 0);
+            SetSwapXY((quadrants[0] + quadrants[1]) % 2 != 0);
             // Top-left and bottom-left always differ in one bit only, so their sum exceeds 2 only
             // when both have the X bit set (1+3) or, swapped, the Y bit set (2+3). Either way the
             // left edge reads on the high side of X. Example: 1+3=4 sets FlipX.
-            SetFlipX((ad[0] + ad[1] > 2));
+            SetFlipX((quadrants[0] + quadrants[1] > 2));
             // Same rule for the top edge: top-left plus top-right above 2 means the top edge reads
             // on the high side of Y. Example: 2+3=5 sets FlipY.
-            SetFlipY((ad[1] + ad[2] > 2));
+            SetFlipY((quadrants[1] + quadrants[2] > 2));
 
             statusMessage = "OK";
             return true;
         }
-        public void OnTouchFrame(object o, TouchFrameEventArgs aa)
+        public void OnTouchFrame(object sender, TouchFrameEventArgs e)
         {
             if (step == 1)
             {
                 // Each step keeps overwriting its corner while the finger moves. OnRefreshTick
                 // reads the same fields on the UI timer.
-                Nullable<TouchPoint> ac = aa.Trajectory.FindContact(1);
-                if (ac.HasValue)
+                Nullable<TouchPoint> point = e.Trajectory.FindContact(1);
+                if (point.HasValue)
                 {
                     if (!touching)
                     {
                         touching = true;
                     }
 
-                    topLeft.X = ac.Value.RawXCoordinate;
-                    topLeft.Y = ac.Value.RawYCoordinate;
+                    topLeft.X = point.Value.RawXCoordinate;
+                    topLeft.Y = point.Value.RawYCoordinate;
                     hasNewPoint = true;
                 }
 
                 // A step ends only on a frame whose alv is 0 after a touch was recorded. The last
                 // reported position of that touch becomes the corner.
-                if (ac.HasValue && touching && ac.Value.Tip == 0)
+                if (point.HasValue && touching && point.Value.Tip == 0)
                 {
                     touching = false;
                     step++;
@@ -244,20 +244,20 @@ namespace App.Calibration2
             }
             else if (step == 2)
             {
-                Nullable<TouchPoint> ad = aa.Trajectory.FindContact(1);
-                if (ad.HasValue)
+                Nullable<TouchPoint> point = e.Trajectory.FindContact(1);
+                if (point.HasValue)
                 {
                     if (!touching)
                     {
                         touching = true;
                     }
 
-                    topRight.X = ad.Value.RawXCoordinate;
-                    topRight.Y = ad.Value.RawYCoordinate;
+                    topRight.X = point.Value.RawXCoordinate;
+                    topRight.Y = point.Value.RawYCoordinate;
                     hasNewPoint = true;
                 }
 
-                if (ad.HasValue && touching && ad.Value.Tip == 0)
+                if (point.HasValue && touching && point.Value.Tip == 0)
                 {
                     touching = false;
                     step++;
@@ -268,20 +268,20 @@ namespace App.Calibration2
             }
             else if (step == 3)
             {
-                Nullable<TouchPoint> ae = aa.Trajectory.FindContact(1);
-                if (ae.HasValue)
+                Nullable<TouchPoint> point = e.Trajectory.FindContact(1);
+                if (point.HasValue)
                 {
                     if (!touching)
                     {
                         touching = true;
                     }
 
-                    bottomLeft.X = ae.Value.RawXCoordinate;
-                    bottomLeft.Y = ae.Value.RawYCoordinate;
+                    bottomLeft.X = point.Value.RawXCoordinate;
+                    bottomLeft.Y = point.Value.RawYCoordinate;
                     hasNewPoint = true;
                 }
 
-                if (ae.HasValue && touching && ae.Value.Tip == 0)
+                if (point.HasValue && touching && point.Value.Tip == 0)
                 {
                     touching = false;
                     step++;
@@ -297,12 +297,12 @@ namespace App.Calibration2
 
                         if (resultSink != null)
                         {
-                            var af = new StringBuilder();
-                            af.Append("Status : Normal" + Environment.NewLine);
-                            af.Append("Message :" + Environment.NewLine);
-                            af.Append("Empty" + Environment.NewLine);
+                            var status = new StringBuilder();
+                            status.Append("Status : Normal" + Environment.NewLine);
+                            status.Append("Message :" + Environment.NewLine);
+                            status.Append("Empty" + Environment.NewLine);
 
-                            resultSink.ShowError(af.ToString());
+                            resultSink.ShowError(status.ToString());
                         }
 
                         SetSucceeded(true);
@@ -311,12 +311,12 @@ namespace App.Calibration2
                     {
                         if (resultSink != null)
                         {
-                            var af = new StringBuilder();
-                            af.Append("Status : Abnormal" + Environment.NewLine);
-                            af.Append("Message :" + Environment.NewLine);
-                            af.Append(statusMessage + Environment.NewLine);
+                            var status = new StringBuilder();
+                            status.Append("Status : Abnormal" + Environment.NewLine);
+                            status.Append("Message :" + Environment.NewLine);
+                            status.Append(statusMessage + Environment.NewLine);
 
-                            resultSink.ShowError(af.ToString());
+                            resultSink.ShowError(status.ToString());
                         }
 
                         SetSucceeded(false);
@@ -329,7 +329,7 @@ namespace App.Calibration2
             }
         }
 
-        void OnFormShown(object o, EventArgs ad)
+        void OnFormShown(object sender, EventArgs e)
         {
             if (connection == null)
             {
@@ -352,7 +352,7 @@ namespace App.Calibration2
             timerRefresh.Enabled = true;
         }
 
-        void OnRefreshTick(object o, EventArgs ad)
+        void OnRefreshTick(object sender, EventArgs e)
         {
             // hasNewPoint is set from the touch handler and cleared here, so the labels update at
             // most once per 30 ms tick and only when a new point has arrived.
@@ -385,28 +385,28 @@ namespace App.Calibration2
             hasNewPoint = false;
         }
 
-        void SaveOrientation(DeviceConnection o)
+        void SaveOrientation(DeviceConnection device)
         {
-            bool ae;
+            bool changed;
             // Each value is written as bool.ToString(), giving "True" or "False". The success flag
             // from each write is discarded.
-            o.Parameters.SetRegister("Controller", "Output", "OUT_SWAP_XY", IsSwapXY().ToString(), out ae);
-            o.Parameters.SetRegister("Controller", "Output", "OUT_FLIP_X", IsFlipX().ToString(), out ae);
-            o.Parameters.SetRegister("Controller", "Output", "OUT_FLIP_Y", IsFlipY().ToString(), out ae);
+            device.Parameters.SetRegister("Controller", "Output", "OUT_SWAP_XY", IsSwapXY().ToString(), out changed);
+            device.Parameters.SetRegister("Controller", "Output", "OUT_FLIP_X", IsFlipX().ToString(), out changed);
+            device.Parameters.SetRegister("Controller", "Output", "OUT_FLIP_Y", IsFlipY().ToString(), out changed);
         }
 
 
 
-        void OnCancelClick(object o, EventArgs ad)
+        void OnCancelClick(object sender, EventArgs e)
         {
             if (resultSink != null)
             {
-                var ae = new StringBuilder();
-                ae.Append("Status : Abnormal" + Environment.NewLine);
-                ae.Append("Message :" + Environment.NewLine);
-                ae.Append("User canceled" + Environment.NewLine);
+                var status = new StringBuilder();
+                status.Append("Status : Abnormal" + Environment.NewLine);
+                status.Append("Message :" + Environment.NewLine);
+                status.Append("User canceled" + Environment.NewLine);
 
-                resultSink.ShowError(ae.ToString());
+                resultSink.ShowError(status.ToString());
             }
 
             SetSucceeded(false);
@@ -417,20 +417,20 @@ namespace App.Calibration2
         }
 
 
-        void OnFormLoad(object o, EventArgs ad)
+        void OnFormLoad(object sender, EventArgs e)
         {
             // DoubleBuffered is protected on Control, so it is set through reflection to cut
             // flicker when the labels change colour and text.
             tableLayoutPanelOrientation.GetType().GetProperty("DoubleBuffered", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(tableLayoutPanelOrientation, true, null);
         }
         #region Windows Form
-        protected override void Dispose(bool o)
+        protected override void Dispose(bool disposing)
         {
-            if (o && (components != null))
+            if (disposing && (components != null))
             {
                 components.Dispose();
             }
-            base.Dispose(o);
+            base.Dispose(disposing);
         }
         private IContainer components;
 
