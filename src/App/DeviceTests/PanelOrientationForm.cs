@@ -14,8 +14,8 @@ namespace App.DeviceTests
     class PanelOrientationForm : Form, DeviceCommandBase
     {
         private bool mTouchUpdated;
-        private bool mRotateLayoutA;
-        private bool mRotateLayoutB;
+        private bool mSwapDiagonal;
+        private bool mFlipHorizontal;
         bool mFlipVertical;
 
         /// <summary>
@@ -45,23 +45,23 @@ namespace App.DeviceTests
         private Timer updateTimer;
 
         [System.Runtime.CompilerServices.SpecialName]
-        public bool SwapDiagonal() { return this.mRotateLayoutA; }
+        public bool SwapDiagonal() { return this.mSwapDiagonal; }
         [System.Runtime.CompilerServices.SpecialName]
-        private void SetSwapDiagonal(bool i) { this.mRotateLayoutA = i; }
+        private void SetSwapDiagonal(bool value) { this.mSwapDiagonal = value; }
         [System.Runtime.CompilerServices.SpecialName]
-        public bool FlipHorizontal() { return this.mRotateLayoutB; }
+        public bool FlipHorizontal() { return this.mFlipHorizontal; }
         [System.Runtime.CompilerServices.SpecialName]
-        private void SetFlipHorizontal(bool i) { this.mRotateLayoutB = i; }
+        private void SetFlipHorizontal(bool value) { this.mFlipHorizontal = value; }
         [System.Runtime.CompilerServices.SpecialName]
         public bool FlipVertical() { return this.mFlipVertical; }
         [System.Runtime.CompilerServices.SpecialName]
-        private void SetFlipVertical(bool i) { this.mFlipVertical = i; }
+        private void SetFlipVertical(bool value) { this.mFlipVertical = value; }
 
         /// <summary>
         /// i, j and k are the current swap, horizontal-flip and vertical-flip settings;
         /// ComputeOrientation undoes them before deriving new ones.
         /// </summary>
-        public PanelOrientationForm(bool i, bool j, bool k)
+        public PanelOrientationForm(bool swapDiagonal, bool flipHorizontal, bool flipVertical)
         {
             InitializeComponent();
             this.Icon = IconProvider.E();
@@ -70,9 +70,9 @@ namespace App.DeviceTests
             this.labelBottomLeft.ForeColor = Color.LightGray;
             this.buttonNextStep.Enabled = false;
             //setting calibration based on drv setting
-            this.SetSwapDiagonal(i);
-            this.SetFlipHorizontal(j);
-            this.SetFlipVertical(k);
+            this.SetSwapDiagonal(swapDiagonal);
+            this.SetFlipHorizontal(flipHorizontal);
+            this.SetFlipVertical(flipVertical);
 
         }
         // Public Methods (3) 
@@ -89,19 +89,19 @@ namespace App.DeviceTests
 
 
         // Private Methods (3) 
-        private static bool IsValidPoint(Point i)
+        private static bool IsValidPoint(Point point)
         {
             // Accepts 0 to 0x7fff (32767) on both axes.
-            return ((i.X >= 0) && (i.X <= 0x7fff)) && ((i.Y >= 0) && (i.Y <= 0x7fff));
+            return ((point.X >= 0) && (point.X <= 0x7fff)) && ((point.Y >= 0) && (point.Y <= 0x7fff));
         }
 
-        private static int GetQuadrant(Point i)
+        private static int GetQuadrant(Point point)
         {
             // Bit 0 is set when X is in the upper half (>= 0x4000) and bit 1 when Y is. Example:
             // (20000, 1000) gives 1, (1000, 20000) gives 2.
-            int j = (i.X < 0x4000) ? 0 : 1;
-            int k = (i.Y < 0x4000) ? 0 : 1;
-            return (j | (k << 1));
+            int xHalf = (point.X < 0x4000) ? 0 : 1;
+            int yHalf = (point.Y < 0x4000) ? 0 : 1;
+            return (xHalf | (yHalf << 1));
         }
 
         private bool ComputeOrientation()
@@ -114,10 +114,10 @@ namespace App.DeviceTests
             }
             // The order is bottom-left, top-left, top-right, so array[1] is the corner adjacent to
             // both others.
-            int[] array = new int[3] { GetQuadrant(this.mBottomLeftPoint), GetQuadrant(this.mTopLeftPoint), GetQuadrant(this.mTopRightPoint) };
+            int[] quadrants = new int[3] { GetQuadrant(this.mBottomLeftPoint), GetQuadrant(this.mTopLeftPoint), GetQuadrant(this.mTopRightPoint) };
             // Bottom-left and top-right must be diagonal (sum 3: 0+3 or 1+2), and top-left must
             // differ from both.
-            if (((((array[0] + array[2]) != 3) || (array[1] == array[0])) || (array[1] == array[2])))
+            if (((((quadrants[0] + quadrants[2]) != 3) || (quadrants[1] == quadrants[0])) || (quadrants[1] == quadrants[2])))
             {
                 this.ResultMessage = "Invalid data points.";
                 return false;
@@ -128,43 +128,43 @@ namespace App.DeviceTests
             // 1 if swapped first.
             if (this.FlipHorizontal())
             {
-                for (int i = 0; i < array.Length; i++)
+                for (int i = 0; i < quadrants.Length; i++)
                 {
-                    array[i] = array[i] ^ 1;
+                    quadrants[i] = quadrants[i] ^ 1;
                 }
             }
             if (this.FlipVertical())
             {
-                for (int j = 0; j < array.Length; j++)
+                for (int j = 0; j < quadrants.Length; j++)
                 {
-                    array[j] = array[j] ^ 2;
+                    quadrants[j] = quadrants[j] ^ 2;
                 }
             }
             // Swapping the X and Y bits exchanges quadrants 1 and 2; 0 and 3 stay put.
             if (this.SwapDiagonal())
             {
-                for (int k = 0; k < array.Length; k++)
+                for (int k = 0; k < quadrants.Length; k++)
                 {
-                    if (array[k] == 1)
+                    if (quadrants[k] == 1)
                     {
-                        array[k] = 2;
+                        quadrants[k] = 2;
                     }
-                    else if (array[k] == 2)
+                    else if (quadrants[k] == 2)
                     {
-                        array[k] = 1;
+                        quadrants[k] = 1;
                     }
                 }
             }
             // Example: BL=2, TL=0, TR=1 gives all three flags false. BL=1, TL=0, TR=2 sets swap
             // only. BL=0, TL=2, TR=3 sets vertical flip only.
-            this.SetSwapDiagonal((array[0] + array[1]) % 2 != 0);
-            this.SetFlipHorizontal(((array[0] + array[1]) > 2));
-            this.SetFlipVertical(((array[1] + array[2]) > 2));
+            this.SetSwapDiagonal((quadrants[0] + quadrants[1]) % 2 != 0);
+            this.SetFlipHorizontal(((quadrants[0] + quadrants[1]) > 2));
+            this.SetFlipVertical(((quadrants[1] + quadrants[2]) > 2));
             this.ResultMessage = "OK";
             return true;
         }
 
-        private void OnNextStepClick(object i, System.EventArgs j)
+        private void OnNextStepClick(object sender, System.EventArgs e)
         {
             // Next is enabled only after the timer has shown a valid touch for the current step.
             this.mCurrentStep++;
@@ -195,51 +195,51 @@ namespace App.DeviceTests
             this.buttonNextStep.Enabled = false;
         }
 
-        public void OnTouchReceived(object i, TouchFrameEventArgs j)
+        public void OnTouchReceived(object sender, TouchFrameEventArgs e)
         {
             if (this.mCurrentStep == 1)
             {
                 // Every frame with a point overwrites the corner, so the last touch before Next is
                 // the one used. A frame without a point leaves the stored value unchanged.
-                TouchPoint? k = j.Trajectory.FindContact(1);
-                if (k != null)
+                TouchPoint? point = e.Trajectory.FindContact(1);
+                if (point != null)
                 {
-                    this.mTopLeftPoint.X = k.Value.RawXCoordinate;
-                    this.mTopLeftPoint.Y = k.Value.RawYCoordinate;
+                    this.mTopLeftPoint.X = point.Value.RawXCoordinate;
+                    this.mTopLeftPoint.Y = point.Value.RawYCoordinate;
                     this.mTouchUpdated = true;
                     return;
                 }
             }
             else if (this.mCurrentStep == 2)
             {
-                TouchPoint? l = j.Trajectory.FindContact(1);
-                if (l != null)
+                TouchPoint? point = e.Trajectory.FindContact(1);
+                if (point != null)
                 {
-                    this.mTopRightPoint.X = l.Value.RawXCoordinate;
-                    this.mTopRightPoint.Y = l.Value.RawYCoordinate;
+                    this.mTopRightPoint.X = point.Value.RawXCoordinate;
+                    this.mTopRightPoint.Y = point.Value.RawYCoordinate;
                     this.mTouchUpdated = true;
                     return;
                 }
             }
             else if (this.mCurrentStep == 3)
             {
-                TouchPoint? o = j.Trajectory.FindContact(1);
-                if (o != null)
+                TouchPoint? point = e.Trajectory.FindContact(1);
+                if (point != null)
                 {
-                    this.mBottomLeftPoint.X = o.Value.RawXCoordinate;
-                    this.mBottomLeftPoint.Y = o.Value.RawYCoordinate;
+                    this.mBottomLeftPoint.X = point.Value.RawXCoordinate;
+                    this.mBottomLeftPoint.Y = point.Value.RawYCoordinate;
                     this.mTouchUpdated = true;
                 }
             }
         }
 
-        private void OnFormShown(object i, System.EventArgs j)
+        private void OnFormShown(object sender, System.EventArgs e)
         {
             // The timer starts on Shown, so touches stored earlier appear on its first tick.
             this.updateTimer.Enabled = true;
         }
 
-        private void OnUpdateTimerTick(object i, System.EventArgs j)
+        private void OnUpdateTimerTick(object sender, System.EventArgs e)
         {
             // Labels and the Next button change only here; OnTouchReceived only stores values and
             // sets the flag.
@@ -272,13 +272,13 @@ namespace App.DeviceTests
             this.mTouchUpdated = false;
         }
 
-        protected override void Dispose(bool i)
+        protected override void Dispose(bool disposing)
         {
-            if (i && (this.components != null))
+            if (disposing && (this.components != null))
             {
                 this.components.Dispose();
             }
-            base.Dispose(i);
+            base.Dispose(disposing);
         }
 
         private void InitializeComponent()
