@@ -244,9 +244,9 @@ class TerminalCorrectionForm:Form, DeviceCommandBase
 
         using (PanelShiftDialog shiftDialog = new PanelShiftDialog(this.device, sink, false, mode))
         {
-          shiftDialog.A();
+          shiftDialog.Subscribe();
           shiftDialog.ShowDialog();
-          shiftDialog.a();
+          shiftDialog.Unsubscribe();
         }
       }
       else if (this.radioButtonPanelWithoutConnectingDisplay.Checked == true)

@@ -189,9 +189,9 @@ namespace ActivePen.CorrectionEditor
 			{
 				using (PanelShiftDialog form = new PanelShiftDialog(device, sink, true, PanelShiftDialog.PanelShiftMode.WithDisplay))
 				{
-					form.A();
+					form.Subscribe();
 					form.ShowDialog(this);
-					form.a();
+					form.Unsubscribe();
 				}
 			});
 			add(panelShift.GetEnabled() && !panelShift.IsWithDisplay(), "Orientation", sink =>

@@ -48,12 +48,12 @@ namespace App.Calibration2
 		/// A() and a() must be called in pairs: the dialog follows the touch reports to close the
 		/// target screen when the last target has been touched.
 		/// </summary>
-		public void A()
+		public void Subscribe()
 		{
 			AppEvents.SensorReport += this.OnTouch;
 		}
 
-		public void a()
+		public void Unsubscribe()
 		{
 			AppEvents.SensorReport -= this.OnTouch;
 		}
