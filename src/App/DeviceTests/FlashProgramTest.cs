@@ -47,9 +47,9 @@ namespace App.DeviceTests
 
         #region Constructors
 
-        public FlashProgramTest(DeviceConnection ver, AsyncInvoker invoker, bool useMassData)
+        public FlashProgramTest(DeviceConnection device, AsyncInvoker invoker, bool useMassData)
         {
-            this.device = ver;
+            this.device = device;
             // The region must sit on a 4KB erase boundary, since WriteAndVerify erases before
             // writing.
             this.flashAddress = 0x60000; //384KB

@@ -54,9 +54,9 @@ namespace App.DeviceTests
         #region Constructors
 
         /// <summary> Constructor </summary>
-        public FrameImageTest(DeviceConnection ver, AsyncInvoker invoker)
+        public FrameImageTest(DeviceConnection device, AsyncInvoker invoker)
         {
-            this.device = ver;
+            this.device = device;
             // The image mode is read once at construction and restored whenever the algorithm
             // state is applied.
             this.imageMode = this.device.FrameTypes.CDC.Value;

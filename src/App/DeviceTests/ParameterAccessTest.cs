@@ -41,9 +41,9 @@ namespace App.DeviceTests
 
         #region Constructors
 
-        public ParameterAccessTest(DeviceConnection ver, AsyncInvoker invoker)
+        public ParameterAccessTest(DeviceConnection device, AsyncInvoker invoker)
         {
-            this.device = ver;
+            this.device = device;
             this.invoker = invoker;
             this.Description = "Access Parameters";
         }

@@ -48,9 +48,9 @@ namespace App.DeviceTests
 
         #region Constructors
 
-        public ReadMemoryTest(DeviceConnection ver, AsyncInvoker invoker)
+        public ReadMemoryTest(DeviceConnection device, AsyncInvoker invoker)
         {
-            this.device = ver;
+            this.device = device;
             this.invoker = invoker;
             this.Description = "Read Memory";
         }
