@@ -42,7 +42,7 @@ namespace App.Calibration2
             this._userControlSettingList = new List<ISettingControl>();
             this.updateFirmwareSetting.AddActivated(new UpdateFirmwareSettingControl.ActivatedHandler(this.OnFirmwareActivated));
             this.updateFirmwareSetting.AddEnabledChanged(new UpdateFirmwareSettingControl.EnabledChangedHandler(this.OnFirmwareEnabledChanged));
-            this.updateParameterSetting.AddParametersDisabled(new ParameterUpdateControl.ParametersDisabledHandler(this.OnParameterUpdated));
+            this.updateParameterSetting.AddParametersDisabled(new ParameterUpdateControl.ParametersDisabledHandler(this.OnParametersDisabled));
             this.updateParameterSetting.AddParametersEnabledChanged(new ParameterUpdateControl.ParametersEnabledHandler(this.PropagateEnabled));
             this._userControlSettingList.Add(this.updateFirmwareSetting);
             this._userControlSettingList.Add(this.updateParameterSetting);
@@ -81,7 +81,7 @@ namespace App.Calibration2
         /// </summary>
         public void OnFirmwareActivated()
         {
-            if (this.IsThresAdjAblePressureEnable())
+            if (this.IsUpdateParameterUnchecked())
             {
                 for (int i = 0; i < this._userControlSettingList.Count; i++)
                 {
@@ -99,7 +99,7 @@ namespace App.Calibration2
         /// </summary>
         public void OnFirmwareEnabledChanged(bool status)
         {
-            if (this.IsThresAdjAblePressureEnable())
+            if (this.IsUpdateParameterUnchecked())
             {
                 for (int i = 0; i < this._userControlSettingList.Count; i++)
                 {
@@ -115,9 +115,9 @@ namespace App.Calibration2
         /// Same forcing as firmware activation, under the same condition that parameter update is
         /// unchecked.
         /// </summary>
-        public void OnParameterUpdated()
+        public void OnParametersDisabled()
         {
-            if (this.IsThresAdjAblePressureEnable())
+            if (this.IsUpdateParameterUnchecked())
             {
                 for (int i = 0; i < this._userControlSettingList.Count; i++)
                 {
@@ -135,7 +135,7 @@ namespace App.Calibration2
         /// </summary>
         public void PropagateEnabled(bool status)
         {
-            if (this.IsUpdateParameterEnable())
+            if (this.IsUpdateFirmwareChecked())
             {
                 for (int i = 0; i < this._userControlSettingList.Count; i++)
                 {
@@ -150,7 +150,7 @@ namespace App.Calibration2
         /// <summary>
         /// True exactly when the parameter-update box is unchecked.
         /// </summary>
-        private bool IsThresAdjAblePressureEnable()
+        private bool IsUpdateParameterUnchecked()
         {
             if (this.updateParameterSetting.UpdateParameterCheckBox.Checked)
             {
@@ -162,7 +162,7 @@ namespace App.Calibration2
         /// <summary>
         /// True exactly when the firmware-update box is checked.
         /// </summary>
-        private bool IsUpdateParameterEnable()
+        private bool IsUpdateFirmwareChecked()
         {
             if (!this.updateFirmwareSetting.EnableCheckBox.Checked)
             {

@@ -125,16 +125,16 @@ namespace App.Calibration2
 		/// </summary>
 		public void SaveSettings()
 		{
-			string text = string.Empty;
+			string fileName = string.Empty;
 			if (global::System.IO.File.Exists(this.textBoxXmlsFile.Text))
 			{
-				text = "\"" + this.textBoxXmlsFile.Text + "\"";
+				fileName = "\"" + this.textBoxXmlsFile.Text + "\"";
 			}
 			else
 			{
-				text = "\"No xmls file imported\"";
+				fileName = "\"No xmls file imported\"";
 			}
-			global::Firmware.ParameterSettingsMessage message = new global::Firmware.ParameterSettingsMessage(this.UpdateParameterCheckBox.Checked, text);
+			global::Firmware.ParameterSettingsMessage message = new global::Firmware.ParameterSettingsMessage(this.UpdateParameterCheckBox.Checked, fileName);
 			this.settingsStore.Apply(message);
 		}
 

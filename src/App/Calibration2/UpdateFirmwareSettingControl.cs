@@ -22,28 +22,28 @@ namespace App.Calibration2
 
         private FirmwareStore _correspondingSetting;
 
-        private event ActivatedHandler OnCheckedChanged;
+        private event ActivatedHandler activated;
 
-        private event EnabledChangedHandler OnEnableControlChanged;
+        private event EnabledChangedHandler enabledChanged;
 
         public void AddActivated(ActivatedHandler handler)
         {
-            this.OnCheckedChanged += handler;
+            this.activated += handler;
         }
 
         public void RemoveActivated(ActivatedHandler handler)
         {
-            this.OnCheckedChanged -= handler;
+            this.activated -= handler;
         }
 
         public void AddEnabledChanged(EnabledChangedHandler handler)
         {
-            this.OnEnableControlChanged += handler;
+            this.enabledChanged += handler;
         }
 
         public void RemoveEnabledChanged(EnabledChangedHandler handler)
         {
-            this.OnEnableControlChanged -= handler;
+            this.enabledChanged -= handler;
         }
 
         public UpdateFirmwareSettingControl()
@@ -57,22 +57,22 @@ namespace App.Calibration2
 
         public void SaveSettings()
         {
-            string str = string.Empty;
+            string fileName = string.Empty;
             // A path that no longer exists on disk is not kept; the literal marker "EmbeddedFile"
             // is written instead, so a moved file silently falls back on the next load.
             if (File.Exists(this.textBoxFileName.Text))
             {
                 // The path is saved wrapped in double quotes; the store is expected to strip them
                 // when read back.
-                str = "\"" + this.textBoxFileName.Text + "\"";
+                fileName = "\"" + this.textBoxFileName.Text + "\"";
             }
             else
             {
-                str = "\"EmbeddedFile\"";
+                fileName = "\"EmbeddedFile\"";
             }
             // The failed-update flag is always written as false here.
             bool isFailedUpdateFW = false;
-            FirmwareSettingsData setting = new FirmwareSettingsData(this.EnableCheckBox.Checked, str, isFailedUpdateFW);
+            FirmwareSettingsData setting = new FirmwareSettingsData(this.EnableCheckBox.Checked, fileName, isFailedUpdateFW);
             this._correspondingSetting.Apply(setting);
         }
 
@@ -102,10 +102,10 @@ namespace App.Calibration2
                 dialog.InitialDirectory = Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location);
                 if (dialog.ShowDialog() == DialogResult.OK)
                 {
-                    IFirmwareFileReader formation = new FirmwareFileReader();
+                    IFirmwareFileReader reader = new FirmwareFileReader();
                     // The chosen file name is passed through the reader's UpdataPath before
                     // display, so the box may not show the raw dialog path.
-                    this.textBoxFileName.Text = formation.UpdataPath(dialog.FileName);
+                    this.textBoxFileName.Text = reader.UpdataPath(dialog.FileName);
                 }
             }
         }
@@ -123,14 +123,14 @@ namespace App.Calibration2
         public void NotifyEnableState()
         {
             // With one handler missing, checking raises nothing at all.
-            if ((this.EnableCheckBox.Checked && (this.OnCheckedChanged != null)) && (this.OnEnableControlChanged != null))
+            if ((this.EnableCheckBox.Checked && (this.activated != null)) && (this.enabledChanged != null))
             {
-                this.OnCheckedChanged();
-                this.OnEnableControlChanged(false);
+                this.activated();
+                this.enabledChanged(false);
             }
-            if (!this.EnableCheckBox.Checked && (this.OnEnableControlChanged != null))
+            if (!this.EnableCheckBox.Checked && (this.enabledChanged != null))
             {
-                this.OnEnableControlChanged(true);
+                this.enabledChanged(true);
             }
         }
 
