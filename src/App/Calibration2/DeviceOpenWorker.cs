@@ -15,7 +15,7 @@ namespace App.Calibration2
 
 		public override void DoWork(global::System.ComponentModel.BackgroundWorker worker, global::System.ComponentModel.DoWorkEventArgs e)
 		{
-			global::System.Text.StringBuilder stringBuilder = new global::System.Text.StringBuilder();
+			global::System.Text.StringBuilder errors = new global::System.Text.StringBuilder();
 			for (int i = 0; i < 10; i++)
 			{
 				try
@@ -54,8 +54,8 @@ namespace App.Calibration2
 				}
 				catch (global::System.Exception ex)
 				{
-					stringBuilder.AppendLine("$ Open Device Iteration " + (i + 1).ToString() + " Exception:");
-					stringBuilder.AppendLine("$ " + ex.Message);
+					errors.AppendLine("$ Open Device Iteration " + (i + 1).ToString() + " Exception:");
+					errors.AppendLine("$ " + ex.Message);
 					continue;
 				}
 				try
@@ -92,17 +92,17 @@ namespace App.Calibration2
 						this.device.ReadParameters();
 					}
 					// Errors from earlier attempts are still printed even when the open succeeds.
-					if (string.Compare(stringBuilder.ToString(), string.Empty) != 0)
+					if (string.Compare(errors.ToString(), string.Empty) != 0)
 					{
-						global::BriteFen.Program.OutputMessageInternal(stringBuilder.ToString());
+						global::BriteFen.Program.OutputMessageInternal(errors.ToString());
 					}
 					e.Result = new DeviceOpenResult(this.device, true, string.Empty, false);
 					return;
 				}
-				catch (global::System.Exception ex2)
+				catch (global::System.Exception ex)
 				{
-					stringBuilder.AppendLine("$ Open Device Iteration " + (i + 1).ToString() + " Exception:");
-					stringBuilder.AppendLine("$ " + ex2.Message);
+					errors.AppendLine("$ Open Device Iteration " + (i + 1).ToString() + " Exception:");
+					errors.AppendLine("$ " + ex.Message);
 					continue;
 				}
 				finally
@@ -111,9 +111,9 @@ namespace App.Calibration2
 					this.device.RestoreAndWait(100, 5);
 				}
 			}
-			if (string.Compare(stringBuilder.ToString(), string.Empty) != 0)
+			if (string.Compare(errors.ToString(), string.Empty) != 0)
 			{
-				global::BriteFen.Program.OutputMessageInternal(stringBuilder.ToString());
+				global::BriteFen.Program.OutputMessageInternal(errors.ToString());
 			}
 			// All ten attempts failed. The result carries the connection from DeviceConnection.J()
 			// instead of the one that was passed in.
