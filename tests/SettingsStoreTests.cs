@@ -72,14 +72,14 @@ namespace AutoTuningTool.Tests
 			string path = Path.GetTempFileName();
 			File.Delete(path);
 			StringBuilder value = new StringBuilder();
-			Assert.Equal(20u, SettingsFactory.A("PalmRejection", "PalmMin", 20, path));
+			Assert.Equal(20u, SettingsFactory.GetPrivateProfileInt("PalmRejection", "PalmMin", 20, path));
 			try
 			{
 				File.WriteAllLines(path, new[] { "[UpdateFirmware]", "FileName=\"C:\\a b.bin\"", "[PalmRejection]", "PalmMin=30", "PalmMax=wide" });
-				SettingsFactory.A("UpdateFirmware", "FileName", "EmbeddedFile", value, 2048, path);
+				SettingsFactory.GetPrivateProfileString("UpdateFirmware", "FileName", "EmbeddedFile", value, 2048, path);
 				Assert.Equal("C:\\a b.bin", value.ToString());
 				value.Clear();
-				SettingsFactory.A("UpdateFirmware", "Enable", "True", value, 1024, path);
+				SettingsFactory.GetPrivateProfileString("UpdateFirmware", "Enable", "True", value, 1024, path);
 				Assert.Equal("True", value.ToString());
 
 				// TuningParameters falls back per key when a value is no number.

@@ -32,7 +32,7 @@ namespace AutoTuningTool.Tests
 			foreach (string line in lines)
 			{
 				int slash = line.IndexOf('/'), equals = line.IndexOf('=');
-				SettingsFactory.A(line.Substring(0, slash), line.Substring(slash + 1, equals - slash - 1), line.Substring(equals + 1), ini);
+				SettingsFactory.WritePrivateProfileString(line.Substring(0, slash), line.Substring(slash + 1, equals - slash - 1), line.Substring(equals + 1), ini);
 			}
 		}
 

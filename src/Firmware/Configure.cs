@@ -96,7 +96,7 @@ namespace Firmware
 			{
 				// DefaultPalmMin is both the INI fallback for a missing key and, in the catch, the
 				// value used when the read or the int cast fails.
-				this.SetPalmMin((int)SettingsFactory.A("PalmRejection", "PalmMin", DefaultPalmMin, this.confPath));
+				this.SetPalmMin((int)SettingsFactory.GetPrivateProfileInt("PalmRejection", "PalmMin", DefaultPalmMin, this.confPath));
 			}
 			catch
 			{
@@ -105,7 +105,7 @@ namespace Firmware
 
 			try
 			{
-				this.SetPalmMax((int)SettingsFactory.A("PalmRejection", "PalmMax", DefaultPalmMax, this.confPath));
+				this.SetPalmMax((int)SettingsFactory.GetPrivateProfileInt("PalmRejection", "PalmMax", DefaultPalmMax, this.confPath));
 			}
 			catch
 			{
@@ -163,7 +163,7 @@ namespace Firmware
 
 			// Written as the exact text "True" or "False" so the case-insensitive Contains check
 			// in Execute reads it back unchanged.
-			SettingsFactory.A("OpenShortCheck", "Enable", (true == this.GetEnabled()) ? "True" : "False", SettingsFactory.LoadTmpFilePath());
+			SettingsFactory.WritePrivateProfileString("OpenShortCheck", "Enable", (true == this.GetEnabled()) ? "True" : "False", SettingsFactory.LoadTmpFilePath());
 		}
 
 		/// <summary>
@@ -177,7 +177,7 @@ namespace Firmware
 			{
 				// A missing key yields "True", so the check stays enabled unless the INI says
 				// otherwise; a failed read also enables it.
-				SettingsFactory.A("OpenShortCheck", "Enable", "True", returnValue, 1024, SettingsFactory.LoadTmpFilePath());
+				SettingsFactory.GetPrivateProfileString("OpenShortCheck", "Enable", "True", returnValue, 1024, SettingsFactory.LoadTmpFilePath());
 				// Any value containing "true" in any case counts as enabled, e.g. "TRUE", "true"
 				// or "NotTrue"; everything else, including empty, is false.
 				this.SetEnabled((returnValue.ToString().ToUpper().Contains("TRUE")) ? true : false);
@@ -343,9 +343,9 @@ namespace Firmware
 
 			// The fields already hold all new values before these three separate writes, so a
 			// failure partway leaves later keys unchanged in the file.
-			SettingsFactory.A("UpdateFirmware", "Enable", (true == this.GetEnabled()) ? "True" : "False", SettingsFactory.LoadTmpFilePath());
-			SettingsFactory.A("UpdateFirmware", "FileName", this.GetFileName(), SettingsFactory.LoadTmpFilePath());
-			SettingsFactory.A("UpdateFirmware", "KeepParameters", (true == this.GetKeepParameters()) ? "True" : "False", SettingsFactory.LoadTmpFilePath());
+			SettingsFactory.WritePrivateProfileString("UpdateFirmware", "Enable", (true == this.GetEnabled()) ? "True" : "False", SettingsFactory.LoadTmpFilePath());
+			SettingsFactory.WritePrivateProfileString("UpdateFirmware", "FileName", this.GetFileName(), SettingsFactory.LoadTmpFilePath());
+			SettingsFactory.WritePrivateProfileString("UpdateFirmware", "KeepParameters", (true == this.GetKeepParameters()) ? "True" : "False", SettingsFactory.LoadTmpFilePath());
 		}
 
 		/// <summary>
@@ -358,7 +358,7 @@ namespace Firmware
 			#region Enable
 			try
 			{
-				SettingsFactory.A("UpdateFirmware", "Enable", "True", returnValue, 1024, SettingsFactory.LoadTmpFilePath());
+				SettingsFactory.GetPrivateProfileString("UpdateFirmware", "Enable", "True", returnValue, 1024, SettingsFactory.LoadTmpFilePath());
 				this.SetEnabled((returnValue.ToString().ToUpper().Contains("TRUE")) ? true : false);
 			}
 			catch
@@ -374,7 +374,7 @@ namespace Firmware
 			{
 				// Without the key the file name is the literal "EmbeddedFile", not a path; the
 				// catch uses the same value.
-				SettingsFactory.A("UpdateFirmware", "FileName", "EmbeddedFile", returnValue, 2048, SettingsFactory.LoadTmpFilePath());
+				SettingsFactory.GetPrivateProfileString("UpdateFirmware", "FileName", "EmbeddedFile", returnValue, 2048, SettingsFactory.LoadTmpFilePath());
 				this.SetFileName(returnValue.ToString());
 			}
 			catch
@@ -388,7 +388,7 @@ namespace Firmware
 			try
 			{
 				// KeepParameters is false both for a missing key and for a failed read.
-				SettingsFactory.A("UpdateFirmware", "KeepParameters", "False", returnValue, 1024, SettingsFactory.LoadTmpFilePath());
+				SettingsFactory.GetPrivateProfileString("UpdateFirmware", "KeepParameters", "False", returnValue, 1024, SettingsFactory.LoadTmpFilePath());
 				this.SetKeepParameters((returnValue.ToString().ToUpper().Contains("TRUE")) ? true : false);
 			}
 			catch
@@ -517,8 +517,8 @@ namespace Firmware
 			this.SetEnabled(setValue.GetEnabled());
 			this.SetFileName(setValue.GetFileName());
 
-			SettingsFactory.A("UpdateParameters", "Enable", (true == this.GetEnabled()) ? "True" : "False", SettingsFactory.LoadTmpFilePath());
-			SettingsFactory.A("UpdateParameters", "FileName", this.GetFileName(), SettingsFactory.LoadTmpFilePath());
+			SettingsFactory.WritePrivateProfileString("UpdateParameters", "Enable", (true == this.GetEnabled()) ? "True" : "False", SettingsFactory.LoadTmpFilePath());
+			SettingsFactory.WritePrivateProfileString("UpdateParameters", "FileName", this.GetFileName(), SettingsFactory.LoadTmpFilePath());
 		}
 
 		public override void Execute()
@@ -529,7 +529,7 @@ namespace Firmware
 			try
 			{
 				// A missing key reads as "False", which disables parameter updates.
-				SettingsFactory.A("UpdateParameters", "Enable", "False", returnValue, 1024, SettingsFactory.LoadTmpFilePath());
+				SettingsFactory.GetPrivateProfileString("UpdateParameters", "Enable", "False", returnValue, 1024, SettingsFactory.LoadTmpFilePath());
 				this.SetEnabled((returnValue.ToString().ToUpper().Contains("TRUE")) ? true : false);
 			}
 			catch
@@ -545,7 +545,7 @@ namespace Firmware
 			{
 				// Without the key the file name holds the text "No xmls file imported", which is
 				// not a usable file path.
-				SettingsFactory.A("UpdateParameters", "FileName", "No xmls file imported", returnValue, 2048, SettingsFactory.LoadTmpFilePath());
+				SettingsFactory.GetPrivateProfileString("UpdateParameters", "FileName", "No xmls file imported", returnValue, 2048, SettingsFactory.LoadTmpFilePath());
 				this.SetFileName(returnValue.ToString());
 			}
 			catch

@@ -26,7 +26,7 @@ namespace Firmware
 				object values = section.GetValue(config);
 				foreach (FieldInfo key in section.FieldType.GetFields())
 				{
-					SettingsFactory.A(section.Name.TrimStart('_'), key.Name.TrimStart('_'), key.GetValue(values).ToString(), this.path);
+					SettingsFactory.WritePrivateProfileString(section.Name.TrimStart('_'), key.Name.TrimStart('_'), key.GetValue(values).ToString(), this.path);
 				}
 			}
 			return true;

@@ -30,7 +30,7 @@ namespace Firmware
 		protected bool ReadFlag(string section, string key, bool defaultValue)
 		{
 			StringBuilder value = new StringBuilder();
-			SettingsFactory.A(section, key, defaultValue ? "True" : "False", value, 1024, this.confPath);
+			SettingsFactory.GetPrivateProfileString(section, key, defaultValue ? "True" : "False", value, 1024, this.confPath);
 			return value.ToString().ToUpper().Contains("TRUE");
 		}
 
@@ -41,7 +41,7 @@ namespace Firmware
 		{
 			try
 			{
-				return (int)SettingsFactory.A(section, key, defaultValue, this.confPath);
+				return (int)SettingsFactory.GetPrivateProfileInt(section, key, defaultValue, this.confPath);
 			}
 			catch
 			{
@@ -54,7 +54,7 @@ namespace Firmware
 		/// </summary>
 		protected void Write(string section, string key, object value)
 		{
-			SettingsFactory.A(section, key, value.ToString(), this.confPath);
+			SettingsFactory.WritePrivateProfileString(section, key, value.ToString(), this.confPath);
 		}
 	}
 }

@@ -62,7 +62,7 @@ namespace ActivePen.CorrectionEditor
 		/// Reads a whole number; defaultValue when the file, section or key is missing. A value
 		/// that is no number throws.
 		/// </summary>
-		public static uint A(string section, string key, int defaultValue, string path)
+		public static uint GetPrivateProfileInt(string section, string key, int defaultValue, string path)
 		{
 			string value = Read(section, key, path);
 			return unchecked((uint)((value == null) ? defaultValue : int.Parse(value)));
@@ -73,7 +73,7 @@ namespace ActivePen.CorrectionEditor
 		/// double quotes removed), or defaultValue when the file, section or key is missing.
 		/// Returns the number of characters put.
 		/// </summary>
-		public static int A(string section, string key, string defaultValue, StringBuilder result, int size, string path)
+		public static int GetPrivateProfileString(string section, string key, string defaultValue, StringBuilder result, int size, string path)
 		{
 			string value = Read(section, key, path) ?? defaultValue ?? string.Empty;
 			if (value.Length >= 2 && value[0] == '"' && value[value.Length - 1] == '"')
@@ -92,7 +92,7 @@ namespace ActivePen.CorrectionEditor
 		/// Sets key to value, creating the file, section and key as needed and keeping every
 		/// other line.
 		/// </summary>
-		public static bool A(string section, string key, string value, string path)
+		public static bool WritePrivateProfileString(string section, string key, string value, string path)
 		{
 			List<string> lines = File.Exists(path) ? new List<string>(File.ReadAllLines(path)) : new List<string>();
 			int start = FindSection(lines, section);
