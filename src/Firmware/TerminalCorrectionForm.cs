@@ -1490,17 +1490,17 @@ class TerminalCorrectionForm:Form, DeviceCommandBase
     // 
     // ntb2ReportRateValue
     // 
-    this.ntb2ReportRateValue.a_ = 140L;
-    this.ntb2ReportRateValue.b_ = 100L;
+    this.ntb2ReportRateValue.MaxValue = 140L;
+    this.ntb2ReportRateValue.MinValue = 100L;
     this.ntb2ReportRateValue.c_ = null;
     this.ntb2ReportRateValue.a(NumericTextBox.NumericMode.a);
     resources.ApplyResources(this.ntb2ReportRateValue, "ntb2ReportRateValue");
-    this.ntb2ReportRateValue.a("X4");
-    this.ntb2ReportRateValue.a(true);
+    this.ntb2ReportRateValue.SetFormat("X4");
+    this.ntb2ReportRateValue.SetLimited(true);
     this.ntb2ReportRateValue.A(NumericTextBox.NumericMode.b);
     this.ntb2ReportRateValue.A(true);
     this.ntb2ReportRateValue.Name = "ntb2ReportRateValue";
-    this.ntb2ReportRateValue.A(0L);
+    this.ntb2ReportRateValue.SetValue(0L);
     // 
     // labelReportRateSuggestedIntervalValue
     // 

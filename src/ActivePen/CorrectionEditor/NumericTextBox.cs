@@ -18,12 +18,12 @@ namespace ActivePen.CorrectionEditor
 		/// <summary>
 		/// Upper limit.
 		/// </summary>
-		public long a_;
+		public long MaxValue;
 
 		/// <summary>
 		/// Lower limit.
 		/// </summary>
-		public long b_;
+		public long MinValue;
 
 		public object c_;
 
@@ -47,7 +47,7 @@ namespace ActivePen.CorrectionEditor
 		/// <summary>
 		/// Keeps the value within the limits b_..a_.
 		/// </summary>
-		public void a(bool value)
+		public void SetLimited(bool value)
 		{
 			this.limited = value;
 		}
@@ -56,14 +56,14 @@ namespace ActivePen.CorrectionEditor
 		{
 		}
 
-		public void a(string value)
+		public void SetFormat(string value)
 		{
 		}
 
 		/// <summary>
 		/// Shows value.
 		/// </summary>
-		public void A(long value)
+		public void SetValue(long value)
 		{
 			this.Text = value.ToString();
 		}
@@ -71,11 +71,11 @@ namespace ActivePen.CorrectionEditor
 		/// <summary>
 		/// The value shown (0 when the text is no number), within the limits when they are on.
 		/// </summary>
-		public long b()
+		public long GetValue()
 		{
 			long value;
 			long.TryParse(this.Text, out value);
-			return this.limited ? Math.Max(this.b_, Math.Min(this.a_, value)) : value;
+			return this.limited ? Math.Max(this.MinValue, Math.Min(this.MaxValue, value)) : value;
 		}
 
 		/// <summary>
@@ -85,7 +85,7 @@ namespace ActivePen.CorrectionEditor
 		{
 			if (this.limited)
 			{
-				this.A(this.b());
+				this.SetValue(this.GetValue());
 			}
 			base.OnValidating(e);
 		}

@@ -36,7 +36,7 @@ namespace App.Calibration2
 
         public void SaveSettings()
         {
-            ReportRateSettings settings = new ReportRateSettings(enableCheckBox.Checked, (int)ntbReportRateValue.b());
+            ReportRateSettings settings = new ReportRateSettings(enableCheckBox.Checked, (int)ntbReportRateValue.GetValue());
             store.Apply((ISettingsPayload)settings);
         }
 
@@ -123,17 +123,17 @@ namespace App.Calibration2
             // 
             // ntbReportRateValue
             // 
-            ntbReportRateValue.a_ = 140L;
-            ntbReportRateValue.b_ = 100L;
+            ntbReportRateValue.MaxValue = 140L;
+            ntbReportRateValue.MinValue = 100L;
             ntbReportRateValue.c_ = null;
             ntbReportRateValue.a(NumericTextBox.NumericMode.a);
             resources.ApplyResources(ntbReportRateValue, "ntb2ReportRateValue");
-            ntbReportRateValue.a("X4");
-            ntbReportRateValue.a(true);
+            ntbReportRateValue.SetFormat("X4");
+            ntbReportRateValue.SetLimited(true);
             ntbReportRateValue.A(NumericTextBox.NumericMode.b);
             ntbReportRateValue.A(true);
             ntbReportRateValue.Name = "ntb2ReportRateValue";
-            ntbReportRateValue.A(120L);
+            ntbReportRateValue.SetValue(120L);
             // 
             // labelHz
             // 

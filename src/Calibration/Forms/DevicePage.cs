@@ -422,17 +422,17 @@ namespace Calibration.Forms
 		{
 			try
 			{
-				numericTextBoxX1.A(connection.GetRxStart());
-				numericTextBoxXN.A(connection.GetRxEnd());
-				numericTextBoxY1.A(connection.GetTxStart());
-				numericTextBoxYN.A(connection.GetTxEnd());
+				numericTextBoxX1.SetValue(connection.GetRxStart());
+				numericTextBoxXN.SetValue(connection.GetRxEnd());
+				numericTextBoxY1.SetValue(connection.GetTxStart());
+				numericTextBoxYN.SetValue(connection.GetTxEnd());
 			}
 			catch
 			{
-				numericTextBoxX1.A(0L);
-				numericTextBoxXN.A(connection.BytePerFrame - 1);
-				numericTextBoxY1.A(0L);
-				numericTextBoxYN.A(connection.FrameCount - 1);
+				numericTextBoxX1.SetValue(0L);
+				numericTextBoxXN.SetValue(connection.BytePerFrame - 1);
+				numericTextBoxY1.SetValue(0L);
+				numericTextBoxYN.SetValue(connection.FrameCount - 1);
 			}
 		}
 
@@ -457,7 +457,7 @@ namespace Calibration.Forms
 			}
 			catch
 			{
-				numericTextBoxY1.A(0L);
+				numericTextBoxY1.SetValue(0L);
 			}
 		}
 
@@ -481,7 +481,7 @@ namespace Calibration.Forms
 			}
 			catch
 			{
-				numericTextBoxYN.A(connection.FrameCount - 1);
+				numericTextBoxYN.SetValue(connection.FrameCount - 1);
 			}
 		}
 
@@ -501,7 +501,7 @@ namespace Calibration.Forms
 			}
 			catch
 			{
-				numericTextBoxX1.A(0L);
+				numericTextBoxX1.SetValue(0L);
 			}
 		}
 
@@ -525,7 +525,7 @@ namespace Calibration.Forms
 			}
 			catch
 			{
-				numericTextBoxXN.A(connection.BytePerFrame - 1);
+				numericTextBoxXN.SetValue(connection.BytePerFrame - 1);
 			}
 		}
 
@@ -823,13 +823,13 @@ namespace Calibration.Forms
 			numericTextBoxY1.Font = new Font("Microsoft Sans Serif", 8.25f);
 			numericTextBoxY1.A(NumericTextBox.NumericMode.b);
 			numericTextBoxY1.A(true);
-			numericTextBoxY1.a(false);
+			numericTextBoxY1.SetLimited(false);
 			numericTextBoxY1.Location = new Point(127, 25);
 			numericTextBoxY1.Name = "numericTextBoxY1";
 			numericTextBoxY1.Size = new Size(29, 20);
 			numericTextBoxY1.TabIndex = 3;
 			numericTextBoxY1.Text = "0";
-			numericTextBoxY1.A(0L);
+			numericTextBoxY1.SetValue(0L);
 			numericTextBoxY1.KeyDown += NumericTextBoxY1_KeyDown;
 			numericTextBoxY1.Validating += NumericTextBoxY1_Validating;
 			buttonRotateLeft.Location = new Point(6, 116);
@@ -889,13 +889,13 @@ namespace Calibration.Forms
 			numericTextBoxYN.Font = new Font("Microsoft Sans Serif", 8.25f);
 			numericTextBoxYN.A(NumericTextBox.NumericMode.b);
 			numericTextBoxYN.A(true);
-			numericTextBoxYN.a(false);
+			numericTextBoxYN.SetLimited(false);
 			numericTextBoxYN.Location = new Point(127, 56);
 			numericTextBoxYN.Name = "numericTextBoxYN";
 			numericTextBoxYN.Size = new Size(29, 20);
 			numericTextBoxYN.TabIndex = 0;
 			numericTextBoxYN.Text = "0";
-			numericTextBoxYN.A(0L);
+			numericTextBoxYN.SetValue(0L);
 			numericTextBoxYN.KeyDown += NumericTextBoxYN_KeyDown;
 			numericTextBoxYN.Validating += NumericTextBoxYN_Validating;
 			numericTextBoxXN.a(NumericTextBox.NumericMode.a);
@@ -903,13 +903,13 @@ namespace Calibration.Forms
 			numericTextBoxXN.Font = new Font("Microsoft Sans Serif", 8.25f);
 			numericTextBoxXN.A(NumericTextBox.NumericMode.b);
 			numericTextBoxXN.A(true);
-			numericTextBoxXN.a(false);
+			numericTextBoxXN.SetLimited(false);
 			numericTextBoxXN.Location = new Point(127, 118);
 			numericTextBoxXN.Name = "numericTextBoxXN";
 			numericTextBoxXN.Size = new Size(29, 20);
 			numericTextBoxXN.TabIndex = 0;
 			numericTextBoxXN.Text = "0";
-			numericTextBoxXN.A(0L);
+			numericTextBoxXN.SetValue(0L);
 			numericTextBoxXN.KeyDown += NumericTextBoxXN_KeyDown;
 			numericTextBoxXN.Validating += NumericTextBoxXN_Validating;
 			numericTextBoxX1.a(NumericTextBox.NumericMode.a);
@@ -917,13 +917,13 @@ namespace Calibration.Forms
 			numericTextBoxX1.Font = new Font("Microsoft Sans Serif", 8.25f);
 			numericTextBoxX1.A(NumericTextBox.NumericMode.b);
 			numericTextBoxX1.A(true);
-			numericTextBoxX1.a(false);
+			numericTextBoxX1.SetLimited(false);
 			numericTextBoxX1.Location = new Point(127, 87);
 			numericTextBoxX1.Name = "numericTextBoxX1";
 			numericTextBoxX1.Size = new Size(29, 20);
 			numericTextBoxX1.TabIndex = 0;
 			numericTextBoxX1.Text = "0";
-			numericTextBoxX1.A(0L);
+			numericTextBoxX1.SetValue(0L);
 			numericTextBoxX1.KeyDown += NumericTextBoxX1_KeyDown;
 			numericTextBoxX1.Validating += NumericTextBoxX1_Validating;
 			groupBoxSignalReport.Controls.Add(buttonSetTipOn);
