@@ -21,23 +21,23 @@ namespace ActivePen.CorrectionEditor
             base.UpdateStyles();
         }
 
-        public BufferedPanel(IContainer aa)
+        public BufferedPanel(IContainer container)
         {
             // Joins the given container, so the panel is disposed along with it.
-            aa.Add(this);
+            container.Add(this);
             this.InitializeComponent();
             base.DoubleBuffered = true;
             base.SetStyle(ControlStyles.UserPaint | ControlStyles.AllPaintingInWmPaint | ControlStyles.OptimizedDoubleBuffer, true);
             base.UpdateStyles();
         }
 
-        protected override void Dispose(bool aa)
+        protected override void Dispose(bool disposing)
         {
-            if (aa && this.components != null)
+            if (disposing && this.components != null)
             {
                 this.components.Dispose();
             }
-            base.Dispose(aa);
+            base.Dispose(disposing);
         }
 
         private void InitializeComponent()
