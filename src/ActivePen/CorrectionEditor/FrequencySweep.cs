@@ -46,9 +46,9 @@ namespace ActivePen.CorrectionEditor
         /// <summary>
         /// Fills SweepPoints, so the table is ready before any point is applied.
         /// </summary>
-        public FrequencySweep(DeviceConnection aa, string ab)
+        public FrequencySweep(DeviceConnection connection, string name)
         {
-            this.Session = aa;
+            this.Session = connection;
             this.InitializeSweepPoints();
             this.CurrentRequest = null;
         }
@@ -204,7 +204,7 @@ namespace ActivePen.CorrectionEditor
             this.SweepPoints.Add(item);
         }
 
-        public void AttachWorker(ref BackgroundWorker aa)
+        public void AttachWorker(ref BackgroundWorker worker)
         {
         }
 
@@ -241,15 +241,15 @@ namespace ActivePen.CorrectionEditor
         {
             try
             {
-                bool flag;
-                this.Session.Parameters.SetRegister("Touch Sensor", "TS", "TCON_CSA_CTRL0", "0x1F10", out flag);
-                this.Session.Parameters.SetRegister("Touch Sensor", "TS", "TCON_CSA_CTRL1", "0x3F08", out flag);
-                this.Session.Parameters.SetRegister("Touch Sensor", "TS", "SYSTEM_REF_MNGT", "0x1A87", out flag);
-                this.Session.Parameters.SetRegister("FHopping", "FHopping", "force hopping index", "0", out flag);
+                bool changed;
+                this.Session.Parameters.SetRegister("Touch Sensor", "TS", "TCON_CSA_CTRL0", "0x1F10", out changed);
+                this.Session.Parameters.SetRegister("Touch Sensor", "TS", "TCON_CSA_CTRL1", "0x3F08", out changed);
+                this.Session.Parameters.SetRegister("Touch Sensor", "TS", "SYSTEM_REF_MNGT", "0x1A87", out changed);
+                this.Session.Parameters.SetRegister("FHopping", "FHopping", "force hopping index", "0", out changed);
                 // Same order in all three apply methods: set every field, then take c(), pass it
                 // to ChipProperty.A(), call f(), and block the caller for 25 ms.
-                byte[] array = this.Session.Parameters.GetImage();
-                this.Session.ChipProperty.WriteParametersToRam(array);
+                byte[] image = this.Session.Parameters.GetImage();
+                this.Session.ChipProperty.WriteParametersToRam(image);
                 this.Session.ChipProperty.Reconfigure();
                 Thread.Sleep(25);
             }
@@ -263,28 +263,28 @@ namespace ActivePen.CorrectionEditor
         {
             try
             {
-                bool flag;
+                bool changed;
                 // Widening through ulong keeps the value unsigned before hex formatting. For
                 // example, 0x1F10 becomes "1f10", lowercase and without the "0x" the defaults use.
-                this.Session.Parameters.SetRegister("FHopping", "FHopping", "Switch", Convert.ToString((long)((ulong)this.HoppingSwitch), 16), out flag);
-                this.Session.Parameters.SetRegister("Touch Sensor", "TS", "TCON_CSA_CTRL0", Convert.ToString((long)((ulong)this.CsaCtrl0), 16), out flag);
-                this.Session.Parameters.SetRegister("Touch Sensor", "TS", "TCON_CSA_CTRL1", Convert.ToString((long)((ulong)this.CsaCtrl1), 16), out flag);
-                this.Session.Parameters.SetRegister("Touch Sensor", "TS", "SYSTEM_REF_MNGT", Convert.ToString((long)((ulong)this.SystemRefMngt), 16), out flag);
+                this.Session.Parameters.SetRegister("FHopping", "FHopping", "Switch", Convert.ToString((long)((ulong)this.HoppingSwitch), 16), out changed);
+                this.Session.Parameters.SetRegister("Touch Sensor", "TS", "TCON_CSA_CTRL0", Convert.ToString((long)((ulong)this.CsaCtrl0), 16), out changed);
+                this.Session.Parameters.SetRegister("Touch Sensor", "TS", "TCON_CSA_CTRL1", Convert.ToString((long)((ulong)this.CsaCtrl1), 16), out changed);
+                this.Session.Parameters.SetRegister("Touch Sensor", "TS", "SYSTEM_REF_MNGT", Convert.ToString((long)((ulong)this.SystemRefMngt), 16), out changed);
                 if (this.Session.Parameters.HasAfeFreq100())
                 {
                     // AfeFrequency and HoppingIndex go out in decimal, unlike the hex registers
                     // around them.
-                    this.Session.Parameters.SetRegister("Controller", "AFE", "AFE_FREQ_100", this.AfeFrequency.ToString(), out flag);
+                    this.Session.Parameters.SetRegister("Controller", "AFE", "AFE_FREQ_100", this.AfeFrequency.ToString(), out changed);
                 }
                 else
                 {
-                    this.Session.Parameters.SetRegister("Controller", "AFE", "AFE_FREQ_10", this.AfeFrequency.ToString(), out flag);
+                    this.Session.Parameters.SetRegister("Controller", "AFE", "AFE_FREQ_10", this.AfeFrequency.ToString(), out changed);
                 }
-                this.Session.Parameters.SetRegister("Touch Sensor", "TS", "TCON_DAQ_CONFIG", Convert.ToString((long)((ulong)this.DaqConfig), 16), out flag);
-                this.Session.Parameters.SetRegister("Touch Sensor", "TS", "TCON_CD_CONFIG1", Convert.ToString((long)((ulong)this.CdConfig1), 16), out flag);
-                this.Session.Parameters.SetRegister("FHopping", "FHopping", "force hopping index", this.HoppingIndex.ToString(), out flag);
-                byte[] array = this.Session.Parameters.GetImage();
-                this.Session.ChipProperty.WriteParametersToRam(array);
+                this.Session.Parameters.SetRegister("Touch Sensor", "TS", "TCON_DAQ_CONFIG", Convert.ToString((long)((ulong)this.DaqConfig), 16), out changed);
+                this.Session.Parameters.SetRegister("Touch Sensor", "TS", "TCON_CD_CONFIG1", Convert.ToString((long)((ulong)this.CdConfig1), 16), out changed);
+                this.Session.Parameters.SetRegister("FHopping", "FHopping", "force hopping index", this.HoppingIndex.ToString(), out changed);
+                byte[] image = this.Session.Parameters.GetImage();
+                this.Session.ChipProperty.WriteParametersToRam(image);
                 this.Session.ChipProperty.Reconfigure();
                 Thread.Sleep(25);
             }
@@ -302,23 +302,23 @@ namespace ActivePen.CorrectionEditor
         {
             try
             {
-                bool flag;
+                bool changed;
                 if (this.Session.Parameters.HasAfeFreq100())
                 {
                     // The 100 register takes ten times awq: awq 80 is written as "800", while the
                     // 10 register below gets "80".
-                    this.Session.Parameters.SetRegister("Controller", "AFE", "AFE_FREQ_100", (point.AfeFrequency * 10).ToString(), out flag);
+                    this.Session.Parameters.SetRegister("Controller", "AFE", "AFE_FREQ_100", (point.AfeFrequency * 10).ToString(), out changed);
                 }
                 else
                 {
-                    this.Session.Parameters.SetRegister("Controller", "AFE", "AFE_FREQ_10", point.AfeFrequency.ToString(), out flag);
+                    this.Session.Parameters.SetRegister("Controller", "AFE", "AFE_FREQ_10", point.AfeFrequency.ToString(), out changed);
                 }
                 // Hex without a prefix: a = 3191 is written as "c77", and B = 96 is written as
                 // "60".
-                this.Session.Parameters.SetRegister("Touch Sensor", "TS", "TCON_DAQ_CONFIG", Convert.ToString((int)point.DaqConfig, 16), out flag);
-                this.Session.Parameters.SetRegister("Touch Sensor", "TS", "TCON_CD_CONFIG1", Convert.ToString((int)point.CdConfig1, 16), out flag);
-                byte[] array = this.Session.Parameters.GetImage();
-                this.Session.ChipProperty.WriteParametersToRam(array);
+                this.Session.Parameters.SetRegister("Touch Sensor", "TS", "TCON_DAQ_CONFIG", Convert.ToString((int)point.DaqConfig, 16), out changed);
+                this.Session.Parameters.SetRegister("Touch Sensor", "TS", "TCON_CD_CONFIG1", Convert.ToString((int)point.CdConfig1, 16), out changed);
+                byte[] image = this.Session.Parameters.GetImage();
+                this.Session.ChipProperty.WriteParametersToRam(image);
                 this.Session.ChipProperty.Reconfigure();
                 Thread.Sleep(25);
             }
@@ -337,10 +337,10 @@ namespace ActivePen.CorrectionEditor
 
             public IntegrationSettings Point { get; private set; }
 
-            public IndexedPoint(int aa, IntegrationSettings ab)
+            public IndexedPoint(int index, IntegrationSettings point)
             {
-                this.Index = aa;
-                this.Point = ab;
+                this.Index = index;
+                this.Point = point;
             }
         }
 
@@ -355,11 +355,11 @@ namespace ActivePen.CorrectionEditor
 
             public bool Repeat { get; private set; }
 
-            public SweepOptions(bool aa, string ab, bool ac)
+            public SweepOptions(bool enabled, string label, bool repeat)
             {
-                this.Enabled = aa;
-                this.Label = ab;
-                this.Repeat = ac;
+                this.Enabled = enabled;
+                this.Label = label;
+                this.Repeat = repeat;
             }
         }
     }
