@@ -403,28 +403,28 @@ namespace ActivePen.CorrectionEditor
                                            "TS",
                                            "TCON_CSA_CTRL0",
                                            "0x1F10",
-                                           out bool flag);
+                                           out bool changed);
                 Device.Parameters.SetRegister("Touch Sensor",
                                            "TS",
                                            "TCON_CSA_CTRL1",
                                            "0x3F08",
-                                           out flag);
+                                           out changed);
                 Device.Parameters.SetRegister("Touch Sensor",
                                            "TS",
                                            "SYSTEM_REF_MNGT",
                                            "0x1A87",
-                                           out flag);
+                                           out changed);
                 Device.Parameters.SetRegister("FHopping",
                                            "FHopping",
                                            "force hopping index",
                                            "0",
-                                           out flag);
+                                           out changed);
 
 
 
-                byte[] db2;
-                db2 = Device.Parameters.GetImage();
-                Device.ChipProperty.WriteParametersToRam(db2);
+                byte[] image;
+                image = Device.Parameters.GetImage();
+                Device.ChipProperty.WriteParametersToRam(image);
                 Device.ChipProperty.Reconfigure();
                 Thread.Sleep(5);
             }
@@ -455,31 +455,31 @@ namespace ActivePen.CorrectionEditor
                                            "FHopping",
                                            "Switch",
                                            Convert.ToString(HoppingSwitch, 16),
-                                           out bool flag);
+                                           out bool changed);
                 Device.Parameters.SetRegister("Touch Sensor",
                                            "TS",
                                            "TCON_CSA_CTRL0",
                                            Convert.ToString(CsaCtrl0, 16),
-                                           out flag);
+                                           out changed);
                 Device.Parameters.SetRegister("Touch Sensor",
                                            "TS",
                                            "TCON_CSA_CTRL1",
                                            Convert.ToString(CsaCtrl1,
                                                             16),
-                                           out flag);
+                                           out changed);
                 Device.Parameters.SetRegister("Touch Sensor",
                                            "TS",
                                            "SYSTEM_REF_MNGT",
                                            Convert.ToString(RefMngt,
                                                             16),
-                                           out flag);
+                                           out changed);
                 if (Device.Parameters.HasAfeFreq100())
                 {
                     Device.Parameters.SetRegister("Controller",
                                                "AFE",
                                                "AFE_FREQ_100",
                                                AfeFreq.ToString(),
-                                               out flag);
+                                               out changed);
                 }
                 else
                 {
@@ -487,28 +487,28 @@ namespace ActivePen.CorrectionEditor
                                                "AFE",
                                                "AFE_FREQ_10",
                                                AfeFreq.ToString(),
-                                               out flag);
+                                               out changed);
                 }
                 Device.Parameters.SetRegister("Touch Sensor",
                                            "TS",
                                            "TCON_DAQ_CONFIG",
                                            Convert.ToString(DaqConfig, 16),
-                                           out flag);
+                                           out changed);
                 Device.Parameters.SetRegister("Touch Sensor",
                                            "TS",
                                            "TCON_CD_CONFIG1",
                                            Convert.ToString(CdConfig1, 16),
-                                           out flag);
+                                           out changed);
                 Device.Parameters.SetRegister("FHopping",
                                            "FHopping",
                                            "force hopping index",
                                            HoppingIndex.ToString(),
-                                           out flag);
+                                           out changed);
 
 
-                byte[] db2;
-                db2 = Device.Parameters.GetImage();
-                Device.ChipProperty.WriteParametersToRam(db2);
+                byte[] image;
+                image = Device.Parameters.GetImage();
+                Device.ChipProperty.WriteParametersToRam(image);
                 Device.ChipProperty.Reconfigure();
                 Thread.Sleep(5);
             }
@@ -535,7 +535,7 @@ namespace ActivePen.CorrectionEditor
                 Device.ExecuteAndWaitCommand(Device.Commands.ActiveChipRegAdd,
                                    100,
                                    5);
-                bool flag;
+                bool changed;
 
 
                 if (Device.Parameters.HasAfeFreq100())
@@ -544,12 +544,12 @@ namespace ActivePen.CorrectionEditor
                                                "AFE",
                                                "AFE_FREQ_100",
                                                (sample.AfeFrequency * 10).ToString(),
-                                               out flag);
+                                               out changed);
                     Device.Parameters.SetRegister("Controller",
                                                "AFE",
                                                "AFE_FREQ_10",
                                                sample.AfeFrequency.ToString(),
-                                               out flag);
+                                               out changed);
                 }
                 else
                 {
@@ -557,23 +557,23 @@ namespace ActivePen.CorrectionEditor
                                                "AFE",
                                                "AFE_FREQ_10",
                                                sample.AfeFrequency.ToString(),
-                                               out flag);
+                                               out changed);
                 }
                 Device.Parameters.SetRegister("Touch Sensor",
                                            "TS",
                                            "TCON_DAQ_CONFIG",
                                            Convert.ToString(sample.DaqConfig, 16),
-                                           out flag);
+                                           out changed);
                 Device.Parameters.SetRegister("Touch Sensor",
                                            "TS",
                                            "TCON_CD_CONFIG1",
                                            Convert.ToString(sample.CdConfig1, 16),
-                                           out flag);
+                                           out changed);
 
 
-                byte[] db2;
-                db2 = Device.Parameters.GetImage();
-                Device.ChipProperty.WriteParametersToRam(db2);
+                byte[] image;
+                image = Device.Parameters.GetImage();
+                Device.ChipProperty.WriteParametersToRam(image);
                 Device.ChipProperty.Reconfigure();
                 Thread.Sleep(5);
             }
@@ -609,21 +609,21 @@ namespace ActivePen.CorrectionEditor
 
                 if (new FrameStatistics(frame).AvgMin < 1000)
                 {
-                    uint num;
-                    num = (Device.Parameters.GetRegister("Touch Sensor",
+                    uint csaControl;
+                    csaControl = (Device.Parameters.GetRegister("Touch Sensor",
                                         "TS",
                                         "TCON_CSA_CTRL0",
                                         false) as RegisterField).GetValue();
                     // For example, 0x1F10 becomes 0x1F13, and a value already ending in 3 is
                     // rewritten unchanged. X4 pads to at least four upper-case hex digits. This
                     // setter takes the "0x" prefix that RestoreRegisters omits.
-                    num &= 0xfffffffcu;
-                    num |= 3u;
+                    csaControl &= 0xfffffffcu;
+                    csaControl |= 3u;
                     Device.Parameters.SetRegister("Touch Sensor",
                                                "TS",
                                                "TCON_CSA_CTRL0",
-                                               "0x" + num.ToString("X4"),
-                                               out bool flag);
+                                               "0x" + csaControl.ToString("X4"),
+                                               out bool changed);
                     Device.WriteParameters(false,
                                        false);
                 }
@@ -640,13 +640,13 @@ namespace ActivePen.CorrectionEditor
         /// </summary>
         public class SweepPoint
         {
-            private int index;
+            private int maxDeviation;
             private IntegrationSettings sample;
 
-            public int Index
+            public int MaxDeviation
             {
-                get { return index; }
-                private set { index = value; }
+                get { return maxDeviation; }
+                private set { maxDeviation = value; }
             }
 
             public IntegrationSettings Sample
@@ -655,9 +655,9 @@ namespace ActivePen.CorrectionEditor
                 private set { sample = value; }
             }
 
-            public SweepPoint(int index, IntegrationSettings sample)
+            public SweepPoint(int maxDeviation, IntegrationSettings sample)
             {
-                Index = index;
+                MaxDeviation = maxDeviation;
                 Sample = sample;
             }
         }
