@@ -27,7 +27,7 @@ namespace ActivePen.CorrectionEditor
         /// <summary>
         /// Initialize
         /// </summary>
-        public FormAdvancedSetting(DeviceConnection bf)
+        public FormAdvancedSetting(DeviceConnection connection)
         {
             InitializeComponent();
 
@@ -36,7 +36,7 @@ namespace ActivePen.CorrectionEditor
             // Set UI Text.
             SetUITextByDynamicLanguage();
 
-            device = bf;
+            device = connection;
             Performance = new Stopwatch();
         }
 
@@ -54,11 +54,11 @@ namespace ActivePen.CorrectionEditor
             // device parameters are read.
             btnLoadINI(this, null);
 
-            // device_settings must be loaded before UpdateNoiseThreshold, which reads its range.
+            // device_settings must be loaded before UpdatePalmRejection, which reads its range.
             device_settings = new TuningParameters(SettingsFactory.LoadParameterFilePath());
             device_settings.Execute();
 
-            UpdateNoiseThreshold();
+            UpdatePalmRejection();
             UpdateWaterRejection();
             UpdateDeviceInfo();
             UpdateNumberOfFinger();
@@ -89,14 +89,14 @@ namespace ActivePen.CorrectionEditor
                 UpdateDeviceInfo();
 
                 // Close the Wif file updater.    
-                if (OneShot != null)
+                if (waitForm != null)
                 {
                     // A new connection means the firmware update has finished, so its wait window
                     // is closed here. Dispose removes it also where Close leaves a modeless window
                     // open while a modal one (this window) is active, as under Mono.
-                    OneShot.Close();
-                    OneShot.Dispose();
-                    OneShot = null;
+                    waitForm.Close();
+                    waitForm.Dispose();
+                    waitForm = null;
                 }
             }
             else
@@ -284,7 +284,7 @@ namespace ActivePen.CorrectionEditor
 
         #region Tab_NoiseDetection
 
-        private void checkBoxLinkTPMeas_Clicked(object sender, EventArgs e)
+        private void btnNoiseDetection(object sender, EventArgs e)
         {
             //
             // Before doing noise threshod detection, firstly doing Tp measurement
@@ -489,7 +489,7 @@ namespace ActivePen.CorrectionEditor
         /// <summary>
         /// Set the manully comparson threshold and adjustable range.
         /// </summary>
-        private void UpdateNoiseThreshold()
+        private void UpdatePalmRejection()
         {
             trackBarPalm.Minimum = device_settings.GetPalmMin();
             // The palm bar moves in steps of two across the parameter range, so the bar needs only
@@ -564,7 +564,7 @@ namespace ActivePen.CorrectionEditor
             }
         }
 
-        private void TrackBarAdvancedSettingChannelTuningChx_Scroll(object sender, EventArgs e)
+        private void TrackBarPalm_Scroll(object sender, EventArgs e)
         {
             // At the lowest position, the bar value equals the range minimum, so it is shown as it
             // is.
@@ -594,7 +594,7 @@ namespace ActivePen.CorrectionEditor
             {
                 // Stops here if the palm label is not a number, with the reason shown through the
                 // error provider.
-                if (!attachPalmRejection())
+                if (!ValidatePalmArea())
                 {
                     return;
                 }
@@ -666,7 +666,7 @@ namespace ActivePen.CorrectionEditor
             }
         }
 
-        private bool attachPalmRejection()
+        private bool ValidatePalmArea()
         {
             try
             {
@@ -684,7 +684,7 @@ namespace ActivePen.CorrectionEditor
             return true;
         }
 
-        private void TrackBarAdvancedSettingChannelTuningChy_Scroll(object sender, EventArgs e)
+        private void TrackBarPalmDilation_Scroll(object sender, EventArgs e)
         {
             // Same doubling as at load. Bar value 3 gives dilation 6.
             labelPalmRejectionPalmDilationValue.Text = (trackBarPalmDilation.Value * 2).ToString();
@@ -939,11 +939,11 @@ namespace ActivePen.CorrectionEditor
 
             try
             {
-                using (OpenShortForm WatChangeCheckForm = new OpenShortForm(device, Tips, false))
+                using (OpenShortForm OpenShortCheckForm = new OpenShortForm(device, Tips, false))
                 {
-                    WatChangeCheckForm.SubscribeEvents();
-                    WatChangeCheckForm.ShowDialog();
-                    WatChangeCheckForm.UnsubscribeEvents();
+                    OpenShortCheckForm.SubscribeEvents();
+                    OpenShortCheckForm.ShowDialog();
+                    OpenShortCheckForm.UnsubscribeEvents();
                 }
             }
             catch (Exception ex)
@@ -1119,7 +1119,7 @@ namespace ActivePen.CorrectionEditor
         /// The manual group follows the enable box. The Set button sits outside this group and
         /// stays active either way.
         /// </summary>
-        private void BtnAnvancedSettingChannelWaterRejectionDetectChecked(Object sender, EventArgs e)
+        private void CheckBoxWaterRejectionEnabled(Object sender, EventArgs e)
         {
             if (checkBoxWaterRejectionEnable.Checked)
             {
@@ -1229,16 +1229,16 @@ namespace ActivePen.CorrectionEditor
                 if (CheckTool())
                 {
                     // Any earlier wait window is closed first, so only one is ever open at a time.
-                    if (OneShot == null)
+                    if (waitForm == null)
                     {
-                        OneShot = new WaitForm();
-                        OneShot.Show();
+                        waitForm = new WaitForm();
+                        waitForm.Show();
                     }
                     else
                     {
-                        OneShot.Close();
-                        OneShot = new WaitForm();
-                        OneShot.Show();
+                        waitForm.Close();
+                        waitForm = new WaitForm();
+                        waitForm.Show();
                     }
 
                     // All tabs stay disabled during the update. They are enabled again by the
@@ -1277,7 +1277,7 @@ namespace ActivePen.CorrectionEditor
         private Stopwatch Performance;
         private TuningParameters device_settings;
         private string iniFilePath;
-        private WaitForm OneShot;
+        private WaitForm waitForm;
         private Thread oThread;
 
         private System.ComponentModel.IContainer components;
@@ -1923,7 +1923,7 @@ namespace ActivePen.CorrectionEditor
             resources.ApplyResources(this.buttonNoiseDetectionDetect, "buttonNoiseDetectionDetect");
             this.buttonNoiseDetectionDetect.Name = "buttonNoiseDetectionDetect";
             this.buttonNoiseDetectionDetect.UseVisualStyleBackColor = true;
-            this.buttonNoiseDetectionDetect.Click += new System.EventHandler(this.checkBoxLinkTPMeas_Clicked);
+            this.buttonNoiseDetectionDetect.Click += new System.EventHandler(this.btnNoiseDetection);
             // 
             // tabPageOpenShortCheck
             // 
@@ -2012,7 +2012,7 @@ namespace ActivePen.CorrectionEditor
             this.trackBarPalmDilation.Minimum = 20;
             this.trackBarPalmDilation.Name = "trackBarPalmDilation";
             this.trackBarPalmDilation.Value = 20;
-            this.trackBarPalmDilation.Scroll += new System.EventHandler(this.TrackBarAdvancedSettingChannelTuningChy_Scroll);
+            this.trackBarPalmDilation.Scroll += new System.EventHandler(this.TrackBarPalmDilation_Scroll);
             // 
             // labelPalmRejectionPalmValue
             // 
@@ -2041,7 +2041,7 @@ namespace ActivePen.CorrectionEditor
             this.trackBarPalm.Minimum = 20;
             this.trackBarPalm.Name = "trackBarPalm";
             this.trackBarPalm.Value = 20;
-            this.trackBarPalm.Scroll += new System.EventHandler(this.TrackBarAdvancedSettingChannelTuningChx_Scroll);
+            this.trackBarPalm.Scroll += new System.EventHandler(this.TrackBarPalm_Scroll);
             // 
             // buttonPalmRejectionSet
             // 
@@ -2071,7 +2071,7 @@ namespace ActivePen.CorrectionEditor
             resources.ApplyResources(this.checkBoxWaterRejectionEnable, "checkBoxWaterRejectionEnable");
             this.checkBoxWaterRejectionEnable.Name = "checkBoxWaterRejectionEnable";
             this.checkBoxWaterRejectionEnable.UseVisualStyleBackColor = true;
-            this.checkBoxWaterRejectionEnable.CheckedChanged += new System.EventHandler(this.BtnAnvancedSettingChannelWaterRejectionDetectChecked);
+            this.checkBoxWaterRejectionEnable.CheckedChanged += new System.EventHandler(this.CheckBoxWaterRejectionEnabled);
             // 
             // groupBoxWaterRejectionManuallySet
             // 
