@@ -188,9 +188,9 @@ namespace ActivePen.CorrectionEditor
             //
             File.Delete(tmpFilePath);
 
-            string package = LocalizedStrings.GetString("msgOperationDoneTips");
+            string message = LocalizedStrings.GetString("msgOperationDoneTips");
             String caption = LocalizedStrings.GetString("msgOperationDone");
-            using (MessageDialog TipsForm = new MessageDialog(package, caption, 1000)) TipsForm.ShowDialog();
+            using (MessageDialog TipsForm = new MessageDialog(message, caption, 1000)) TipsForm.ShowDialog();
             return;
         }
 
@@ -232,9 +232,9 @@ namespace ActivePen.CorrectionEditor
                     Tips = null;
                 }
 
-                string package = LocalizedStrings.GetString("msgOperationDoneTips");
+                string message = LocalizedStrings.GetString("msgOperationDoneTips");
                 String caption = LocalizedStrings.GetString("msgOperationDone");
-                using (MessageDialog TipsForm = new MessageDialog(package, caption, 1000)) TipsForm.ShowDialog();
+                using (MessageDialog TipsForm = new MessageDialog(message, caption, 1000)) TipsForm.ShowDialog();
             }
         }
 
@@ -274,9 +274,9 @@ namespace ActivePen.CorrectionEditor
                     Tips = null;
                 }
 
-                string package = LocalizedStrings.GetString("msgOperationDoneTips");
+                string message = LocalizedStrings.GetString("msgOperationDoneTips");
                 String caption = LocalizedStrings.GetString("msgOperationDone");
-                using (MessageDialog TipsForm = new MessageDialog(package, caption, 1000)) TipsForm.ShowDialog();
+                using (MessageDialog TipsForm = new MessageDialog(message, caption, 1000)) TipsForm.ShowDialog();
             }
         }
 
@@ -325,9 +325,9 @@ namespace ActivePen.CorrectionEditor
                     Tips = null;
                 }
 
-                string package = LocalizedStrings.GetString("msgOperationDoneTips");
+                string message = LocalizedStrings.GetString("msgOperationDoneTips");
                 String caption = LocalizedStrings.GetString("msgOperationDone");
-                using (MessageDialog TipsForm = new MessageDialog(package, caption, 1000)) TipsForm.ShowDialog();
+                using (MessageDialog TipsForm = new MessageDialog(message, caption, 1000)) TipsForm.ShowDialog();
             }
         }
 
@@ -345,9 +345,9 @@ namespace ActivePen.CorrectionEditor
                 // applies the value to the device without storing it.
                 device.WriteParameters(false, false);
 
-                string package = LocalizedStrings.GetString("msgOperationDoneTips");
+                string message = LocalizedStrings.GetString("msgOperationDoneTips");
                 String caption = LocalizedStrings.GetString("msgOperationDone");
-                using (MessageDialog TipsForm = new MessageDialog(package, caption, 1000)) TipsForm.ShowDialog();
+                using (MessageDialog TipsForm = new MessageDialog(message, caption, 1000)) TipsForm.ShowDialog();
             }
             else
             {
@@ -374,9 +374,9 @@ namespace ActivePen.CorrectionEditor
                     // until the device-changed event reports the reconnect and enables them again.
                     device.WriteParameters(true, false);
 
-                    string package = LocalizedStrings.GetString("msgOperationDoneTips");
+                    string message = LocalizedStrings.GetString("msgOperationDoneTips");
                     String caption = LocalizedStrings.GetString("msgOperationDone");
-                    using (MessageDialog TipsForm = new MessageDialog(package, caption, 1000)) TipsForm.ShowDialog();
+                    using (MessageDialog TipsForm = new MessageDialog(message, caption, 1000)) TipsForm.ShowDialog();
 
                     foreach (TabPage tab in tabControlAdvancedSettingMain.TabPages)
                     {
@@ -619,9 +619,9 @@ namespace ActivePen.CorrectionEditor
 
                 device.WriteParameters(false, false);
 
-                string package = LocalizedStrings.GetString("msgOperationDoneTips");
+                string message = LocalizedStrings.GetString("msgOperationDoneTips");
                 String caption = LocalizedStrings.GetString("msgOperationDone");
-                using (MessageDialog TipsForm = new MessageDialog(package, caption, 1000)) TipsForm.ShowDialog();
+                using (MessageDialog TipsForm = new MessageDialog(message, caption, 1000)) TipsForm.ShowDialog();
             }
             else
             {
@@ -643,9 +643,9 @@ namespace ActivePen.CorrectionEditor
 
                 device.WriteParameters(false, false);
 
-                string package = LocalizedStrings.GetString("msgOperationDoneTips");
+                string message = LocalizedStrings.GetString("msgOperationDoneTips");
                 String caption = LocalizedStrings.GetString("msgOperationDone");
-                using (MessageDialog TipsForm = new MessageDialog(package, caption, 1000)) TipsForm.ShowDialog();
+                using (MessageDialog TipsForm = new MessageDialog(message, caption, 1000)) TipsForm.ShowDialog();
             }
             else
             {
@@ -717,9 +717,9 @@ namespace ActivePen.CorrectionEditor
 
                 device.WriteParameters(false, false);
 
-                string package = LocalizedStrings.GetString("msgOperationDoneTips");
+                string message = LocalizedStrings.GetString("msgOperationDoneTips");
                 String caption = LocalizedStrings.GetString("msgOperationDone");
-                using (MessageDialog TipsForm = new MessageDialog(package, caption, 1000)) TipsForm.ShowDialog();
+                using (MessageDialog TipsForm = new MessageDialog(message, caption, 1000)) TipsForm.ShowDialog();
             }
             else
             {
@@ -922,9 +922,9 @@ namespace ActivePen.CorrectionEditor
                     Tips = null;
                 }
 
-                string package = LocalizedStrings.GetString("msgOperationDoneTips");
+                string message = LocalizedStrings.GetString("msgOperationDoneTips");
                 String caption = LocalizedStrings.GetString("msgOperationDone");
-                using (MessageDialog TipsForm = new MessageDialog(package, caption, 1000)) TipsForm.ShowDialog();
+                using (MessageDialog TipsForm = new MessageDialog(message, caption, 1000)) TipsForm.ShowDialog();
             }
         }
         #endregion
@@ -962,9 +962,9 @@ namespace ActivePen.CorrectionEditor
                     Tips = null;
                 }
 
-                string package = LocalizedStrings.GetString("msgOperationDoneTips");
+                string message = LocalizedStrings.GetString("msgOperationDoneTips");
                 String caption = LocalizedStrings.GetString("msgOperationDone");
-                using (MessageDialog TipsForm = new MessageDialog(package, caption, 1000)) TipsForm.ShowDialog();
+                using (MessageDialog TipsForm = new MessageDialog(message, caption, 1000)) TipsForm.ShowDialog();
             }
         }
         #endregion
@@ -1035,9 +1035,9 @@ namespace ActivePen.CorrectionEditor
 
                 device.WriteParameters(false, false);
 
-                string package = LocalizedStrings.GetString("msgOperationDoneTips");
+                string message = LocalizedStrings.GetString("msgOperationDoneTips");
                 String caption = LocalizedStrings.GetString("msgOperationDone");
-                using (MessageDialog TipsForm = new MessageDialog(package, caption, 1000)) TipsForm.ShowDialog();
+                using (MessageDialog TipsForm = new MessageDialog(message, caption, 1000)) TipsForm.ShowDialog();
             }
             else
             {
@@ -1069,9 +1069,9 @@ namespace ActivePen.CorrectionEditor
 
                 device.WriteParameters(false, false);
 
-                string package = LocalizedStrings.GetString("msgOperationDoneTips");
+                string message = LocalizedStrings.GetString("msgOperationDoneTips");
                 String caption = LocalizedStrings.GetString("msgOperationDone");
-                using (MessageDialog TipsForm = new MessageDialog(package, caption, 1000)) TipsForm.ShowDialog();
+                using (MessageDialog TipsForm = new MessageDialog(message, caption, 1000)) TipsForm.ShowDialog();
             }
             else
             {
