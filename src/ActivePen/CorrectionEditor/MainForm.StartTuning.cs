@@ -82,8 +82,8 @@ namespace ActivePen.CorrectionEditor
 				Log(log, "Elapsed Time : " + watch.ElapsedMilliseconds + "ms");
 				if (!block.Contains("Status : Normal") || block.Contains("Status : Abnormal"))
 				{
-					int message = block.LastIndexOf("Message :");
-					failure = message < 0 ? "Status : Abnormal" : block.Substring(message + "Message :".Length).Trim();
+					int messageIndex = block.LastIndexOf("Message :");
+					failure = messageIndex < 0 ? "Status : Abnormal" : block.Substring(messageIndex + "Message :".Length).Trim();
 					break;
 				}
 			}
