@@ -31,8 +31,8 @@ namespace AutoTuningTool.Tests
 		{
 			for (int group = 0; group < 4; group++)
 			{
-				form.groups[group].ejb.Text = codes[group].ToString();
-				form.groups[group].eja.Text = times[group].ToString();
+				form.groups[group].textBoxClockInput.Text = codes[group].ToString();
+				form.groups[group].textBoxIntegrationInput.Text = times[group].ToString();
 			}
 			Find<TextBox>(form, "TextBox_Transfer").Text = "2.5";
 			Assert.Empty(Answer(() => Find<Button>(form, "button_GenerateTable").PerformClick()));
@@ -57,7 +57,7 @@ namespace AutoTuningTool.Tests
 				Find<TextBox>(form, "TextBox_Transfer").Text = string.Empty;
 				Assert.Equal(new[] { "Please enter a positive number." }, Answer(() => Find<Button>(form, "button_GenerateTable").PerformClick()));
 				Find<TextBox>(form, "TextBox_Transfer").Text = "2.5";
-				form.groups[1].ejb.Text = string.Empty;
+				form.groups[1].textBoxClockInput.Text = string.Empty;
 				Assert.Equal(new[] { "Please enter a positive number." }, Answer(() => Find<Button>(form, "button_GenerateTable").PerformClick()));
 				Generate(form, new double[] { 80, 60, 40, 30 }, new[] { 2.5, 3.5, 5.0, 7.0 });
 				for (int group = 0; group < 4; group++)
@@ -65,8 +65,8 @@ namespace AutoTuningTool.Tests
 					TimingResult timing = default(TimingResult);
 					Assert.Equal(0, new TimingConfig(new uint[] { 80, 60, 40, 30 }[group], new[] { 2.5, 3.5, 5.0, 7.0 }[group], 2.5).Calculate(CalculationMode.GAIN, 1, ref timing, 3.5));
 					FrequencyHoppingInfoControl info = form.groups[group];
-					Assert.Equal(new[] { timing.Fields.ClockCode.ToString(), "0x" + timing.timing_setting.daq_config.ToString("X4"), "0x" + timing.timing_setting.cd_config1.ToString("X4") }, new[] { info.eji.Text, info.ejw.Text, info.ejv.Text });
-					words.Add(new[] { info.eji.Text, info.ejw.Text, info.ejv.Text, info.ekd.Text });
+					Assert.Equal(new[] { timing.Fields.ClockCode.ToString(), "0x" + timing.timing_setting.daq_config.ToString("X4"), "0x" + timing.timing_setting.cd_config1.ToString("X4") }, new[] { info.textBoxClockCode.Text, info.textBoxDaqConfig.Text, info.textBoxCdConfig1.Text });
+					words.Add(new[] { info.textBoxClockCode.Text, info.textBoxDaqConfig.Text, info.textBoxCdConfig1.Text, info.textBoxCsaCtrl0.Text });
 				}
 				form.tableCountCombo.SelectedIndex = 3;
 				Find<Button>(form, "button_Set_to_Configuration_Table").PerformClick();
@@ -82,7 +82,7 @@ namespace AutoTuningTool.Tests
 			using (FrequencyHoppingForm form = new FrequencyHoppingForm(device))
 			{
 				Assert.Equal("3", form.tableCountCombo.Text);
-				Assert.Equal(words.Take(3).Select(w => w[1]), form.groups.Take(3).Select(g => g.ejw.Text));
+				Assert.Equal(words.Take(3).Select(w => w[1]), form.groups.Take(3).Select(g => g.textBoxDaqConfig.Text));
 			}
 		}
 
@@ -95,10 +95,10 @@ namespace AutoTuningTool.Tests
 				form.Show();
 				// The row holding the controller's own 6 MHz and 3.5 us is offered first.
 				Assert.Empty(Answer(() => Find<Button>(form, "button2").PerformClick(), dialog => Find<Button>(dialog, "buttonOk").PerformClick()));
-				Assert.Equal(new[] { "7.100", "6.000", "5.100", "5.100" }, form.groups.Take(4).Select(g => g.ejs.Text));
+				Assert.Equal(new[] { "7.100", "6.000", "5.100", "5.100" }, form.groups.Take(4).Select(g => g.textBoxClockMhz.Text));
 				Assert.Equal(new[] { "4", "5", "4 Burst", "3" }, new[] { form.tableCountCombo.Text, form.edgeCountCombo.Text, form.burstTypeCombo.Text, Text(form, "TextBox_Transfer") });
 				Find<Button>(form, "button1").PerformClick();
-				Assert.Equal(new[] { "6.000", "0x0827", "3.500" }, new[] { form.groups[0].ejs.Text, form.groups[0].ejw.Text, Text(form, "TextBox_Transfer") });
+				Assert.Equal(new[] { "6.000", "0x0827", "3.500" }, new[] { form.groups[0].textBoxClockMhz.Text, form.groups[0].textBoxDaqConfig.Text, Text(form, "TextBox_Transfer") });
 				string information = null;
 				Answer(() => Find<Button>(form, "button4").PerformClick(), dialog => { information = Text(dialog, "textBoxInformation"); dialog.Close(); });
 				Assert.Contains("Hopping Set Number = 4", information);
@@ -154,8 +154,8 @@ namespace AutoTuningTool.Tests
 					Assert.InRange(int.Parse(statistics.Groups[3].Value), expected * 1.05, expected * 1.15);
 				}
 				// "+" takes one step off group 0's clock code, which lengthens its transfer time.
-				Assert.Equal("79", form.groups[0].eji.Text);
-				Assert.Equal("Clock = 7.900 Mhz,Transfer = " + form.groups[0].ejz.Text + " us", clock);
+				Assert.Equal("79", form.groups[0].textBoxClockCode.Text);
+				Assert.Equal("Clock = 7.900 Mhz,Transfer = " + form.groups[0].textBoxTransferTime.Text + " us", clock);
 			}
 		}
 

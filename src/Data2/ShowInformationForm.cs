@@ -34,7 +34,7 @@ namespace Data2
 			for (int group = 0; group < hopping.GroupCount; group++)
 			{
 				FrequencyHoppingInfoControl info = hopping.groups[group];
-				text.AppendLine("  Group " + group + " : Clock = " + info.ejs.Text + " MHz, Integration = " + info.ejy.Text + " us, Transfer = " + info.ejz.Text + " us, TCON_DAQ_CONFIG = " + info.ejw.Text + ", TCON_CD_CONFIG1 = " + info.ejv.Text + ", TCON_CSA_CTRL0 = " + info.ekd.Text);
+				text.AppendLine("  Group " + group + " : Clock = " + info.textBoxClockMhz.Text + " MHz, Integration = " + info.textBoxIntegrationTime.Text + " us, Transfer = " + info.textBoxTransferTime.Text + " us, TCON_DAQ_CONFIG = " + info.textBoxDaqConfig.Text + ", TCON_CD_CONFIG1 = " + info.textBoxCdConfig1.Text + ", TCON_CSA_CTRL0 = " + info.textBoxCsaCtrl0.Text);
 			}
 
 			this.textBoxInformation = new TextBox();

@@ -143,9 +143,9 @@ namespace ActivePen.CorrectionEditor
             // are in use. This lets a later rise in the table count show them already set up.
             for (int index = 0; index < 6; index++)
             {
-                groups[index].A(index);
-                groups[index].A(Document);
-                groups[index].a(edgeCountCombo.SelectedIndex);
+                groups[index].SetIndex(index);
+                groups[index].SetDevice(Document);
+                groups[index].SetEdgeMode(edgeCountCombo.SelectedIndex);
             }
         }
         #region button click
@@ -167,7 +167,7 @@ namespace ActivePen.CorrectionEditor
             {
                 for (int index = 0; index < groups.Count; index++)
                 {
-                    groups[index].a(edgeCountCombo.SelectedIndex);
+                    groups[index].SetEdgeMode(edgeCountCombo.SelectedIndex);
                 }
             }
         }
@@ -185,7 +185,7 @@ namespace ActivePen.CorrectionEditor
                 // A field this pass reads that holds no number stops the table with a message; the
                 // conversions below would throw.
                 if (!double.TryParse(textBox_Transfer.Text, out number) || !double.TryParse(textBox_ResetTimeMin.Text, out number)
-                    || !double.TryParse(groups[group].ejb.Text, out number) || !double.TryParse(groups[group].eja.Text, out number))
+                    || !double.TryParse(groups[group].textBoxClockInput.Text, out number) || !double.TryParse(groups[group].textBoxIntegrationInput.Text, out number))
                 {
                     MessageBox.Show("Please enter a positive number.");
                     return -1;
@@ -193,8 +193,8 @@ namespace ActivePen.CorrectionEditor
                 double transfer = Convert.ToDouble(textBox_Transfer.Text.ToString());
                 // Math.Round uses round-half-to-even by default. For example, 1234.5 becomes 1234
                 // and 1235.5 becomes 1236.
-                uint frequency = (uint)Math.Round(Convert.ToDouble(groups[group].ejb.Text.ToString()), 0);
-                double integration = Convert.ToDouble(groups[group].eja.Text.ToString());
+                uint frequency = (uint)Math.Round(Convert.ToDouble(groups[group].textBoxClockInput.Text.ToString()), 0);
+                double integration = Convert.ToDouble(groups[group].textBoxIntegrationInput.Text.ToString());
                 TimingConfig timing = new TimingConfig(frequency, integration, transfer);
                 TimingResult result;
                 result = default(TimingResult);
@@ -253,7 +253,7 @@ namespace ActivePen.CorrectionEditor
                 // that group's calculation succeeded.
                 if (group != 0)
                 {
-                    groups[group].ekc.SelectedIndex = groups[0].ekc.SelectedIndex;
+                    groups[group].comboBoxCsa.SelectedIndex = groups[0].comboBoxCsa.SelectedIndex;
                 }
 
             }
@@ -280,7 +280,7 @@ namespace ActivePen.CorrectionEditor
                 {
                     if (groups[group].Enabled)
                     {
-                        groups[group].A(checkBox_Set_Default_Frequency_Hopping_Parameer.Checked);
+                        groups[group].WriteRegisters(checkBox_Set_Default_Frequency_Hopping_Parameer.Checked);
                     }
                 }
 
@@ -374,7 +374,7 @@ namespace ActivePen.CorrectionEditor
 
             for (index = 0; index < GroupCount; index++)
             {
-                if (groups[index].b(edgeMode) == false)
+                if (groups[index].IsValid(edgeMode) == false)
                 {
                     tabControl_fh.TabPages[index].Text = "Invalid";
                     tabControl_fh.TabPages[index].Enabled = false;
@@ -391,7 +391,7 @@ namespace ActivePen.CorrectionEditor
             {
                 // The shared transfer field is refilled from group 0's ejz and checked against the
                 // 0.5 to 20 range.
-                textBox_Transfer.Text = userControlFrequencyHoppingInfo1.ejz.Text;
+                textBox_Transfer.Text = userControlFrequencyHoppingInfo1.textBoxTransferTime.Text;
                 ValidateRange(textBox_Transfer, 0.5, 20, false);
             }
         }
@@ -413,8 +413,8 @@ namespace ActivePen.CorrectionEditor
         /// </summary>
         private void button_LoadDefault_Click(object sender, EventArgs e)
         {
-            groups[0].D();
-            textBox_Transfer.Text = groups[0].ejz.Text;
+            groups[0].LoadDefault();
+            textBox_Transfer.Text = groups[0].textBoxTransferTime.Text;
         }
 
         private void button_TableLookup_Click(object sender, EventArgs e)
@@ -437,8 +437,8 @@ namespace ActivePen.CorrectionEditor
                         // cwh holds a frequency and integration pair for each of the four groups
                         // at indexes 0 to 7. The frequency is stored scaled by ten, so a stored 25
                         // shows as 250.
-                        groups[group].ejb.Text = (lookup.selectedValues[group * 2] * 10).ToString();
-                        groups[group].eja.Text = (lookup.selectedValues[group * 2 + 1]).ToString();
+                        groups[group].textBoxClockInput.Text = (lookup.selectedValues[group * 2] * 10).ToString();
+                        groups[group].textBoxIntegrationInput.Text = (lookup.selectedValues[group * 2 + 1]).ToString();
                         if (lookup.selectedValues[group * 2 + 1] < minIntegration)
                         {
                             minIntegration = lookup.selectedValues[group * 2 + 1];
@@ -635,14 +635,14 @@ namespace ActivePen.CorrectionEditor
             // userControlFrequencyHoppingInfo1
             // 
             this.userControlFrequencyHoppingInfo1.BackColor = System.Drawing.Color.Silver;
-            this.userControlFrequencyHoppingInfo1.A(null);
+            this.userControlFrequencyHoppingInfo1.SetDevice(null);
             this.userControlFrequencyHoppingInfo1.Dock = System.Windows.Forms.DockStyle.Fill;
-            this.userControlFrequencyHoppingInfo1.A(0);
+            this.userControlFrequencyHoppingInfo1.SetIndex(0);
             this.userControlFrequencyHoppingInfo1.Location = new System.Drawing.Point(3, 3);
             this.userControlFrequencyHoppingInfo1.Name = "userControlFrequencyHoppingInfo1";
             this.userControlFrequencyHoppingInfo1.Size = new System.Drawing.Size(531, 348);
             this.userControlFrequencyHoppingInfo1.TabIndex = 0;
-            this.userControlFrequencyHoppingInfo1.a(1);
+            this.userControlFrequencyHoppingInfo1.SetEdgeMode(1);
             // 
             // tab_group_1
             // 
@@ -658,14 +658,14 @@ namespace ActivePen.CorrectionEditor
             // userControlFrequencyHoppingInfo2
             // 
             this.userControlFrequencyHoppingInfo2.BackColor = System.Drawing.Color.Silver;
-            this.userControlFrequencyHoppingInfo2.A(null);
+            this.userControlFrequencyHoppingInfo2.SetDevice(null);
             this.userControlFrequencyHoppingInfo2.Dock = System.Windows.Forms.DockStyle.Fill;
-            this.userControlFrequencyHoppingInfo2.A(0);
+            this.userControlFrequencyHoppingInfo2.SetIndex(0);
             this.userControlFrequencyHoppingInfo2.Location = new System.Drawing.Point(3, 3);
             this.userControlFrequencyHoppingInfo2.Name = "userControlFrequencyHoppingInfo2";
             this.userControlFrequencyHoppingInfo2.Size = new System.Drawing.Size(531, 348);
             this.userControlFrequencyHoppingInfo2.TabIndex = 0;
-            this.userControlFrequencyHoppingInfo2.a(1);
+            this.userControlFrequencyHoppingInfo2.SetEdgeMode(1);
             // 
             // tab_group_2
             // 
@@ -681,14 +681,14 @@ namespace ActivePen.CorrectionEditor
             // userControlFrequencyHoppingInfo3
             // 
             this.userControlFrequencyHoppingInfo3.BackColor = System.Drawing.Color.Silver;
-            this.userControlFrequencyHoppingInfo3.A(null);
+            this.userControlFrequencyHoppingInfo3.SetDevice(null);
             this.userControlFrequencyHoppingInfo3.Dock = System.Windows.Forms.DockStyle.Fill;
-            this.userControlFrequencyHoppingInfo3.A(0);
+            this.userControlFrequencyHoppingInfo3.SetIndex(0);
             this.userControlFrequencyHoppingInfo3.Location = new System.Drawing.Point(3, 3);
             this.userControlFrequencyHoppingInfo3.Name = "userControlFrequencyHoppingInfo3";
             this.userControlFrequencyHoppingInfo3.Size = new System.Drawing.Size(531, 348);
             this.userControlFrequencyHoppingInfo3.TabIndex = 0;
-            this.userControlFrequencyHoppingInfo3.a(1);
+            this.userControlFrequencyHoppingInfo3.SetEdgeMode(1);
             // 
             // tab_group_3
             // 
@@ -704,14 +704,14 @@ namespace ActivePen.CorrectionEditor
             // userControlFrequencyHoppingInfo4
             // 
             this.userControlFrequencyHoppingInfo4.BackColor = System.Drawing.Color.Silver;
-            this.userControlFrequencyHoppingInfo4.A(null);
+            this.userControlFrequencyHoppingInfo4.SetDevice(null);
             this.userControlFrequencyHoppingInfo4.Dock = System.Windows.Forms.DockStyle.Fill;
-            this.userControlFrequencyHoppingInfo4.A(0);
+            this.userControlFrequencyHoppingInfo4.SetIndex(0);
             this.userControlFrequencyHoppingInfo4.Location = new System.Drawing.Point(3, 3);
             this.userControlFrequencyHoppingInfo4.Name = "userControlFrequencyHoppingInfo4";
             this.userControlFrequencyHoppingInfo4.Size = new System.Drawing.Size(531, 348);
             this.userControlFrequencyHoppingInfo4.TabIndex = 0;
-            this.userControlFrequencyHoppingInfo4.a(1);
+            this.userControlFrequencyHoppingInfo4.SetEdgeMode(1);
             // 
             // tab_group_4
             // 
@@ -727,14 +727,14 @@ namespace ActivePen.CorrectionEditor
             // userControlFrequencyHoppingInfo5
             // 
             this.userControlFrequencyHoppingInfo5.BackColor = System.Drawing.Color.Silver;
-            this.userControlFrequencyHoppingInfo5.A(null);
+            this.userControlFrequencyHoppingInfo5.SetDevice(null);
             this.userControlFrequencyHoppingInfo5.Dock = System.Windows.Forms.DockStyle.Fill;
-            this.userControlFrequencyHoppingInfo5.A(0);
+            this.userControlFrequencyHoppingInfo5.SetIndex(0);
             this.userControlFrequencyHoppingInfo5.Location = new System.Drawing.Point(3, 3);
             this.userControlFrequencyHoppingInfo5.Name = "userControlFrequencyHoppingInfo5";
             this.userControlFrequencyHoppingInfo5.Size = new System.Drawing.Size(531, 348);
             this.userControlFrequencyHoppingInfo5.TabIndex = 1;
-            this.userControlFrequencyHoppingInfo5.a(1);
+            this.userControlFrequencyHoppingInfo5.SetEdgeMode(1);
             // 
             // tab_group_5
             // 
@@ -750,14 +750,14 @@ namespace ActivePen.CorrectionEditor
             // userControlFrequencyHoppingInfo6
             // 
             this.userControlFrequencyHoppingInfo6.BackColor = System.Drawing.Color.Silver;
-            this.userControlFrequencyHoppingInfo6.A(null);
+            this.userControlFrequencyHoppingInfo6.SetDevice(null);
             this.userControlFrequencyHoppingInfo6.Dock = System.Windows.Forms.DockStyle.Fill;
-            this.userControlFrequencyHoppingInfo6.A(0);
+            this.userControlFrequencyHoppingInfo6.SetIndex(0);
             this.userControlFrequencyHoppingInfo6.Location = new System.Drawing.Point(3, 3);
             this.userControlFrequencyHoppingInfo6.Name = "userControlFrequencyHoppingInfo6";
             this.userControlFrequencyHoppingInfo6.Size = new System.Drawing.Size(531, 348);
             this.userControlFrequencyHoppingInfo6.TabIndex = 2;
-            this.userControlFrequencyHoppingInfo6.a(1);
+            this.userControlFrequencyHoppingInfo6.SetEdgeMode(1);
             // 
             // groupBox3
             // 

@@ -30,39 +30,39 @@ namespace ActivePen.CorrectionEditor
 		private int edgeMode;
 		private uint csaControl;
 
-		public TextBox ejb, eja, eji, ejh, ejg, ejf, ejt, ejs, ejr, ejq, ekb, eka, ejz, ejy, ejw, ejv, ekd;
-		public ComboBox ekc;
+		public TextBox textBoxClockInput, textBoxIntegrationInput, textBoxClockCode, textBoxTrcsa, textBoxTdinit, textBoxTxoe, textBoxFrequencyIndex, textBoxClockMhz, textBoxTck, textBoxBurst, textBoxResetTime, textBoxInitialTime, textBoxTransferTime, textBoxIntegrationTime, textBoxDaqConfig, textBoxCdConfig1, textBoxCsaCtrl0;
+		public ComboBox comboBoxCsa;
 
 		public FrequencyHoppingInfoControl()
 		{
-			this.ejb = this.AddBox("Clock (0.1 MHz)", 0, 0, false);
-			this.eja = this.AddBox("Integration Time (us)", 0, 1, false);
-			this.eji = this.AddBox("Clock Code", 0, 3, true);
-			this.ejh = this.AddBox("TRCSA", 0, 4, true);
-			this.ejg = this.AddBox("TDINIT", 0, 5, true);
-			this.ejf = this.AddBox("TXOE", 0, 6, true);
-			this.ekd = this.AddBox("TCON_CSA_CTRL0", 0, 9, true);
-			this.ejt = this.AddBox("Frequency Index", 1, 0, true);
-			this.ejs = this.AddBox("Clock (MHz)", 1, 1, true);
-			this.ejr = this.AddBox("Tck (us)", 1, 2, true);
-			this.ejq = this.AddBox("Burst (us)", 1, 3, true);
-			this.ekb = this.AddBox("Reset Time (us)", 1, 4, true);
-			this.eka = this.AddBox("Initial Time (us)", 1, 5, true);
-			this.ejz = this.AddBox("Transfer Time (us)", 1, 6, true);
-			this.ejy = this.AddBox("Integration Time (us)", 1, 7, true);
-			this.ejw = this.AddBox("TCON_DAQ_CONFIG", 1, 8, true);
-			this.ejv = this.AddBox("TCON_CD_CONFIG1", 1, 9, true);
+			this.textBoxClockInput = this.AddBox("Clock (0.1 MHz)", 0, 0, false);
+			this.textBoxIntegrationInput = this.AddBox("Integration Time (us)", 0, 1, false);
+			this.textBoxClockCode = this.AddBox("Clock Code", 0, 3, true);
+			this.textBoxTrcsa = this.AddBox("TRCSA", 0, 4, true);
+			this.textBoxTdinit = this.AddBox("TDINIT", 0, 5, true);
+			this.textBoxTxoe = this.AddBox("TXOE", 0, 6, true);
+			this.textBoxCsaCtrl0 = this.AddBox("TCON_CSA_CTRL0", 0, 9, true);
+			this.textBoxFrequencyIndex = this.AddBox("Frequency Index", 1, 0, true);
+			this.textBoxClockMhz = this.AddBox("Clock (MHz)", 1, 1, true);
+			this.textBoxTck = this.AddBox("Tck (us)", 1, 2, true);
+			this.textBoxBurst = this.AddBox("Burst (us)", 1, 3, true);
+			this.textBoxResetTime = this.AddBox("Reset Time (us)", 1, 4, true);
+			this.textBoxInitialTime = this.AddBox("Initial Time (us)", 1, 5, true);
+			this.textBoxTransferTime = this.AddBox("Transfer Time (us)", 1, 6, true);
+			this.textBoxIntegrationTime = this.AddBox("Integration Time (us)", 1, 7, true);
+			this.textBoxDaqConfig = this.AddBox("TCON_DAQ_CONFIG", 1, 8, true);
+			this.textBoxCdConfig1 = this.AddBox("TCON_CD_CONFIG1", 1, 9, true);
 			this.AddLabel("CSA (CTRL0 bits 8-12)", 0, 8);
-			this.ekc = new ComboBox();
-			this.ekc.DropDownStyle = ComboBoxStyle.DropDownList;
-			this.ekc.Location = new Point(150, 10 + 8 * 27);
-			this.ekc.Size = new Size(100, 21);
+			this.comboBoxCsa = new ComboBox();
+			this.comboBoxCsa.DropDownStyle = ComboBoxStyle.DropDownList;
+			this.comboBoxCsa.Location = new Point(150, 10 + 8 * 27);
+			this.comboBoxCsa.Size = new Size(100, 21);
 			for (int value = 0; value < 32; value++)
 			{
-				this.ekc.Items.Add("0x" + value.ToString("X2"));
+				this.comboBoxCsa.Items.Add("0x" + value.ToString("X2"));
 			}
-			this.ekc.SelectedIndexChanged += (s, e) => this.ekd.Text = "0x" + ((this.csaControl & ~0x1F00u) | (uint)this.ekc.SelectedIndex << 8).ToString("X4");
-			this.Controls.Add(this.ekc);
+			this.comboBoxCsa.SelectedIndexChanged += (s, e) => this.textBoxCsaCtrl0.Text = "0x" + ((this.csaControl & ~0x1F00u) | (uint)this.comboBoxCsa.SelectedIndex << 8).ToString("X4");
+			this.Controls.Add(this.comboBoxCsa);
 		}
 
 		private void AddLabel(string caption, int column, int row)
@@ -88,7 +88,7 @@ namespace ActivePen.CorrectionEditor
 		/// <summary>
 		/// The group index, 0 to 5.
 		/// </summary>
-		public void A(int index)
+		public void SetIndex(int index)
 		{
 			this.index = index;
 		}
@@ -96,7 +96,7 @@ namespace ActivePen.CorrectionEditor
 		/// <summary>
 		/// The device; the group's registers are read from its configuration table.
 		/// </summary>
-		public void A(DeviceConnection device)
+		public void SetDevice(DeviceConnection device)
 		{
 			this.device = device;
 			if (device != null && device.Parameters != null)
@@ -108,12 +108,12 @@ namespace ActivePen.CorrectionEditor
 		/// <summary>
 		/// The edge mode: 0 = 4 edges, 1 = 5 edges. A group already shown gets the words for it.
 		/// </summary>
-		public void a(int edgeMode)
+		public void SetEdgeMode(int edgeMode)
 		{
 			this.edgeMode = edgeMode;
-			if (this.eji.Text.Length > 0)
+			if (this.textBoxClockCode.Text.Length > 0)
 			{
-				this.B(this.c());
+				this.Recalculate(this.GetRegisterFields());
 			}
 		}
 
@@ -121,12 +121,12 @@ namespace ActivePen.CorrectionEditor
 		/// True when TimingConfig can realise the group's clock, integration and transfer times with
 		/// that edge mode.
 		/// </summary>
-		public bool b(int edgeMode)
+		public bool IsValid(int edgeMode)
 		{
 			TimingResult timing = default(TimingResult);
 			try
 			{
-				TimingConfig config = new TimingConfig((uint)Math.Round(Convert.ToDouble(this.ejb.Text)), Convert.ToDouble(this.eja.Text), Convert.ToDouble(this.ejz.Text));
+				TimingConfig config = new TimingConfig((uint)Math.Round(Convert.ToDouble(this.textBoxClockInput.Text)), Convert.ToDouble(this.textBoxIntegrationInput.Text), Convert.ToDouble(this.textBoxTransferTime.Text));
 				return config.Calculate(CalculationMode.GAIN, edgeMode, ref timing) == 0;
 			}
 			catch (FormatException)
@@ -139,9 +139,9 @@ namespace ActivePen.CorrectionEditor
 		/// Writes the group's clock code, DAQ and CD words and CSA control to its configuration table
 		/// entries; with setDefault, group 0 also becomes the scan's own registers (the default set).
 		/// </summary>
-		public void A(bool setDefault)
+		public void WriteRegisters(bool setDefault)
 		{
-			string[] values = new string[] { this.eji.Text, this.ejw.Text, this.ejv.Text, this.ekd.Text };
+			string[] values = new string[] { this.textBoxClockCode.Text, this.textBoxDaqConfig.Text, this.textBoxCdConfig1.Text, this.textBoxCsaCtrl0.Text };
 			bool changed;
 			for (int register = 0; register < RegisterNames.Length; register++)
 			{
@@ -156,7 +156,7 @@ namespace ActivePen.CorrectionEditor
 		/// <summary>
 		/// Loads the default set, the scan's own registers, into the group.
 		/// </summary>
-		public void D()
+		public void LoadDefault()
 		{
 			this.Read(null, null);
 		}
@@ -164,13 +164,13 @@ namespace ActivePen.CorrectionEditor
 		/// <summary>
 		/// The group's register fields: clock code, TRCSA, TDINIT and TXOE.
 		/// </summary>
-		public TimingResult c()
+		public TimingResult GetRegisterFields()
 		{
 			TimingResult timing = default(TimingResult);
-			timing.Fields.ClockCode = Convert.ToUInt32(this.eji.Text);
-			timing.Fields.Trcsa = Convert.ToUInt32(this.ejh.Text);
-			timing.Fields.Tdinit = Convert.ToUInt32(this.ejg.Text);
-			timing.Fields.Txoe = Convert.ToUInt32(this.ejf.Text);
+			timing.Fields.ClockCode = Convert.ToUInt32(this.textBoxClockCode.Text);
+			timing.Fields.Trcsa = Convert.ToUInt32(this.textBoxTrcsa.Text);
+			timing.Fields.Tdinit = Convert.ToUInt32(this.textBoxTdinit.Text);
+			timing.Fields.Txoe = Convert.ToUInt32(this.textBoxTxoe.Text);
 			return timing;
 		}
 
@@ -178,10 +178,10 @@ namespace ActivePen.CorrectionEditor
 		/// Recomputes the timing from the register fields and shows it; the clock input follows the
 		/// clock code.
 		/// </summary>
-		public void B(TimingResult timing)
+		public void Recalculate(TimingResult timing)
 		{
 			new TimingConfig().Calculate(CalculationMode.FREQ, this.edgeMode, ref timing);
-			this.ejb.Text = timing.Fields.ClockCode.ToString();
+			this.textBoxClockInput.Text = timing.Fields.ClockCode.ToString();
 			this.ShowTiming(timing);
 		}
 
@@ -190,21 +190,21 @@ namespace ActivePen.CorrectionEditor
 		/// </summary>
 		public void ShowTiming(TimingResult timing)
 		{
-			this.eji.Text = timing.Fields.ClockCode.ToString();
-			this.ejh.Text = timing.Fields.Trcsa.ToString();
-			this.ejg.Text = timing.Fields.Tdinit.ToString();
-			this.ejf.Text = timing.Fields.Txoe.ToString();
-			this.ejt.Text = timing.Daq.FrequencyIndex.ToString();
-			this.ejs.Text = timing.Daq.ClockMhz.ToString("F3");
-			this.ejr.Text = timing.Daq.TckUs.ToString("F3");
-			this.ejq.Text = timing.Daq.BurstUs.ToString("F3");
-			this.ekb.Text = timing.internal_time_setting.reset_time.ToString("F3");
-			this.eka.Text = timing.internal_time_setting.initial_time.ToString("F3");
-			this.ejz.Text = timing.internal_time_setting.transfer_time.ToString("F3");
-			this.ejy.Text = timing.internal_time_setting.integration_time.ToString("F3");
+			this.textBoxClockCode.Text = timing.Fields.ClockCode.ToString();
+			this.textBoxTrcsa.Text = timing.Fields.Trcsa.ToString();
+			this.textBoxTdinit.Text = timing.Fields.Tdinit.ToString();
+			this.textBoxTxoe.Text = timing.Fields.Txoe.ToString();
+			this.textBoxFrequencyIndex.Text = timing.Daq.FrequencyIndex.ToString();
+			this.textBoxClockMhz.Text = timing.Daq.ClockMhz.ToString("F3");
+			this.textBoxTck.Text = timing.Daq.TckUs.ToString("F3");
+			this.textBoxBurst.Text = timing.Daq.BurstUs.ToString("F3");
+			this.textBoxResetTime.Text = timing.internal_time_setting.reset_time.ToString("F3");
+			this.textBoxInitialTime.Text = timing.internal_time_setting.initial_time.ToString("F3");
+			this.textBoxTransferTime.Text = timing.internal_time_setting.transfer_time.ToString("F3");
+			this.textBoxIntegrationTime.Text = timing.internal_time_setting.integration_time.ToString("F3");
 			// "X4" pads to at least four upper-case hex digits, so 255 shows as 0x00FF.
-			this.ejw.Text = "0x" + timing.timing_setting.daq_config.ToString("X4");
-			this.ejv.Text = "0x" + timing.timing_setting.cd_config1.ToString("X4");
+			this.textBoxDaqConfig.Text = "0x" + timing.timing_setting.daq_config.ToString("X4");
+			this.textBoxCdConfig1.Text = "0x" + timing.timing_setting.cd_config1.ToString("X4");
 		}
 
 		/// <summary>
@@ -223,11 +223,11 @@ namespace ActivePen.CorrectionEditor
 			timing.Fields.Trcsa = (values[1] >> 8) & 0x1F;
 			timing.Fields.Tdinit = (values[1] >> 4) & 0x07;
 			timing.Fields.Txoe = values[2] & 0x0F;
-			this.B(timing);
-			this.eja.Text = this.ejy.Text;
+			this.Recalculate(timing);
+			this.textBoxIntegrationInput.Text = this.textBoxIntegrationTime.Text;
 			this.csaControl = values[3];
-			this.ekc.SelectedIndex = -1;
-			this.ekc.SelectedIndex = (int)((values[3] >> 8) & 0x1F);
+			this.comboBoxCsa.SelectedIndex = -1;
+			this.comboBoxCsa.SelectedIndex = (int)((values[3] >> 8) & 0x1F);
 		}
 	}
 }

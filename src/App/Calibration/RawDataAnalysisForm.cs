@@ -217,7 +217,7 @@ namespace App.Calibration
 
                 // Pushes the group's current settings into its own fields, so the register values
                 // read below are up to date.
-                cFormParameter.groups[iGroup].B(cFormParameter.groups[iGroup].c());
+                cFormParameter.groups[iGroup].Recalculate(cFormParameter.groups[iGroup].GetRegisterFields());
 
                 List<n.RegisterEntry> RegisterSetting = new List<n.RegisterEntry>();
                 n.RegisterEntry entry;
@@ -227,7 +227,7 @@ namespace App.Calibration
                 entry.Section = "Controller";
                 entry.Group = "AFE";
                 entry.Name = "AFE_FREQ_10";
-                entry.Value = cFormParameter.groups[iGroup].ejb.Text;
+                entry.Value = cFormParameter.groups[iGroup].textBoxClockInput.Text;
                 RegisterSetting.Add(entry);
 
                 //TCON_DAQ_CONFIG
@@ -235,7 +235,7 @@ namespace App.Calibration
                 entry.Section = "Touch Sensor";
                 entry.Group = "TS";
                 entry.Name = "TCON_DAQ_CONFIG";
-                entry.Value = cFormParameter.groups[iGroup].ejw.Text;
+                entry.Value = cFormParameter.groups[iGroup].textBoxDaqConfig.Text;
                 RegisterSetting.Add(entry);
 
                 //TCON_CD_CONFIG1
@@ -243,17 +243,17 @@ namespace App.Calibration
                 entry.Section = "Touch Sensor";
                 entry.Group = "TS";
                 entry.Name = "TCON_CD_CONFIG1";
-                entry.Value = cFormParameter.groups[iGroup].ejv.Text;
+                entry.Value = cFormParameter.groups[iGroup].textBoxCdConfig1.Text;
                 RegisterSetting.Add(entry);
 
                 //TCON_CSA_CTRL0
-                if (cFormParameter.groups[iGroup].ekc.Enabled == true)
+                if (cFormParameter.groups[iGroup].comboBoxCsa.Enabled == true)
                 {
                     entry = new n.RegisterEntry();
                     entry.Section = "Touch Sensor";
                     entry.Group = "TS";
                     entry.Name = "TCON_CSA_CTRL0";
-                    entry.Value = cFormParameter.groups[iGroup].ekd.Text;
+                    entry.Value = cFormParameter.groups[iGroup].textBoxCsaCtrl0.Text;
                     RegisterSetting.Add(entry);
                 }
 
@@ -352,7 +352,7 @@ namespace App.Calibration
 
         private void doChangeClockDisplay(int nGroup)
         {
-            hLabelClock[nGroup].Text = "Clock = " + cFormParameter.groups[nGroup].ejs.Text + " Mhz,Transfer = " + cFormParameter.groups[nGroup].ejz.Text + " us";
+            hLabelClock[nGroup].Text = "Clock = " + cFormParameter.groups[nGroup].textBoxClockMhz.Text + " Mhz,Transfer = " + cFormParameter.groups[nGroup].textBoxTransferTime.Text + " us";
         }
 
         /// <summary>
@@ -363,7 +363,7 @@ namespace App.Calibration
         private void StepTransfer(int nGroup, int nIncreaseDecrease)
         {
             // Convert.ToInt32 throws if the text is not a whole number.
-            int nClockCode = Convert.ToInt32(cFormParameter.groups[nGroup].eji.Text);
+            int nClockCode = Convert.ToInt32(cFormParameter.groups[nGroup].textBoxClockCode.Text);
 
             if (nIncreaseDecrease == 0)
             {
@@ -400,8 +400,8 @@ namespace App.Calibration
             // The new index is written back to the parameter form and applied there before the
             // display is refreshed. The label then shows the clock and transfer that result from
             // it.
-            cFormParameter.groups[nGroup].eji.Text = nClockCode.ToString();
-            cFormParameter.groups[nGroup].B(cFormParameter.groups[nGroup].c());
+            cFormParameter.groups[nGroup].textBoxClockCode.Text = nClockCode.ToString();
+            cFormParameter.groups[nGroup].Recalculate(cFormParameter.groups[nGroup].GetRegisterFields());
             doChangeClockDisplay(nGroup);
         }
 
