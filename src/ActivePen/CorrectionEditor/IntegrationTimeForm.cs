@@ -25,17 +25,17 @@ namespace ActivePen.CorrectionEditor
         /// </summary>
         public static readonly double[] FastIntegrationTimes = new double[] { 1.000, 1.500, 2.000, 2.500, 3.000, 3.500, 4.000, 4.600, 5.000, 5.500, 6.000, 6.500, 7.000, 7.667, 8.000, 8.667, 9.000, 9.500, 10.000, 10.500, 11.000, 11.500, 12.000, 12.500 };
 
-        private DeviceConnection _edc;
+        private DeviceConnection _device;
         private TimingResult _timing_obtained;
         private TimingResult _timing_obtained2;
         private int _Edge;
 
         private bool _IsSetupOK;
 
-        private uint integration_time_sel;
-        private uint current_bias_0;
-        private uint current_bias_1;
         private uint csa_gain;
+        private uint shgain;
+        private uint current_bias;
+        private uint lpf;
 
         private System.ComponentModel.IContainer components = null;
         private System.Windows.Forms.GroupBox groupBox_afe_timing;
@@ -75,15 +75,15 @@ namespace ActivePen.CorrectionEditor
         private System.Windows.Forms.Label label_lpf;
         private System.Windows.Forms.Label label_shgain;
 
-        public DeviceConnection eDC
+        public DeviceConnection Device
         {
-            get { return _edc; }
-            set { _edc = value; }
+            get { return _device; }
+            set { _device = value; }
         }
 
-        public IntegrationTimeForm(DeviceConnection cu)
+        public IntegrationTimeForm(DeviceConnection device)
         {
-            eDC = cu;
+            Device = device;
             InitializeComponent();
 
             this.Icon = IconProvider.GetIcon();
@@ -93,7 +93,7 @@ namespace ActivePen.CorrectionEditor
         /// Shared by form load and the Restore button, so Restore rereads everything from the
         /// registers.
         /// </summary>
-        private void MyConstructor()
+        private void LoadSettings()
         {
 
             TimingConfig TestTiming = new TimingConfig();
@@ -141,7 +141,7 @@ namespace ActivePen.CorrectionEditor
 
         private void FormAdjustDefaultDfeTiming_Load(object sender, EventArgs e)
         {
-            MyConstructor();
+            LoadSettings();
             // Mode 1 shows the editable combo boxes and hides the read-only labels. Mode 0 does
             // the opposite.
             ls_Timing(1);
@@ -154,22 +154,22 @@ namespace ActivePen.CorrectionEditor
         /// </summary>
         public void LoadFromRegisters()
         {
-            UInt32 setting1 = (eDC.Parameters.GetRegister("Touch Sensor", "TS", "TCON_CSA_CTRL0", false) as RegisterField).GetValue();
-            UInt32 setting2 = (eDC.Parameters.GetRegister("Touch Sensor", "TS", "TCON_CSA_CTRL1", false) as RegisterField).GetValue();
+            UInt32 setting1 = (Device.Parameters.GetRegister("Touch Sensor", "TS", "TCON_CSA_CTRL0", false) as RegisterField).GetValue();
+            UInt32 setting2 = (Device.Parameters.GetRegister("Touch Sensor", "TS", "TCON_CSA_CTRL1", false) as RegisterField).GetValue();
 
             // CTRL0 bits 0-1 and 8-12. The same positions are written back in button1_Click.
-            current_bias_0 = setting1 & 0x3;                //0~3
-            csa_gain = (setting1 >> 8) & 0x1F;    //0~31
-            current_bias_1 = setting2 & 0x1F;               //0~31
-            integration_time_sel = (setting2 >> 8) & 0x3F;        //0~63
+            shgain = setting1 & 0x3;                //0~3
+            lpf = (setting1 >> 8) & 0x1F;    //0~31
+            current_bias = setting2 & 0x1F;               //0~31
+            csa_gain = (setting2 >> 8) & 0x3F;        //0~63
 
-            comboBox_shgain.SelectedIndex = (int)current_bias_0;
-            comboBox_LPF.SelectedIndex = (int)csa_gain;
+            comboBox_shgain.SelectedIndex = (int)shgain;
+            comboBox_LPF.SelectedIndex = (int)lpf;
             // Bits 0-2 of this 5-bit field select bias 0, and bits 3-4 select bias 1. For example,
             // 0x1A gives index 2 and index 3.
-            comboBox_current_bias_0.SelectedIndex = (int)current_bias_1 & 0x07;
-            comboBox_current_bias_1.SelectedIndex = (int)((current_bias_1 >> 3) & 0x03);
-            comboBox_csa_gain.SelectedIndex = (int)integration_time_sel;
+            comboBox_current_bias_0.SelectedIndex = (int)current_bias & 0x07;
+            comboBox_current_bias_1.SelectedIndex = (int)((current_bias >> 3) & 0x03);
+            comboBox_csa_gain.SelectedIndex = (int)csa_gain;
             label_shgain.Text = comboBox_shgain.Items[comboBox_shgain.SelectedIndex].ToString();
             label_lpf.Text = comboBox_LPF.Items[comboBox_LPF.SelectedIndex].ToString();
             label_current_bias_0.Text = comboBox_current_bias_0.Items[comboBox_current_bias_0.SelectedIndex].ToString();
@@ -184,22 +184,22 @@ namespace ActivePen.CorrectionEditor
         private void Read_data()
         {
             TimingConfig Trim_data = new TimingConfig();
-            UInt32 Value = (eDC.Parameters.GetRegister("Controller", "AFE", "AFE_FREQ_10", false) as RegisterField).GetValue();
-            uint value1 = (eDC.Parameters.GetRegister("Touch Sensor", "TS", "TCON_DAQ_CONFIG", false) as RegisterField).GetValue();
-            uint value2 = (eDC.Parameters.GetRegister("Touch Sensor", "TS", "TCON_CD_CONFIG1", false) as RegisterField).GetValue();
+            UInt32 afe_freq = (Device.Parameters.GetRegister("Controller", "AFE", "AFE_FREQ_10", false) as RegisterField).GetValue();
+            uint daq_config = (Device.Parameters.GetRegister("Touch Sensor", "TS", "TCON_DAQ_CONFIG", false) as RegisterField).GetValue();
+            uint cd_config = (Device.Parameters.GetRegister("Touch Sensor", "TS", "TCON_CD_CONFIG1", false) as RegisterField).GetValue();
 
-            Trim_data.ComputeTouchLevel(eDC);
+            Trim_data.ComputeTouchLevel(Device);
             // Edge mode is 1 ("5 Edge") only when the low three bits of the DAQ config are all
             // set. Otherwise it is 0.
             _Edge = 0;
-            if ((value1 & 0x0007) == 0x0007)
+            if ((daq_config & 0x0007) == 0x0007)
             {
                 _Edge = 1;
             }
-            Trim_data.CalculateExplicit(Value,
-                    ((value1 >> 8) & 0x1F),
-                    ((value1 >> 4) & 0x07),
-                    (value2 & 0x0F), _Edge, ref _timing_obtained);
+            Trim_data.CalculateExplicit(afe_freq,
+                    ((daq_config >> 8) & 0x1F),
+                    ((daq_config >> 4) & 0x07),
+                    (cd_config & 0x0F), _Edge, ref _timing_obtained);
         }
 
         /// <summary>
@@ -331,11 +331,11 @@ namespace ActivePen.CorrectionEditor
             _timing_obtained2.internal_time_setting.transfer_time = ReloadComboBox(_timing_obtained2.Daq.ClockMhz, -1.0, ref comboBox_transfer_time, ref label_transfer);
 
             TimingConfig Test_timing = new TimingConfig();
-            TimingResult ds = default(TimingResult);
+            TimingResult timing = default(TimingResult);
             // The integration time is passed for both integration and transfer.
             Test_timing.CalculateFromScaled(_timing_obtained2.Daq.ClockMhz, _timing_obtained2.internal_time_setting.integration_time,
-                                                 _timing_obtained2.internal_time_setting.integration_time, _Edge, 3.50, ref ds);
-            _timing_obtained2 = ds;
+                                                 _timing_obtained2.internal_time_setting.integration_time, _Edge, 3.50, ref timing);
+            _timing_obtained2 = timing;
             Show_Timing(ref _timing_obtained2);
         }
 
@@ -343,17 +343,17 @@ namespace ActivePen.CorrectionEditor
         {
             if (!_IsSetupOK) return;
             TimingConfig Test_timing = new TimingConfig();
-            TimingResult dv = default(TimingResult);
-            double Best_Timing = Convert.ToDouble(comboBox_clock.Text.Replace(" MHz", ""));
-            double aa = Convert.ToDouble(comboBox_integration.Text.Replace(" us", ""));
+            TimingResult timing = default(TimingResult);
+            double clk = Convert.ToDouble(comboBox_clock.Text.Replace(" MHz", ""));
+            double integration_time = Convert.ToDouble(comboBox_integration.Text.Replace(" us", ""));
             // A nonzero result only shows a message. The returned timing is still taken.
-            if (Test_timing.CalculateFromScaled(Best_Timing, aa, aa, _Edge, 3.50, ref dv) != 0)
+            if (Test_timing.CalculateFromScaled(clk, integration_time, integration_time, _Edge, 3.50, ref timing) != 0)
             {
                 MessageBox.Show("error timing", "error timing", MessageBoxButtons.OK);
             }
-            label_reset.Text = dv.internal_time_setting.reset_time.ToString("F3") + " us";
-            label_init.Text = dv.internal_time_setting.initial_time.ToString("F3") + " us";
-            _timing_obtained2 = dv;
+            label_reset.Text = timing.internal_time_setting.reset_time.ToString("F3") + " us";
+            label_init.Text = timing.internal_time_setting.initial_time.ToString("F3") + " us";
+            _timing_obtained2 = timing;
             ReloadComboBox(_timing_obtained2.Daq.ClockMhz, _timing_obtained2.internal_time_setting.transfer_time, ref comboBox_transfer_time, ref label_transfer);
         }
 
@@ -365,15 +365,15 @@ namespace ActivePen.CorrectionEditor
         {
             if (!_IsSetupOK) return;
             TimingConfig Test_timing = new TimingConfig();
-            TimingResult dv = default(TimingResult);
-            double Best_Timing = FastIntegrationLimits[comboBox_fast_integration_setting.SelectedIndex];
-            double aa = FastIntegrationTimes[comboBox_fast_integration_setting.SelectedIndex];
-            if (Test_timing.CalculateFromScaled(Best_Timing, aa, aa, _Edge, 3.50, ref dv) != 0)
+            TimingResult timing = default(TimingResult);
+            double clk = FastIntegrationLimits[comboBox_fast_integration_setting.SelectedIndex];
+            double integration_time = FastIntegrationTimes[comboBox_fast_integration_setting.SelectedIndex];
+            if (Test_timing.CalculateFromScaled(clk, integration_time, integration_time, _Edge, 3.50, ref timing) != 0)
             {
                 MessageBox.Show("error timing", "error timing", MessageBoxButtons.OK);
             }
-            Show_Timing(ref dv);
-            _timing_obtained2 = dv;
+            Show_Timing(ref timing);
+            _timing_obtained2 = timing;
             ReloadComboBox(_timing_obtained2.Daq.ClockMhz, _timing_obtained2.internal_time_setting.integration_time, ref comboBox_integration, ref label_integration);
             ReloadComboBox(_timing_obtained2.Daq.ClockMhz, _timing_obtained2.internal_time_setting.transfer_time, ref comboBox_transfer_time, ref label_transfer);
         }
@@ -397,28 +397,28 @@ namespace ActivePen.CorrectionEditor
         private void button1_Click(object sender, EventArgs e)
         {
             TimingConfig Test_timing = new TimingConfig();
-            TimingResult dv = default(TimingResult);
+            TimingResult timing = default(TimingResult);
             int result = Test_timing.CalculateFromScaled(_timing_obtained2.Daq.ClockMhz, _timing_obtained2.internal_time_setting.integration_time,
-                                                 _timing_obtained2.internal_time_setting.transfer_time, _Edge, 3.50, ref dv);
+                                                 _timing_obtained2.internal_time_setting.transfer_time, _Edge, 3.50, ref timing);
             {
                 if (result == 0)
                 {
-                    bool b = false;
+                    bool changed = false;
                     // The clock is stored in tenths of a MHz, rounded. For example, 7.083 MHz is
                     // written as "71".
                     string temp = ((uint)Math.Round(_timing_obtained2.Daq.ClockMhz * 10)).ToString();
-                    eDC.Parameters.SetRegister("Controller", "AFE", "AFE_FREQ_10", temp, out b);
+                    Device.Parameters.SetRegister("Controller", "AFE", "AFE_FREQ_10", temp, out changed);
 
-                    temp = "0x" + dv.timing_setting.daq_config.ToString("X4");
-                    eDC.Parameters.SetRegister("Touch Sensor", "TS", "TCON_DAQ_CONFIG", temp, out b);
+                    temp = "0x" + timing.timing_setting.daq_config.ToString("X4");
+                    Device.Parameters.SetRegister("Touch Sensor", "TS", "TCON_DAQ_CONFIG", temp, out changed);
 
-                    temp = "0x" + dv.timing_setting.cd_config1.ToString("X4");
-                    eDC.Parameters.SetRegister("Touch Sensor", "TS", "TCON_CD_CONFIG1", temp, out b);
+                    temp = "0x" + timing.timing_setting.cd_config1.ToString("X4");
+                    Device.Parameters.SetRegister("Touch Sensor", "TS", "TCON_CD_CONFIG1", temp, out changed);
 
                     // Reads the current register words so that only the fields this form owns are
                     // replaced. Every other bit keeps its value.
-                    uint setting1 = (eDC.Parameters.GetRegister("Touch Sensor", "TS", "TCON_CSA_CTRL0", false) as RegisterField).GetValue();//old setting
-                    uint setting2 = (eDC.Parameters.GetRegister("Touch Sensor", "TS", "TCON_CSA_CTRL1", false) as RegisterField).GetValue();
+                    uint setting1 = (Device.Parameters.GetRegister("Touch Sensor", "TS", "TCON_CSA_CTRL0", false) as RegisterField).GetValue();//old setting
+                    uint setting2 = (Device.Parameters.GetRegister("Touch Sensor", "TS", "TCON_CSA_CTRL1", false) as RegisterField).GetValue();
 
                     // The bit layout here mirrors LoadFromRegisters. CTRL0 bits 0-1 come from the
                     // SHGain box and bits 8-12 from the LPF box. CTRL1 bits 0-2 come from bias 0,
@@ -440,13 +440,13 @@ namespace ActivePen.CorrectionEditor
                     setting2 |= (uint)(comboBox_csa_gain.SelectedIndex << 8);           //0~63
 
                     temp = "0x" + setting1.ToString("X4");
-                    eDC.Parameters.SetRegister("Touch Sensor", "TS", "TCON_CSA_CTRL0", temp, out b);
+                    Device.Parameters.SetRegister("Touch Sensor", "TS", "TCON_CSA_CTRL0", temp, out changed);
 
                     temp = "0x" + setting2.ToString("X4");
-                    eDC.Parameters.SetRegister("Touch Sensor", "TS", "TCON_CSA_CTRL1", temp, out b);
+                    Device.Parameters.SetRegister("Touch Sensor", "TS", "TCON_CSA_CTRL1", temp, out changed);
 
                     // This is raised only after all five fields have been written.
-                    AppEvents.ConfigChanged.Invoke(this, new ConfigChangedArgs(eDC));
+                    AppEvents.ConfigChanged.Invoke(this, new ConfigChangedArgs(Device));
                 }
                 else if (result == -3)
                 {
@@ -461,7 +461,7 @@ namespace ActivePen.CorrectionEditor
 
         private void button2_Click(object sender, EventArgs e)
         {
-            MyConstructor();
+            LoadSettings();
         }
 
         /// <summary>
