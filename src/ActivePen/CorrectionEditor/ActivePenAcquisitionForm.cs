@@ -5,69 +5,69 @@ namespace ActivePen.CorrectionEditor
 {
     class ActivePenAcquisitionForm : Form
     {
-        private A.DeviceConnection f;
+        private A.DeviceConnection device;
         #region "Property Form App"
         /// <summary>
         /// Getter  : return Form App object
         /// Setter  : Set Form App object
         /// </summary>
-        public A.DeviceConnection app
+        public A.DeviceConnection Device
         {
-            get { return f; }
-            set { f = value; }
+            get { return device; }
+            set { device = value; }
         }
         #endregion
 
-        App.Calibration.TimingConfig j = new App.Calibration.TimingConfig();
-        App.Calibration.TimingResult k;
+        App.Calibration.TimingConfig timingConfig = new App.Calibration.TimingConfig();
+        App.Calibration.TimingResult timing;
 
         private System.ComponentModel.IContainer components = null;
         private Label label1;
         private System.Windows.Forms.Button button_set;
         private System.Windows.Forms.Button button1;
-        private ActivePneAcquisition.ActivePneAcquisitionTimeControl userControlGestureSetting_cs;
-        private ActivePneAcquisition.ActivePneAcquisitionTimeControl userControlGestureSetting_cd;
+        private ActivePneAcquisition.ActivePneAcquisitionTimeControl acquisitionTimeCs;
+        private ActivePneAcquisition.ActivePneAcquisitionTimeControl acquisitionTimeCd;
         private CheckBox checkBoxIgnore;
 
-        public ActivePenAcquisitionForm(A.DeviceConnection _app)
+        public ActivePenAcquisitionForm(A.DeviceConnection device)
         {
             InitializeComponent();
-            app = _app;
+            Device = device;
         }
 
         private void FormActivePenAcquisitionTime_Load(object sender, EventArgs e)
         {
-            double lMultiplyFactor = 0;
-            uint addr1 = (app.Parameters.GetRegister("Controller", "AFE", "AFE_FREQ_10", false) as F.RegisterField).GetValue();
-            uint addr2 = (app.Parameters.GetRegister("Touch Sensor", "TS", "TCON_DAQ_CONFIG", false) as F.RegisterField).GetValue();
-            uint addr3 = (app.Parameters.GetRegister("Touch Sensor", "TS", "TCON_CD_CONFIG1", false) as F.RegisterField).GetValue();
+            double edgeMode = 0;
+            uint afeFreq = (Device.Parameters.GetRegister("Controller", "AFE", "AFE_FREQ_10", false) as F.RegisterField).GetValue();
+            uint daqConfig = (Device.Parameters.GetRegister("Touch Sensor", "TS", "TCON_DAQ_CONFIG", false) as F.RegisterField).GetValue();
+            uint cdConfig = (Device.Parameters.GetRegister("Touch Sensor", "TS", "TCON_CD_CONFIG1", false) as F.RegisterField).GetValue();
 
             // The multiply factor is 1 only when the low three bits of TCON_DAQ_CONFIG are all set
             // (value 7); any other value leaves it at 0.
-            if ((addr2 & 0x7) == 0x07)
+            if ((daqConfig & 0x7) == 0x07)
             {
-                lMultiplyFactor = 1;
+                edgeMode = 1;
             }
 
             // Register fields passed: TCON_DAQ_CONFIG bits 8..12 (5 bits) and bits 4..6 (3 bits),
             // then TCON_CD_CONFIG1 bits 0..3; e.g. 0x1A37 gives 0x1A, 0x3 and the low nibble of
             // the CD register. The result is written into k.
-            j.CalculateExplicit(addr1, (addr2 >> 0x8) & 0x1F, (addr2 >> 0x4) & 0x7, addr3 & 0xF, (int)lMultiplyFactor, ref k);
+            timingConfig.CalculateExplicit(afeFreq, (daqConfig >> 0x8) & 0x1F, (daqConfig >> 0x4) & 0x7, cdConfig & 0xF, (int)edgeMode, ref timing);
 
             // Tck is multiplied by 1000 for display in ns, so 0.05 shows as "50.00 ns".
-            label1.Text = "DAQ Clock = " + k.Daq.ClockMhz.ToString("0.00") + " Mhz , TBurst = " + k.Daq.BurstUs.ToString("0.00") + " us , Tck = " + (k.Daq.TckUs * 1000).ToString("0.00") + " ns";
+            label1.Text = "DAQ Clock = " + timing.Daq.ClockMhz.ToString("0.00") + " Mhz , TBurst = " + timing.Daq.BurstUs.ToString("0.00") + " us , Tck = " + (timing.Daq.TckUs * 1000).ToString("0.00") + " ns";
 
             // Both controls need the DAQ frequency just computed, so binding must come after
             // CalculateExplicit; index 0 is the cs control and 1 the cd control.
-            userControlGestureSetting_cs.Bind(this.app, 0, k.Daq.ClockMhz);
-            userControlGestureSetting_cd.Bind(this.app, 1, k.Daq.ClockMhz);
+            acquisitionTimeCs.Bind(this.Device, 0, timing.Daq.ClockMhz);
+            acquisitionTimeCd.Bind(this.Device, 1, timing.Daq.ClockMhz);
         }
 
         private void button_set_Click(object sender, EventArgs e)
         {
             // Return code 1 means not ready and 2 means invalid value. On either, cd is not
             // written, so a failure in cs leaves cd unchanged.
-            int result = userControlGestureSetting_cs.WriteRegisters();
+            int result = acquisitionTimeCs.WriteRegisters();
             if (result == 1)
             {
                 MessageBox.Show("Device is not ready", "Paremeters are not set", MessageBoxButtons.OK);
@@ -79,7 +79,7 @@ namespace ActivePen.CorrectionEditor
                 return;
             }
 
-            result = userControlGestureSetting_cd.WriteRegisters();
+            result = acquisitionTimeCd.WriteRegisters();
             if (result == 1)
             {
                 MessageBox.Show("Device is not ready", "Paremeters are not set", MessageBoxButtons.OK);
@@ -96,8 +96,8 @@ namespace ActivePen.CorrectionEditor
         {
             // Reload rebinds with the frequency from the last Load; the registers are not read
             // again, so k must already be set by Load.
-            userControlGestureSetting_cs.Bind(this.app, 0, k.Daq.ClockMhz);
-            userControlGestureSetting_cd.Bind(this.app, 1, k.Daq.ClockMhz);
+            acquisitionTimeCs.Bind(this.Device, 0, timing.Daq.ClockMhz);
+            acquisitionTimeCd.Bind(this.Device, 1, timing.Daq.ClockMhz);
         }
        
 
@@ -105,8 +105,8 @@ namespace ActivePen.CorrectionEditor
         {
             // The box is labelled "Ignore", so a checked box turns the timing check off in both
             // controls.
-            userControlGestureSetting_cs.SetCheckTiming(!checkBoxIgnore.Checked);
-            userControlGestureSetting_cd.SetCheckTiming(!checkBoxIgnore.Checked);
+            acquisitionTimeCs.SetCheckTiming(!checkBoxIgnore.Checked);
+            acquisitionTimeCd.SetCheckTiming(!checkBoxIgnore.Checked);
         }
 
         #region Windows Form Designer generated code
@@ -130,8 +130,8 @@ namespace ActivePen.CorrectionEditor
             this.button_set = new System.Windows.Forms.Button();
             this.button1 = new System.Windows.Forms.Button();
             this.checkBoxIgnore = new System.Windows.Forms.CheckBox();
-            this.userControlGestureSetting_cd = new ActivePneAcquisition.ActivePneAcquisitionTimeControl();
-            this.userControlGestureSetting_cs = new ActivePneAcquisition.ActivePneAcquisitionTimeControl();
+            this.acquisitionTimeCd = new ActivePneAcquisition.ActivePneAcquisitionTimeControl();
+            this.acquisitionTimeCs = new ActivePneAcquisition.ActivePneAcquisitionTimeControl();
             this.SuspendLayout();
             // 
             // label1
@@ -180,17 +180,17 @@ namespace ActivePen.CorrectionEditor
             // 
             // userControlGestureSetting_cd
             // 
-            this.userControlGestureSetting_cd.Location = new System.Drawing.Point(2, 255);
-            this.userControlGestureSetting_cd.Name = "userControlActivePneAcqusitionTime_cd";
-            this.userControlGestureSetting_cd.Size = new System.Drawing.Size(575, 200);
-            this.userControlGestureSetting_cd.TabIndex = 7;
+            this.acquisitionTimeCd.Location = new System.Drawing.Point(2, 255);
+            this.acquisitionTimeCd.Name = "userControlActivePneAcqusitionTime_cd";
+            this.acquisitionTimeCd.Size = new System.Drawing.Size(575, 200);
+            this.acquisitionTimeCd.TabIndex = 7;
             // 
             // userControlGestureSetting_cs
             // 
-            this.userControlGestureSetting_cs.Location = new System.Drawing.Point(2, 42);
-            this.userControlGestureSetting_cs.Name = "userControlActivePneAcqusitionTime_cs";
-            this.userControlGestureSetting_cs.Size = new System.Drawing.Size(575, 200);
-            this.userControlGestureSetting_cs.TabIndex = 6;
+            this.acquisitionTimeCs.Location = new System.Drawing.Point(2, 42);
+            this.acquisitionTimeCs.Name = "userControlActivePneAcqusitionTime_cs";
+            this.acquisitionTimeCs.Size = new System.Drawing.Size(575, 200);
+            this.acquisitionTimeCs.TabIndex = 6;
             // 
             // ActivePenAcquisitionForm
             // 
@@ -198,8 +198,8 @@ namespace ActivePen.CorrectionEditor
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.ClientSize = new System.Drawing.Size(578, 498);
             this.Controls.Add(this.checkBoxIgnore);
-            this.Controls.Add(this.userControlGestureSetting_cd);
-            this.Controls.Add(this.userControlGestureSetting_cs);
+            this.Controls.Add(this.acquisitionTimeCd);
+            this.Controls.Add(this.acquisitionTimeCs);
             this.Controls.Add(this.button1);
             this.Controls.Add(this.button_set);
             this.Controls.Add(this.label1);
