@@ -58,19 +58,19 @@ namespace ActivePen.CorrectionEditor
 				this.loaded = true;
 			}
 			
-			double num = 0.0;
-			uint num2 = (this.GetSession().Parameters.GetRegister("Controller", "AFE", "AFE_FREQ_10", false) as RegisterField).GetValue();
-			uint num3 = (this.GetSession().Parameters.GetRegister("Touch Sensor", "TS", "TCON_DAQ_CONFIG", false) as RegisterField).GetValue();
-			uint num4 = (this.GetSession().Parameters.GetRegister("Touch Sensor", "TS", "TCON_CD_CONFIG1", false) as RegisterField).GetValue();
+			double edgeMode = 0.0;
+			uint afeFreq = (this.GetSession().Parameters.GetRegister("Controller", "AFE", "AFE_FREQ_10", false) as RegisterField).GetValue();
+			uint daqConfig = (this.GetSession().Parameters.GetRegister("Touch Sensor", "TS", "TCON_DAQ_CONFIG", false) as RegisterField).GetValue();
+			uint cdConfig = (this.GetSession().Parameters.GetRegister("Touch Sensor", "TS", "TCON_CD_CONFIG1", false) as RegisterField).GetValue();
 			// The extra flag passed to the timing calculation is 1 only when all three low bits of
 			// the DAQ config are set.
-			if ((num3 & 7u) == 7u)
+			if ((daqConfig & 7u) == 7u)
 			{
-				num = 1.0;
+				edgeMode = 1.0;
 			}
 			// Passes the DAQ config fields at bits 8-12 and 4-6, plus the low 4 bits of the CD
 			// config, into the timing calculation.
-			this.timingConfig.CalculateExplicit(num2, num3 >> 8 & 31u, num3 >> 4 & 7u, num4 & 15u, (int)num, ref this.timing);
+			this.timingConfig.CalculateExplicit(afeFreq, daqConfig >> 8 & 31u, daqConfig >> 4 & 7u, cdConfig & 15u, (int)edgeMode, ref this.timing);
 			this.labelDaqClock.Text = string.Concat(new string[]
 			{
 				"DAQ Clock = ",
@@ -91,7 +91,7 @@ namespace ActivePen.CorrectionEditor
 		/// </summary>
 		private bool IsActivePenSupported()
 		{
-			byte[] array = new byte[]
+			byte[] signature = new byte[]
 			{
 				97,
 				67,
@@ -102,22 +102,22 @@ namespace ActivePen.CorrectionEditor
 				69,
 				78
 			};
-			int num = 256;
+			int offset = 256;
 			if (!this.GetSession().IsConnected())
 			{
 				return false;
 			}
-			byte[] array2 = new byte[64];
-			int num2 = array2.Length;
+			byte[] buffer = new byte[64];
+			int count = buffer.Length;
 			// The read length is trimmed so that it does not run past the end of flash.
-			if (num + num2 > DeviceNotice.Current().FlashSize())
+			if (offset + count > DeviceNotice.Current().FlashSize())
 			{
-				num2 = DeviceNotice.Current().FlashSize() - num;
+				count = DeviceNotice.Current().FlashSize() - offset;
 			}
 			try
 			{
 				this.GetSession().ExecuteAndWaitCommand(this.GetSession().Commands.ActiveChipRegAdd, 100, 5);
-				this.GetSession().ReadFlash((uint)num, array2, 0, num2);
+				this.GetSession().ReadFlash((uint)offset, buffer, 0, count);
 			}
 			catch
 			{
@@ -131,7 +131,7 @@ namespace ActivePen.CorrectionEditor
 			}
 			for (int i = 0; i < 8; i++)
 			{
-				if (array[i] != array2[i])
+				if (signature[i] != buffer[i])
 				{
 					return false;
 				}
@@ -146,15 +146,15 @@ namespace ActivePen.CorrectionEditor
 		/// </summary>
 		private void DistributeBursts(int side, int index, ref int[,] accumulation)
 		{
-			int num = this.windowDepth[index, side];
-			int num2 = this.burstNumber[index];
-			int num3 = num2 / num;
-			int num4 = num2 - num3 * num;
-			for (int i = 0; i < num; i++)
+			int depth = this.windowDepth[index, side];
+			int bursts = this.burstNumber[index];
+			int perWindow = bursts / depth;
+			int remainder = bursts - perWindow * depth;
+			for (int i = 0; i < depth; i++)
 			{
-				accumulation[index, i] = num3;
+				accumulation[index, i] = perWindow;
 			}
-			for (int j = 0; j < num4; j++)
+			for (int j = 0; j < remainder; j++)
 			{
 				accumulation[index, j] = accumulation[index, j] + 1;
 			}
@@ -166,61 +166,61 @@ namespace ActivePen.CorrectionEditor
 			// depth minus one there. For example, a depth of 6 puts 5 << 12 = 0x5000 into those
 			// bits. All other bits are kept from the current register value.
 			cfg[1] = (ushort)((int)cfg[0] & -61441 | (this.windowDepth[1, side] - 1 << 12));
-			int num = 0;
-			ushort num2 = 2;
-			ushort num3 = 0;
-			int num4 = (side == 0) ? this.logX1 : this.logY1;
-			int num5 = (side == 0) ? this.logXN : this.logYN;
+			int window = 0;
+			ushort endpointType = 2;
+			ushort windowType = 0;
+			int first = (side == 0) ? this.logX1 : this.logY1;
+			int last = (side == 0) ? this.logXN : this.logYN;
 			// Each window spans 16 channels (start to start+15), so the step between starts is 16
 			// minus the overlap. An overlap of 4 gives a step of 12.
-			int num6 = 16 - this.windowOverlap[1];
+			int step = 16 - this.windowOverlap[1];
 			if (this.comboBoxEndpointBurstType.SelectedIndex == 0)
 			{
-				num2 = 3;
+				endpointType = 3;
 			}
 			else if (this.comboBoxEndpointBurstType.SelectedIndex == 1)
 			{
-				num2 = 2;
+				endpointType = 2;
 			}
 			// Every window except the last three is evenly spaced from the first logical channel.
 			// The last three are the closing window and the two endpoint windows.
 			for (int i = 0; i < this.windowDepth[1, side] - 3; i++)
 			{
-				windowStart[1, num] = num4 + num6 * i;
+				windowStart[1, window] = first + step * i;
 				// Each window register holds the burst type in bits 8-9 and the start channel in
 				// the low byte. Type 0 is displayed as Diff1.
-				windowReg[1, num] = (ushort)((int)num3 << 8 | (windowStart[1, num] & 255));
-				num++;
+				windowReg[1, window] = (ushort)((int)windowType << 8 | (windowStart[1, window] & 255));
+				window++;
 			}
 			// When out-of-range windows are allowed, the closing window keeps the regular spacing
 			// even if it runs past the last channel. Otherwise it is pinned so that it ends
 			// exactly on the last channel.
 			if (this.checkBoxAllowOutRange.Checked)
 			{
-				windowStart[1, num] = num4 + num6 * num;
+				windowStart[1, window] = first + step * window;
 			}
 			else
 			{
-				windowStart[1, num] = num5 - 15;
+				windowStart[1, window] = last - 15;
 			}
-			windowReg[1, num] = (ushort)((int)num3 << 8 | (windowStart[1, num] & 255));
-			num++;
+			windowReg[1, window] = (ushort)((int)windowType << 8 | (windowStart[1, window] & 255));
+			window++;
 			// The two endpoint windows use the selected endpoint type: 3 for single mode, 2 for
 			// Diff8. They sit at the first channel and near the last channel.
-			windowStart[1, num] = num4;
-			windowReg[1, num] = (ushort)((int)num2 << 8 | (windowStart[1, num] & 255));
-			num++;
+			windowStart[1, window] = first;
+			windowReg[1, window] = (ushort)((int)endpointType << 8 | (windowStart[1, window] & 255));
+			window++;
 			if (this.comboBoxEndpointBurstType.SelectedIndex == 0)
 			{
 				// In single mode the last window starts 7 before the final channel. In Diff8 mode
 				// it starts 15 before, so the full 16-channel span ends on the final channel.
-				windowStart[1, num] = num5 - 7;
+				windowStart[1, window] = last - 7;
 			}
 			else if (this.comboBoxEndpointBurstType.SelectedIndex == 1)
 			{
-				windowStart[1, num] = num5 - 15;
+				windowStart[1, window] = last - 15;
 			}
-			windowReg[1, num] = (ushort)((int)num2 << 8 | (windowStart[1, num] & 255));
+			windowReg[1, window] = (ushort)((int)endpointType << 8 | (windowStart[1, window] & 255));
 			this.DistributeBursts(side, 1, ref accumulation);
 		}
 
@@ -228,22 +228,22 @@ namespace ActivePen.CorrectionEditor
 		{
 			// One extra scan line is used for every 4 pen bursts. For example, a selection of 64
 			// gives lines 0..15.
-			int num = Convert.ToInt32(this.comboBoxPenBurstNumber.Text) / 4;
+			int lineCount = Convert.ToInt32(this.comboBoxPenBurstNumber.Text) / 4;
 			this.windowOverlap[1] = Convert.ToInt32(this.comboBoxWindowOverlap.Text);
 			this.burstNumber[1] = Convert.ToInt32(this.comboBoxPenBurstNumber.Text);
 			this.windowDepth[1, 0] = this.CountWindows(this.logX1, this.logXN, this.windowOverlap[1]);
 			this.windowDepth[1, 1] = this.CountWindows(this.logY1, this.logYN, this.windowOverlap[1]);
-			ImageScan p = new ImageScan(this.GetSession(), PanelSide.Both, this.logX1, this.logXN, 0, num - 1);
-			p.Scan();
+			ImageScan penScan = new ImageScan(this.GetSession(), PanelSide.Both, this.logX1, this.logXN, 0, lineCount - 1);
+			penScan.Scan();
 			this.suggestedScan = new ImageScan(this.GetSession(), PanelSide.Both, this.logX1, this.logXN, this.logY1, this.logYN);
 			this.suggestedScan.Scan();
 			this.cdEnableCount = 0;
-			int num2 = 0;
+			int index = 0;
 			// Counts the leading non-zero CD enables. Counting stops at the first zero entry.
-			while (num2 < 16 && this.suggestedScan.CdEnable[num2] != 0)
+			while (index < 16 && this.suggestedScan.CdEnable[index] != 0)
 			{
 				this.cdEnableCount++;
-				num2++;
+				index++;
 			}
 			for (int i = 0; i < 16; i++)
 			{
@@ -253,7 +253,7 @@ namespace ActivePen.CorrectionEditor
 				}
 				// The pen scan's CD enables are placed into the suggested PS enables directly
 				// after the slots used by the CD enables.
-				this.suggestedScan.PsEnable[i + this.cdEnableCount] = p.CdEnable[i];
+				this.suggestedScan.PsEnable[i + this.cdEnableCount] = penScan.CdEnable[i];
 			}
 			this.ArrangeWindows(0, ref this.tsPprocCfg, ref this.csWindowStart, ref this.tsPprocWindow, ref this.csAccumulation);
 			this.ArrangeWindows(1, ref this.psPprocCfg, ref this.cdWindowStart, ref this.psPprocWindow, ref this.cdAccumulation);
@@ -271,22 +271,22 @@ namespace ActivePen.CorrectionEditor
 			}
 			for (int j = 0; j < 16; j++)
 			{
-				string name2 = "TCON_PS_ENABLE_" + j.ToString("X");
-				this.currentScan.PsEnable[j] = (this.parameters.GetRegister("Touch Sensor", "TS", name2, false) as RegisterField).GetValue();
+				string name = "TCON_PS_ENABLE_" + j.ToString("X");
+				this.currentScan.PsEnable[j] = (this.parameters.GetRegister("Touch Sensor", "TS", name, false) as RegisterField).GetValue();
 				for (int k = 0; k < 8; k++)
 				{
 					// Each PS enable register packs eight 2-bit fields. A field of 1, 2 or 3 adds
 					// 1, 2 or 4 bursts to the current total.
-					int num = this.currentScan.PsEnable[j] >> k * 2 & 3;
-					if (num == 1)
+					int field = this.currentScan.PsEnable[j] >> k * 2 & 3;
+					if (field == 1)
 					{
 						this.burstNumber[0]++;
 					}
-					else if (num == 2)
+					else if (field == 2)
 					{
 						this.burstNumber[0] += 2;
 					}
-					else if (num == 3)
+					else if (field == 3)
 					{
 						this.burstNumber[0] += 4;
 					}
@@ -315,55 +315,55 @@ namespace ActivePen.CorrectionEditor
 		{
 			int num = 0;
 			DataTable dataTable = new DataTable();
-			string[] array = new string[1];
+			string[] row = new string[1];
 			num = 1;
 			dataTable.Columns.Add("Info", typeof(string));
-			array[0] = "CS = " + this.logX1.ToString() + " --> " + this.logXN.ToString();
-			dataTable.Rows.Add(array);
-			array[0] = "CD = " + this.logY1.ToString() + " --> " + this.logYN.ToString();
-			dataTable.Rows.Add(array);
-			array[0] = "Pen Burst Number = " + this.burstNumber[num].ToString();
-			dataTable.Rows.Add(array);
+			row[0] = "CS = " + this.logX1.ToString() + " --> " + this.logXN.ToString();
+			dataTable.Rows.Add(row);
+			row[0] = "CD = " + this.logY1.ToString() + " --> " + this.logYN.ToString();
+			dataTable.Rows.Add(row);
+			row[0] = "Pen Burst Number = " + this.burstNumber[num].ToString();
+			dataTable.Rows.Add(row);
 			for (int i = 0; i < 2; i++)
 			{
-				string text = (i == 0) ? "CS" : "CD";
-				ushort[,] array2 = (i == MeasureCs) ? this.tsPprocWindow : this.psPprocWindow;
-				int[,] array3 = (i == MeasureCs) ? this.csWindowStart : this.cdWindowStart;
-				int[,] array4 = (i == MeasureCs) ? this.csAccumulation : this.cdAccumulation;
-				array[0] = "[" + text + "] Pen Window Depth = " + this.windowDepth[num, i].ToString();
-				dataTable.Rows.Add(array);
+				string side = (i == 0) ? "CS" : "CD";
+				ushort[,] windows = (i == MeasureCs) ? this.tsPprocWindow : this.psPprocWindow;
+				int[,] windowStart = (i == MeasureCs) ? this.csWindowStart : this.cdWindowStart;
+				int[,] accumulation = (i == MeasureCs) ? this.csAccumulation : this.cdAccumulation;
+				row[0] = "[" + side + "] Pen Window Depth = " + this.windowDepth[num, i].ToString();
+				dataTable.Rows.Add(row);
 				for (int j = 0; j < this.windowDepth[num, i]; j++)
 				{
-					string text2 = "Diff1";
-					int num2 = (int)((array2[num, j] & 768) >> 8);
-					if (num2 == 0)
+					string typeName = "Diff1";
+					int type = (int)((windows[num, j] & 768) >> 8);
+					if (type == 0)
 					{
-						text2 = "Diff1";
+						typeName = "Diff1";
 					}
-					else if (3 == num2)
+					else if (3 == type)
 					{
-						text2 = "Single";
+						typeName = "Single";
 					}
-					else if (2 == num2)
+					else if (2 == type)
 					{
-						text2 = "Diff8";
+						typeName = "Diff8";
 					}
-					array[0] = string.Concat(new string[]
+					row[0] = string.Concat(new string[]
 					{
 						"[",
-						text,
+						side,
 						"] W",
 						j.ToString(),
 						" = (",
-						text2,
+						typeName,
 						", Acc. ",
-						array4[num, j].ToString(),
+						accumulation[num, j].ToString(),
 						")  ",
-						array3[num, j].ToString(),
+						windowStart[num, j].ToString(),
 						" --> ",
-						(array3[num, j] + 15).ToString()
+						(windowStart[num, j] + 15).ToString()
 					});
-					dataTable.Rows.Add(array);
+					dataTable.Rows.Add(row);
 				}
 			}
 		}
@@ -371,7 +371,7 @@ namespace ActivePen.CorrectionEditor
 		private void BuildRegisterTable()
 		{
 			this.registerTable = new DataTable();
-			string[] array = new string[5];
+			string[] row = new string[5];
 			this.registerTable.Columns.Add("Group", typeof(string));
 			this.registerTable.Columns.Add("SubGroup", typeof(string));
 			this.registerTable.Columns.Add("Name", typeof(string));
@@ -383,57 +383,57 @@ namespace ActivePen.CorrectionEditor
 				// a row.
 				if (this.currentScan.CdEnable[i] != 0 || this.suggestedScan.CdEnable[i] != 0)
 				{
-					array[0] = "Touch Sensor";
-					array[1] = "TS";
-					array[2] = "TCON_CD_ENABLE_" + i.ToString("X");
-					array[3] = "0x" + this.currentScan.CdEnable[i].ToString("X4");
-					array[4] = "0x" + this.suggestedScan.CdEnable[i].ToString("X4");
-					this.registerTable.Rows.Add(array);
+					row[0] = "Touch Sensor";
+					row[1] = "TS";
+					row[2] = "TCON_CD_ENABLE_" + i.ToString("X");
+					row[3] = "0x" + this.currentScan.CdEnable[i].ToString("X4");
+					row[4] = "0x" + this.suggestedScan.CdEnable[i].ToString("X4");
+					this.registerTable.Rows.Add(row);
 				}
 			}
 			for (int j = 0; j < 16; j++)
 			{
 				if (this.currentScan.PsEnable[j] != 0 || this.suggestedScan.PsEnable[j] != 0)
 				{
-					array[0] = "Touch Sensor";
-					array[1] = "TS";
-					array[2] = "TCON_PS_ENABLE_" + j.ToString("X");
-					array[3] = "0x" + this.currentScan.PsEnable[j].ToString("X4");
-					array[4] = "0x" + this.suggestedScan.PsEnable[j].ToString("X4");
-					this.registerTable.Rows.Add(array);
+					row[0] = "Touch Sensor";
+					row[1] = "TS";
+					row[2] = "TCON_PS_ENABLE_" + j.ToString("X");
+					row[3] = "0x" + this.currentScan.PsEnable[j].ToString("X4");
+					row[4] = "0x" + this.suggestedScan.PsEnable[j].ToString("X4");
+					this.registerTable.Rows.Add(row);
 				}
 			}
-			array[0] = "Touch Sensor";
-			array[1] = "TS";
-			array[2] = "TCON_PPROC_CFG";
-			array[3] = "0x" + this.tsPprocCfg[0].ToString("X4");
-			array[4] = "0x" + this.tsPprocCfg[1].ToString("X4");
-			this.registerTable.Rows.Add(array);
+			row[0] = "Touch Sensor";
+			row[1] = "TS";
+			row[2] = "TCON_PPROC_CFG";
+			row[3] = "0x" + this.tsPprocCfg[0].ToString("X4");
+			row[4] = "0x" + this.tsPprocCfg[1].ToString("X4");
+			this.registerTable.Rows.Add(row);
 			// Uses the larger of the current and suggested depth so that windows present in only
 			// one set are still listed.
 			for (int k = 0; k < Math.Max(this.windowDepth[0, 0], this.windowDepth[1, 0]); k++)
 			{
-				array[0] = "Touch Sensor";
-				array[1] = "TS";
-				array[2] = "TCON_PPROC_WINDOW" + k.ToString();
-				array[3] = "0x" + this.tsPprocWindow[0, k].ToString("X4");
-				array[4] = "0x" + this.tsPprocWindow[1, k].ToString("X4");
-				this.registerTable.Rows.Add(array);
+				row[0] = "Touch Sensor";
+				row[1] = "TS";
+				row[2] = "TCON_PPROC_WINDOW" + k.ToString();
+				row[3] = "0x" + this.tsPprocWindow[0, k].ToString("X4");
+				row[4] = "0x" + this.tsPprocWindow[1, k].ToString("X4");
+				this.registerTable.Rows.Add(row);
 			}
-			array[0] = "Pen Sensor";
-			array[1] = "PS";
-			array[2] = "TCON_PPROC_CFG";
-			array[3] = "0x" + this.psPprocCfg[0].ToString("X4");
-			array[4] = "0x" + this.psPprocCfg[1].ToString("X4");
-			this.registerTable.Rows.Add(array);
+			row[0] = "Pen Sensor";
+			row[1] = "PS";
+			row[2] = "TCON_PPROC_CFG";
+			row[3] = "0x" + this.psPprocCfg[0].ToString("X4");
+			row[4] = "0x" + this.psPprocCfg[1].ToString("X4");
+			this.registerTable.Rows.Add(row);
 			for (int l = 0; l < Math.Max(this.windowDepth[0, 1], this.windowDepth[1, 1]); l++)
 			{
-				array[0] = "Pen Sensor";
-				array[1] = "PS";
-				array[2] = "TCON_PPROC_WINDOW" + l.ToString();
-				array[3] = "0x" + this.psPprocWindow[0, l].ToString("X4");
-				array[4] = "0x" + this.psPprocWindow[1, l].ToString("X4");
-				this.registerTable.Rows.Add(array);
+				row[0] = "Pen Sensor";
+				row[1] = "PS";
+				row[2] = "TCON_PPROC_WINDOW" + l.ToString();
+				row[3] = "0x" + this.psPprocWindow[0, l].ToString("X4");
+				row[4] = "0x" + this.psPprocWindow[1, l].ToString("X4");
+				this.registerTable.Rows.Add(row);
 			}
 			this.BuildInfoTable();
 		}
@@ -445,14 +445,14 @@ namespace ActivePen.CorrectionEditor
 		/// </summary>
 		private int CountWindows(int start, int end, int overlap)
 		{
-			int num = 1;
+			int count = 1;
 			start += 15;
 			while (start < end)
 			{
-				num++;
+				count++;
 				start += 16 - overlap;
 			}
-			return num + 2;
+			return count + 2;
 		}
 
 		private void ApplySuggested()
@@ -464,11 +464,11 @@ namespace ActivePen.CorrectionEditor
 				for (int i = 0; i < this.registerTable.Rows.Count; i++)
 				{
 					bool changed = false;
-					string text = this.registerTable.Rows[i][0].ToString();
-					string text2 = this.registerTable.Rows[i][1].ToString();
-					string text3 = this.registerTable.Rows[i][2].ToString();
+					string group = this.registerTable.Rows[i][0].ToString();
+					string subGroup = this.registerTable.Rows[i][1].ToString();
+					string name = this.registerTable.Rows[i][2].ToString();
 					string hex_s = this.registerTable.Rows[i][4].ToString();
-					this.GetSession().Parameters.SetRegister(text, text2, text3, hex_s, out changed);
+					this.GetSession().Parameters.SetRegister(group, subGroup, name, hex_s, out changed);
 				}
 				AppEvents.ConfigChanged.Invoke(this, new ConfigChangedArgs(this.GetSession()));
 			}
@@ -523,24 +523,24 @@ namespace ActivePen.CorrectionEditor
 		{
 			// A return code of 1 means the device is not ready, and 2 means the value is invalid.
 			// The CD timing is only written after the CS write succeeds.
-			int num = this.acquisitionTimeCs.WriteRegisters();
-			if (num == 1)
+			int result = this.acquisitionTimeCs.WriteRegisters();
+			if (result == 1)
 			{
 				MessageBox.Show("Device is not ready", "Paremeters are not set", MessageBoxButtons.OK);
 				return;
 			}
-			if (num == 2)
+			if (result == 2)
 			{
 				MessageBox.Show("Value is not valid", "Paremeters are not set", MessageBoxButtons.OK);
 				return;
 			}
-			num = this.acquisitionTimeCd.WriteRegisters();
-			if (num == 1)
+			result = this.acquisitionTimeCd.WriteRegisters();
+			if (result == 1)
 			{
 				MessageBox.Show("Device is not ready", "Paremeters are not set", MessageBoxButtons.OK);
 				return;
 			}
-			if (num == 2)
+			if (result == 2)
 			{
 				MessageBox.Show("Value is not valid", "Paremeters are not set", MessageBoxButtons.OK);
 				return;
