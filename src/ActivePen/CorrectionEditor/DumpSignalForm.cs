@@ -182,22 +182,22 @@ namespace ActivePen.CorrectionEditor
 		{
 			using (SaveFileDialog saveFileDialog = new SaveFileDialog())
 			{
-				string text;
+				string directory;
 				try
 				{
 					// A missing or invalid saved path, including one that makes GetDirectoryName
 					// throw, falls back to the Documents folder.
-					text = Path.GetDirectoryName(Settings.Default.TouchReportDumpPathName);
-					if (!Directory.Exists(text))
+					directory = Path.GetDirectoryName(Settings.Default.TouchReportDumpPathName);
+					if (!Directory.Exists(directory))
 					{
-						text = Environment.GetFolderPath(Environment.SpecialFolder.Personal);
+						directory = Environment.GetFolderPath(Environment.SpecialFolder.Personal);
 					}
 				}
 				catch
 				{
-					text = Environment.GetFolderPath(Environment.SpecialFolder.Personal);
+					directory = Environment.GetFolderPath(Environment.SpecialFolder.Personal);
 				}
-				string text2 = string.Empty;
+				string fileName = string.Empty;
 				StringBuilder stringBuilder = new StringBuilder(512);
 				// Picks the first unused name with suffix 000-999 for today, e.g.
 				// ..._2024_0105_002.csv when 000 and 001 exist; if all 1000 exist, the last tried
@@ -208,18 +208,18 @@ namespace ActivePen.CorrectionEditor
 					stringBuilder.Append(DateTime.Now.ToString("_yyyy_MMdd_"));
 					stringBuilder.Append(i.ToString("d3"));
 					stringBuilder.Append(".csv");
-					if (!File.Exists(Path.Combine(text, stringBuilder.ToString())))
+					if (!File.Exists(Path.Combine(directory, stringBuilder.ToString())))
 					{
 						break;
 					}
 					// Clears the builder so the next attempt is not appended to the previous name.
 					stringBuilder.Remove(0, stringBuilder.Length);
 				}
-				text2 = stringBuilder.ToString();
+				fileName = stringBuilder.ToString();
 				saveFileDialog.Title = "Dump Touch Reports to ...";
 				saveFileDialog.Filter = "CSV files (*.csv)|*.csv| All Files (*.*)|*.*";
-				saveFileDialog.InitialDirectory = text;
-				saveFileDialog.FileName = text2;
+				saveFileDialog.InitialDirectory = directory;
+				saveFileDialog.FileName = fileName;
 				if (DialogResult.OK == saveFileDialog.ShowDialog())
 				{
 					// The path is saved even if opening the file below fails.
@@ -257,20 +257,20 @@ namespace ActivePen.CorrectionEditor
 		{
 			using (SaveFileDialog saveFileDialog = new SaveFileDialog())
 			{
-				string text;
+				string directory;
 				try
 				{
-					text = Path.GetDirectoryName(Settings.Default.PenReportDumpPathName);
-					if (!Directory.Exists(text))
+					directory = Path.GetDirectoryName(Settings.Default.PenReportDumpPathName);
+					if (!Directory.Exists(directory))
 					{
-						text = Environment.GetFolderPath(Environment.SpecialFolder.Personal);
+						directory = Environment.GetFolderPath(Environment.SpecialFolder.Personal);
 					}
 				}
 				catch
 				{
-					text = Environment.GetFolderPath(Environment.SpecialFolder.Personal);
+					directory = Environment.GetFolderPath(Environment.SpecialFolder.Personal);
 				}
-				string text2 = string.Empty;
+				string fileName = string.Empty;
 				StringBuilder stringBuilder = new StringBuilder(512);
 				for (int i = 0; i < 1000; i++)
 				{
@@ -278,17 +278,17 @@ namespace ActivePen.CorrectionEditor
 					stringBuilder.Append(DateTime.Now.ToString("_yyyy_MMdd_"));
 					stringBuilder.Append(i.ToString("d3"));
 					stringBuilder.Append(".csv");
-					if (!File.Exists(Path.Combine(text, stringBuilder.ToString())))
+					if (!File.Exists(Path.Combine(directory, stringBuilder.ToString())))
 					{
 						break;
 					}
 					stringBuilder.Remove(0, stringBuilder.Length);
 				}
-				text2 = stringBuilder.ToString();
+				fileName = stringBuilder.ToString();
 				saveFileDialog.Title = "Dump Pen Reports to ...";
 				saveFileDialog.Filter = "CSV files (*.csv)|*.csv| All Files (*.*)|*.*";
-				saveFileDialog.InitialDirectory = text;
-				saveFileDialog.FileName = text2;
+				saveFileDialog.InitialDirectory = directory;
+				saveFileDialog.FileName = fileName;
 				if (DialogResult.OK == saveFileDialog.ShowDialog())
 				{
 					Settings.Default.PenReportDumpPathName = saveFileDialog.FileName;

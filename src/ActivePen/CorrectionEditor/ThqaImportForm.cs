@@ -50,24 +50,24 @@ namespace ActivePen.CorrectionEditor
 		{
 			using (OpenFileDialog openFileDialog = new OpenFileDialog())
 			{
-				string text;
+				string directory;
 				try
 				{
-					text = Path.GetDirectoryName(Settings.Default.ThqaBlobPathName);
+					directory = Path.GetDirectoryName(Settings.Default.ThqaBlobPathName);
 				}
 				catch
 				{
-					text = Environment.GetFolderPath(Environment.SpecialFolder.Personal);
+					directory = Environment.GetFolderPath(Environment.SpecialFolder.Personal);
 				}
 				// Checked outside the try so a saved path whose folder has since been removed also
 				// falls back to Documents.
-				if (!Directory.Exists(text))
+				if (!Directory.Exists(directory))
 				{
-					text = Environment.GetFolderPath(Environment.SpecialFolder.Personal);
+					directory = Environment.GetFolderPath(Environment.SpecialFolder.Personal);
 				}
 				openFileDialog.Title = "Import THQA BLOB File";
 				openFileDialog.Filter = "THQA BLOB (*.bin)|*.bin| All Files (*.*)|*.*";
-				openFileDialog.InitialDirectory = text;
+				openFileDialog.InitialDirectory = directory;
 				if (DialogResult.OK == openFileDialog.ShowDialog())
 				{
 					Settings.Default.ThqaBlobPathName = openFileDialog.FileName;
@@ -116,12 +116,12 @@ namespace ActivePen.CorrectionEditor
 				{
 					// A malformed string throws here and is reported by the catch below as a
 					// decode error, as are other exceptions raised inside this try.
-					byte[] array = Convert.FromBase64String(text);
-					if (array.Length != blob.GetSize())
+					byte[] data = Convert.FromBase64String(text);
+					if (data.Length != blob.GetSize())
 					{
 						MessageBox.Show("Bin file size mismatch.");
 					}
-					else if (blob.SetBytes(array))
+					else if (blob.SetBytes(data))
 					{
 						MessageBox.Show("THQA BLOB imported.");
 					}
