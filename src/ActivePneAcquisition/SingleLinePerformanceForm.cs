@@ -123,22 +123,22 @@ namespace ActivePneAcquisition
 
         private void dataGridView_CellValidating(object sender, DataGridViewCellValidatingEventArgs e)
         {
-            var view = (sender as DataGridView).Rows[e.RowIndex];
+            var row = (sender as DataGridView).Rows[e.RowIndex];
             // When parsing fails, result is 0 and passes the range test below, so the cancel and
             // error text set here stay as they are.
             if (!float.TryParse(e.FormattedValue.ToString(), out float result))
             {
                 e.Cancel = true;
-                if (e.ColumnIndex == 0)view.ErrorText = "Invalid X coordinate value.";
-                else view.ErrorText = "Invalid Y coordinate value.";
+                if (e.ColumnIndex == 0)row.ErrorText = "Invalid X coordinate value.";
+                else row.ErrorText = "Invalid Y coordinate value.";
             }
             // Accepts 0..32767 inclusive, the same range as the default endpoints and the maximum
             // boxes.
             if (result < 0 || result > 32767)
             {
                 e.Cancel = true;
-                if (e.ColumnIndex == 0)view.ErrorText = "X out of range.";
-                else view.ErrorText = "Y out of range.";
+                if (e.ColumnIndex == 0)row.ErrorText = "X out of range.";
+                else row.ErrorText = "Y out of range.";
             }
         }
         /// <summary>
@@ -146,10 +146,10 @@ namespace ActivePneAcquisition
         /// </summary>
         private void dataGridView_CellEndEdit(object sender, DataGridViewCellEventArgs e)//clear error text
         {
-            var view = (sender as DataGridView).Rows[e.RowIndex];
-            if (!string.IsNullOrWhiteSpace(view.ErrorText))
+            var row = (sender as DataGridView).Rows[e.RowIndex];
+            if (!string.IsNullOrWhiteSpace(row.ErrorText))
             {
-                view.ErrorText = string.Empty;//Reset the error text on success.
+                row.ErrorText = string.Empty;//Reset the error text on success.
             }
         }
 

@@ -87,7 +87,7 @@ namespace ActivePneAcquisition
                 {
                     // Only jitter takes the physical size, so it is reported in mm while mean and
                     // RMS error stay in panel coordinates.
-                    var result = pointDrawingView.GetStrokes().Jitter(screenActiveSize);
+                    var jitter = pointDrawingView.GetStrokes().Jitter(screenActiveSize);
                     var mean = pointDrawingView.GetStrokes().Mean();
                     // With no target point, error is measured against the samples' own mean, so
                     // this RMS equals the spread of the samples.
@@ -98,7 +98,7 @@ namespace ActivePneAcquisition
                     stringBuilder.AppendLine();
                     stringBuilder.AppendFormat("# of touch reports = {0}", pointDrawingView.GetStrokes().Frames.Count);
                     stringBuilder.AppendLine();
-                    stringBuilder.AppendFormat("Jitter = {0}mm", Math.Round(result, 3));
+                    stringBuilder.AppendFormat("Jitter = {0}mm", Math.Round(jitter, 3));
                     stringBuilder.AppendLine();
                     stringBuilder.AppendFormat("Mean = ({0}, {1})", Math.Round(mean.X, 3), Math.Round(mean.Y, 3));
                     stringBuilder.AppendLine();
@@ -130,7 +130,7 @@ namespace ActivePneAcquisition
 
                 try
                 {
-                    var result = pointDrawingView.GetStrokes().Jitter(screenActiveSize);
+                    var jitter = pointDrawingView.GetStrokes().Jitter(screenActiveSize);
                     var mean = pointDrawingView.GetStrokes().Mean();
                     // Error is measured against the requested target, so it includes any offset of
                     // the mean as well as spread.
@@ -141,7 +141,7 @@ namespace ActivePneAcquisition
                     stringBuilder.AppendLine();
                     stringBuilder.AppendFormat("# of touch reports = {0}", pointDrawingView.GetStrokes().Frames.Count);
                     stringBuilder.AppendLine();
-                    stringBuilder.AppendFormat("Jitter = {0}mm", Math.Round(result, 3));
+                    stringBuilder.AppendFormat("Jitter = {0}mm", Math.Round(jitter, 3));
                     stringBuilder.AppendLine();
                     stringBuilder.AppendFormat("Mean = ({0}, {1})", Math.Round(mean.X, 3), Math.Round(mean.Y, 3));
                     stringBuilder.AppendLine();
