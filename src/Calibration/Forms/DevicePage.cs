@@ -186,12 +186,12 @@ namespace Calibration.Forms
 
 		private void OnTouchReport(object i, TouchFrameEventArgs j)
 		{
-			glDrawWindow.A(i, j);
+			glDrawWindow.OnTouchReport(i, j);
 		}
 
 		private void OnPenReport(object i, PenEventArgs j)
 		{
-			glDrawWindow.A(i, j);
+			glDrawWindow.OnPenReport(i, j);
 		}
 
 		/// <summary>
@@ -322,7 +322,7 @@ namespace Calibration.Forms
 		/// </summary>
 		private void CheckBoxPaintMode_CheckedChanged(object i, EventArgs j)
 		{
-			glDrawWindow.A(checkBoxPaintMode.Checked);
+			glDrawWindow.SetPaintMode(checkBoxPaintMode.Checked);
 			if (checkBoxPaintMode.Checked)
 			{
 				buttonClearPaint.Focus();
@@ -331,12 +331,12 @@ namespace Calibration.Forms
 
 		private void CheckBoxGridBackground_CheckedChanged(object i, EventArgs j)
 		{
-			glDrawWindow.a(checkBoxGridBackground.Checked);
+			glDrawWindow.SetGridBackground(checkBoxGridBackground.Checked);
 		}
 
 		private void ButtonClearPaint_Click(object i, EventArgs j)
 		{
-			glDrawWindow.E();
+			glDrawWindow.ClearPaint();
 		}
 
 		/// <summary>
@@ -382,7 +382,7 @@ namespace Calibration.Forms
 		/// </summary>
 		private void ButtonFullScreenDrawing_Click(object i, EventArgs j)
 		{
-			glDrawWindow.E();
+			glDrawWindow.ClearPaint();
 			FullScreenDrawForm form = new FullScreenDrawForm();
 			AppEvents.SensorReport -= OnTouchReport;
 			AppEvents.PenSensorReport -= OnPenReport;
@@ -640,17 +640,17 @@ namespace Calibration.Forms
 		{
 			try
 			{
-				glDrawWindow.A(connection.GetRxStart());
-				glDrawWindow.a(connection.GetRxEnd());
-				glDrawWindow.B(connection.GetTxStart());
-				glDrawWindow.b(connection.GetTxEnd());
+				glDrawWindow.SetX1(connection.GetRxStart());
+				glDrawWindow.SetXN(connection.GetRxEnd());
+				glDrawWindow.SetY1(connection.GetTxStart());
+				glDrawWindow.SetYN(connection.GetTxEnd());
 			}
 			catch
 			{
-				glDrawWindow.A(0);
-				glDrawWindow.a(connection.BytePerFrame - 1);
-				glDrawWindow.B(0);
-				glDrawWindow.b(connection.FrameCount - 1);
+				glDrawWindow.SetX1(0);
+				glDrawWindow.SetXN(connection.BytePerFrame - 1);
+				glDrawWindow.SetY1(0);
+				glDrawWindow.SetYN(connection.FrameCount - 1);
 			}
 		}
 
@@ -958,17 +958,17 @@ namespace Calibration.Forms
 			buttonShowReportWindow.Click += ButtonShowReportWindow_Click;
 			glDrawWindow.BackColor = Color.Black;
 			glDrawWindow.Dock = DockStyle.Fill;
-			glDrawWindow.a(false);
+			glDrawWindow.SetGridBackground(false);
 			glDrawWindow.Location = new Point(3, 163);
 			glDrawWindow.Name = "glDrawWindow";
-			glDrawWindow.A(false);
+			glDrawWindow.SetPaintMode(false);
 			glDrawWindow.Size = new Size(742, 252);
 			glDrawWindow.TabIndex = 2;
 			glDrawWindow.VSync = false;
-			glDrawWindow.A(0);
-			glDrawWindow.a(0);
-			glDrawWindow.B(0);
-			glDrawWindow.b(0);
+			glDrawWindow.SetX1(0);
+			glDrawWindow.SetXN(0);
+			glDrawWindow.SetY1(0);
+			glDrawWindow.SetYN(0);
 			AutoScaleDimensions = new SizeF(6f, 13f);
 			AutoScaleMode = AutoScaleMode.Font;
 			Controls.Add(tableLayoutPanelPageDevice);

@@ -44,7 +44,7 @@ namespace Calibration.Forms
 
 		public bool VSync { get; set; }
 
-		public void A(object sender, TouchFrameEventArgs e)
+		public void OnTouchReport(object sender, TouchFrameEventArgs e)
 		{
 			foreach (TouchPoint point in e.Trajectory.Points)
 			{
@@ -53,7 +53,7 @@ namespace Calibration.Forms
 			this.Invalidate();
 		}
 
-		public void A(object sender, PenEventArgs e)
+		public void OnPenReport(object sender, PenEventArgs e)
 		{
 			PenReport report = e.GetReport();
 			this.Track(PenId, report.Tip, new Point(report.X, report.Y));
@@ -63,7 +63,7 @@ namespace Calibration.Forms
 		/// <summary>
 		/// Paint mode: keep every stroke until E().
 		/// </summary>
-		public void A(bool on)
+		public void SetPaintMode(bool on)
 		{
 			this.paintMode = on;
 		}
@@ -71,7 +71,7 @@ namespace Calibration.Forms
 		/// <summary>
 		/// Grid background.
 		/// </summary>
-		public void a(bool on)
+		public void SetGridBackground(bool on)
 		{
 			this.options.ShowGrid = on;
 			this.Invalidate();
@@ -80,32 +80,32 @@ namespace Calibration.Forms
 		/// <summary>
 		/// Clears the painting.
 		/// </summary>
-		public void E()
+		public void ClearPaint()
 		{
 			this.strokes.Clear();
 			this.down.Clear();
 			this.Invalidate();
 		}
 
-		public void A(int value)
+		public void SetX1(int value)
 		{
 			this.x1 = value;
 			this.Invalidate();
 		}
 
-		public void a(int value)
+		public void SetXN(int value)
 		{
 			this.xn = value;
 			this.Invalidate();
 		}
 
-		public void B(int value)
+		public void SetY1(int value)
 		{
 			this.y1 = value;
 			this.Invalidate();
 		}
 
-		public void b(int value)
+		public void SetYN(int value)
 		{
 			this.yn = value;
 			this.Invalidate();

@@ -42,12 +42,12 @@ namespace Calibration.Forms
 
 		public void A(object sender, TouchFrameEventArgs e)
 		{
-			this.window.A(sender, e);
+			this.window.OnTouchReport(sender, e);
 		}
 
 		public void A(object sender, PenEventArgs e)
 		{
-			this.window.A(sender, e);
+			this.window.OnPenReport(sender, e);
 		}
 
 		protected override void OnKeyDown(KeyEventArgs e)
