@@ -386,9 +386,9 @@ namespace Calibration.Forms
 			FullScreenDrawForm form = new FullScreenDrawForm();
 			AppEvents.SensorReport -= OnTouchReport;
 			AppEvents.PenSensorReport -= OnPenReport;
-			AppEvents.SensorReport += form.A;
-			AppEvents.PenSensorReport += form.A;
-			form.A(glDrawWindow);
+			AppEvents.SensorReport += form.OnTouchReport;
+			AppEvents.PenSensorReport += form.OnPenReport;
+			form.BorrowWindow(glDrawWindow);
 			form.FormBorderStyle = FormBorderStyle.None;
 			form.WindowState = FormWindowState.Maximized;
 			try
@@ -397,8 +397,8 @@ namespace Calibration.Forms
 			}
 			finally
 			{
-				AppEvents.PenSensorReport -= form.A;
-				AppEvents.SensorReport -= form.A;
+				AppEvents.PenSensorReport -= form.OnPenReport;
+				AppEvents.SensorReport -= form.OnTouchReport;
 				AppEvents.PenSensorReport += OnPenReport;
 				AppEvents.SensorReport += OnTouchReport;
 			}

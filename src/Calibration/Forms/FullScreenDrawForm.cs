@@ -31,7 +31,7 @@ namespace Calibration.Forms
 			this.Text = "Full Screen";
 		}
 
-		public void A(DrawWindow window)
+		public void BorrowWindow(DrawWindow window)
 		{
 			this.window = window;
 			this.owner = (TableLayoutPanel)window.Parent;
@@ -40,12 +40,12 @@ namespace Calibration.Forms
 			this.Controls.SetChildIndex(window, 0);
 		}
 
-		public void A(object sender, TouchFrameEventArgs e)
+		public void OnTouchReport(object sender, TouchFrameEventArgs e)
 		{
 			this.window.OnTouchReport(sender, e);
 		}
 
-		public void A(object sender, PenEventArgs e)
+		public void OnPenReport(object sender, PenEventArgs e)
 		{
 			this.window.OnPenReport(sender, e);
 		}
