@@ -87,9 +87,9 @@ namespace AutoTuningTool.Tests
 					Assert.True(lime > 300, lime + " stroke pixels");
 				}
 				// Closing only hides these windows; later tests need the main window first among the open forms.
-				AppEvents.SensorReport -= reports.A;
-				AppEvents.PenSensorReport -= reports.A;
-				AppEvents.RegionSensorReport -= reports.A;
+				AppEvents.SensorReport -= reports.OnTouchReport;
+				AppEvents.PenSensorReport -= reports.OnPenReport;
+				AppEvents.RegionSensorReport -= reports.OnRegionReport;
 				Application.OpenForms.Cast<Form>().Where(open => open != form).ToList().ForEach(open => open.Dispose());
 			}
 		}

@@ -115,9 +115,9 @@ namespace Calibration.Forms
 			// The report form is subscribed once here for the lifetime of the page. It is not tied
 			// to SubscribeEvents, so it keeps receiving reports while its window is hidden.
 			reportForm = new ReportForm(10);
-			AppEvents.SensorReport += reportForm.A;
-			AppEvents.PenSensorReport += reportForm.A;
-			AppEvents.RegionSensorReport += reportForm.A;
+			AppEvents.SensorReport += reportForm.OnTouchReport;
+			AppEvents.PenSensorReport += reportForm.OnPenReport;
+			AppEvents.RegionSensorReport += reportForm.OnRegionReport;
 			SetViewMode(0);
 		}
 
@@ -681,9 +681,9 @@ namespace Calibration.Forms
 			}
 			if (i)
 			{
-				AppEvents.SensorReport -= reportForm.A;
-				AppEvents.PenSensorReport -= reportForm.A;
-				AppEvents.RegionSensorReport -= reportForm.A;
+				AppEvents.SensorReport -= reportForm.OnTouchReport;
+				AppEvents.PenSensorReport -= reportForm.OnPenReport;
+				AppEvents.RegionSensorReport -= reportForm.OnRegionReport;
 				reportForm.Dispose();
 			}
 			base.Dispose(i);

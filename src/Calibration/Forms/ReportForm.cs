@@ -38,7 +38,7 @@ namespace Calibration.Forms
 			this.listViewReports.Items.Add(new ListViewItem(new string[] { "Pen", "", "", "", "", "" }));
 		}
 
-		public void A(object sender, TouchFrameEventArgs e)
+		public void OnTouchReport(object sender, TouchFrameEventArgs e)
 		{
 			TouchFrame frame = e.Trajectory;
 			this.labelTimestamp.Text = "Timestamp: " + frame.Timestamp;
@@ -49,7 +49,7 @@ namespace Calibration.Forms
 			}
 		}
 
-		public void A(object sender, PenEventArgs e)
+		public void OnPenReport(object sender, PenEventArgs e)
 		{
 			PenReport report = e.GetReport();
 			string flags = (report.InRange ? "InRange " : "") + (report.Barrel ? "Barrel " : "") + (report.Invert ? "Invert " : "") + (report.Eraser ? "Eraser" : "");
@@ -59,7 +59,7 @@ namespace Calibration.Forms
 		/// <summary>
 		/// The region windows are made on the first region report and shown with this window.
 		/// </summary>
-		public void A(object sender, RegionEventArgs e)
+		public void OnRegionReport(object sender, RegionEventArgs e)
 		{
 			if (this.regionCountForm == null)
 			{
