@@ -125,12 +125,12 @@ namespace Calibration.Forms
 		/// The group boxes are enabled only when the connection reports state B and has parameters
 		/// (Parameters). A connection of type x disables them even then, because that check runs last.
 		/// </summary>
-		public void OnDeviceStateChanged(object i, CalibrationEventArgs j)
+		public void OnDeviceStateChanged(object sender, CalibrationEventArgs e)
 		{
-			connection = j.GetDevice();
-			groupBoxXY.Enabled = j.IsConnected();
-			Enabled = j.IsConnected();
-			if (j.IsConnected())
+			connection = e.GetDevice();
+			groupBoxXY.Enabled = e.IsConnected();
+			Enabled = e.IsConnected();
+			if (e.IsConnected())
 			{
 				if (connection.ChipProperty.IsLive() && connection.ChipProperty.GetState() == DeviceState.Normal)
 				{
@@ -173,25 +173,25 @@ namespace Calibration.Forms
 		/// <summary>
 		/// The page is enabled exactly when the event flag is false.
 		/// </summary>
-		private void OnEnabledChanged(object i, EnabledChangedEventArgs j)
+		private void OnEnabledChanged(object sender, EnabledChangedEventArgs e)
 		{
-			Enabled = !j.IsLocked();
+			Enabled = !e.IsLocked();
 		}
 
-		private void OnConfigChanged(object i, ConfigChangedArgs j)
+		private void OnConfigChanged(object sender, ConfigChangedArgs e)
 		{
 			UpdateRangeTextBoxes();
 			UpdateDrawWindowRange();
 		}
 
-		private void OnTouchReport(object i, TouchFrameEventArgs j)
+		private void OnTouchReport(object sender, TouchFrameEventArgs e)
 		{
-			glDrawWindow.OnTouchReport(i, j);
+			glDrawWindow.OnTouchReport(sender, e);
 		}
 
-		private void OnPenReport(object i, PenEventArgs j)
+		private void OnPenReport(object sender, PenEventArgs e)
 		{
-			glDrawWindow.OnPenReport(i, j);
+			glDrawWindow.OnPenReport(sender, e);
 		}
 
 		/// <summary>
@@ -220,7 +220,7 @@ namespace Calibration.Forms
 		/// The window is placed to the right of the Input Report group only when it is first shown.
 		/// Later clicks just restore it from minimized and raise it.
 		/// </summary>
-		private void ButtonShowReportWindow_Click(object i, EventArgs j)
+		private void ButtonShowReportWindow_Click(object sender, EventArgs e)
 		{
 			if (!reportForm.Visible)
 			{
@@ -238,7 +238,7 @@ namespace Calibration.Forms
 		/// Does nothing when the connection is not live (E() is false). Listeners are notified only
 		/// after both calls return without throwing.
 		/// </summary>
-		private void ButtonFlipHorizontal_Click(object i, EventArgs j)
+		private void ButtonFlipHorizontal_Click(object sender, EventArgs e)
 		{
 			if (!connection.ChipProperty.IsLive())
 			{
@@ -256,7 +256,7 @@ namespace Calibration.Forms
 			AppEvents.ConfigChanged(this, new ConfigChangedArgs(connection));
 		}
 
-		private void ButtonFlipVertical_Click(object i, EventArgs j)
+		private void ButtonFlipVertical_Click(object sender, EventArgs e)
 		{
 			if (!connection.ChipProperty.IsLive())
 			{
@@ -274,7 +274,7 @@ namespace Calibration.Forms
 			AppEvents.ConfigChanged(this, new ConfigChangedArgs(connection));
 		}
 
-		private void ButtonRotateRight_Click(object i, EventArgs j)
+		private void ButtonRotateRight_Click(object sender, EventArgs e)
 		{
 			if (!connection.ChipProperty.IsLive())
 			{
@@ -292,7 +292,7 @@ namespace Calibration.Forms
 			AppEvents.ConfigChanged(this, new ConfigChangedArgs(connection));
 		}
 
-		private void ButtonRotateLeft_Click(object i, EventArgs j)
+		private void ButtonRotateLeft_Click(object sender, EventArgs e)
 		{
 			if (!connection.ChipProperty.IsLive())
 			{
@@ -310,7 +310,7 @@ namespace Calibration.Forms
 			AppEvents.ConfigChanged(this, new ConfigChangedArgs(connection));
 		}
 
-		private void ButtonDumpReportToFile_Click(object i, EventArgs j)
+		private void ButtonDumpReportToFile_Click(object sender, EventArgs e)
 		{
 			using DumpSignalForm form = new DumpSignalForm();
 			form.StartPosition = FormStartPosition.CenterParent;
@@ -320,7 +320,7 @@ namespace Calibration.Forms
 		/// <summary>
 		/// When paint mode is turned on, focus moves to Clear Paint.
 		/// </summary>
-		private void CheckBoxPaintMode_CheckedChanged(object i, EventArgs j)
+		private void CheckBoxPaintMode_CheckedChanged(object sender, EventArgs e)
 		{
 			glDrawWindow.SetPaintMode(checkBoxPaintMode.Checked);
 			if (checkBoxPaintMode.Checked)
@@ -329,12 +329,12 @@ namespace Calibration.Forms
 			}
 		}
 
-		private void CheckBoxGridBackground_CheckedChanged(object i, EventArgs j)
+		private void CheckBoxGridBackground_CheckedChanged(object sender, EventArgs e)
 		{
 			glDrawWindow.SetGridBackground(checkBoxGridBackground.Checked);
 		}
 
-		private void ButtonClearPaint_Click(object i, EventArgs j)
+		private void ButtonClearPaint_Click(object sender, EventArgs e)
 		{
 			glDrawWindow.ClearPaint();
 		}
@@ -345,7 +345,7 @@ namespace Calibration.Forms
 		/// flag and the button text change only after the write and the follow-up call succeed, so
 		/// a throw leaves them matching the last known state.
 		/// </summary>
-		private void ButtonSetTipOn_Click(object i, EventArgs j)
+		private void ButtonSetTipOn_Click(object sender, EventArgs e)
 		{
 			if (!connection.ChipProperty.IsLive())
 			{
@@ -354,14 +354,14 @@ namespace Calibration.Forms
 			try
 			{
 				RegisterValue registerValue = connection.Parameters.FindRegister("DBG_CFG", false);
-				bool e = false;
+				bool changed = false;
 				if (tipOnEnabled)
 				{
-					connection.Parameters.SetRegister("DBG_CFG", (registerValue.GetValue() & ~0x20L).ToString("X"), out e);
+					connection.Parameters.SetRegister("DBG_CFG", (registerValue.GetValue() & ~0x20L).ToString("X"), out changed);
 				}
 				else
 				{
-					connection.Parameters.SetRegister("DBG_CFG", (registerValue.GetValue() | 0x20).ToString("X"), out e);
+					connection.Parameters.SetRegister("DBG_CFG", (registerValue.GetValue() | 0x20).ToString("X"), out changed);
 				}
 				connection.WriteParameters(false, false);
 				AppEvents.ConfigChanged(this, new ConfigChangedArgs(connection));
@@ -380,7 +380,7 @@ namespace Calibration.Forms
 		/// is undone in reverse order once the form closes, so the page never draws the same
 		/// reports twice.
 		/// </summary>
-		private void ButtonFullScreenDrawing_Click(object i, EventArgs j)
+		private void ButtonFullScreenDrawing_Click(object sender, EventArgs e)
 		{
 			glDrawWindow.ClearPaint();
 			FullScreenDrawForm form = new FullScreenDrawForm();
@@ -405,7 +405,7 @@ namespace Calibration.Forms
 			form.Dispose();
 		}
 
-		private void ButtonPanelShift_Click(object i, EventArgs j)
+		private void ButtonPanelShift_Click(object sender, EventArgs e)
 		{
 			// The connection is passed by ref, so the dialog can replace the instance this page
 			// uses afterwards.
@@ -441,15 +441,15 @@ namespace Calibration.Forms
 		/// rejected too. On rejection, focus stays in the box and its text is reset to "0". If the
 		/// setting cannot be read, the box is reset to 0 instead.
 		/// </summary>
-		private void NumericTextBoxY1_Validating(object i, CancelEventArgs j)
+		private void NumericTextBoxY1_Validating(object sender, CancelEventArgs e)
 		{
 			try
 			{
 				IntSetting setting = connection.Parameters.Find("LOG_Y1", false) as IntSetting;
-				string e = numericTextBoxY1.Text.ToString();
-				if (!string.IsNullOrEmpty(setting.Validate(e)) || numericTextBoxY1.Text.ToString() == "")
+				string text = numericTextBoxY1.Text.ToString();
+				if (!string.IsNullOrEmpty(setting.Validate(text)) || numericTextBoxY1.Text.ToString() == "")
 				{
-					j.Cancel = true;
+					e.Cancel = true;
 					MessageBox.Show("Please enter an integer between " + setting.GetMin() + " and " + setting.GetMax() + ".");
 					numericTextBoxY1.Text = "0";
 					numericTextBoxY1.SelectAll();
@@ -465,15 +465,15 @@ namespace Calibration.Forms
 		/// Same rule as Y1. If the setting cannot be read, the box falls back to the last Y index,
 		/// FrameCount - 1.
 		/// </summary>
-		private void NumericTextBoxYN_Validating(object i, CancelEventArgs j)
+		private void NumericTextBoxYN_Validating(object sender, CancelEventArgs e)
 		{
 			try
 			{
 				IntSetting setting = connection.Parameters.Find("LOG_YN", false) as IntSetting;
-				string e = numericTextBoxYN.Text.ToString();
-				if (!string.IsNullOrEmpty(setting.Validate(e)) || numericTextBoxYN.Text.ToString() == "")
+				string text = numericTextBoxYN.Text.ToString();
+				if (!string.IsNullOrEmpty(setting.Validate(text)) || numericTextBoxYN.Text.ToString() == "")
 				{
-					j.Cancel = true;
+					e.Cancel = true;
 					MessageBox.Show("Please enter an integer between " + setting.GetMin() + " and " + setting.GetMax() + ".");
 					numericTextBoxYN.Text = "0";
 					numericTextBoxYN.SelectAll();
@@ -485,15 +485,15 @@ namespace Calibration.Forms
 			}
 		}
 
-		private void NumericTextBoxX1_Validating(object i, CancelEventArgs j)
+		private void NumericTextBoxX1_Validating(object sender, CancelEventArgs e)
 		{
 			try
 			{
 				IntSetting setting = connection.Parameters.Find("LOG_X1", false) as IntSetting;
-				string e = numericTextBoxX1.Text.ToString();
-				if (!string.IsNullOrEmpty(setting.Validate(e)) || numericTextBoxX1.Text.ToString() == "")
+				string text = numericTextBoxX1.Text.ToString();
+				if (!string.IsNullOrEmpty(setting.Validate(text)) || numericTextBoxX1.Text.ToString() == "")
 				{
-					j.Cancel = true;
+					e.Cancel = true;
 					MessageBox.Show("Please enter an integer between " + setting.GetMin() + " and " + setting.GetMax() + ".");
 					numericTextBoxX1.Text = "0";
 					numericTextBoxX1.SelectAll();
@@ -509,15 +509,15 @@ namespace Calibration.Forms
 		/// Same rule as Y1. If the setting cannot be read, the box falls back to the last X index,
 		/// BytePerFrame - 1.
 		/// </summary>
-		private void NumericTextBoxXN_Validating(object i, CancelEventArgs j)
+		private void NumericTextBoxXN_Validating(object sender, CancelEventArgs e)
 		{
 			try
 			{
 				IntSetting setting = connection.Parameters.Find("LOG_XN", false) as IntSetting;
-				string e = numericTextBoxXN.Text.ToString();
-				if (!string.IsNullOrEmpty(setting.Validate(e)) || numericTextBoxXN.Text.ToString() == "")
+				string text = numericTextBoxXN.Text.ToString();
+				if (!string.IsNullOrEmpty(setting.Validate(text)) || numericTextBoxXN.Text.ToString() == "")
 				{
-					j.Cancel = true;
+					e.Cancel = true;
 					MessageBox.Show("Please enter an integer between " + setting.GetMin() + " and " + setting.GetMax() + ".");
 					numericTextBoxXN.Text = "0";
 					numericTextBoxXN.SelectAll();
@@ -534,14 +534,14 @@ namespace Calibration.Forms
 		/// focus leaves the box, so it is called here by hand, and nothing is written if it
 		/// cancels.
 		/// </summary>
-		private void NumericTextBoxY1_KeyDown(object i, KeyEventArgs j)
+		private void NumericTextBoxY1_KeyDown(object sender, KeyEventArgs e)
 		{
-			if (!connection.ChipProperty.IsLive() || j.KeyCode != Keys.Return)
+			if (!connection.ChipProperty.IsLive() || e.KeyCode != Keys.Return)
 			{
 				return;
 			}
 			CancelEventArgs cancelEventArgs = new CancelEventArgs();
-			NumericTextBoxY1_Validating(i, cancelEventArgs);
+			NumericTextBoxY1_Validating(sender, cancelEventArgs);
 			if (cancelEventArgs.Cancel)
 			{
 				return;
@@ -560,14 +560,14 @@ namespace Calibration.Forms
 			}
 		}
 
-		private void NumericTextBoxYN_KeyDown(object i, KeyEventArgs j)
+		private void NumericTextBoxYN_KeyDown(object sender, KeyEventArgs e)
 		{
-			if (!connection.ChipProperty.IsLive() || j.KeyCode != Keys.Return)
+			if (!connection.ChipProperty.IsLive() || e.KeyCode != Keys.Return)
 			{
 				return;
 			}
 			CancelEventArgs cancelEventArgs = new CancelEventArgs();
-			NumericTextBoxYN_Validating(i, cancelEventArgs);
+			NumericTextBoxYN_Validating(sender, cancelEventArgs);
 			if (cancelEventArgs.Cancel)
 			{
 				return;
@@ -584,14 +584,14 @@ namespace Calibration.Forms
 			}
 		}
 
-		private void NumericTextBoxX1_KeyDown(object i, KeyEventArgs j)
+		private void NumericTextBoxX1_KeyDown(object sender, KeyEventArgs e)
 		{
-			if (!connection.ChipProperty.IsLive() || j.KeyCode != Keys.Return)
+			if (!connection.ChipProperty.IsLive() || e.KeyCode != Keys.Return)
 			{
 				return;
 			}
 			CancelEventArgs cancelEventArgs = new CancelEventArgs();
-			NumericTextBoxX1_Validating(i, cancelEventArgs);
+			NumericTextBoxX1_Validating(sender, cancelEventArgs);
 			if (cancelEventArgs.Cancel)
 			{
 				return;
@@ -608,14 +608,14 @@ namespace Calibration.Forms
 			}
 		}
 
-		private void NumericTextBoxXN_KeyDown(object i, KeyEventArgs j)
+		private void NumericTextBoxXN_KeyDown(object sender, KeyEventArgs e)
 		{
-			if (!connection.ChipProperty.IsLive() || j.KeyCode != Keys.Return)
+			if (!connection.ChipProperty.IsLive() || e.KeyCode != Keys.Return)
 			{
 				return;
 			}
 			CancelEventArgs cancelEventArgs = new CancelEventArgs();
-			NumericTextBoxXN_Validating(i, cancelEventArgs);
+			NumericTextBoxXN_Validating(sender, cancelEventArgs);
 			if (cancelEventArgs.Cancel)
 			{
 				return;
@@ -673,20 +673,20 @@ namespace Calibration.Forms
 			buttonSetTipOn.Text = (tipOnEnabled ? "Disable Tip-on" : "Enable Tip-on");
 		}
 
-		protected override void Dispose(bool i)
+		protected override void Dispose(bool disposing)
 		{
-			if (i && components != null)
+			if (disposing && components != null)
 			{
 				components.Dispose();
 			}
-			if (i)
+			if (disposing)
 			{
 				AppEvents.SensorReport -= reportForm.OnTouchReport;
 				AppEvents.PenSensorReport -= reportForm.OnPenReport;
 				AppEvents.RegionSensorReport -= reportForm.OnRegionReport;
 				reportForm.Dispose();
 			}
-			base.Dispose(i);
+			base.Dispose(disposing);
 		}
 
 		private void InitializeComponent()
