@@ -127,8 +127,8 @@ namespace Calibration.Forms
 			if ( this.currentMeasurement.Frames.Count > 0 )
 			{
 				using Graphics g = this.pictureBoxCanvas.CreateGraphics();
-				using SolidBrush brush = new SolidBrush(Color.Blue);
-				using SolidBrush brush2 = new SolidBrush(Color.Red);
+				using SolidBrush firstPointBrush = new SolidBrush(Color.Blue);
+				using SolidBrush otherPointBrush = new SolidBrush(Color.Red);
 				foreach (TouchFrame measurement in this.currentMeasurement.Frames)
 				{
 					// NormalizedPoint is used as a 0..1 fraction of the canvas, e.g. 0.25 on 800
@@ -136,13 +136,13 @@ namespace Calibration.Forms
 					float dotX = measurement.Points[0].NormalizedPoint.X * this.pictureBoxCanvas.Width;
 					float dotY = measurement.Points[0].NormalizedPoint.Y * this.pictureBoxCanvas.Height;
 
-					g.FillRectangle( brush, dotX, dotY, 1, 1 );
+					g.FillRectangle( firstPointBrush, dotX, dotY, 1, 1 );
 
 					for (int i = 1; i < measurement.Count; i++)
 					{
 						dotX = measurement.Points[i].NormalizedPoint.X * this.pictureBoxCanvas.Width;
 						dotY = measurement.Points[i].NormalizedPoint.Y * this.pictureBoxCanvas.Height;
-						g.FillRectangle( brush2, dotX, dotY, 1, 1 );
+						g.FillRectangle( otherPointBrush, dotX, dotY, 1, 1 );
 					}
 				}
 				// Clearing after drawing means each buffered frame is painted once; the full
