@@ -20,9 +20,9 @@ namespace CalibrationModes
 			{
 				this.ReadCurrentBoostHvState();
 				this.DisableBoostHv();
-				bool flag;
-				this.device.Parameters.SetRegister("Boost HV", "Boost HV", "ENABLE_BOOSTHV", true.ToString(), out flag);
-				this.device.Parameters.SetRegister("Boost HV", "Boost HV", "VCD_VOLT", this.GetVcdVolt().ToString(), out flag);
+				bool changed;
+				this.device.Parameters.SetRegister("Boost HV", "Boost HV", "ENABLE_BOOSTHV", true.ToString(), out changed);
+				this.device.Parameters.SetRegister("Boost HV", "Boost HV", "VCD_VOLT", this.GetVcdVolt().ToString(), out changed);
 				this.device.WriteParameters(false, true);
 				global::System.Threading.Thread.Sleep(25);
 			}
@@ -40,12 +40,12 @@ namespace CalibrationModes
 		{
 			try
 			{
-				bool flag;
+				bool changed;
 				bool enabled = ((this.device.Parameters.GetRegister("Boost HV", "Boost HV", "ENABLE_BOOSTHV", false) as global::c.RegisterValue).GetValue() == 1L) ? true : false;
-				this.device.Parameters.SetRegister("Boost HV", "Boost HV", "ENABLE_BOOSTHV", false.ToString(), out flag);
+				this.device.Parameters.SetRegister("Boost HV", "Boost HV", "ENABLE_BOOSTHV", false.ToString(), out changed);
 				this.device.WriteParameters(false, true);
 				global::System.Threading.Thread.Sleep(50);
-				this.device.Parameters.SetRegister("Boost HV", "Boost HV", "ENABLE_BOOSTHV", enabled.ToString(), out flag);
+				this.device.Parameters.SetRegister("Boost HV", "Boost HV", "ENABLE_BOOSTHV", enabled.ToString(), out changed);
 			}
 			catch
 			{
@@ -74,9 +74,9 @@ namespace CalibrationModes
 		{
 			try
 			{
-				bool flag;
-				this.device.Parameters.SetRegister("Boost HV", "Boost HV", "ENABLE_BOOSTHV", this.GetBoostHvEnabled().ToString(), out flag);
-				this.device.Parameters.SetRegister("Boost HV", "Boost HV", "VCD_VOLT", this.GetOriginalVcdVolt().ToString(), out flag);
+				bool changed;
+				this.device.Parameters.SetRegister("Boost HV", "Boost HV", "ENABLE_BOOSTHV", this.GetBoostHvEnabled().ToString(), out changed);
+				this.device.Parameters.SetRegister("Boost HV", "Boost HV", "VCD_VOLT", this.GetOriginalVcdVolt().ToString(), out changed);
 				this.device.WriteParameters(false, true);
 				global::System.Threading.Thread.Sleep(25);
 			}
@@ -93,18 +93,18 @@ namespace CalibrationModes
 		{
 			try
 			{
-				bool flag;
+				bool changed;
 				if (this.device.Parameters.HasAfeFreq100())
 				{
-					this.device.Parameters.SetRegister("Controller", "AFE", "AFE_FREQ_100", (settings.AfeFrequency * 10).ToString(), out flag);
-					this.device.Parameters.SetRegister("Controller", "AFE", "AFE_FREQ_10", settings.AfeFrequency.ToString(), out flag);
+					this.device.Parameters.SetRegister("Controller", "AFE", "AFE_FREQ_100", (settings.AfeFrequency * 10).ToString(), out changed);
+					this.device.Parameters.SetRegister("Controller", "AFE", "AFE_FREQ_10", settings.AfeFrequency.ToString(), out changed);
 				}
 				else
 				{
-					this.device.Parameters.SetRegister("Controller", "AFE", "AFE_FREQ_10", settings.AfeFrequency.ToString(), out flag);
+					this.device.Parameters.SetRegister("Controller", "AFE", "AFE_FREQ_10", settings.AfeFrequency.ToString(), out changed);
 				}
-				this.device.Parameters.SetRegister("Touch Sensor", "TS", "TCON_DAQ_CONFIG", "0x" + settings.DaqConfig.ToString("X4"), out flag);
-				this.device.Parameters.SetRegister("Touch Sensor", "TS", "TCON_CD_CONFIG1", "0x" + settings.CdConfig1.ToString("X4"), out flag);
+				this.device.Parameters.SetRegister("Touch Sensor", "TS", "TCON_DAQ_CONFIG", "0x" + settings.DaqConfig.ToString("X4"), out changed);
+				this.device.Parameters.SetRegister("Touch Sensor", "TS", "TCON_CD_CONFIG1", "0x" + settings.CdConfig1.ToString("X4"), out changed);
 				this.device.WriteParameters(false, true);
 				global::System.Threading.Thread.Sleep(25);
 			}
@@ -164,8 +164,8 @@ namespace CalibrationModes
 					while (statistics.GetMax() >= 4080 && volt > 10)
 					{
 						volt -= 2;
-						bool flag;
-						this.device.Parameters.SetRegister("Boost HV", "Boost HV", "VCD_VOLT", volt.ToString(), out flag);
+						bool changed;
+						this.device.Parameters.SetRegister("Boost HV", "Boost HV", "VCD_VOLT", volt.ToString(), out changed);
 						this.device.WriteParameters(false, true);
 						global::System.Threading.Thread.Sleep(25);
 						statistics = new global::A.FrameStatistics(this.AcquireFrame());
@@ -177,8 +177,8 @@ namespace CalibrationModes
 					volt = volt * 2048 / statistics.AvgMin;
 					volt = global::System.Math.Max(volt, 10);
 					volt = global::System.Math.Min(volt, 32);
-					bool flag2;
-					this.device.Parameters.SetRegister("Boost HV", "Boost HV", "VCD_VOLT", volt.ToString(), out flag2);
+					bool changed;
+					this.device.Parameters.SetRegister("Boost HV", "Boost HV", "VCD_VOLT", volt.ToString(), out changed);
 					this.device.WriteParameters(false, true);
 					global::System.Threading.Thread.Sleep(25);
 					this.SetVcdVolt(volt);
@@ -206,8 +206,8 @@ namespace CalibrationModes
 				volt = volt * 3200 / statistics.GetMax();
 				volt = global::System.Math.Max(volt, 10);
 				volt = global::System.Math.Min(volt, 32);
-				bool flag;
-				this.device.Parameters.SetRegister("Boost HV", "Boost HV", "VCD_VOLT", volt.ToString(), out flag);
+				bool changed;
+				this.device.Parameters.SetRegister("Boost HV", "Boost HV", "VCD_VOLT", volt.ToString(), out changed);
 				this.device.WriteParameters(false, true);
 				global::System.Threading.Thread.Sleep(25);
 				this.SetVcdVolt(volt);

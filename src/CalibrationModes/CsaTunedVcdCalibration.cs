@@ -20,9 +20,9 @@ namespace CalibrationModes
 			{
 				this.ReadCurrentBoostHvState();
 				this.DisableBoostHv();
-				bool flag;
-				this.device.Parameters.SetRegister("Boost HV", "Boost HV", "ENABLE_BOOSTHV", true.ToString(), out flag);
-				this.device.Parameters.SetRegister("Boost HV", "Boost HV", "VCD_VOLT", this.GetVcdVolt().ToString(), out flag);
+				bool changed;
+				this.device.Parameters.SetRegister("Boost HV", "Boost HV", "ENABLE_BOOSTHV", true.ToString(), out changed);
+				this.device.Parameters.SetRegister("Boost HV", "Boost HV", "VCD_VOLT", this.GetVcdVolt().ToString(), out changed);
 				this.device.WriteParameters(false, false);
 				global::System.Threading.Thread.Sleep(25);
 			}
@@ -54,9 +54,9 @@ namespace CalibrationModes
 		{
 			try
 			{
-				bool flag;
-				this.device.Parameters.SetRegister("Boost HV", "Boost HV", "ENABLE_BOOSTHV", this.GetBoostHvEnabled().ToString(), out flag);
-				this.device.Parameters.SetRegister("Boost HV", "Boost HV", "VCD_VOLT", this.GetOriginalVcdVolt().ToString(), out flag);
+				bool changed;
+				this.device.Parameters.SetRegister("Boost HV", "Boost HV", "ENABLE_BOOSTHV", this.GetBoostHvEnabled().ToString(), out changed);
+				this.device.Parameters.SetRegister("Boost HV", "Boost HV", "VCD_VOLT", this.GetOriginalVcdVolt().ToString(), out changed);
 				this.device.WriteParameters(false, false);
 				global::System.Threading.Thread.Sleep(25);
 			}
@@ -74,20 +74,20 @@ namespace CalibrationModes
 		{
 			try
 			{
-				bool flag;
+				bool changed;
 				if (this.device.Parameters.HasAfeFreq100())
 				{
 					// When Parameters.E() is true, AFE_FREQ_100 gets ten times the awq value, for example
 					// 200 becomes 2000.
-					this.device.Parameters.SetRegister("Controller", "AFE", "AFE_FREQ_100", (settings.AfeFrequency * 10).ToString(), out flag);
-					this.device.Parameters.SetRegister("Controller", "AFE", "AFE_FREQ_10", settings.AfeFrequency.ToString(), out flag);
+					this.device.Parameters.SetRegister("Controller", "AFE", "AFE_FREQ_100", (settings.AfeFrequency * 10).ToString(), out changed);
+					this.device.Parameters.SetRegister("Controller", "AFE", "AFE_FREQ_10", settings.AfeFrequency.ToString(), out changed);
 				}
 				else
 				{
-					this.device.Parameters.SetRegister("Controller", "AFE", "AFE_FREQ_10", settings.AfeFrequency.ToString(), out flag);
+					this.device.Parameters.SetRegister("Controller", "AFE", "AFE_FREQ_10", settings.AfeFrequency.ToString(), out changed);
 				}
-				this.device.Parameters.SetRegister("Touch Sensor", "TS", "TCON_DAQ_CONFIG", "0x" + settings.DaqConfig.ToString("X4"), out flag);
-				this.device.Parameters.SetRegister("Touch Sensor", "TS", "TCON_CD_CONFIG1", "0x" + settings.CdConfig1.ToString("X4"), out flag);
+				this.device.Parameters.SetRegister("Touch Sensor", "TS", "TCON_DAQ_CONFIG", "0x" + settings.DaqConfig.ToString("X4"), out changed);
+				this.device.Parameters.SetRegister("Touch Sensor", "TS", "TCON_CD_CONFIG1", "0x" + settings.CdConfig1.ToString("X4"), out changed);
 				this.device.WriteParameters(false, false);
 				global::System.Threading.Thread.Sleep(200);
 			}
@@ -144,8 +144,8 @@ namespace CalibrationModes
 					while (statistics.GetMax() >= 4080 && volt > 10)
 					{
 						volt -= 2;
-						bool flag;
-						this.device.Parameters.SetRegister("Boost HV", "Boost HV", "VCD_VOLT", volt.ToString(), out flag);
+						bool changed;
+						this.device.Parameters.SetRegister("Boost HV", "Boost HV", "VCD_VOLT", volt.ToString(), out changed);
 						this.device.WriteParameters(false, false);
 						global::System.Threading.Thread.Sleep(25);
 						statistics = new global::A.FrameStatistics(this.AcquireFrame());
@@ -159,8 +159,8 @@ namespace CalibrationModes
 					volt = volt * 2048 / statistics.AvgMin;
 					volt = global::System.Math.Max(volt, 10);
 					volt = global::System.Math.Min(volt, 32);
-					bool flag2;
-					this.device.Parameters.SetRegister("Boost HV", "Boost HV", "VCD_VOLT", volt.ToString(), out flag2);
+					bool changed;
+					this.device.Parameters.SetRegister("Boost HV", "Boost HV", "VCD_VOLT", volt.ToString(), out changed);
 					this.device.WriteParameters(false, false);
 					global::System.Threading.Thread.Sleep(25);
 					this.SetVcdVolt(volt);
@@ -201,8 +201,8 @@ namespace CalibrationModes
 				}
 				volt = global::System.Math.Max(volt, 10);
 				volt = global::System.Math.Min(volt, 28);
-				bool flag;
-				this.device.Parameters.SetRegister("Boost HV", "Boost HV", "VCD_VOLT", volt.ToString(), out flag);
+				bool changed;
+				this.device.Parameters.SetRegister("Boost HV", "Boost HV", "VCD_VOLT", volt.ToString(), out changed);
 				this.device.WriteParameters(false, false);
 				this.SetVcdVolt(volt);
 				global::System.Threading.Thread.Sleep(25);
@@ -232,7 +232,7 @@ namespace CalibrationModes
 		/// </summary>
 		private void AdjustCsaGain(int targetAverage, int sampleCount)
 		{
-			bool flag;
+			bool changed;
 			int gain = 7680;
 			global::A.FrameStatistics statistics;
 			double threshold = 0.05;
@@ -244,7 +244,7 @@ namespace CalibrationModes
 				// upper field.
 				register &= 255;
 				register |= gain;
-				this.device.Parameters.SetRegister("Touch Sensor", "TS", "TCON_CSA_CTRL0", "0x" + register.ToString("X4"), out flag);
+				this.device.Parameters.SetRegister("Touch Sensor", "TS", "TCON_CSA_CTRL0", "0x" + register.ToString("X4"), out changed);
 				this.device.WriteParameters(false, false);
 				this.device.SelectFrameType((global::A.ScanMode)this.device.FrameTypes.CDC.Value);
 				global::System.Threading.Thread.Sleep(20);
@@ -266,7 +266,7 @@ namespace CalibrationModes
 				int register = (int)(this.device.Parameters.GetRegister("Touch Sensor", "TS", "TCON_CSA_CTRL0", false) as global::c.RegisterValue).GetValue();
 				register &= 255;
 				register |= gain;
-				this.device.Parameters.SetRegister("Touch Sensor", "TS", "TCON_CSA_CTRL0", "0x" + register.ToString("X4"), out flag);
+				this.device.Parameters.SetRegister("Touch Sensor", "TS", "TCON_CSA_CTRL0", "0x" + register.ToString("X4"), out changed);
 				this.device.WriteParameters(false, false);
 			}
 		}
