@@ -23,8 +23,7 @@ namespace Firmware
             this.panelSide = side;
         }
         /// <summary>
-        /// The full-frame searches compare against the literal 100, not against this constant, so
-        /// changing the constant alone does not change the threshold.
+        /// A row or column of the full frame counts as lit when its average exceeds this.
         /// </summary>
         const int BrightThreshold = 100;
 
@@ -316,7 +315,7 @@ namespace Firmware
             //由左至右做判斷
             for (int column = 0; column < frame.GetColumnCount(); column++)
             {
-                if (columnAverages[column] > 100)
+                if (columnAverages[column] > BrightThreshold)
                 {
                     left = column; //回傳X格子LeftIndex
                     break;
@@ -325,7 +324,7 @@ namespace Firmware
             //由右至左做判斷
             for (int column = frame.GetColumnCount() - 1; column >= 0; column--)
             {
-                if (columnAverages[column] > 100)
+                if (columnAverages[column] > BrightThreshold)
                 {
                     right = column; //回傳X格子RightIndex
                     break;
@@ -409,7 +408,7 @@ namespace Firmware
             //由左至右做判斷
             for (int row = 0; row < frame.GetRowCount(); row++)
             {
-                if (rowAverages[row] > 100)
+                if (rowAverages[row] > BrightThreshold)
                 {
                     top = row; //回傳Y格子TopIndex
                     break;
@@ -418,7 +417,7 @@ namespace Firmware
             //由右至左做判斷
             for (int row = frame.GetRowCount() - 1; row >= 0; row--)
             {
-                if (rowAverages[row] > 100)
+                if (rowAverages[row] > BrightThreshold)
                 {
                     bottom = row; //回傳Y格子BottomIndex
                     break;
