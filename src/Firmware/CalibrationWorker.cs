@@ -579,53 +579,43 @@ namespace Firmware
             ImageBounds bounds;
             bool canceled;
 
-            [System.Runtime.CompilerServices.SpecialName]
             public bool GetSucceeded()
             {
                 return this.succeeded;
             }
-            [System.Runtime.CompilerServices.SpecialName]
             private void SetSucceeded(bool value)
             {
                 this.succeeded = value;
             }
 
-            [System.Runtime.CompilerServices.SpecialName]
             public string GetMessage()
             {
                 return this.message;
             }
-            [System.Runtime.CompilerServices.SpecialName]
             private void SetMessage(string value)
             {
                 this.message = value;
             }
-            [System.Runtime.CompilerServices.SpecialName]
             public ScanWindow GetRange()
             {
                 return this.range;
             }
-            [System.Runtime.CompilerServices.SpecialName]
             private void SetRange(ScanWindow value)
             {
                 this.range = value;
             }
-            [System.Runtime.CompilerServices.SpecialName]
             public ImageBounds GetBounds()
             {
                 return this.bounds;
             }
-            [System.Runtime.CompilerServices.SpecialName]
             private void SetBounds(ImageBounds value)
             {
                 this.bounds = value;
             }
-            [System.Runtime.CompilerServices.SpecialName]
             public bool GetCanceled()
             {
                 return this.canceled;
             }
-            [System.Runtime.CompilerServices.SpecialName]
             private void SetCanceled(bool value)
             {
                 this.canceled = value;
@@ -650,44 +640,36 @@ namespace Firmware
             private int right;
             private int bottom;
 
-            [System.Runtime.CompilerServices.SpecialName]
             public int GetLeft()
             {
                 return this.left;
             }
-            [System.Runtime.CompilerServices.SpecialName]
             private void SetLeft(int value)
             {
                 this.left = value;
             }
 
-            [System.Runtime.CompilerServices.SpecialName]
             public int GetTop()
             {
                 return this.top;
             }
-            [System.Runtime.CompilerServices.SpecialName]
             private void SetTop(int value)
             {
                 this.top = value;
             }
 
-            [System.Runtime.CompilerServices.SpecialName]
             public int GetRight()
             {
                 return this.right;
             }
-            [System.Runtime.CompilerServices.SpecialName]
             private void SetRight(int value)
             {
                 this.right = value;
             }
-            [System.Runtime.CompilerServices.SpecialName]
             public int GetBottom()
             {
                 return this.bottom;
             }
-            [System.Runtime.CompilerServices.SpecialName]
             private void SetBottom(int value)
             {
                 this.bottom = value;
@@ -714,44 +696,36 @@ namespace Firmware
             private int startY;
             private int endY;
 
-            [System.Runtime.CompilerServices.SpecialName]
             public int GetStartX()
             {
                 return this.startX;
             }
-            [System.Runtime.CompilerServices.SpecialName]
             private void SetStartX(int value)
             {
                 this.startX = value;
             }
 
-            [System.Runtime.CompilerServices.SpecialName]
             public int GetEndX()
             {
                 return this.endX;
             }
-            [System.Runtime.CompilerServices.SpecialName]
             private void SetEndX(int value)
             {
                 this.endX = value;
             }
 
-            [System.Runtime.CompilerServices.SpecialName]
             public int GetStartY()
             {
                 return this.startY;
             }
-            [System.Runtime.CompilerServices.SpecialName]
             private void SetStartY(int value)
             {
                 this.startY = value;
             }
-            [System.Runtime.CompilerServices.SpecialName]
             public int GetEndY()
             {
                 return this.endY;
             }
-            [System.Runtime.CompilerServices.SpecialName]
             private void SetEndY(int value)
             {
                 this.endY = value;
