@@ -297,7 +297,7 @@ namespace Firmware
         /// </summary>
         private void FindColumnRange(FrameData frame, ref int left, ref int right)
         {
-            // Index A() is used as the column count and a() as the row count, consistent with wz
+            // GetColumnCount() is used as the column count and GetRowCount() as the row count, consistent with Cells
             // being indexed as [row, column].
             double[] columnAverages = new double[frame.GetColumnCount()];
 
