@@ -134,7 +134,7 @@ namespace Firmware
                         e.Result = new FirmwareUpdateResult(false, false, "Firmware file does not exist");
                         return;
                     }
-                    fwByte = FirmwareFile.ReadAllBytes(this.FirmwareSource);
+                    fwByte = File.ReadAllBytes(this.FirmwareSource);
 
                 }
 
