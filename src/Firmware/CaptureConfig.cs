@@ -109,8 +109,7 @@ namespace Firmware
 	}
 
 	/// <summary>
-	/// The fixed jitter limits of the capture configuration, in counts (chosen values: the code
-	/// names the limits but not their values).
+	/// The fixed jitter limits of the capture configuration, in counts.
 	/// </summary>
 	public static class CaptureLevels
 	{
