@@ -23,8 +23,7 @@ namespace Firmware
             this.panelSide = side;
         }
         /// <summary>
-        /// The full-frame searches compare against the literal 100, not against this constant, so
-        /// changing the constant alone does not change the threshold.
+        /// A row or column of the full frame counts as lit when its average exceeds this.
         /// </summary>
         const int BrightThreshold = 100;
 
@@ -298,7 +297,7 @@ namespace Firmware
         /// </summary>
         private void FindColumnRange(FrameData frame, ref int left, ref int right)
         {
-            // Index A() is used as the column count and a() as the row count, consistent with wz
+            // GetColumnCount() is used as the column count and GetRowCount() as the row count, consistent with Cells
             // being indexed as [row, column].
             double[] columnAverages = new double[frame.GetColumnCount()];
 
@@ -316,7 +315,7 @@ namespace Firmware
             //由左至右做判斷
             for (int column = 0; column < frame.GetColumnCount(); column++)
             {
-                if (columnAverages[column] > 100)
+                if (columnAverages[column] > BrightThreshold)
                 {
                     left = column; //回傳X格子LeftIndex
                     break;
@@ -325,7 +324,7 @@ namespace Firmware
             //由右至左做判斷
             for (int column = frame.GetColumnCount() - 1; column >= 0; column--)
             {
-                if (columnAverages[column] > 100)
+                if (columnAverages[column] > BrightThreshold)
                 {
                     right = column; //回傳X格子RightIndex
                     break;
@@ -409,7 +408,7 @@ namespace Firmware
             //由左至右做判斷
             for (int row = 0; row < frame.GetRowCount(); row++)
             {
-                if (rowAverages[row] > 100)
+                if (rowAverages[row] > BrightThreshold)
                 {
                     top = row; //回傳Y格子TopIndex
                     break;
@@ -418,7 +417,7 @@ namespace Firmware
             //由右至左做判斷
             for (int row = frame.GetRowCount() - 1; row >= 0; row--)
             {
-                if (rowAverages[row] > 100)
+                if (rowAverages[row] > BrightThreshold)
                 {
                     bottom = row; //回傳Y格子BottomIndex
                     break;
@@ -580,53 +579,43 @@ namespace Firmware
             ImageBounds bounds;
             bool canceled;
 
-            [System.Runtime.CompilerServices.SpecialName]
             public bool GetSucceeded()
             {
                 return this.succeeded;
             }
-            [System.Runtime.CompilerServices.SpecialName]
             private void SetSucceeded(bool value)
             {
                 this.succeeded = value;
             }
 
-            [System.Runtime.CompilerServices.SpecialName]
             public string GetMessage()
             {
                 return this.message;
             }
-            [System.Runtime.CompilerServices.SpecialName]
             private void SetMessage(string value)
             {
                 this.message = value;
             }
-            [System.Runtime.CompilerServices.SpecialName]
             public ScanWindow GetRange()
             {
                 return this.range;
             }
-            [System.Runtime.CompilerServices.SpecialName]
             private void SetRange(ScanWindow value)
             {
                 this.range = value;
             }
-            [System.Runtime.CompilerServices.SpecialName]
             public ImageBounds GetBounds()
             {
                 return this.bounds;
             }
-            [System.Runtime.CompilerServices.SpecialName]
             private void SetBounds(ImageBounds value)
             {
                 this.bounds = value;
             }
-            [System.Runtime.CompilerServices.SpecialName]
             public bool GetCanceled()
             {
                 return this.canceled;
             }
-            [System.Runtime.CompilerServices.SpecialName]
             private void SetCanceled(bool value)
             {
                 this.canceled = value;
@@ -651,44 +640,36 @@ namespace Firmware
             private int right;
             private int bottom;
 
-            [System.Runtime.CompilerServices.SpecialName]
             public int GetLeft()
             {
                 return this.left;
             }
-            [System.Runtime.CompilerServices.SpecialName]
             private void SetLeft(int value)
             {
                 this.left = value;
             }
 
-            [System.Runtime.CompilerServices.SpecialName]
             public int GetTop()
             {
                 return this.top;
             }
-            [System.Runtime.CompilerServices.SpecialName]
             private void SetTop(int value)
             {
                 this.top = value;
             }
 
-            [System.Runtime.CompilerServices.SpecialName]
             public int GetRight()
             {
                 return this.right;
             }
-            [System.Runtime.CompilerServices.SpecialName]
             private void SetRight(int value)
             {
                 this.right = value;
             }
-            [System.Runtime.CompilerServices.SpecialName]
             public int GetBottom()
             {
                 return this.bottom;
             }
-            [System.Runtime.CompilerServices.SpecialName]
             private void SetBottom(int value)
             {
                 this.bottom = value;
@@ -715,44 +696,36 @@ namespace Firmware
             private int startY;
             private int endY;
 
-            [System.Runtime.CompilerServices.SpecialName]
             public int GetStartX()
             {
                 return this.startX;
             }
-            [System.Runtime.CompilerServices.SpecialName]
             private void SetStartX(int value)
             {
                 this.startX = value;
             }
 
-            [System.Runtime.CompilerServices.SpecialName]
             public int GetEndX()
             {
                 return this.endX;
             }
-            [System.Runtime.CompilerServices.SpecialName]
             private void SetEndX(int value)
             {
                 this.endX = value;
             }
 
-            [System.Runtime.CompilerServices.SpecialName]
             public int GetStartY()
             {
                 return this.startY;
             }
-            [System.Runtime.CompilerServices.SpecialName]
             private void SetStartY(int value)
             {
                 this.startY = value;
             }
-            [System.Runtime.CompilerServices.SpecialName]
             public int GetEndY()
             {
                 return this.endY;
             }
-            [System.Runtime.CompilerServices.SpecialName]
             private void SetEndY(int value)
             {
                 this.endY = value;
