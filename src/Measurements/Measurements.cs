@@ -64,7 +64,7 @@ namespace Measurements
 			// Separators are single spaces only; tabs stay inside a part, and RemoveEmptyEntries
 			// makes runs of spaces count as one gap. An empty line leaves all nine values at 0.
 			string[] parts = line.Split(separators, StringSplitOptions.RemoveEmptyEntries);
-			for (int index = 0; index < parts.Length; index = unchecked(index + 1))
+			for (int index = 0; index < parts.Length; index++)
 			{
 				this.values[index] = Convert.ToDouble(parts[index], CultureInfo.InvariantCulture);
 			}
