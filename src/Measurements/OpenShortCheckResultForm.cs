@@ -510,7 +510,7 @@ namespace Measurements
                     {
                         System.Drawing.Brush brush;
                         // The limit is strict, so exactly 150 fails.
-                        if (Convert.ToInt32(result[i + start].Value) < Convert.ToInt32(150)) { brush = brushOkBar; }
+                        if (result[i + start].Value < 150) { brush = brushOkBar; }
                         else
                         {
                             brush = brushNgBar;
