@@ -444,7 +444,7 @@ namespace Measurements
                     {
                         this.DrawModel(graphics, modelRect, i + start, brushOkBar, pen, stringFormat);
                     }
-                    else if (result[i + start].Value == 65535)
+                    else if (result[i + start].Value == ushort.MaxValue)
                     {
                         this.DrawModel(graphics, modelRect, i + start, brushDkBar, pen, stringFormat);
                     }
@@ -502,7 +502,7 @@ namespace Measurements
                     {
                         this.DrawModel(graphics, modelRect, i + start, brushDkBar, pen, stringFormat);
                     }
-                    else if (result[i + start].Value == 65535)
+                    else if (result[i + start].Value == ushort.MaxValue)
                     {
                         this.DrawModel(graphics, modelRect, i + start, brushUSBar, pen, stringFormat);
                     }
