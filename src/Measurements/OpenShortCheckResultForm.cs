@@ -296,7 +296,7 @@ namespace Measurements
 
         /// <summary>
         /// Draws one bar per channel from start to end inclusive across the full picture box width.
-        /// A channel whose A is false is grey and neutral. A channel whose a is false is red, sets
+        /// A channel whose Tested is false is grey and neutral. A channel whose Passed is false is red, sets
         /// test_result to false and is added to err as "Ch7, Ch9". Example: start 0, end 39 gives
         /// 40 bars of 771/40 ≈ 19.3 px each. end below start gives zero or negative widths, and the
         /// array must cover index end.
@@ -412,8 +412,8 @@ namespace Measurements
         }
 
         /// <summary>
-        /// Here the rule is atm, not a. Zero passes and is green. 65535 is grey and does not fail.
-        /// Any other value fails. Channels whose A is false are skipped and stay the picture box's
+        /// Here the rule is Value, not Passed. Zero passes and is green. 65535 is grey and does not fail.
+        /// Any other value fails. Channels whose Tested is false are skipped and stay the picture box's
         /// background colour.
         /// </summary>
         private void Draw(ref bool test_result, StringBuilder err, PictureBox pictureBox, Bitmap bitmap, ShortChannel[] result, int start, int end)
@@ -471,8 +471,8 @@ namespace Measurements
         }
 
         /// <summary>
-        /// For short results, atm 0 is grey, 65535 is dark blue, and both are neutral. Values 1 to
-        /// 149 pass, and 150 or more fail. Example: atm 149 is green, and atm 150 is red and
+        /// For short results, Value 0 is grey, 65535 is dark blue, and both are neutral. Values 1 to
+        /// 149 pass, and 150 or more fail. Example: Value 149 is green, and Value 150 is red and
         /// listed.
         /// </summary>
         private void DrawShort(ref bool test_result, StringBuilder err, PictureBox pictureBox, Bitmap bitmap, ShortChannel[] result, int start, int end)
@@ -537,7 +537,7 @@ namespace Measurements
 
         /// <summary>
         /// Releases the six bitmaps still assigned to the picture boxes, along with the form icon
-        /// obtained in the constructor. Each field is checked for null because Load may not have
+        /// obtained in the constructor. Each field is checked for null because the Shown handler may not have
         /// created them.
         /// </summary>
         private void OpenShortCheckResultForm_FormClosed(object sender, FormClosedEventArgs e)
