@@ -676,7 +676,7 @@ namespace Measurements
             labelSwCsShortCheckResult.TabIndex = 19;
             labelSwCsShortCheckResult.Text = "SW CS short check result :";
             // 
-            // textBoxSwCdShortCheckResult
+            // labelSwCdShortCheckResult
             // 
             labelSwCdShortCheckResult.Anchor = ((AnchorStyles)(((AnchorStyles.Bottom | AnchorStyles.Left) | AnchorStyles.Right)));
             labelSwCdShortCheckResult.AutoSize = true;
