@@ -10,7 +10,7 @@ namespace Measurements
 	}
 
 	/// <summary>
-	/// The open result of one channel: A the channel was tested, a it passed.
+	/// The open result of one channel: whether it was tested and whether it passed.
 	/// </summary>
 	public struct OpenChannel
 	{
@@ -20,7 +20,7 @@ namespace Measurements
 	}
 
 	/// <summary>
-	/// The short result of one channel: A the channel was tested, atm the measured value
+	/// The short result of one channel: whether it was tested, and the measured value
 	/// (0 not measured, 65535 out of range).
 	/// </summary>
 	public struct ShortChannel
