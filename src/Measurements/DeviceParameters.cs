@@ -275,7 +275,7 @@ namespace Measurements
 		}
 
 		/// <summary>
-		/// The first numeric item of that name; throws when there is none and flag is set.
+		/// The first numeric item of that name; throws when there is none and throwIfMissing is set.
 		/// </summary>
 		public RegisterValue FindRegister(string name, bool throwIfMissing)
 		{
