@@ -15,7 +15,7 @@ namespace Data2
 	/// The Table Lookup dialog of the frequency hopping window. Each row is a ValueRow: the set
 	/// number, then a clock (MHz) and an integration time (us) for each of the four hopping groups,
 	/// taken four at a time from the integration time presets. The row holding the controller's own
-	/// clock and integration time is selected first. cwi tells that a row was taken; cwh then holds
+	/// clock and integration time is selected first. accepted tells that a row was taken; selectedValues then holds
 	/// its eight values, the edge count (5) and the burst count (4).
 	/// </summary>
 	internal class TableLookupForm : Form
