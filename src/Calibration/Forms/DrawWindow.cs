@@ -10,7 +10,7 @@ namespace Calibration.Forms
 	/// The device page's touch window. Reports arrive in raw coordinates 0..0x7FFF and are scaled
 	/// to the window; each contact (and the pen, while its tip is down) draws a stroke. Without
 	/// paint mode a new touch after all contacts lifted starts a new picture; with it the strokes
-	/// stay until E(). The grid background shows one cell per channel of the window X1..XN, Y1..YN.
+	/// stay until ClearPaint(). The grid background shows one cell per channel of the window X1..XN, Y1..YN.
 	/// </summary>
 	internal class DrawWindow : BufferedPanel
 	{
@@ -61,7 +61,7 @@ namespace Calibration.Forms
 		}
 
 		/// <summary>
-		/// Paint mode: keep every stroke until E().
+		/// Paint mode: keep every stroke until ClearPaint().
 		/// </summary>
 		public void SetPaintMode(bool on)
 		{
