@@ -122,8 +122,8 @@ namespace Calibration.Forms
 		}
 
 		/// <summary>
-		/// The group boxes are enabled only when the connection reports state B and has parameters
-		/// (Parameters). A connection of type x disables them even then, because that check runs last.
+		/// The group boxes are enabled only when the connection reports state Normal and has parameters
+		/// (Parameters). A connection of type LimitedDevice disables them even then, because that check runs last.
 		/// </summary>
 		public void OnDeviceStateChanged(object sender, CalibrationEventArgs e)
 		{
@@ -235,7 +235,7 @@ namespace Calibration.Forms
 		}
 
 		/// <summary>
-		/// Does nothing when the connection is not live (E() is false). Listeners are notified only
+		/// Does nothing when the connection is not live (IsLive() is false). Listeners are notified only
 		/// after both calls return without throwing.
 		/// </summary>
 		private void ButtonFlipHorizontal_Click(object sender, EventArgs e)
@@ -437,7 +437,7 @@ namespace Calibration.Forms
 		}
 
 		/// <summary>
-		/// A non-empty string returned by setting.a means the input is rejected. An empty box is
+		/// A non-empty string returned by setting.Validate means the input is rejected. An empty box is
 		/// rejected too. On rejection, focus stays in the box and its text is reset to "0". If the
 		/// setting cannot be read, the box is reset to 0 instead.
 		/// </summary>
