@@ -446,8 +446,8 @@ namespace Calibration.Forms
 			try
 			{
 				IntSetting setting = connection.Parameters.Find("LOG_Y1", false) as IntSetting;
-				string text = numericTextBoxY1.Text.ToString();
-				if (!string.IsNullOrEmpty(setting.Validate(text)) || numericTextBoxY1.Text.ToString() == "")
+				string text = numericTextBoxY1.Text;
+				if (!string.IsNullOrEmpty(setting.Validate(text)) || numericTextBoxY1.Text == "")
 				{
 					e.Cancel = true;
 					MessageBox.Show("Please enter an integer between " + setting.GetMin() + " and " + setting.GetMax() + ".");
@@ -470,8 +470,8 @@ namespace Calibration.Forms
 			try
 			{
 				IntSetting setting = connection.Parameters.Find("LOG_YN", false) as IntSetting;
-				string text = numericTextBoxYN.Text.ToString();
-				if (!string.IsNullOrEmpty(setting.Validate(text)) || numericTextBoxYN.Text.ToString() == "")
+				string text = numericTextBoxYN.Text;
+				if (!string.IsNullOrEmpty(setting.Validate(text)) || numericTextBoxYN.Text == "")
 				{
 					e.Cancel = true;
 					MessageBox.Show("Please enter an integer between " + setting.GetMin() + " and " + setting.GetMax() + ".");
@@ -490,8 +490,8 @@ namespace Calibration.Forms
 			try
 			{
 				IntSetting setting = connection.Parameters.Find("LOG_X1", false) as IntSetting;
-				string text = numericTextBoxX1.Text.ToString();
-				if (!string.IsNullOrEmpty(setting.Validate(text)) || numericTextBoxX1.Text.ToString() == "")
+				string text = numericTextBoxX1.Text;
+				if (!string.IsNullOrEmpty(setting.Validate(text)) || numericTextBoxX1.Text == "")
 				{
 					e.Cancel = true;
 					MessageBox.Show("Please enter an integer between " + setting.GetMin() + " and " + setting.GetMax() + ".");
@@ -514,8 +514,8 @@ namespace Calibration.Forms
 			try
 			{
 				IntSetting setting = connection.Parameters.Find("LOG_XN", false) as IntSetting;
-				string text = numericTextBoxXN.Text.ToString();
-				if (!string.IsNullOrEmpty(setting.Validate(text)) || numericTextBoxXN.Text.ToString() == "")
+				string text = numericTextBoxXN.Text;
+				if (!string.IsNullOrEmpty(setting.Validate(text)) || numericTextBoxXN.Text == "")
 				{
 					e.Cancel = true;
 					MessageBox.Show("Please enter an integer between " + setting.GetMin() + " and " + setting.GetMax() + ".");
@@ -550,7 +550,7 @@ namespace Calibration.Forms
 			{
 				// The change event is raised before connection.WriteParameters(false, false), so its listeners
 				// run before that call.
-				connection.Parameters.SetRegister("LOG_Y1", numericTextBoxY1.Text.ToString(), out var _);
+				connection.Parameters.SetRegister("LOG_Y1", numericTextBoxY1.Text, out var _);
 				AppEvents.ConfigChanged(this, new ConfigChangedArgs(connection));
 				connection.WriteParameters(false, false);
 			}
@@ -574,7 +574,7 @@ namespace Calibration.Forms
 			}
 			try
 			{
-				connection.Parameters.SetRegister("LOG_YN", numericTextBoxYN.Text.ToString(), out var _);
+				connection.Parameters.SetRegister("LOG_YN", numericTextBoxYN.Text, out var _);
 				AppEvents.ConfigChanged(this, new ConfigChangedArgs(connection));
 				connection.WriteParameters(false, false);
 			}
@@ -598,7 +598,7 @@ namespace Calibration.Forms
 			}
 			try
 			{
-				connection.Parameters.SetRegister("LOG_X1", numericTextBoxX1.Text.ToString(), out var _);
+				connection.Parameters.SetRegister("LOG_X1", numericTextBoxX1.Text, out var _);
 				AppEvents.ConfigChanged(this, new ConfigChangedArgs(connection));
 				connection.WriteParameters(false, false);
 			}
@@ -622,7 +622,7 @@ namespace Calibration.Forms
 			}
 			try
 			{
-				connection.Parameters.SetRegister("LOG_XN", numericTextBoxXN.Text.ToString(), out var _);
+				connection.Parameters.SetRegister("LOG_XN", numericTextBoxXN.Text, out var _);
 				AppEvents.ConfigChanged(this, new ConfigChangedArgs(connection));
 				connection.WriteParameters(false, false);
 			}
