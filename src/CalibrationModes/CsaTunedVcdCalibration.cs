@@ -77,8 +77,8 @@ namespace CalibrationModes
 				bool changed;
 				if (this.device.Parameters.HasAfeFreq100())
 				{
-					// When Parameters.E() is true, AFE_FREQ_100 gets ten times the awq value, for example
-					// 200 becomes 2000.
+					// When Parameters.HasAfeFreq100() is true, AFE_FREQ_100 gets ten times the AfeFrequency value,
+					// for example 200 becomes 2000.
 					this.device.Parameters.SetRegister("Controller", "AFE", "AFE_FREQ_100", (settings.AfeFrequency * 10).ToString(), out changed);
 					this.device.Parameters.SetRegister("Controller", "AFE", "AFE_FREQ_10", settings.AfeFrequency.ToString(), out changed);
 				}
