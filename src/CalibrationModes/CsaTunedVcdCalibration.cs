@@ -40,7 +40,7 @@ namespace CalibrationModes
 		{
 			try
 			{
-				this.SetBoostHvEnabled(((this.device.Parameters.GetRegister("Boost HV", "Boost HV", "ENABLE_BOOSTHV", false) as global::c.RegisterValue).GetValue() == 1L) ? true : false);
+				this.SetBoostHvEnabled((this.device.Parameters.GetRegister("Boost HV", "Boost HV", "ENABLE_BOOSTHV", false) as global::c.RegisterValue).GetValue() == 1L);
 				this.SetOriginalVcdVolt((int)(this.device.Parameters.GetRegister("Boost HV", "Boost HV", "VCD_VOLT", false) as global::c.RegisterValue).GetValue());
 			}
 			catch
