@@ -256,7 +256,7 @@ namespace CalibrationModes
 					sum += statistics.AvgMin;
 				}
 				average = sum / sampleCount;
-				deviation = (double)(targetAverage - average) / (double)targetAverage;
+				deviation = (double)(targetAverage - average) / targetAverage;
 				gain -= 256;
 			}
 			while (deviation < threshold && gain >= 0);
