@@ -41,7 +41,7 @@ namespace CalibrationModes
 			try
 			{
 				bool changed;
-				bool enabled = ((this.device.Parameters.GetRegister("Boost HV", "Boost HV", "ENABLE_BOOSTHV", false) as global::c.RegisterValue).GetValue() == 1L) ? true : false;
+				bool enabled = (this.device.Parameters.GetRegister("Boost HV", "Boost HV", "ENABLE_BOOSTHV", false) as global::c.RegisterValue).GetValue() == 1L;
 				this.device.Parameters.SetRegister("Boost HV", "Boost HV", "ENABLE_BOOSTHV", false.ToString(), out changed);
 				this.device.WriteParameters(false, true);
 				global::System.Threading.Thread.Sleep(50);
@@ -60,7 +60,7 @@ namespace CalibrationModes
 		{
 			try
 			{
-				this.SetBoostHvEnabled(((this.device.Parameters.GetRegister("Boost HV", "Boost HV", "ENABLE_BOOSTHV", false) as global::c.RegisterValue).GetValue() == 1L) ? true : false);
+				this.SetBoostHvEnabled((this.device.Parameters.GetRegister("Boost HV", "Boost HV", "ENABLE_BOOSTHV", false) as global::c.RegisterValue).GetValue() == 1L);
 				this.SetOriginalVcdVolt((int)(this.device.Parameters.GetRegister("Boost HV", "Boost HV", "VCD_VOLT", false) as global::c.RegisterValue).GetValue());
 			}
 			catch
