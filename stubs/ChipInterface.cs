@@ -5,7 +5,7 @@ using System.IO;
 namespace A
 {
 	/// <summary>
-	/// Chip state: B normal (firmware running), b boot (no parameters).
+	/// Chip state: normal (firmware running) or boot (no parameters).
 	/// </summary>
 	public enum DeviceState
 	{
@@ -29,7 +29,7 @@ namespace A
 	}
 
 	/// <summary>
-	/// a: flip horizontal, A: flip vertical.
+	/// The flip of DeviceConnection.Flip: horizontal or vertical.
 	/// </summary>
 	public enum ReadCommand
 	{
@@ -38,7 +38,7 @@ namespace A
 	}
 
 	/// <summary>
-	/// A: rotate right, a: rotate left.
+	/// The rotation of DeviceConnection.Rotate: right or left.
 	/// </summary>
 	public enum WriteCommand
 	{
@@ -111,7 +111,7 @@ namespace A
 	}
 
 	/// <summary>
-	/// Flash section addresses, read by DeviceConnection.ab().
+	/// Flash section addresses, read by DeviceConnection.ReadSections().
 	/// </summary>
 	public class FlashLayout
 	{
