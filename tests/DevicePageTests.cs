@@ -121,7 +121,7 @@ namespace AutoTuningTool.Tests
 					{
 						step = 2;
 						WaitForFolderListing(open);
-						((Button)open.AcceptButton).PerformClick();
+						open.AcceptButton.PerformClick();
 					}
 					if (!(open is DumpSignalForm))
 					{
