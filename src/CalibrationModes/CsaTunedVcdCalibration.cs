@@ -40,7 +40,7 @@ namespace CalibrationModes
 		{
 			try
 			{
-				this.SetBoostHvEnabled(((this.device.Parameters.GetRegister("Boost HV", "Boost HV", "ENABLE_BOOSTHV", false) as global::c.RegisterValue).GetValue() == 1L) ? true : false);
+				this.SetBoostHvEnabled((this.device.Parameters.GetRegister("Boost HV", "Boost HV", "ENABLE_BOOSTHV", false) as global::c.RegisterValue).GetValue() == 1L);
 				this.SetOriginalVcdVolt((int)(this.device.Parameters.GetRegister("Boost HV", "Boost HV", "VCD_VOLT", false) as global::c.RegisterValue).GetValue());
 			}
 			catch
@@ -77,8 +77,8 @@ namespace CalibrationModes
 				bool changed;
 				if (this.device.Parameters.HasAfeFreq100())
 				{
-					// When Parameters.E() is true, AFE_FREQ_100 gets ten times the awq value, for example
-					// 200 becomes 2000.
+					// When Parameters.HasAfeFreq100() is true, AFE_FREQ_100 gets ten times the AfeFrequency value,
+					// for example 200 becomes 2000.
 					this.device.Parameters.SetRegister("Controller", "AFE", "AFE_FREQ_100", (settings.AfeFrequency * 10).ToString(), out changed);
 					this.device.Parameters.SetRegister("Controller", "AFE", "AFE_FREQ_10", settings.AfeFrequency.ToString(), out changed);
 				}
@@ -256,7 +256,7 @@ namespace CalibrationModes
 					sum += statistics.AvgMin;
 				}
 				average = sum / sampleCount;
-				deviation = (double)(targetAverage - average) / (double)targetAverage;
+				deviation = (double)(targetAverage - average) / targetAverage;
 				gain -= 256;
 			}
 			while (deviation < threshold && gain >= 0);

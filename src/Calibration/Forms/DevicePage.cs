@@ -122,8 +122,8 @@ namespace Calibration.Forms
 		}
 
 		/// <summary>
-		/// The group boxes are enabled only when the connection reports state B and has parameters
-		/// (Parameters). A connection of type x disables them even then, because that check runs last.
+		/// The group boxes are enabled only when the connection reports state Normal and has parameters
+		/// (Parameters). A connection of type LimitedDevice disables them even then, because that check runs last.
 		/// </summary>
 		public void OnDeviceStateChanged(object sender, CalibrationEventArgs e)
 		{
@@ -235,7 +235,7 @@ namespace Calibration.Forms
 		}
 
 		/// <summary>
-		/// Does nothing when the connection is not live (E() is false). Listeners are notified only
+		/// Does nothing when the connection is not live (IsLive() is false). Listeners are notified only
 		/// after both calls return without throwing.
 		/// </summary>
 		private void ButtonFlipHorizontal_Click(object sender, EventArgs e)
@@ -437,7 +437,7 @@ namespace Calibration.Forms
 		}
 
 		/// <summary>
-		/// A non-empty string returned by setting.a means the input is rejected. An empty box is
+		/// A non-empty string returned by setting.Validate means the input is rejected. An empty box is
 		/// rejected too. On rejection, focus stays in the box and its text is reset to "0". If the
 		/// setting cannot be read, the box is reset to 0 instead.
 		/// </summary>
@@ -446,8 +446,8 @@ namespace Calibration.Forms
 			try
 			{
 				IntSetting setting = connection.Parameters.Find("LOG_Y1", false) as IntSetting;
-				string text = numericTextBoxY1.Text.ToString();
-				if (!string.IsNullOrEmpty(setting.Validate(text)) || numericTextBoxY1.Text.ToString() == "")
+				string text = numericTextBoxY1.Text;
+				if (!string.IsNullOrEmpty(setting.Validate(text)) || numericTextBoxY1.Text == "")
 				{
 					e.Cancel = true;
 					MessageBox.Show("Please enter an integer between " + setting.GetMin() + " and " + setting.GetMax() + ".");
@@ -470,8 +470,8 @@ namespace Calibration.Forms
 			try
 			{
 				IntSetting setting = connection.Parameters.Find("LOG_YN", false) as IntSetting;
-				string text = numericTextBoxYN.Text.ToString();
-				if (!string.IsNullOrEmpty(setting.Validate(text)) || numericTextBoxYN.Text.ToString() == "")
+				string text = numericTextBoxYN.Text;
+				if (!string.IsNullOrEmpty(setting.Validate(text)) || numericTextBoxYN.Text == "")
 				{
 					e.Cancel = true;
 					MessageBox.Show("Please enter an integer between " + setting.GetMin() + " and " + setting.GetMax() + ".");
@@ -490,8 +490,8 @@ namespace Calibration.Forms
 			try
 			{
 				IntSetting setting = connection.Parameters.Find("LOG_X1", false) as IntSetting;
-				string text = numericTextBoxX1.Text.ToString();
-				if (!string.IsNullOrEmpty(setting.Validate(text)) || numericTextBoxX1.Text.ToString() == "")
+				string text = numericTextBoxX1.Text;
+				if (!string.IsNullOrEmpty(setting.Validate(text)) || numericTextBoxX1.Text == "")
 				{
 					e.Cancel = true;
 					MessageBox.Show("Please enter an integer between " + setting.GetMin() + " and " + setting.GetMax() + ".");
@@ -514,8 +514,8 @@ namespace Calibration.Forms
 			try
 			{
 				IntSetting setting = connection.Parameters.Find("LOG_XN", false) as IntSetting;
-				string text = numericTextBoxXN.Text.ToString();
-				if (!string.IsNullOrEmpty(setting.Validate(text)) || numericTextBoxXN.Text.ToString() == "")
+				string text = numericTextBoxXN.Text;
+				if (!string.IsNullOrEmpty(setting.Validate(text)) || numericTextBoxXN.Text == "")
 				{
 					e.Cancel = true;
 					MessageBox.Show("Please enter an integer between " + setting.GetMin() + " and " + setting.GetMax() + ".");
@@ -550,7 +550,7 @@ namespace Calibration.Forms
 			{
 				// The change event is raised before connection.WriteParameters(false, false), so its listeners
 				// run before that call.
-				connection.Parameters.SetRegister("LOG_Y1", numericTextBoxY1.Text.ToString(), out var _);
+				connection.Parameters.SetRegister("LOG_Y1", numericTextBoxY1.Text, out var _);
 				AppEvents.ConfigChanged(this, new ConfigChangedArgs(connection));
 				connection.WriteParameters(false, false);
 			}
@@ -574,7 +574,7 @@ namespace Calibration.Forms
 			}
 			try
 			{
-				connection.Parameters.SetRegister("LOG_YN", numericTextBoxYN.Text.ToString(), out var _);
+				connection.Parameters.SetRegister("LOG_YN", numericTextBoxYN.Text, out var _);
 				AppEvents.ConfigChanged(this, new ConfigChangedArgs(connection));
 				connection.WriteParameters(false, false);
 			}
@@ -598,7 +598,7 @@ namespace Calibration.Forms
 			}
 			try
 			{
-				connection.Parameters.SetRegister("LOG_X1", numericTextBoxX1.Text.ToString(), out var _);
+				connection.Parameters.SetRegister("LOG_X1", numericTextBoxX1.Text, out var _);
 				AppEvents.ConfigChanged(this, new ConfigChangedArgs(connection));
 				connection.WriteParameters(false, false);
 			}
@@ -622,7 +622,7 @@ namespace Calibration.Forms
 			}
 			try
 			{
-				connection.Parameters.SetRegister("LOG_XN", numericTextBoxXN.Text.ToString(), out var _);
+				connection.Parameters.SetRegister("LOG_XN", numericTextBoxXN.Text, out var _);
 				AppEvents.ConfigChanged(this, new ConfigChangedArgs(connection));
 				connection.WriteParameters(false, false);
 			}
