@@ -209,7 +209,7 @@ namespace App.Calibration
 
             // The file is created or truncated and closed at once, then reopened by the
             // StreamWriter.
-            using (FileStream fs = (FileStream)File.Create(fileName))
+            using (FileStream fs = File.Create(fileName))
             {
                 fs.Close();
                 StreamWriter sw = new StreamWriter(fileName);
@@ -217,7 +217,7 @@ namespace App.Calibration
                 sw.Close();
             }
 
-            using (FileStream fs = (FileStream)File.Create(fileName2))
+            using (FileStream fs = File.Create(fileName2))
             {
                 fs.Close();
                 StreamWriter sw = new StreamWriter(fileName2);
@@ -438,7 +438,7 @@ namespace App.Calibration
                 {
                     // Charge fraction is the level at time i divided by the full-charge level of
                     // the same channel. A zero in drw gives infinity or NaN.
-                    lstCp.Add((double)(myDataset.Levels[i][j]) / myDataset.FullChargeLevels[j]);
+                    lstCp.Add(myDataset.Levels[i][j] / myDataset.FullChargeLevels[j]);
                 }
 
                 CSV_strout = string.Empty;
