@@ -325,7 +325,8 @@ namespace App.Calibration
             //// for RC row
             object[] rowB = new object[myDataset.Channels.Count + 1];
             rowB[0] = "RC";
-            // Number of selected columns, the row width of the drs, drx and drw grids.
+            // Number of selected columns, the row width of the TimeConstants, MutualCapacitances
+            // and FullChargeLevels grids.
             int CS_Num = this.GetDevice().GetRxEnd() - this.GetDevice().GetRxStart() + 1;
             lstColorGray.Clear();
             double RCMax = 0;
@@ -378,7 +379,7 @@ namespace App.Calibration
 
             foreach (int tmpIdx in lstColorGray)
             {
-                // The RC row sits after all drn rows, so its index is drn.Count.
+                // The RC row sits after all IntegrationTimes rows, so its index is IntegrationTimes.Count.
                 dataGridView_Message.Rows[myDataset.IntegrationTimes.Count].Cells[tmpIdx].Style.BackColor = Color.LightGray;
             }
 
@@ -437,7 +438,7 @@ namespace App.Calibration
                 for (j = 0; j < (this.GetDevice().GetRxEnd() - this.GetDevice().GetRxStart() + 1) * (this.GetDevice().GetTxEnd() - this.GetDevice().GetTxStart() + 1); j++)
                 {
                     // Charge fraction is the level at time i divided by the full-charge level of
-                    // the same channel. A zero in drw gives infinity or NaN.
+                    // the same channel. A zero in FullChargeLevels gives infinity or NaN.
                     lstCp.Add(myDataset.Levels[i][j] / myDataset.FullChargeLevels[j]);
                 }
 
@@ -709,7 +710,7 @@ namespace App.Calibration
         private void backgroundWorker_RunMeas_ProgressChanged(object sender, ProgressChangedEventArgs e)
         {
             // Reported percentage is a 0-based step index; one is added so the last step fills the
-            // bar up to drn.Count.
+            // bar up to IntegrationTimes.Count.
             progressBar1.Value = e.ProgressPercentage + 1;
         }
         /// <summary>
