@@ -21,7 +21,7 @@ namespace App.Calibration
 	internal class TpCharacteristicData
 	{
 		/// <summary>
-		/// Where the parameters come from: A an .xml parameter file, a the device.
+		/// Where the parameters come from: an .xml parameter file or the device.
 		/// </summary>
 		public enum ParameterSource
 		{
@@ -30,7 +30,7 @@ namespace App.Calibration
 		}
 
 		/// <summary>
-		/// One channel: A the X (CS) channel, a the Y (CD) channel.
+		/// One channel: X the CS channel, Y the CD channel.
 		/// </summary>
 		public struct Channel
 		{
@@ -110,7 +110,7 @@ namespace App.Calibration
 		public int ShGain;
 
 		/// <summary>
-		/// Source A loads the parameter file (throws on a bad one) into the device's parameters.
+		/// Source XmlFile loads the parameter file (throws on a bad one) into the device's parameters.
 		/// </summary>
 		public TpCharacteristicData(DeviceConnection device, ParameterSource source, string xmlPath)
 		{
