@@ -337,7 +337,7 @@ namespace App.Calibration
 
             if (gain > 100)
             {
-                gain = (double)(gain) / 100.0;
+                gain = gain / 100.0;
                 enhanced = true;
             }
             // Unlike CalculateFromCode, the gain is a clock in MHz, not a register code; it is
@@ -516,7 +516,7 @@ namespace App.Calibration
         {
             ctrl_config0 = 6;
             if (reference_gain > 8 || reference_gain < 0.5)
-                return (uint)0;
+                return 0;
 
             reference_gain *= 24;
             uint freq_index = Convert.ToUInt32(Math.Floor(reference_gain + 0.5));
@@ -542,7 +542,7 @@ namespace App.Calibration
             // ends with 32.
             for (fst_gain = 0; fst_gain < 32; fst_gain++)
             {
-                if (Convert.ToDouble((fst_gain + 1) * 4) / gain - min_ratio >= (double)mod_no_ratio)
+                if (Convert.ToDouble((fst_gain + 1) * 4) / gain - min_ratio >= mod_no_ratio)
                     break;
             }
 
