@@ -204,14 +204,14 @@ namespace App.Calibration
                     return this.CalculateFromCode(this.ClockCode, this.IntegrationTime, this.TransferTime, panel_config, mod_no_ratio, ref timing);
                 case CalculationMode.FREQ:
                 default:
-                    // The FREQ path reads its inputs from vw.A, which CalculateCore also writes,
+                    // The FREQ path reads its inputs from timing.Fields, which CalculateCore also writes,
                     // so a result can be fed back in.
                     return this.CalculateExplicit(timing.Fields.ClockCode, timing.Fields.Trcsa, timing.Fields.Tdinit, timing.Fields.Txoe, panel_config, ref timing);
             }
         }
 
         /// <summary>
-        /// Returns 0 on success or -1 to -7 naming the check that failed; vw is written only after
+        /// Returns 0 on success or -1 to -7 naming the check that failed; timing is written only after
         /// every check passes.
         /// </summary>
         private int CalculateCore(double gain, double hopping_frequency, double original_frequency, int panel_config, double mod_no_ratio, ref TimingResult timing, bool enhanced = false)
@@ -446,7 +446,7 @@ namespace App.Calibration
             timing.Fields.Tdinit = fst_gain;
             timing.Fields.Trcsa = max_mod_no;
             timing.Fields.Txoe = down_step;
-            // Decodes Resolution as CalculateExplicit decodes its gain: hundredths above 100,
+            // Decodes ClockCode as CalculateExplicit decodes its gain: hundredths above 100,
             // tenths otherwise.
             if (this.ClockCode > 100)
             {
