@@ -17,7 +17,7 @@ namespace App.Calibration
 	}
 
 	/// <summary>
-	/// The clock code (AFE_FREQ_10 form) and the register fields TRCSA (a), TDINIT (B) and TXOE (b).
+	/// The clock code (AFE_FREQ_10 form) and the register fields TRCSA, TDINIT and TXOE.
 	/// </summary>
 	public struct TimingFields
 	{
