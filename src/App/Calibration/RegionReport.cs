@@ -20,7 +20,7 @@ namespace App.Calibration
 	}
 
 	/// <summary>
-	/// A region report from the controller, the third report kind (AppEvents.avs).
+	/// A region report from the controller, the third report kind (AppEvents.RegionSensorReport).
 	/// </summary>
 	public class RegionEventArgs : EventArgs
 	{
