@@ -90,11 +90,9 @@ namespace App.Calibration
                     int page = (data.Id - 1) / 10;
                     int row = (data.Id - 1) % 10;
                     DataGridViewCell celA = this.gridViews[page].Rows[row].Cells[0];
-                    var val = data.Id;
-                    celA.Value = val.ToString();
+                    celA.Value = data.Id.ToString();
                     DataGridViewCell celB = this.gridViews[page].Rows[row].Cells[1];
-                    val = data.Count;
-                    celB.Value = val.ToString();
+                    celB.Value = data.Count.ToString();
                 }
             }
 
