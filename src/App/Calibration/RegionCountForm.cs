@@ -69,7 +69,7 @@ namespace App.Calibration
         }
 
         /// <summary>
-        /// Each region's A is expected to be 1 to 32. Regions missing from the list show blank
+        /// Each region's Id is expected to be 1 to 32. Regions missing from the list show blank
         /// cells, because every cell is cleared first.
         /// </summary>
         public void UpdateCounts(List<RegionEntry> regions)
@@ -85,7 +85,7 @@ namespace App.Calibration
             {                
                 foreach (var data in regions)
                 {
-                    // Example: A = 23 gives page 2, row 2 (third row of tab "21 - 30"); A = 31
+                    // Example: Id = 23 gives page 2, row 2 (third row of tab "21 - 30"); Id = 31
                     // gives page 3, row 0.
                     int page = (data.Id - 1) / 10;
                     int row = (data.Id - 1) % 10;
