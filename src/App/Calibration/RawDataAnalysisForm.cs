@@ -290,7 +290,7 @@ namespace App.Calibration
 
             FrameCollection frames = new FrameCollection(32);
 
-            // Header.SetCaptureTrigger(true) and SetCaptureTrigger(false) bracket the 64 reads, also when a
+            // device.SetCaptureTrigger(true) and SetCaptureTrigger(false) bracket the 64 reads, also when a
             // read fails, and the collection is prepared before capture starts.
             frames.Clear();
             device.SetCaptureTrigger(true);
@@ -356,9 +356,9 @@ namespace App.Calibration
         }
 
         /// <summary>
-        /// nIncreaseDecrease is 1 for the "+" button and 0 for "-". The switch index moves opposite
-        /// to the transfer counter, so "+" lowers eji by one and raises nTransfer by one. Any other
-        /// value changes neither and only refreshes the button states and the display.
+        /// nIncreaseDecrease is 1 for the "+" button and 0 for "-". The clock code moves opposite
+        /// to the transfer counter, so "+" lowers textBoxClockCode by one and raises nTransfer by
+        /// one. Any other value changes neither and only refreshes the button states and the display.
         /// </summary>
         private void StepTransfer(int nGroup, int nIncreaseDecrease)
         {
