@@ -112,10 +112,9 @@ namespace App.Calibration2
             {
                 // If any of the three reads fails, all three settings fall back to false, so
                 // CalculateOrientation then treats the points as raw.
-                bool ad,ae;
-                SetFlipY(ae = false);
-                SetFlipX(ad = ae);
-                SetSwapXY(ad);
+                SetFlipY(false);
+                SetFlipX(false);
+                SetSwapXY(false);
             }
         }
         static bool IsValidPoint(Point point)
