@@ -197,8 +197,8 @@ namespace App.Calibration2
 
             // Bit 0 of a quadrant is the X half and bit 1 the Y half, so after undoing the current
             // settings an ideal panel gives bottom-left 2, top-left 0, top-right 1. Odd
-            // ad[0]+ad[1] means top-left and bottom-left differ in X rather than Y, which is a
-            // swap. Example: 2+0 is even, so no swap.
+            // quadrants[0]+quadrants[1] means top-left and bottom-left differ in X rather than Y,
+            // which is a swap. Example: 2+0 is even, so no swap.
             SetSwapXY((quadrants[0] + quadrants[1]) % 2 != 0);
             // Top-left and bottom-left always differ in one bit only, so their sum exceeds 2 only
             // when both have the X bit set (1+3) or, swapped, the Y bit set (2+3). Either way the
@@ -230,7 +230,7 @@ namespace App.Calibration2
                     hasNewPoint = true;
                 }
 
-                // A step ends only on a frame whose alv is 0 after a touch was recorded. The last
+                // A step ends only on a frame whose Tip is 0 after a touch was recorded. The last
                 // reported position of that touch becomes the corner.
                 if (point.HasValue && touching && point.Value.Tip == 0)
                 {
