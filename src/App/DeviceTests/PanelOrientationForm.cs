@@ -44,17 +44,11 @@ namespace App.DeviceTests
         private Label labelMessage;
         private Timer updateTimer;
 
-        [System.Runtime.CompilerServices.SpecialName]
         public bool SwapDiagonal() { return this.mSwapDiagonal; }
-        [System.Runtime.CompilerServices.SpecialName]
         private void SetSwapDiagonal(bool value) { this.mSwapDiagonal = value; }
-        [System.Runtime.CompilerServices.SpecialName]
         public bool FlipHorizontal() { return this.mFlipHorizontal; }
-        [System.Runtime.CompilerServices.SpecialName]
         private void SetFlipHorizontal(bool value) { this.mFlipHorizontal = value; }
-        [System.Runtime.CompilerServices.SpecialName]
         public bool FlipVertical() { return this.mFlipVertical; }
-        [System.Runtime.CompilerServices.SpecialName]
         private void SetFlipVertical(bool value) { this.mFlipVertical = value; }
 
         /// <summary>
