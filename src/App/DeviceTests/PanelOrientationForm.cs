@@ -52,7 +52,7 @@ namespace App.DeviceTests
         private void SetFlipVertical(bool value) { this.mFlipVertical = value; }
 
         /// <summary>
-        /// i, j and k are the current swap, horizontal-flip and vertical-flip settings;
+        /// swapDiagonal, flipHorizontal and flipVertical are the current settings;
         /// ComputeOrientation undoes them before deriving new ones.
         /// </summary>
         public PanelOrientationForm(bool swapDiagonal, bool flipHorizontal, bool flipVertical)
@@ -106,8 +106,8 @@ namespace App.DeviceTests
                 this.ResultMessage = "Data collection not completed.";
                 return false;
             }
-            // The order is bottom-left, top-left, top-right, so array[1] is the corner adjacent to
-            // both others.
+            // The order is bottom-left, top-left, top-right, so quadrants[1] is the corner adjacent
+            // to both others.
             int[] quadrants = new int[3] { GetQuadrant(this.mBottomLeftPoint), GetQuadrant(this.mTopLeftPoint), GetQuadrant(this.mTopRightPoint) };
             // Bottom-left and top-right must be diagonal (sum 3: 0+3 or 1+2), and top-left must
             // differ from both.
