@@ -37,7 +37,7 @@ namespace App.Calibration2
         public void SaveSettings()
         {
             ReportRateSettings settings = new ReportRateSettings(enableCheckBox.Checked, (int)ntbReportRateValue.GetValue());
-            store.Apply((ISettingsPayload)settings);
+            store.Apply(settings);
         }
 
         public void LoadSettings()
