@@ -37,7 +37,7 @@ namespace App.Calibration2
             // checked state. Value stays within Minimum 30 and Maximum 120, so the int cast cannot
             // overflow.
             TriggerSettings settings = new TriggerSettings(true, radioButtonProcessedDataGreaterThan.Checked, (int)numericUpDownProcessedData.Value);
-            store.Apply((ISettingsPayload)settings);
+            store.Apply(settings);
         }
 
         public void LoadSettings()
@@ -56,7 +56,7 @@ namespace App.Calibration2
                 radioButtonThreePercentOfRawData.Checked = true;
             }
             // NumericUpDown throws ArgumentOutOfRangeException for a stored value outside 30–120.
-            numericUpDownProcessedData.Value = (decimal)store.GetProcessedDataValue();
+            numericUpDownProcessedData.Value = store.GetProcessedDataValue();
         }
 
         private void ApplyLocalizedText()
