@@ -45,8 +45,8 @@ namespace App.Calibration2
 		}
 
 		/// <summary>
-		/// A() and a() must be called in pairs: the dialog follows the touch reports to close the
-		/// target screen when the last target has been touched.
+		/// Subscribe() and Unsubscribe() must be called in pairs: the dialog follows the touch reports
+		/// to close the target screen when the last target has been touched.
 		/// </summary>
 		public void Subscribe()
 		{
