@@ -17,8 +17,8 @@ namespace App.Calibration2
 		private int originalVcdVolt;
 
 		/// <summary>
-		/// Starts at a VCD volt of 16. The value written into awq depends on Parameters.E(): 200 when
-		/// true, 20 when false.
+		/// Starts at a VCD volt of 16. The value written into AfeFrequency depends on
+		/// Parameters.HasAfeFreq100(): 200 when true, 20 when false.
 		/// </summary>
 		public VcdCalibrationBase(global::A.DeviceConnection device)
 		{
