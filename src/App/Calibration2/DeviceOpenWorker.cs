@@ -115,7 +115,7 @@ namespace App.Calibration2
 			{
 				global::BriteFen.Program.OutputMessageInternal(errors.ToString());
 			}
-			// All ten attempts failed. The result carries the connection from DeviceConnection.J()
+			// All ten attempts failed. The result carries the connection from DeviceConnection.Current()
 			// instead of the one that was passed in.
 			e.Result = new DeviceOpenResult(global::A.DeviceConnection.Current(), false, "Open Device Fail", false);
 		}
