@@ -70,7 +70,7 @@ namespace App.Calibration2
 			try
 			{
 				bool written;
-				bool enabled = ((this.device.Parameters.GetRegister("Boost HV", "Boost HV", "ENABLE_BOOSTHV", false) as global::c.RegisterValue).GetValue() == 1L) ? true : false;
+				bool enabled = (this.device.Parameters.GetRegister("Boost HV", "Boost HV", "ENABLE_BOOSTHV", false) as global::c.RegisterValue).GetValue() == 1L;
 				this.device.Parameters.SetRegister("Boost HV", "Boost HV", "ENABLE_BOOSTHV", false.ToString(), out written);
 				this.device.WriteParameters(false, false);
 				global::System.Threading.Thread.Sleep(50);
