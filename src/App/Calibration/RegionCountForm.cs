@@ -39,7 +39,7 @@ namespace App.Calibration
 
         public RegionCountForm()
         {
-            this.Icon = IconProvider.E();
+            this.Icon = IconProvider.GetIcon();
 
             //
             // This call is required by the Windows Form Designer.
@@ -69,7 +69,7 @@ namespace App.Calibration
         }
 
         /// <summary>
-        /// Each region's A is expected to be 1 to 32. Regions missing from the list show blank
+        /// Each region's Id is expected to be 1 to 32. Regions missing from the list show blank
         /// cells, because every cell is cleared first.
         /// </summary>
         public void UpdateCounts(List<RegionEntry> regions)
@@ -85,16 +85,14 @@ namespace App.Calibration
             {                
                 foreach (var data in regions)
                 {
-                    // Example: A = 23 gives page 2, row 2 (third row of tab "21 - 30"); A = 31
+                    // Example: Id = 23 gives page 2, row 2 (third row of tab "21 - 30"); Id = 31
                     // gives page 3, row 0.
                     int page = (data.Id - 1) / 10;
                     int row = (data.Id - 1) % 10;
                     DataGridViewCell celA = this.gridViews[page].Rows[row].Cells[0];
-                    var val = data.Id;
-                    celA.Value = val.ToString();
+                    celA.Value = data.Id.ToString();
                     DataGridViewCell celB = this.gridViews[page].Rows[row].Cells[1];
-                    val = data.Count;
-                    celB.Value = val.ToString();
+                    celB.Value = data.Count.ToString();
                 }
             }
 

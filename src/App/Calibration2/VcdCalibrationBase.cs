@@ -17,8 +17,8 @@ namespace App.Calibration2
 		private int originalVcdVolt;
 
 		/// <summary>
-		/// Starts at a VCD volt of 16. The value written into awq depends on Parameters.E(): 200 when
-		/// true, 20 when false.
+		/// Starts at a VCD volt of 16. The value written into AfeFrequency depends on
+		/// Parameters.HasAfeFreq100(): 200 when true, 20 when false.
 		/// </summary>
 		public VcdCalibrationBase(global::A.DeviceConnection device)
 		{
@@ -70,7 +70,7 @@ namespace App.Calibration2
 			try
 			{
 				bool written;
-				bool enabled = ((this.device.Parameters.GetRegister("Boost HV", "Boost HV", "ENABLE_BOOSTHV", false) as global::c.RegisterValue).GetValue() == 1L) ? true : false;
+				bool enabled = (this.device.Parameters.GetRegister("Boost HV", "Boost HV", "ENABLE_BOOSTHV", false) as global::c.RegisterValue).GetValue() == 1L;
 				this.device.Parameters.SetRegister("Boost HV", "Boost HV", "ENABLE_BOOSTHV", false.ToString(), out written);
 				this.device.WriteParameters(false, false);
 				global::System.Threading.Thread.Sleep(50);

@@ -44,27 +44,21 @@ namespace App.DeviceTests
         private Label labelMessage;
         private Timer updateTimer;
 
-        [System.Runtime.CompilerServices.SpecialName]
         public bool SwapDiagonal() { return this.mSwapDiagonal; }
-        [System.Runtime.CompilerServices.SpecialName]
         private void SetSwapDiagonal(bool value) { this.mSwapDiagonal = value; }
-        [System.Runtime.CompilerServices.SpecialName]
         public bool FlipHorizontal() { return this.mFlipHorizontal; }
-        [System.Runtime.CompilerServices.SpecialName]
         private void SetFlipHorizontal(bool value) { this.mFlipHorizontal = value; }
-        [System.Runtime.CompilerServices.SpecialName]
         public bool FlipVertical() { return this.mFlipVertical; }
-        [System.Runtime.CompilerServices.SpecialName]
         private void SetFlipVertical(bool value) { this.mFlipVertical = value; }
 
         /// <summary>
-        /// i, j and k are the current swap, horizontal-flip and vertical-flip settings;
+        /// swapDiagonal, flipHorizontal and flipVertical are the current settings;
         /// ComputeOrientation undoes them before deriving new ones.
         /// </summary>
         public PanelOrientationForm(bool swapDiagonal, bool flipHorizontal, bool flipVertical)
         {
             InitializeComponent();
-            this.Icon = IconProvider.E();
+            this.Icon = IconProvider.GetIcon();
             this.labelTopLeft.ForeColor = Color.Red;
             this.labelTopRight.ForeColor = Color.LightGray;
             this.labelBottomLeft.ForeColor = Color.LightGray;
@@ -112,8 +106,8 @@ namespace App.DeviceTests
                 this.ResultMessage = "Data collection not completed.";
                 return false;
             }
-            // The order is bottom-left, top-left, top-right, so array[1] is the corner adjacent to
-            // both others.
+            // The order is bottom-left, top-left, top-right, so quadrants[1] is the corner adjacent
+            // to both others.
             int[] quadrants = new int[3] { GetQuadrant(this.mBottomLeftPoint), GetQuadrant(this.mTopLeftPoint), GetQuadrant(this.mTopRightPoint) };
             // Bottom-left and top-right must be diagonal (sum 3: 0+3 or 1+2), and top-left must
             // differ from both.
