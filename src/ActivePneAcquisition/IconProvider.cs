@@ -17,11 +17,6 @@ namespace ActivePneAcquisition
 			}
 		}
 
-		public static Icon E()
-		{
-			return GetIcon();
-		}
-
 		public static Icon Icon32
 		{
 			get { return GetIcon(); }

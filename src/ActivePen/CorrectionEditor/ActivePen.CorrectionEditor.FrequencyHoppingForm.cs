@@ -93,7 +93,7 @@ namespace ActivePen.CorrectionEditor
         {
             Document = device;
             InitializeComponent();
-            Icon = IconProvider.E();
+            Icon = IconProvider.GetIcon();
             // The table count is read from the configuration, and that same number is used as the
             // combo index, because the items run "0" to "6".
             GroupCount = Convert.ToUInt32((Document.Parameters.Find("Hopping Set Number", false) as global::c.RegisterValue).GetValue());        // Read how many tables are needed in this project from configuration table

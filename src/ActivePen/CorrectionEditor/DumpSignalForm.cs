@@ -21,7 +21,7 @@ namespace ActivePen.CorrectionEditor
 		public DumpSignalForm()
 		{
 			this.InitializeComponent();
-			base.Icon = IconProvider.E();
+			base.Icon = IconProvider.GetIcon();
 			this.buttonStop.Enabled = false;
 			this.comboBoxSignalType.SelectedIndex = 0;
 			this.touchFrames = new List<TouchFrame>(100);

@@ -14,7 +14,7 @@ namespace ActivePen.CorrectionEditor
 		public ThqaImportForm(DeviceParameters parameters)
 		{
 			this.InitializeComponent();
-			base.Icon = IconProvider.E();
+			base.Icon = IconProvider.GetIcon();
 			this.deviceParameters = parameters;
 			this.comboBoxImportType.SelectedIndex = 0;
 		}

@@ -45,7 +45,7 @@ namespace App.Calibration
         {
             InitializeComponent();
 
-            this.Icon = IconProvider.E();
+            this.Icon = IconProvider.GetIcon();
             this.Device = device;
             cFormParameter = formParameter;
         }

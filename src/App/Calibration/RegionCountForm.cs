@@ -39,7 +39,7 @@ namespace App.Calibration
 
         public RegionCountForm()
         {
-            this.Icon = IconProvider.E();
+            this.Icon = IconProvider.GetIcon();
 
             //
             // This call is required by the Windows Form Designer.

@@ -32,7 +32,7 @@ namespace App.Calibration
             // the required call to support the Windows Form Designer
             //
             this.InitializeComponent();
-            this.Icon = IconProvider.E();
+            this.Icon = IconProvider.GetIcon();
             this.SetUpdating(true);
             this.buttonStart.Text = "Stop";
             //

@@ -53,7 +53,7 @@ namespace App.Calibration
         public TpCharacteristicForm(global::A.DeviceConnection dev)
         {
             InitializeComponent();
-            Icon = global::ActivePneAcquisition.IconProvider.E();
+            Icon = global::ActivePneAcquisition.IconProvider.GetIcon();
             SetDevice(dev);
             SetIsBusy(false);
         }

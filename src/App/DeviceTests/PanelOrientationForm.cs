@@ -64,7 +64,7 @@ namespace App.DeviceTests
         public PanelOrientationForm(bool swapDiagonal, bool flipHorizontal, bool flipVertical)
         {
             InitializeComponent();
-            this.Icon = IconProvider.E();
+            this.Icon = IconProvider.GetIcon();
             this.labelTopLeft.ForeColor = Color.Red;
             this.labelTopRight.ForeColor = Color.LightGray;
             this.labelBottomLeft.ForeColor = Color.LightGray;

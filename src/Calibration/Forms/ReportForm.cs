@@ -29,7 +29,7 @@ namespace Calibration.Forms
 		{
 			this.maxContacts = maxContacts;
 			this.InitializeComponent();
-			this.Icon = IconProvider.E();
+			this.Icon = IconProvider.GetIcon();
 			this.FormClosing += this.HideOnClose;
 			for (int id = 1; id <= maxContacts; id++)
 			{
