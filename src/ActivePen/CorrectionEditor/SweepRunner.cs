@@ -338,19 +338,19 @@ namespace ActivePen.CorrectionEditor
         /// </summary>
         private void SaveRegisters()
         {
-            HoppingSwitch = (uint)(Device.Parameters.GetRegister("FHopping",
+            HoppingSwitch = (Device.Parameters.GetRegister("FHopping",
                                   "FHopping",
                                   "Switch",
                                   false) as RegisterField).GetValue();
-            CsaCtrl0 = (uint)(Device.Parameters.GetRegister("Touch Sensor",
+            CsaCtrl0 = (Device.Parameters.GetRegister("Touch Sensor",
                                   "TS",
                                   "TCON_CSA_CTRL0",
                                   false) as RegisterField).GetValue();
-            CsaCtrl1 = (uint)(Device.Parameters.GetRegister("Touch Sensor",
+            CsaCtrl1 = (Device.Parameters.GetRegister("Touch Sensor",
                                   "TS",
                                   "TCON_CSA_CTRL1",
                                   false) as RegisterField).GetValue();
-            RefMngt = (uint)(Device.Parameters.GetRegister("Touch Sensor",
+            RefMngt = (Device.Parameters.GetRegister("Touch Sensor",
                                   "TS",
                                   "SYSTEM_REF_MNGT",
                                   false) as RegisterField).GetValue();
@@ -359,27 +359,27 @@ namespace ActivePen.CorrectionEditor
             // only one value.
             if (Device.Parameters.HasAfeFreq100())
             {
-                AfeFreq = (uint)(Device.Parameters.GetRegister("Controller",
+                AfeFreq = (Device.Parameters.GetRegister("Controller",
                                       "AFE",
                                       "AFE_FREQ_100",
                                       false) as RegisterField).GetValue();
             }
             else
             {
-                AfeFreq = (uint)(Device.Parameters.GetRegister("Controller",
+                AfeFreq = (Device.Parameters.GetRegister("Controller",
                                       "AFE",
                                       "AFE_FREQ_10",
                                       false) as RegisterField).GetValue();
             }
-            DaqConfig = (uint)(Device.Parameters.GetRegister("Touch Sensor",
+            DaqConfig = (Device.Parameters.GetRegister("Touch Sensor",
                                "TS",
                                "TCON_DAQ_CONFIG",
                                false) as RegisterField).GetValue();
-            CdConfig1 = (uint)(Device.Parameters.GetRegister("Touch Sensor",
+            CdConfig1 = (Device.Parameters.GetRegister("Touch Sensor",
                                "TS",
                                "TCON_CD_CONFIG1",
                                false) as RegisterField).GetValue();
-            HoppingIndex = (uint)(Device.Parameters.GetRegister("FHopping",
+            HoppingIndex = (Device.Parameters.GetRegister("FHopping",
                                   "FHopping",
                                   "force hopping index",
                                   false) as RegisterField).GetValue();
