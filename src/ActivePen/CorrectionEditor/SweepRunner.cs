@@ -48,9 +48,9 @@ namespace ActivePen.CorrectionEditor
         }
 
         /// <summary>
-        /// Entries are in ascending A order, and RunSweep reads them from the end. The sweep
-        /// therefore starts at A = 14 and moves toward A = 1. The first entry is the only one with
-        /// B = 100; all others use 96.
+        /// Entries are in ascending IntegrationTime order, and RunSweep reads them from the end. The
+        /// sweep therefore starts at IntegrationTime = 14 and moves toward IntegrationTime = 1. The
+        /// first entry is the only one with CdConfig1 = 100; all others use 96.
         /// </summary>
         private void LoadDefaultSamples()
         {
@@ -354,9 +354,9 @@ namespace ActivePen.CorrectionEditor
                                   "TS",
                                   "SYSTEM_REF_MNGT",
                                   false) as RegisterField).GetValue();
-            // Only one AFE frequency register is saved. It is chosen by the same Device.Parameters.E()
-            // test RestoreRegisters uses, so both must pick the same name, since AfeFreq holds
-            // only one value.
+            // Only one AFE frequency register is saved. It is chosen by the same
+            // Device.Parameters.HasAfeFreq100() test RestoreRegisters uses, so both must pick the
+            // same name, since AfeFreq holds only one value.
             if (Device.Parameters.HasAfeFreq100())
             {
                 AfeFreq = (Device.Parameters.GetRegister("Controller",
@@ -387,8 +387,8 @@ namespace ActivePen.CorrectionEditor
 
         /// <summary>
         /// Writes the fixed CSA, reference and hopping values used for every sample. The finally
-        /// makes Device.A(100, 5) follow the Device.a call on every path, including when a write
-        /// throws.
+        /// makes Device.RestoreAndWait(100, 5) follow the Device.ExecuteAndWaitCommand call on every
+        /// path, including when a write throws.
         /// </summary>
         private void ApplySweepRegisters()
         {
@@ -524,9 +524,9 @@ namespace ActivePen.CorrectionEditor
         }
 
         /// <summary>
-        /// Writes one table entry. For the first entry (awq 80, a 3191, B 100) it writes "800" to
-        /// AFE_FREQ_100 when E() is true, "80" to AFE_FREQ_10, "c77" to TCON_DAQ_CONFIG and "64" to
-        /// TCON_CD_CONFIG1.
+        /// Writes one table entry. For the first entry (AfeFrequency 80, DaqConfig 3191, CdConfig1
+        /// 100) it writes "800" to AFE_FREQ_100 when HasAfeFreq100() is true, "80" to AFE_FREQ_10,
+        /// "c77" to TCON_DAQ_CONFIG and "64" to TCON_CD_CONFIG1.
         /// </summary>
         private void ApplySample(IntegrationSettings sample)
         {
