@@ -214,23 +214,23 @@ namespace ActivePen.CorrectionEditor
         /// </summary>
         public void LoadRegisters()
         {
-            this.HoppingSwitch = (uint)(this.Session.Parameters.GetRegister("FHopping", "FHopping", "Switch", false) as RegisterField).GetValue();
-            this.CsaCtrl0 = (uint)(this.Session.Parameters.GetRegister("Touch Sensor", "TS", "TCON_CSA_CTRL0", false) as RegisterField).GetValue();
-            this.CsaCtrl1 = (uint)(this.Session.Parameters.GetRegister("Touch Sensor", "TS", "TCON_CSA_CTRL1", false) as RegisterField).GetValue();
-            this.SystemRefMngt = (uint)(this.Session.Parameters.GetRegister("Touch Sensor", "TS", "SYSTEM_REF_MNGT", false) as RegisterField).GetValue();
+            this.HoppingSwitch = (this.Session.Parameters.GetRegister("FHopping", "FHopping", "Switch", false) as RegisterField).GetValue();
+            this.CsaCtrl0 = (this.Session.Parameters.GetRegister("Touch Sensor", "TS", "TCON_CSA_CTRL0", false) as RegisterField).GetValue();
+            this.CsaCtrl1 = (this.Session.Parameters.GetRegister("Touch Sensor", "TS", "TCON_CSA_CTRL1", false) as RegisterField).GetValue();
+            this.SystemRefMngt = (this.Session.Parameters.GetRegister("Touch Sensor", "TS", "SYSTEM_REF_MNGT", false) as RegisterField).GetValue();
             // E() chooses between AFE_FREQ_100 and AFE_FREQ_10. The apply methods use the same
             // test, so a value read here goes back to the same register.
             if (this.Session.Parameters.HasAfeFreq100())
             {
-                this.AfeFrequency = (uint)(this.Session.Parameters.GetRegister("Controller", "AFE", "AFE_FREQ_100", false) as RegisterField).GetValue();
+                this.AfeFrequency = (this.Session.Parameters.GetRegister("Controller", "AFE", "AFE_FREQ_100", false) as RegisterField).GetValue();
             }
             else
             {
-                this.AfeFrequency = (uint)(this.Session.Parameters.GetRegister("Controller", "AFE", "AFE_FREQ_10", false) as RegisterField).GetValue();
+                this.AfeFrequency = (this.Session.Parameters.GetRegister("Controller", "AFE", "AFE_FREQ_10", false) as RegisterField).GetValue();
             }
-            this.DaqConfig = (uint)(this.Session.Parameters.GetRegister("Touch Sensor", "TS", "TCON_DAQ_CONFIG", false) as RegisterField).GetValue();
-            this.CdConfig1 = (uint)(this.Session.Parameters.GetRegister("Touch Sensor", "TS", "TCON_CD_CONFIG1", false) as RegisterField).GetValue();
-            this.HoppingIndex = (uint)(this.Session.Parameters.GetRegister("FHopping", "FHopping", "force hopping index", false) as RegisterField).GetValue();
+            this.DaqConfig = (this.Session.Parameters.GetRegister("Touch Sensor", "TS", "TCON_DAQ_CONFIG", false) as RegisterField).GetValue();
+            this.CdConfig1 = (this.Session.Parameters.GetRegister("Touch Sensor", "TS", "TCON_CD_CONFIG1", false) as RegisterField).GetValue();
+            this.HoppingIndex = (this.Session.Parameters.GetRegister("FHopping", "FHopping", "force hopping index", false) as RegisterField).GetValue();
         }
 
         /// <summary>
