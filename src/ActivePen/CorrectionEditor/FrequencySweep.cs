@@ -264,12 +264,12 @@ namespace ActivePen.CorrectionEditor
             try
             {
                 bool changed;
-                // Widening through ulong keeps the value unsigned before hex formatting. For
-                // example, 0x1F10 becomes "1f10", lowercase and without the "0x" the defaults use.
-                this.Session.Parameters.SetRegister("FHopping", "FHopping", "Switch", Convert.ToString((long)((ulong)this.HoppingSwitch), 16), out changed);
-                this.Session.Parameters.SetRegister("Touch Sensor", "TS", "TCON_CSA_CTRL0", Convert.ToString((long)((ulong)this.CsaCtrl0), 16), out changed);
-                this.Session.Parameters.SetRegister("Touch Sensor", "TS", "TCON_CSA_CTRL1", Convert.ToString((long)((ulong)this.CsaCtrl1), 16), out changed);
-                this.Session.Parameters.SetRegister("Touch Sensor", "TS", "SYSTEM_REF_MNGT", Convert.ToString((long)((ulong)this.SystemRefMngt), 16), out changed);
+                // Hex without a prefix: 0x1F10 is written as "1f10", lowercase and without the
+                // "0x" the defaults use.
+                this.Session.Parameters.SetRegister("FHopping", "FHopping", "Switch", Convert.ToString(this.HoppingSwitch, 16), out changed);
+                this.Session.Parameters.SetRegister("Touch Sensor", "TS", "TCON_CSA_CTRL0", Convert.ToString(this.CsaCtrl0, 16), out changed);
+                this.Session.Parameters.SetRegister("Touch Sensor", "TS", "TCON_CSA_CTRL1", Convert.ToString(this.CsaCtrl1, 16), out changed);
+                this.Session.Parameters.SetRegister("Touch Sensor", "TS", "SYSTEM_REF_MNGT", Convert.ToString(this.SystemRefMngt, 16), out changed);
                 if (this.Session.Parameters.HasAfeFreq100())
                 {
                     // AfeFrequency and HoppingIndex go out in decimal, unlike the hex registers
@@ -280,8 +280,8 @@ namespace ActivePen.CorrectionEditor
                 {
                     this.Session.Parameters.SetRegister("Controller", "AFE", "AFE_FREQ_10", this.AfeFrequency.ToString(), out changed);
                 }
-                this.Session.Parameters.SetRegister("Touch Sensor", "TS", "TCON_DAQ_CONFIG", Convert.ToString((long)((ulong)this.DaqConfig), 16), out changed);
-                this.Session.Parameters.SetRegister("Touch Sensor", "TS", "TCON_CD_CONFIG1", Convert.ToString((long)((ulong)this.CdConfig1), 16), out changed);
+                this.Session.Parameters.SetRegister("Touch Sensor", "TS", "TCON_DAQ_CONFIG", Convert.ToString(this.DaqConfig, 16), out changed);
+                this.Session.Parameters.SetRegister("Touch Sensor", "TS", "TCON_CD_CONFIG1", Convert.ToString(this.CdConfig1, 16), out changed);
                 this.Session.Parameters.SetRegister("FHopping", "FHopping", "force hopping index", this.HoppingIndex.ToString(), out changed);
                 byte[] image = this.Session.Parameters.GetImage();
                 this.Session.ChipProperty.WriteParametersToRam(image);
@@ -315,8 +315,8 @@ namespace ActivePen.CorrectionEditor
                 }
                 // Hex without a prefix: a = 3191 is written as "c77", and B = 96 is written as
                 // "60".
-                this.Session.Parameters.SetRegister("Touch Sensor", "TS", "TCON_DAQ_CONFIG", Convert.ToString((int)point.DaqConfig, 16), out changed);
-                this.Session.Parameters.SetRegister("Touch Sensor", "TS", "TCON_CD_CONFIG1", Convert.ToString((int)point.CdConfig1, 16), out changed);
+                this.Session.Parameters.SetRegister("Touch Sensor", "TS", "TCON_DAQ_CONFIG", Convert.ToString(point.DaqConfig, 16), out changed);
+                this.Session.Parameters.SetRegister("Touch Sensor", "TS", "TCON_CD_CONFIG1", Convert.ToString(point.CdConfig1, 16), out changed);
                 byte[] image = this.Session.Parameters.GetImage();
                 this.Session.ChipProperty.WriteParametersToRam(image);
                 this.Session.ChipProperty.Reconfigure();
