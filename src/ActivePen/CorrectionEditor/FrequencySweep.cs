@@ -59,9 +59,9 @@ namespace ActivePen.CorrectionEditor
         }
 
         /// <summary>
-        /// Builds 27 points in ascending A order, 1.0 to 14.0; a point's index in the list is its
-        /// position in this order. Each entry sets all four fields, so nothing carries over from
-        /// the previous entry when item is reused.
+        /// Builds 27 points in ascending IntegrationTime order, 1.0 to 14.0; a point's index in the
+        /// list is its position in this order. Each entry sets all four fields, so nothing carries
+        /// over from the previous entry when item is reused.
         /// </summary>
         private void BuildSweepTable()
         {
@@ -69,7 +69,7 @@ namespace ActivePen.CorrectionEditor
             item.IntegrationTime = 1.0;
             item.AfeFrequency = 80;
             item.DaqConfig = 3191;
-            // Only this first point uses B = 100; every later point uses 96.
+            // Only this first point uses CdConfig1 = 100; every later point uses 96.
             item.CdConfig1 = 100;
             this.SweepPoints.Add(item);
             item.IntegrationTime = 1.5;
@@ -218,8 +218,8 @@ namespace ActivePen.CorrectionEditor
             this.CsaCtrl0 = (this.Session.Parameters.GetRegister("Touch Sensor", "TS", "TCON_CSA_CTRL0", false) as RegisterField).GetValue();
             this.CsaCtrl1 = (this.Session.Parameters.GetRegister("Touch Sensor", "TS", "TCON_CSA_CTRL1", false) as RegisterField).GetValue();
             this.SystemRefMngt = (this.Session.Parameters.GetRegister("Touch Sensor", "TS", "SYSTEM_REF_MNGT", false) as RegisterField).GetValue();
-            // E() chooses between AFE_FREQ_100 and AFE_FREQ_10. The apply methods use the same
-            // test, so a value read here goes back to the same register.
+            // HasAfeFreq100() chooses between AFE_FREQ_100 and AFE_FREQ_10. The apply methods use
+            // the same test, so a value read here goes back to the same register.
             if (this.Session.Parameters.HasAfeFreq100())
             {
                 this.AfeFrequency = (this.Session.Parameters.GetRegister("Controller", "AFE", "AFE_FREQ_100", false) as RegisterField).GetValue();
@@ -246,8 +246,9 @@ namespace ActivePen.CorrectionEditor
                 this.Session.Parameters.SetRegister("Touch Sensor", "TS", "TCON_CSA_CTRL1", "0x3F08", out changed);
                 this.Session.Parameters.SetRegister("Touch Sensor", "TS", "SYSTEM_REF_MNGT", "0x1A87", out changed);
                 this.Session.Parameters.SetRegister("FHopping", "FHopping", "force hopping index", "0", out changed);
-                // Same order in all three apply methods: set every field, then take c(), pass it
-                // to ChipProperty.A(), call f(), and block the caller for 25 ms.
+                // Same order in all three apply methods: set every field, then take GetImage(),
+                // pass it to ChipProperty.WriteParametersToRam(), call Reconfigure(), and block the
+                // caller for 25 ms.
                 byte[] image = this.Session.Parameters.GetImage();
                 this.Session.ChipProperty.WriteParametersToRam(image);
                 this.Session.ChipProperty.Reconfigure();
@@ -305,16 +306,16 @@ namespace ActivePen.CorrectionEditor
                 bool changed;
                 if (this.Session.Parameters.HasAfeFreq100())
                 {
-                    // The 100 register takes ten times awq: awq 80 is written as "800", while the
-                    // 10 register below gets "80".
+                    // The 100 register takes ten times AfeFrequency: AfeFrequency 80 is written as
+                    // "800", while the 10 register below gets "80".
                     this.Session.Parameters.SetRegister("Controller", "AFE", "AFE_FREQ_100", (point.AfeFrequency * 10).ToString(), out changed);
                 }
                 else
                 {
                     this.Session.Parameters.SetRegister("Controller", "AFE", "AFE_FREQ_10", point.AfeFrequency.ToString(), out changed);
                 }
-                // Hex without a prefix: a = 3191 is written as "c77", and B = 96 is written as
-                // "60".
+                // Hex without a prefix: DaqConfig = 3191 is written as "c77", and CdConfig1 = 96
+                // is written as "60".
                 this.Session.Parameters.SetRegister("Touch Sensor", "TS", "TCON_DAQ_CONFIG", Convert.ToString(point.DaqConfig, 16), out changed);
                 this.Session.Parameters.SetRegister("Touch Sensor", "TS", "TCON_CD_CONFIG1", Convert.ToString(point.CdConfig1, 16), out changed);
                 byte[] image = this.Session.Parameters.GetImage();
