@@ -603,7 +603,7 @@ namespace ActivePen.CorrectionEditor
 
                 // Written with the same value that StoreWaterRejectionParameter writes to this
                 // register.
-                device.Parameters.SetRegister("Touch Sensor", "TS", "TCOP_CONFIG", "0x" + ((ushort)4176).ToString("X4"), out ret);
+                device.Parameters.SetRegister("Touch Sensor", "TS", "TCOP_CONFIG", "0x" + 4176.ToString("X4"), out ret);
                 // REGION bypass is set to "False", the text of the boolean.
                 device.Parameters.SetRegister("Controller", "Bypass", "REGION", false.ToString(), out ret);
 
@@ -639,7 +639,7 @@ namespace ActivePen.CorrectionEditor
                 /*********************************************************/
                 /* Disable Palm Area                                     */
                 /*********************************************************/
-                device.Parameters.SetRegister("Controller", "Region", "RG_PALM_AREA", ((ushort)0xFFFF).ToString(), out ret);
+                device.Parameters.SetRegister("Controller", "Region", "RG_PALM_AREA", 0xFFFF.ToString(), out ret);
 
                 device.WriteParameters(false, false);
 
@@ -1012,12 +1012,12 @@ namespace ActivePen.CorrectionEditor
                 /*********************************************************/
                 /* Stand 0 setting --> Receive Two AUX                   */
                 /*********************************************************/
-                device.Parameters.SetRegister("Touch Sensor", "TS", "TCOP_CONFIG", "0x" + ((UInt16)4176).ToString("X4"), out ret);
+                device.Parameters.SetRegister("Touch Sensor", "TS", "TCOP_CONFIG", "0x" + 4176.ToString("X4"), out ret);
 
                 /*********************************************************/
                 /* Stand 0 setting --> Receive Two AUX                   */
                 /*********************************************************/
-                device.Parameters.SetRegister("Touch Sensor", "TS", "TCOP_MEM_MNGT0", "0x" + ((UInt16)208).ToString("X4"), out ret);
+                device.Parameters.SetRegister("Touch Sensor", "TS", "TCOP_MEM_MNGT0", "0x" + 208.ToString("X4"), out ret);
 
                 /*********************************************************/
                 /* Water Flag on                                         */
@@ -1060,7 +1060,7 @@ namespace ActivePen.CorrectionEditor
                 /*********************************************************/
                 /* Stand 0 setting --> Default value                     */
                 /*********************************************************/
-                device.Parameters.SetRegister("Touch Sensor", "TS", "TCOP_MEM_MNGT0", "0x" + ((UInt16)192).ToString("X4"), out ret);
+                device.Parameters.SetRegister("Touch Sensor", "TS", "TCOP_MEM_MNGT0", "0x" + 192.ToString("X4"), out ret);
 
                 /*********************************************************/
                 /* Water Flag off                                        */
