@@ -1113,7 +1113,7 @@ namespace ActivePen.CorrectionEditor
         }
         #endregion
 
-        #region btnAdvancedSettingChannelWaterRejectionDetectChecked
+        #region CheckBoxWaterRejectionEnabled
 
         /// <summary>
         /// The manual group follows the enable box. The Set button sits outside this group and
