@@ -45,7 +45,7 @@ namespace ActivePen.CorrectionEditor
 		}
 
 		/// <summary>
-		/// Keeps the value within the limits b_..a_.
+		/// Keeps the value within the limits MinValue..MaxValue.
 		/// </summary>
 		public void SetLimited(bool value)
 		{
