@@ -80,7 +80,7 @@ namespace ActivePen.CorrectionEditor
 					FileInfo fileInfo = new FileInfo(openFileDialog.FileName);
 					// The file must be exactly the size reported by the device parameter; it is
 					// checked before reading so an oversized file is never loaded.
-					if (fileInfo.Length != (long)blob.GetSize())
+					if (fileInfo.Length != blob.GetSize())
 					{
 						MessageBox.Show("Bin file size mismatch.");
 						return;
