@@ -228,7 +228,7 @@ namespace ActivePen.CorrectionEditor
 					{
 						this.writer = new StreamWriter(saveFileDialog.FileName);
 						this.writer.Write("sample, time(sec), timestamp, ");
-						for (int j = 0; j < 10; j++)
+						for (int j = 0; j < this.maxContacts; j++)
 						{
 							this.writer.Write("x{0}, y{0}, t{0}, ", j);
 						}
