@@ -86,7 +86,7 @@ namespace ActivePen.CorrectionEditor
 			foreach (var frame in this.touchFrames)
 			{
 				this.writer.Write("{0}, ", this.touchSampleCount);
-				this.writer.Write("{0:F6}, ", (double)this.stopwatch.ElapsedTicks / (double)Stopwatch.Frequency);
+				this.writer.Write("{0:F6}, ", (double)this.stopwatch.ElapsedTicks / Stopwatch.Frequency);
 				this.writer.Write("{0}, ", frame.Timestamp);
 				// Each row always has maxContacts column triples, one per contact id
 				// 1..maxContacts; this must match the 10 header triples written in StartTouchDump.
@@ -114,7 +114,7 @@ namespace ActivePen.CorrectionEditor
 			}
 			this.touchFrames.Clear();
 			this.textBoxDumpedSamples.Text = this.touchSampleCount.ToString();
-			this.textBoxElapsedTime.Text = ((double)this.stopwatch.ElapsedMilliseconds / 1000.0).ToString("F3") + " sec.";
+			this.textBoxElapsedTime.Text = (this.stopwatch.ElapsedMilliseconds / 1000.0).ToString("F3") + " sec.";
 		}
 
 		private void WritePenReports()
@@ -122,7 +122,7 @@ namespace ActivePen.CorrectionEditor
 			foreach (var report in this.penReports)
 			{
 				this.writer.Write("{0}, ", this.penSampleCount);
-				this.writer.Write("{0:F6}, ", (double)this.stopwatch.ElapsedTicks / (double)Stopwatch.Frequency);
+				this.writer.Write("{0:F6}, ", (double)this.stopwatch.ElapsedTicks / Stopwatch.Frequency);
 				// The eight values here must stay in the order of the header written in
 				// StartPenDump.
 				this.writer.Write("{0}, {1}, {2}, {3}, {4}, {5}, {6}, {7}", new object[]
@@ -141,7 +141,7 @@ namespace ActivePen.CorrectionEditor
 			}
 			this.penReports.Clear();
 			this.textBoxDumpedSamples.Text = this.penSampleCount.ToString();
-			this.textBoxElapsedTime.Text = ((double)this.stopwatch.ElapsedMilliseconds / 1000.0).ToString("F3") + " sec.";
+			this.textBoxElapsedTime.Text = (this.stopwatch.ElapsedMilliseconds / 1000.0).ToString("F3") + " sec.";
 		}
 
 		/// <summary>
