@@ -95,8 +95,6 @@ namespace ActivePen.CorrectionEditor
         /// </summary>
         private void LoadSettings()
         {
-
-            TimingConfig TestTiming = new TimingConfig();
             // Keeps the change handlers idle while the lists are refilled and selections are set
             // in code. Without it, the handlers would recompute and overwrite the timing that was
             // read.
