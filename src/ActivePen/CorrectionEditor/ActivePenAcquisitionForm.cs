@@ -6,10 +6,10 @@ namespace ActivePen.CorrectionEditor
     class ActivePenAcquisitionForm : Form
     {
         private A.DeviceConnection device;
-        #region "Property Form App"
+        #region "Property Device"
         /// <summary>
-        /// Getter  : return Form App object
-        /// Setter  : Set Form App object
+        /// Getter  : return the device connection
+        /// Setter  : set the device connection
         /// </summary>
         public A.DeviceConnection Device
         {
@@ -42,7 +42,7 @@ namespace ActivePen.CorrectionEditor
             uint daqConfig = (Device.Parameters.GetRegister("Touch Sensor", "TS", "TCON_DAQ_CONFIG", false) as F.RegisterField).GetValue();
             uint cdConfig = (Device.Parameters.GetRegister("Touch Sensor", "TS", "TCON_CD_CONFIG1", false) as F.RegisterField).GetValue();
 
-            // The multiply factor is 1 only when the low three bits of TCON_DAQ_CONFIG are all set
+            // The edge mode is 1 only when the low three bits of TCON_DAQ_CONFIG are all set
             // (value 7); any other value leaves it at 0.
             if ((daqConfig & 0x7) == 0x07)
             {
@@ -51,7 +51,7 @@ namespace ActivePen.CorrectionEditor
 
             // Register fields passed: TCON_DAQ_CONFIG bits 8..12 (5 bits) and bits 4..6 (3 bits),
             // then TCON_CD_CONFIG1 bits 0..3; e.g. 0x1A37 gives 0x1A, 0x3 and the low nibble of
-            // the CD register. The result is written into k.
+            // the CD register. The result is written into timing.
             timingConfig.CalculateExplicit(afeFreq, (daqConfig >> 0x8) & 0x1F, (daqConfig >> 0x4) & 0x7, cdConfig & 0xF, (int)edgeMode, ref timing);
 
             // Tck is multiplied by 1000 for display in ns, so 0.05 shows as "50.00 ns".
@@ -95,7 +95,7 @@ namespace ActivePen.CorrectionEditor
         private void button1_Click(object sender, EventArgs e)
         {
             // Reload rebinds with the frequency from the last Load; the registers are not read
-            // again, so k must already be set by Load.
+            // again, so timing must already be set by Load.
             acquisitionTimeCs.Bind(this.Device, 0, timing.Daq.ClockMhz);
             acquisitionTimeCd.Bind(this.Device, 1, timing.Daq.ClockMhz);
         }
@@ -178,14 +178,14 @@ namespace ActivePen.CorrectionEditor
             this.checkBoxIgnore.UseVisualStyleBackColor = true;
             this.checkBoxIgnore.CheckedChanged += new System.EventHandler(this.checkBoxIgnore_CheckedChanged);
             // 
-            // userControlGestureSetting_cd
+            // acquisitionTimeCd
             // 
             this.acquisitionTimeCd.Location = new System.Drawing.Point(2, 255);
             this.acquisitionTimeCd.Name = "userControlActivePneAcqusitionTime_cd";
             this.acquisitionTimeCd.Size = new System.Drawing.Size(575, 200);
             this.acquisitionTimeCd.TabIndex = 7;
             // 
-            // userControlGestureSetting_cs
+            // acquisitionTimeCs
             // 
             this.acquisitionTimeCs.Location = new System.Drawing.Point(2, 42);
             this.acquisitionTimeCs.Name = "userControlActivePneAcqusitionTime_cs";
