@@ -17,7 +17,7 @@ namespace ActivePneAcquisition
         public const int TouchMode = 0;
         public const int PenMode = 1;
         public DeviceConnection Device = null;
-        public int SensorMode = 0;
+        public int SensorMode = TouchMode;
         public double ScaleFactor;
         private ushort swinRegister = 0;
         private ushort ckdrescpRegister = 0;
@@ -70,7 +70,7 @@ namespace ActivePneAcquisition
             ScaleFactor = scaleFactor;
             // Mode 0 (TouchMode) reads the touch-sensor registers; any other value reads the
             // pen-sensor ones, whose SWIN register has a different name.
-            if (SensorMode == 0)
+            if (SensorMode == TouchMode)
             {
                 groupBox.Text = "CS";
                 swinRegister = (Device.Parameters.GetRegister("Touch Sensor", "TS", "TCON_DAQ_SWIN", false) as RegisterField).GetValue();
@@ -87,7 +87,7 @@ namespace ActivePneAcquisition
                 memrectRegister = (Device.Parameters.GetRegister("Pen Sensor", "PS", "TCON_DAQ_MEMRECT", false) as RegisterField).GetValue();
             }
 
-            labelSwin.Text = (SensorMode == 0 ? "TCON_DAQ_SWIN" : "TCON_DAQ_PSISWIN") + " = 0x" + ((int)swinRegister).ToString("X4");
+            labelSwin.Text = (SensorMode == TouchMode ? "TCON_DAQ_SWIN" : "TCON_DAQ_PSISWIN") + " = 0x" + ((int)swinRegister).ToString("X4");
             labelCkdrescp.Text = "TCON_DAQ_CKDRESCP = 0x" + ((int)ckdrescpRegister).ToString("X4");
             labelMemmir.Text = "TCON_DAQ_MEMMIR = 0x" + ((int)memmirRegister).ToString("X4");
             labelMemrect.Text = "TCON_DAQ_MEMRECT = 0x" + ((int)memrectRegister).ToString("X4");
@@ -251,7 +251,7 @@ namespace ActivePneAcquisition
             // 0x7E00 fills the upper byte above the count. Unlike the other handlers, the full
             // value is not masked to 7 bits here.
             swinRegister = (ushort)(32256 | count);
-            labelSwin.Text = (SensorMode == 0 ? "TCON_DAQ_SWIN" : "TCON_DAQ_PSISWIN") + " = 0x" + ((int)swinRegister).ToString("X4");
+            labelSwin.Text = (SensorMode == TouchMode ? "TCON_DAQ_SWIN" : "TCON_DAQ_PSISWIN") + " = 0x" + ((int)swinRegister).ToString("X4");
             ValidateTiming();
             // A new SWIN value changes the acquisition limit, so every list except SWIN's own is
             // rebuilt.
@@ -276,7 +276,7 @@ namespace ActivePneAcquisition
 
             bool changed = false;
             bool success;
-            if (SensorMode == 0)
+            if (SensorMode == TouchMode)
             {
                 // Each call overwrites changed. A failed write leaves success false, and all four
                 // writes are attempted regardless.
