@@ -87,10 +87,10 @@ namespace ActivePneAcquisition
                 memrectRegister = (Device.Parameters.GetRegister("Pen Sensor", "PS", "TCON_DAQ_MEMRECT", false) as RegisterField).GetValue();
             }
 
-            labelSwin.Text = (SensorMode == TouchMode ? "TCON_DAQ_SWIN" : "TCON_DAQ_PSISWIN") + " = 0x" + ((int)swinRegister).ToString("X4");
-            labelCkdrescp.Text = "TCON_DAQ_CKDRESCP = 0x" + ((int)ckdrescpRegister).ToString("X4");
-            labelMemmir.Text = "TCON_DAQ_MEMMIR = 0x" + ((int)memmirRegister).ToString("X4");
-            labelMemrect.Text = "TCON_DAQ_MEMRECT = 0x" + ((int)memrectRegister).ToString("X4");
+            labelSwin.Text = (SensorMode == TouchMode ? "TCON_DAQ_SWIN" : "TCON_DAQ_PSISWIN") + " = 0x" + swinRegister.ToString("X4");
+            labelCkdrescp.Text = "TCON_DAQ_CKDRESCP = 0x" + ckdrescpRegister.ToString("X4");
+            labelMemmir.Text = "TCON_DAQ_MEMMIR = 0x" + memmirRegister.ToString("X4");
+            labelMemrect.Text = "TCON_DAQ_MEMRECT = 0x" + memrectRegister.ToString("X4");
             UpdateTimesFromRegisters();
             FillComboBoxItems(0);
             ValidateTiming();
@@ -101,12 +101,12 @@ namespace ActivePneAcquisition
             // Acquisition and SWIN are stored as 126 minus a count in the low 7 bits, so a larger
             // count means a shorter time. With ScaleFactor 10, a low field of 106 gives (126 -
             // 106) / 10 = 2.00 us.
-            acquisitionTime = (double)(126 - (ckdrescpRegister & 127)) / ScaleFactor;
-            swinTime = (double)(126 - (swinRegister & 127)) / ScaleFactor;
+            acquisitionTime = (126 - (ckdrescpRegister & 127)) / ScaleFactor;
+            swinTime = (126 - (swinRegister & 127)) / ScaleFactor;
             // Mirror and rectifier keep their count in bits 8..14 (mask 0x7F00), stored as count +
             // 1. A register of 0x1501 with ScaleFactor 10 gives (21 - 1) / 10 = 2.00 us.
-            mirrorTime = (double)((((int)memmirRegister & 32512) >> 8) - 1) / ScaleFactor;
-            rectifierTime = (double)((((int)memrectRegister & 32512) >> 8) - 1) / ScaleFactor;
+            mirrorTime = (((memmirRegister & 32512) >> 8) - 1) / ScaleFactor;
+            rectifierTime = (((memrectRegister & 32512) >> 8) - 1) / ScaleFactor;
             comboBoxIntegrationTime.Text = acquisitionTime.ToString("0.00");
             comboBoxSwin.Text = swinTime.ToString("0.00");
             comboBoxMirrorTime.Text = mirrorTime.ToString("0.00");
@@ -122,19 +122,19 @@ namespace ActivePneAcquisition
             // The longest allowed acquisition leaves at least 4 counts of margin over the SWIN
             // field, the same rule ValidateTiming checks. With a SWIN field of 100 and ScaleFactor
             // 10, the limit is (126 - 104) / 10 = 2.20 us.
-            int minCount = (int)swinRegister & 127;
+            int minCount = swinRegister & 127;
             minCount += 4;
-            double maxAcquisition = (126.0 - (double)minCount) / ScaleFactor;
+            double maxAcquisition = (126.0 - minCount) / ScaleFactor;
             if (skip != 1)
             {
                 comboBoxIntegrationTime.Items.Clear();
                 for (int step = 0; step <= 40; step++)
                 {
-                    double time = 1.0 + (double)step * 0.5;
+                    double time = 1.0 + step * 0.5;
                     // Each candidate is rounded to a whole register count and turned back into a
                     // time, so every listed value can be encoded exactly.
                     int count = 126 - (int)Math.Round(time * ScaleFactor);
-                    time = (double)(126 - count) / ScaleFactor;
+                    time = (126 - count) / ScaleFactor;
                     if (time > maxAcquisition)
                     {
                         // Candidates only grow, so the first one past the limit ends the list.
@@ -150,7 +150,7 @@ namespace ActivePneAcquisition
                 comboBoxSwin.Items.Clear();
                 for (int step = 4; step <= 40; step++)
                 {
-                    double time = (double)step * 0.5;
+                    double time = step * 0.5;
                     int count = 126 - (int)Math.Round(time * ScaleFactor);
                     if (count < 0)
                     {
@@ -159,7 +159,7 @@ namespace ActivePneAcquisition
                         break;
                     }
 
-                    time = (double)(126 - count) / ScaleFactor;
+                    time = (126 - count) / ScaleFactor;
                     comboBoxSwin.Items.Add(time.ToString("0.00"));
                 }
             }
@@ -169,10 +169,10 @@ namespace ActivePneAcquisition
                 comboBoxMirrorTime.Items.Clear();
                 for (int step = 2; step < 16; step++)
                 {
-                    double time = (double)step / 2.0;
+                    double time = step / 2.0;
                     // Mirror and rectifier lists run from 1.0 to 7.5 us in half steps, less one
                     // count, matching the decode in UpdateTimesFromRegisters.
-                    time = (double)((int)Math.Round(ScaleFactor * time) - 1) / ScaleFactor;
+                    time = ((int)Math.Round(ScaleFactor * time) - 1) / ScaleFactor;
                     comboBoxMirrorTime.Items.Add(time.ToString("0.00"));
                 }
             }
@@ -182,8 +182,8 @@ namespace ActivePneAcquisition
                 comboBoxRectTime.Items.Clear();
                 for (int step = 2; step < 16; step++)
                 {
-                    double time = (double)step / 2.0;
-                    time = (double)((int)Math.Round(ScaleFactor * time) - 1) / ScaleFactor;
+                    double time = step / 2.0;
+                    time = ((int)Math.Round(ScaleFactor * time) - 1) / ScaleFactor;
                     comboBoxRectTime.Items.Add(time.ToString("0.00"));
                 }
             }
@@ -195,8 +195,8 @@ namespace ActivePneAcquisition
             // The count goes into bits 8 and up and bit 0 is set. Counts above 127 spill into bit
             // 15 and are dropped by the 0x7F00 mask on read-back.
             memmirRegister = (ushort)((ushort)count << 8 | 1);
-            mirrorTime = (double)((((int)memmirRegister & 32512) >> 8) - 1) / ScaleFactor;
-            labelMemmir.Text = "TCON_DAQ_MEMMIR = 0x" + ((int)memmirRegister).ToString("X4");
+            mirrorTime = (((memmirRegister & 32512) >> 8) - 1) / ScaleFactor;
+            labelMemmir.Text = "TCON_DAQ_MEMMIR = 0x" + memmirRegister.ToString("X4");
             // Rewrites all four combo texts from the registers, so typed values snap to what the
             // registers can hold.
             UpdateTimesFromRegisters();
@@ -209,7 +209,7 @@ namespace ActivePneAcquisition
         /// </summary>
         private bool ValidateTiming()
         {
-            int swinCount = (int)swinRegister & 127;
+            int swinCount = swinRegister & 127;
             int acquisitionCount = 126 - (int)Math.Round(acquisitionTime * ScaleFactor);
             labelWarningMessage.Visible = false;
             timingValid = true;
@@ -228,30 +228,30 @@ namespace ActivePneAcquisition
         {
             int count = (int)Math.Round(ScaleFactor * Convert.ToDouble(comboBoxRectTime.Text)) + 1;
             memrectRegister = (ushort)((ushort)count << 8 | 1);
-            rectifierTime = (double)((((int)memrectRegister & 32512) >> 8) - 1) / ScaleFactor;
-            labelMemrect.Text = "TCON_DAQ_MEMRECT = 0x" + ((int)memrectRegister).ToString("X4");
+            rectifierTime = (((memrectRegister & 32512) >> 8) - 1) / ScaleFactor;
+            labelMemrect.Text = "TCON_DAQ_MEMRECT = 0x" + memrectRegister.ToString("X4");
             UpdateTimesFromRegisters();
         }
 
         private void ComboBoxIntegrationTime_SelectedIndexChanged(object sender, EventArgs e)
         {
             int count = 126 - (int)Math.Round(Convert.ToDouble(comboBoxIntegrationTime.Text) * ScaleFactor);
-            acquisitionTime = (double)(126 - count) / ScaleFactor;
+            acquisitionTime = (126 - count) / ScaleFactor;
             // Bit 7 (0x80) is set above the 7-bit count. A time longer than 126 counts gives a
             // negative count, which runs into the upper bits.
             ckdrescpRegister = (ushort)(128 | (ushort)count);
-            labelCkdrescp.Text = "TCON_DAQ_CKDRESCP = 0x" + ((int)ckdrescpRegister).ToString("X4");
+            labelCkdrescp.Text = "TCON_DAQ_CKDRESCP = 0x" + ckdrescpRegister.ToString("X4");
             ValidateTiming();
         }
 
         private void ComboBoxSwin_SelectedIndexChanged(object sender, EventArgs e)
         {
             int count = 126 - (int)Math.Round(Convert.ToDouble(comboBoxSwin.Text) * ScaleFactor);
-            swinTime = (double)(126 - count) / ScaleFactor;
+            swinTime = (126 - count) / ScaleFactor;
             // 0x7E00 fills the upper byte above the count. Unlike the other handlers, the full
             // value is not masked to 7 bits here.
             swinRegister = (ushort)(32256 | count);
-            labelSwin.Text = (SensorMode == TouchMode ? "TCON_DAQ_SWIN" : "TCON_DAQ_PSISWIN") + " = 0x" + ((int)swinRegister).ToString("X4");
+            labelSwin.Text = (SensorMode == TouchMode ? "TCON_DAQ_SWIN" : "TCON_DAQ_PSISWIN") + " = 0x" + swinRegister.ToString("X4");
             ValidateTiming();
             // A new SWIN value changes the acquisition limit, so every list except SWIN's own is
             // rebuilt.
@@ -280,17 +280,17 @@ namespace ActivePneAcquisition
             {
                 // Each call overwrites changed. A failed write leaves success false, and all four
                 // writes are attempted regardless.
-                success = Device.Parameters.SetRegister("Touch Sensor", "TS", "TCON_DAQ_SWIN", ((int)swinRegister).ToString("X4"), out changed);
-                success &= Device.Parameters.SetRegister("Touch Sensor", "TS", "TCON_DAQ_CKDRESCP", ((int)ckdrescpRegister).ToString("X4"), out changed);
-                success &= Device.Parameters.SetRegister("Touch Sensor", "TS", "TCON_DAQ_MEMMIR", ((int)memmirRegister).ToString("X4"), out changed);
-                success &= Device.Parameters.SetRegister("Touch Sensor", "TS", "TCON_DAQ_MEMRECT", ((int)memrectRegister).ToString("X4"), out changed);
+                success = Device.Parameters.SetRegister("Touch Sensor", "TS", "TCON_DAQ_SWIN", swinRegister.ToString("X4"), out changed);
+                success &= Device.Parameters.SetRegister("Touch Sensor", "TS", "TCON_DAQ_CKDRESCP", ckdrescpRegister.ToString("X4"), out changed);
+                success &= Device.Parameters.SetRegister("Touch Sensor", "TS", "TCON_DAQ_MEMMIR", memmirRegister.ToString("X4"), out changed);
+                success &= Device.Parameters.SetRegister("Touch Sensor", "TS", "TCON_DAQ_MEMRECT", memrectRegister.ToString("X4"), out changed);
             }
             else
             {
-                success = Device.Parameters.SetRegister("Pen Sensor", "PS", "TCON_DAQ_PSISWIN", ((int)swinRegister).ToString("X4"), out changed);
-                success &= Device.Parameters.SetRegister("Pen Sensor", "PS", "TCON_DAQ_CKDRESCP", ((int)ckdrescpRegister).ToString("X4"), out changed);
-                success &= Device.Parameters.SetRegister("Pen Sensor", "PS", "TCON_DAQ_MEMMIR", ((int)memmirRegister).ToString("X4"), out changed);
-                success &= Device.Parameters.SetRegister("Pen Sensor", "PS", "TCON_DAQ_MEMRECT", ((int)memrectRegister).ToString("X4"), out changed);
+                success = Device.Parameters.SetRegister("Pen Sensor", "PS", "TCON_DAQ_PSISWIN", swinRegister.ToString("X4"), out changed);
+                success &= Device.Parameters.SetRegister("Pen Sensor", "PS", "TCON_DAQ_CKDRESCP", ckdrescpRegister.ToString("X4"), out changed);
+                success &= Device.Parameters.SetRegister("Pen Sensor", "PS", "TCON_DAQ_MEMMIR", memmirRegister.ToString("X4"), out changed);
+                success &= Device.Parameters.SetRegister("Pen Sensor", "PS", "TCON_DAQ_MEMRECT", memrectRegister.ToString("X4"), out changed);
             }
 
             // The config-changed event is raised even when a write reported failure.
