@@ -81,8 +81,8 @@ namespace ActivePen.CorrectionEditor
 				(this.timing.Daq.TckUs * 1000.0).ToString("0.00"),
 				" ns"
 			});
-			this.acquisitionTimeCs.Bind(this.GetSession(), 0, this.timing.Daq.ClockMhz);
-			this.acquisitionTimeCd.Bind(this.GetSession(), 1, this.timing.Daq.ClockMhz);
+			this.acquisitionTimeCs.Bind(this.GetSession(), ActivePneAcquisitionTimeControl.TouchMode, this.timing.Daq.ClockMhz);
+			this.acquisitionTimeCd.Bind(this.GetSession(), ActivePneAcquisitionTimeControl.PenMode, this.timing.Daq.ClockMhz);
 		}
 
 		/// <summary>
@@ -549,8 +549,8 @@ namespace ActivePen.CorrectionEditor
 
 		private void ReloadClick(object sender, EventArgs e)
 		{
-			this.acquisitionTimeCs.Bind(this.GetSession(), 0, this.timing.Daq.ClockMhz);
-			this.acquisitionTimeCd.Bind(this.GetSession(), 1, this.timing.Daq.ClockMhz);
+			this.acquisitionTimeCs.Bind(this.GetSession(), ActivePneAcquisitionTimeControl.TouchMode, this.timing.Daq.ClockMhz);
+			this.acquisitionTimeCd.Bind(this.GetSession(), ActivePneAcquisitionTimeControl.PenMode, this.timing.Daq.ClockMhz);
 		}
 
 		private void IgnoreWarningChanged(object sender, EventArgs e)
