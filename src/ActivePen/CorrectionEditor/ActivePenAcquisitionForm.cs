@@ -59,8 +59,8 @@ namespace ActivePen.CorrectionEditor
 
             // Both controls need the DAQ frequency just computed, so binding must come after
             // CalculateExplicit; index 0 is the cs control and 1 the cd control.
-            acquisitionTimeCs.Bind(this.Device, 0, timing.Daq.ClockMhz);
-            acquisitionTimeCd.Bind(this.Device, 1, timing.Daq.ClockMhz);
+            acquisitionTimeCs.Bind(this.Device, ActivePneAcquisition.ActivePneAcquisitionTimeControl.TouchMode, timing.Daq.ClockMhz);
+            acquisitionTimeCd.Bind(this.Device, ActivePneAcquisition.ActivePneAcquisitionTimeControl.PenMode, timing.Daq.ClockMhz);
         }
 
         private void button_set_Click(object sender, EventArgs e)
@@ -96,8 +96,8 @@ namespace ActivePen.CorrectionEditor
         {
             // Reload rebinds with the frequency from the last Load; the registers are not read
             // again, so timing must already be set by Load.
-            acquisitionTimeCs.Bind(this.Device, 0, timing.Daq.ClockMhz);
-            acquisitionTimeCd.Bind(this.Device, 1, timing.Daq.ClockMhz);
+            acquisitionTimeCs.Bind(this.Device, ActivePneAcquisition.ActivePneAcquisitionTimeControl.TouchMode, timing.Daq.ClockMhz);
+            acquisitionTimeCd.Bind(this.Device, ActivePneAcquisition.ActivePneAcquisitionTimeControl.PenMode, timing.Daq.ClockMhz);
         }
        
 
