@@ -165,7 +165,7 @@ namespace ActivePen.CorrectionEditor
 			// Clears bits 12-15 of the live config (mask -61441 is ~0xF000) and stores window
 			// depth minus one there. For example, a depth of 6 puts 5 << 12 = 0x5000 into those
 			// bits. All other bits are kept from the current register value.
-			cfg[1] = (ushort)((int)cfg[0] & -61441 | (this.windowDepth[1, side] - 1 << 12));
+			cfg[1] = (ushort)(cfg[0] & -61441 | (this.windowDepth[1, side] - 1 << 12));
 			int window = 0;
 			ushort endpointType = 2;
 			ushort windowType = 0;
@@ -189,7 +189,7 @@ namespace ActivePen.CorrectionEditor
 				windowStart[1, window] = first + step * i;
 				// Each window register holds the burst type in bits 8-9 and the start channel in
 				// the low byte. Type 0 is displayed as Diff1.
-				windowReg[1, window] = (ushort)((int)windowType << 8 | (windowStart[1, window] & 255));
+				windowReg[1, window] = (ushort)(windowType << 8 | (windowStart[1, window] & 255));
 				window++;
 			}
 			// When out-of-range windows are allowed, the closing window keeps the regular spacing
@@ -203,12 +203,12 @@ namespace ActivePen.CorrectionEditor
 			{
 				windowStart[1, window] = last - 15;
 			}
-			windowReg[1, window] = (ushort)((int)windowType << 8 | (windowStart[1, window] & 255));
+			windowReg[1, window] = (ushort)(windowType << 8 | (windowStart[1, window] & 255));
 			window++;
 			// The two endpoint windows use the selected endpoint type: 3 for single mode, 2 for
 			// Diff8. They sit at the first channel and near the last channel.
 			windowStart[1, window] = first;
-			windowReg[1, window] = (ushort)((int)endpointType << 8 | (windowStart[1, window] & 255));
+			windowReg[1, window] = (ushort)(endpointType << 8 | (windowStart[1, window] & 255));
 			window++;
 			if (this.comboBoxEndpointBurstType.SelectedIndex == 0)
 			{
@@ -220,7 +220,7 @@ namespace ActivePen.CorrectionEditor
 			{
 				windowStart[1, window] = last - 15;
 			}
-			windowReg[1, window] = (ushort)((int)endpointType << 8 | (windowStart[1, window] & 255));
+			windowReg[1, window] = (ushort)(endpointType << 8 | (windowStart[1, window] & 255));
 			this.DistributeBursts(side, 1, ref accumulation);
 		}
 
@@ -299,14 +299,14 @@ namespace ActivePen.CorrectionEditor
 				this.tsPprocWindow[0, l] = (this.parameters.GetRegister("Touch Sensor", "TS", "TCON_PPROC_WINDOW" + l.ToString(), false) as RegisterField).GetValue();
 				// The window start is taken from the low 7 bits of the window register. The burst
 				// type bits are ignored here.
-				this.csWindowStart[0, l] = (int)(this.tsPprocWindow[0, l] & 127);
+				this.csWindowStart[0, l] = this.tsPprocWindow[0, l] & 127;
 				this.psPprocWindow[0, l] = (this.parameters.GetRegister("Pen Sensor", "PS", "TCON_PPROC_WINDOW" + l.ToString(), false) as RegisterField).GetValue();
-				this.cdWindowStart[0, l] = (int)(this.psPprocWindow[0, l] & 127);
+				this.cdWindowStart[0, l] = this.psPprocWindow[0, l] & 127;
 			}
 			// Depth is read from bits 12-14 (mask 0x7000) plus one, so it falls in 1..8 and fits
 			// the 8-slot window arrays.
-			this.windowDepth[0, 0] = (int)(((this.tsPprocCfg[0] & 28672) >> 12) + 1);
-			this.windowDepth[0, 1] = (int)(((this.psPprocCfg[0] & 28672) >> 12) + 1);
+			this.windowDepth[0, 0] = ((this.tsPprocCfg[0] & 28672) >> 12) + 1;
+			this.windowDepth[0, 1] = ((this.psPprocCfg[0] & 28672) >> 12) + 1;
 			this.DistributeBursts(0, 0, ref this.csAccumulation);
 			this.DistributeBursts(1, 0, ref this.cdAccumulation);
 		}
@@ -335,7 +335,7 @@ namespace ActivePen.CorrectionEditor
 				for (int j = 0; j < this.windowDepth[num, i]; j++)
 				{
 					string typeName = "Diff1";
-					int type = (int)((windows[num, j] & 768) >> 8);
+					int type = (windows[num, j] & 768) >> 8;
 					if (type == 0)
 					{
 						typeName = "Diff1";
