@@ -313,16 +313,14 @@ namespace ActivePen.CorrectionEditor
 
 		private void BuildInfoTable()
 		{
-			int num = 0;
 			DataTable dataTable = new DataTable();
 			string[] row = new string[1];
-			num = 1;
 			dataTable.Columns.Add("Info", typeof(string));
 			row[0] = "CS = " + this.logX1.ToString() + " --> " + this.logXN.ToString();
 			dataTable.Rows.Add(row);
 			row[0] = "CD = " + this.logY1.ToString() + " --> " + this.logYN.ToString();
 			dataTable.Rows.Add(row);
-			row[0] = "Pen Burst Number = " + this.burstNumber[num].ToString();
+			row[0] = "Pen Burst Number = " + this.burstNumber[IndexSuggested].ToString();
 			dataTable.Rows.Add(row);
 			for (int i = 0; i < 2; i++)
 			{
@@ -330,12 +328,12 @@ namespace ActivePen.CorrectionEditor
 				ushort[,] windows = (i == MeasureCs) ? this.tsPprocWindow : this.psPprocWindow;
 				int[,] windowStart = (i == MeasureCs) ? this.csWindowStart : this.cdWindowStart;
 				int[,] accumulation = (i == MeasureCs) ? this.csAccumulation : this.cdAccumulation;
-				row[0] = "[" + side + "] Pen Window Depth = " + this.windowDepth[num, i].ToString();
+				row[0] = "[" + side + "] Pen Window Depth = " + this.windowDepth[IndexSuggested, i].ToString();
 				dataTable.Rows.Add(row);
-				for (int j = 0; j < this.windowDepth[num, i]; j++)
+				for (int j = 0; j < this.windowDepth[IndexSuggested, i]; j++)
 				{
 					string typeName = "Diff1";
-					int type = (windows[num, j] & 768) >> 8;
+					int type = (windows[IndexSuggested, j] & 768) >> 8;
 					if (type == 0)
 					{
 						typeName = "Diff1";
@@ -357,11 +355,11 @@ namespace ActivePen.CorrectionEditor
 						" = (",
 						typeName,
 						", Acc. ",
-						accumulation[num, j].ToString(),
+						accumulation[IndexSuggested, j].ToString(),
 						")  ",
-						windowStart[num, j].ToString(),
+						windowStart[IndexSuggested, j].ToString(),
 						" --> ",
-						(windowStart[num, j] + 15).ToString()
+						(windowStart[IndexSuggested, j] + 15).ToString()
 					});
 					dataTable.Rows.Add(row);
 				}
