@@ -165,15 +165,15 @@ namespace ActivePen.CorrectionEditor
 			// Clears bits 12-15 of the live config (mask -61441 is ~0xF000) and stores window
 			// depth minus one there. For example, a depth of 6 puts 5 << 12 = 0x5000 into those
 			// bits. All other bits are kept from the current register value.
-			cfg[1] = (ushort)(cfg[0] & -61441 | (this.windowDepth[1, side] - 1 << 12));
+			cfg[IndexSuggested] = (ushort)(cfg[IndexCurrent] & -61441 | (this.windowDepth[IndexSuggested, side] - 1 << 12));
 			int window = 0;
 			ushort endpointType = 2;
 			ushort windowType = 0;
-			int first = (side == 0) ? this.logX1 : this.logY1;
-			int last = (side == 0) ? this.logXN : this.logYN;
+			int first = (side == MeasureCs) ? this.logX1 : this.logY1;
+			int last = (side == MeasureCs) ? this.logXN : this.logYN;
 			// Each window spans 16 channels (start to start+15), so the step between starts is 16
 			// minus the overlap. An overlap of 4 gives a step of 12.
-			int step = 16 - this.windowOverlap[1];
+			int step = 16 - this.windowOverlap[IndexSuggested];
 			if (this.comboBoxEndpointBurstType.SelectedIndex == 0)
 			{
 				endpointType = 3;
@@ -184,12 +184,12 @@ namespace ActivePen.CorrectionEditor
 			}
 			// Every window except the last three is evenly spaced from the first logical channel.
 			// The last three are the closing window and the two endpoint windows.
-			for (int i = 0; i < this.windowDepth[1, side] - 3; i++)
+			for (int i = 0; i < this.windowDepth[IndexSuggested, side] - 3; i++)
 			{
-				windowStart[1, window] = first + step * i;
+				windowStart[IndexSuggested, window] = first + step * i;
 				// Each window register holds the burst type in bits 8-9 and the start channel in
 				// the low byte. Type 0 is displayed as Diff1.
-				windowReg[1, window] = (ushort)(windowType << 8 | (windowStart[1, window] & 255));
+				windowReg[IndexSuggested, window] = (ushort)(windowType << 8 | (windowStart[IndexSuggested, window] & 255));
 				window++;
 			}
 			// When out-of-range windows are allowed, the closing window keeps the regular spacing
@@ -197,31 +197,31 @@ namespace ActivePen.CorrectionEditor
 			// exactly on the last channel.
 			if (this.checkBoxAllowOutRange.Checked)
 			{
-				windowStart[1, window] = first + step * window;
+				windowStart[IndexSuggested, window] = first + step * window;
 			}
 			else
 			{
-				windowStart[1, window] = last - 15;
+				windowStart[IndexSuggested, window] = last - 15;
 			}
-			windowReg[1, window] = (ushort)(windowType << 8 | (windowStart[1, window] & 255));
+			windowReg[IndexSuggested, window] = (ushort)(windowType << 8 | (windowStart[IndexSuggested, window] & 255));
 			window++;
 			// The two endpoint windows use the selected endpoint type: 3 for single mode, 2 for
 			// Diff8. They sit at the first channel and near the last channel.
-			windowStart[1, window] = first;
-			windowReg[1, window] = (ushort)(endpointType << 8 | (windowStart[1, window] & 255));
+			windowStart[IndexSuggested, window] = first;
+			windowReg[IndexSuggested, window] = (ushort)(endpointType << 8 | (windowStart[IndexSuggested, window] & 255));
 			window++;
 			if (this.comboBoxEndpointBurstType.SelectedIndex == 0)
 			{
 				// In single mode the last window starts 7 before the final channel. In Diff8 mode
 				// it starts 15 before, so the full 16-channel span ends on the final channel.
-				windowStart[1, window] = last - 7;
+				windowStart[IndexSuggested, window] = last - 7;
 			}
 			else if (this.comboBoxEndpointBurstType.SelectedIndex == 1)
 			{
-				windowStart[1, window] = last - 15;
+				windowStart[IndexSuggested, window] = last - 15;
 			}
-			windowReg[1, window] = (ushort)(endpointType << 8 | (windowStart[1, window] & 255));
-			this.DistributeBursts(side, 1, ref accumulation);
+			windowReg[IndexSuggested, window] = (ushort)(endpointType << 8 | (windowStart[IndexSuggested, window] & 255));
+			this.DistributeBursts(side, IndexSuggested, ref accumulation);
 		}
 
 		private void ComputeSuggested()
@@ -229,10 +229,10 @@ namespace ActivePen.CorrectionEditor
 			// One extra scan line is used for every 4 pen bursts. For example, a selection of 64
 			// gives lines 0..15.
 			int lineCount = Convert.ToInt32(this.comboBoxPenBurstNumber.Text) / 4;
-			this.windowOverlap[1] = Convert.ToInt32(this.comboBoxWindowOverlap.Text);
-			this.burstNumber[1] = Convert.ToInt32(this.comboBoxPenBurstNumber.Text);
-			this.windowDepth[1, 0] = this.CountWindows(this.logX1, this.logXN, this.windowOverlap[1]);
-			this.windowDepth[1, 1] = this.CountWindows(this.logY1, this.logYN, this.windowOverlap[1]);
+			this.windowOverlap[IndexSuggested] = Convert.ToInt32(this.comboBoxWindowOverlap.Text);
+			this.burstNumber[IndexSuggested] = Convert.ToInt32(this.comboBoxPenBurstNumber.Text);
+			this.windowDepth[IndexSuggested, MeasureCs] = this.CountWindows(this.logX1, this.logXN, this.windowOverlap[IndexSuggested]);
+			this.windowDepth[IndexSuggested, MeasureCd] = this.CountWindows(this.logY1, this.logYN, this.windowOverlap[IndexSuggested]);
 			ImageScan penScan = new ImageScan(this.GetSession(), PanelSide.Both, this.logX1, this.logXN, 0, lineCount - 1);
 			penScan.Scan();
 			this.suggestedScan = new ImageScan(this.GetSession(), PanelSide.Both, this.logX1, this.logXN, this.logY1, this.logYN);
@@ -255,14 +255,14 @@ namespace ActivePen.CorrectionEditor
 				// after the slots used by the CD enables.
 				this.suggestedScan.PsEnable[i + this.cdEnableCount] = penScan.CdEnable[i];
 			}
-			this.ArrangeWindows(0, ref this.tsPprocCfg, ref this.csWindowStart, ref this.tsPprocWindow, ref this.csAccumulation);
-			this.ArrangeWindows(1, ref this.psPprocCfg, ref this.cdWindowStart, ref this.psPprocWindow, ref this.cdAccumulation);
+			this.ArrangeWindows(MeasureCs, ref this.tsPprocCfg, ref this.csWindowStart, ref this.tsPprocWindow, ref this.csAccumulation);
+			this.ArrangeWindows(MeasureCd, ref this.psPprocCfg, ref this.cdWindowStart, ref this.psPprocWindow, ref this.cdAccumulation);
 		}
 
 		private void LoadCurrent()
 		{
-			this.burstNumber[0] = 0;
-			this.windowOverlap[0] = 1;
+			this.burstNumber[IndexCurrent] = 0;
+			this.windowOverlap[IndexCurrent] = 1;
 			this.currentScan = new ImageScan(this.GetSession(), PanelSide.Both, this.logX1, this.logXN, this.logY1, this.logYN);
 			for (int i = 0; i < 16; i++)
 			{
@@ -280,35 +280,35 @@ namespace ActivePen.CorrectionEditor
 					int field = this.currentScan.PsEnable[j] >> k * 2 & 3;
 					if (field == 1)
 					{
-						this.burstNumber[0]++;
+						this.burstNumber[IndexCurrent]++;
 					}
 					else if (field == 2)
 					{
-						this.burstNumber[0] += 2;
+						this.burstNumber[IndexCurrent] += 2;
 					}
 					else if (field == 3)
 					{
-						this.burstNumber[0] += 4;
+						this.burstNumber[IndexCurrent] += 4;
 					}
 				}
 			}
-			this.tsPprocCfg[0] = (this.parameters.GetRegister("Touch Sensor", "TS", "TCON_PPROC_CFG", false) as RegisterField).GetValue();
-			this.psPprocCfg[0] = (this.parameters.GetRegister("Pen Sensor", "PS", "TCON_PPROC_CFG", false) as RegisterField).GetValue();
+			this.tsPprocCfg[IndexCurrent] = (this.parameters.GetRegister("Touch Sensor", "TS", "TCON_PPROC_CFG", false) as RegisterField).GetValue();
+			this.psPprocCfg[IndexCurrent] = (this.parameters.GetRegister("Pen Sensor", "PS", "TCON_PPROC_CFG", false) as RegisterField).GetValue();
 			for (int l = 0; l < 8; l++)
 			{
-				this.tsPprocWindow[0, l] = (this.parameters.GetRegister("Touch Sensor", "TS", "TCON_PPROC_WINDOW" + l.ToString(), false) as RegisterField).GetValue();
+				this.tsPprocWindow[IndexCurrent, l] = (this.parameters.GetRegister("Touch Sensor", "TS", "TCON_PPROC_WINDOW" + l.ToString(), false) as RegisterField).GetValue();
 				// The window start is taken from the low 7 bits of the window register. The burst
 				// type bits are ignored here.
-				this.csWindowStart[0, l] = this.tsPprocWindow[0, l] & 127;
-				this.psPprocWindow[0, l] = (this.parameters.GetRegister("Pen Sensor", "PS", "TCON_PPROC_WINDOW" + l.ToString(), false) as RegisterField).GetValue();
-				this.cdWindowStart[0, l] = this.psPprocWindow[0, l] & 127;
+				this.csWindowStart[IndexCurrent, l] = this.tsPprocWindow[IndexCurrent, l] & 127;
+				this.psPprocWindow[IndexCurrent, l] = (this.parameters.GetRegister("Pen Sensor", "PS", "TCON_PPROC_WINDOW" + l.ToString(), false) as RegisterField).GetValue();
+				this.cdWindowStart[IndexCurrent, l] = this.psPprocWindow[IndexCurrent, l] & 127;
 			}
 			// Depth is read from bits 12-14 (mask 0x7000) plus one, so it falls in 1..8 and fits
 			// the 8-slot window arrays.
-			this.windowDepth[0, 0] = ((this.tsPprocCfg[0] & 28672) >> 12) + 1;
-			this.windowDepth[0, 1] = ((this.psPprocCfg[0] & 28672) >> 12) + 1;
-			this.DistributeBursts(0, 0, ref this.csAccumulation);
-			this.DistributeBursts(1, 0, ref this.cdAccumulation);
+			this.windowDepth[IndexCurrent, MeasureCs] = ((this.tsPprocCfg[IndexCurrent] & 28672) >> 12) + 1;
+			this.windowDepth[IndexCurrent, MeasureCd] = ((this.psPprocCfg[IndexCurrent] & 28672) >> 12) + 1;
+			this.DistributeBursts(MeasureCs, IndexCurrent, ref this.csAccumulation);
+			this.DistributeBursts(MeasureCd, IndexCurrent, ref this.cdAccumulation);
 		}
 
 		private void BuildInfoTable()
@@ -324,7 +324,7 @@ namespace ActivePen.CorrectionEditor
 			dataTable.Rows.Add(row);
 			for (int i = 0; i < 2; i++)
 			{
-				string side = (i == 0) ? "CS" : "CD";
+				string side = (i == MeasureCs) ? "CS" : "CD";
 				ushort[,] windows = (i == MeasureCs) ? this.tsPprocWindow : this.psPprocWindow;
 				int[,] windowStart = (i == MeasureCs) ? this.csWindowStart : this.cdWindowStart;
 				int[,] accumulation = (i == MeasureCs) ? this.csAccumulation : this.cdAccumulation;
@@ -404,33 +404,33 @@ namespace ActivePen.CorrectionEditor
 			row[0] = "Touch Sensor";
 			row[1] = "TS";
 			row[2] = "TCON_PPROC_CFG";
-			row[3] = "0x" + this.tsPprocCfg[0].ToString("X4");
-			row[4] = "0x" + this.tsPprocCfg[1].ToString("X4");
+			row[3] = "0x" + this.tsPprocCfg[IndexCurrent].ToString("X4");
+			row[4] = "0x" + this.tsPprocCfg[IndexSuggested].ToString("X4");
 			this.registerTable.Rows.Add(row);
 			// Uses the larger of the current and suggested depth so that windows present in only
 			// one set are still listed.
-			for (int k = 0; k < Math.Max(this.windowDepth[0, 0], this.windowDepth[1, 0]); k++)
+			for (int k = 0; k < Math.Max(this.windowDepth[IndexCurrent, MeasureCs], this.windowDepth[IndexSuggested, MeasureCs]); k++)
 			{
 				row[0] = "Touch Sensor";
 				row[1] = "TS";
 				row[2] = "TCON_PPROC_WINDOW" + k.ToString();
-				row[3] = "0x" + this.tsPprocWindow[0, k].ToString("X4");
-				row[4] = "0x" + this.tsPprocWindow[1, k].ToString("X4");
+				row[3] = "0x" + this.tsPprocWindow[IndexCurrent, k].ToString("X4");
+				row[4] = "0x" + this.tsPprocWindow[IndexSuggested, k].ToString("X4");
 				this.registerTable.Rows.Add(row);
 			}
 			row[0] = "Pen Sensor";
 			row[1] = "PS";
 			row[2] = "TCON_PPROC_CFG";
-			row[3] = "0x" + this.psPprocCfg[0].ToString("X4");
-			row[4] = "0x" + this.psPprocCfg[1].ToString("X4");
+			row[3] = "0x" + this.psPprocCfg[IndexCurrent].ToString("X4");
+			row[4] = "0x" + this.psPprocCfg[IndexSuggested].ToString("X4");
 			this.registerTable.Rows.Add(row);
-			for (int l = 0; l < Math.Max(this.windowDepth[0, 1], this.windowDepth[1, 1]); l++)
+			for (int l = 0; l < Math.Max(this.windowDepth[IndexCurrent, MeasureCd], this.windowDepth[IndexSuggested, MeasureCd]); l++)
 			{
 				row[0] = "Pen Sensor";
 				row[1] = "PS";
 				row[2] = "TCON_PPROC_WINDOW" + l.ToString();
-				row[3] = "0x" + this.psPprocWindow[0, l].ToString("X4");
-				row[4] = "0x" + this.psPprocWindow[1, l].ToString("X4");
+				row[3] = "0x" + this.psPprocWindow[IndexCurrent, l].ToString("X4");
+				row[4] = "0x" + this.psPprocWindow[IndexSuggested, l].ToString("X4");
 				this.registerTable.Rows.Add(row);
 			}
 			this.BuildInfoTable();
