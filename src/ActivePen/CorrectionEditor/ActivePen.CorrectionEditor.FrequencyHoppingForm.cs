@@ -249,8 +249,8 @@ namespace ActivePen.CorrectionEditor
                     status = -1;
                 }
 
-                // Every later group copies group 0's ekc selection, and this runs whether or not
-                // that group's calculation succeeded.
+                // Every later group copies group 0's comboBoxCsa selection, and this runs whether
+                // or not that group's calculation succeeded.
                 if (group != 0)
                 {
                     groups[group].comboBoxCsa.SelectedIndex = groups[0].comboBoxCsa.SelectedIndex;
@@ -389,8 +389,8 @@ namespace ActivePen.CorrectionEditor
             // After changing XN, some value does not change
             if (GroupCount > 0)
             {
-                // The shared transfer field is refilled from group 0's ejz and checked against the
-                // 0.5 to 20 range.
+                // The shared transfer field is refilled from group 0's textBoxTransferTime and
+                // checked against the 0.5 to 20 range.
                 textBox_Transfer.Text = userControlFrequencyHoppingInfo1.textBoxTransferTime.Text;
                 ValidateRange(textBox_Transfer, 0.5, 20, false);
             }
@@ -409,7 +409,7 @@ namespace ActivePen.CorrectionEditor
 
         /// <summary>
         /// Defaults are loaded into group 0 only, and the shared transfer field then follows its
-        /// ejz.
+        /// textBoxTransferTime.
         /// </summary>
         private void button_LoadDefault_Click(object sender, EventArgs e)
         {
@@ -434,9 +434,9 @@ namespace ActivePen.CorrectionEditor
                     tableCountCombo.SelectedIndex = 4;                              // set the HT's ratio to 1:1:1:1:1
                     for (int group = 0; group < 4; group++)
                     {
-                        // cwh holds a frequency and integration pair for each of the four groups
-                        // at indexes 0 to 7. The frequency is stored scaled by ten, so a stored 25
-                        // shows as 250.
+                        // selectedValues holds a frequency and integration pair for each of the
+                        // four groups at indexes 0 to 7. The frequency is stored scaled by ten, so a
+                        // stored 25 shows as 250.
                         groups[group].textBoxClockInput.Text = (lookup.selectedValues[group * 2] * 10).ToString();
                         groups[group].textBoxIntegrationInput.Text = (lookup.selectedValues[group * 2 + 1]).ToString();
                         if (lookup.selectedValues[group * 2 + 1] < minIntegration)
@@ -445,13 +445,13 @@ namespace ActivePen.CorrectionEditor
                         }
                     }
 
-                    // cwh[8] equal to 5 selects index 1 (five edges), and any other value selects
-                    // four edges.
+                    // selectedValues[8] equal to 5 selects index 1 (five edges), and any other
+                    // value selects four edges.
                     edgeCountCombo.SelectedIndex = Convert.ToInt32(lookup.selectedValues[8] == 5);
                     textBox_Transfer.Text = minIntegration.ToString();
 
-                    // cwh[9] equal to 2 picks "2 Burst" and 4 picks "4 Burst". Any other value
-                    // leaves the burst combo as it was.
+                    // selectedValues[9] equal to 2 picks "2 Burst" and 4 picks "4 Burst". Any other
+                    // value leaves the burst combo as it was.
                     if (lookup.selectedValues[9] == 2)
                     {
                         burstTypeCombo.SelectedIndex = 1;
